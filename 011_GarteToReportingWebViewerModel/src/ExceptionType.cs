@@ -1,0 +1,31 @@
+namespace GarteTo.Reporting.WebViewer.Model
+{
+    /// <summary>
+    /// Failure kinds reported through ErrorInfoModel.ErrorType.
+    /// </summary>
+    public enum ExceptionType
+    {
+        /// <summary>
+        /// Numbering starts at 1, so a default of 0 matches no member.
+        /// </summary>
+        OutOfCache = 1,
+        /// <summary>
+        /// Every later member counts up by one from here, so reordering or inserting members
+        /// changes the numbers already in use.
+        /// </summary>
+        EmptyRequest,
+        InvalidDocumentId,
+        EmptyReportName,
+        ReportNotFound,
+        TemplateIsNull,
+        ControlIndexOutOfRange,
+        PageNumberOutOfRange,
+        ExportFormatIsNotDefined,
+        ReportManagerNotDefined,
+        ReportSlotNotFount,
+        SizeNullError,
+        SizePositiveError,
+        IncorrectExportFormat,
+        ReportServiceNull
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using GarteTo.ReportingServices.Viewer.Client.ReportService;
+
+namespace GarteTo.ReportingServices.Viewer.Client
+{
+	/// <summary>Возвращает аргументы, передаваемые в событие отчетной ошибки.</summary>
+	public class ReportErrorEventArgs : EventArgs
+	{
+		/// <summary>Детали возникшего исключения</summary>
+		public ExceptionDetailBase Exception { get; set; }
+
+		/// <summary>The view model that has been processed when the error occurred.</summary>
+		public ViewModel ViewModel { get; set; }
+
+		/// <summary>If set to true, the error is considered handled.</summary>
+		public bool Handled { set; get; }
+	}
+
+	/// <summary>Возвращает аргументы, передаваемые в событие получения страницы.</summary>
+	public class PageLoadedEventArgs : EventArgs
+	{
+		/// <summary>Документ, страница которого была получена</summary>
+		public Document Document { get; set; }
+
+		/// <summary>Номер страницы</summary>
+		public int PageNumber { get; set; }
+	}
+}

@@ -1,0 +1,10 @@
+using System;
+
+namespace GarteTo.ReportingServices.Viewer.Client
+{
+    public enum PageModel
+    {
+        Single,
+        Continued
+    }
+}

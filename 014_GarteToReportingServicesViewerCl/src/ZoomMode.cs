@@ -1,0 +1,9 @@
+namespace GarteTo.ReportingServices.Viewer.Client
+{
+    public enum ZoomMode
+    {
+        Scale,
+        WholePage,
+        PageWidth
+    }
+}

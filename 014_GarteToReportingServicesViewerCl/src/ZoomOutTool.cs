@@ -1,0 +1,37 @@
+using System.Windows;
+
+
+namespace GarteTo.ReportingServices.Viewer.Client
+{
+    public sealed class ZoomOutTool : ZoomChangeTool
+    {
+        public ZoomOutTool(ViewManager manager)
+            : base(manager)
+        {
+        }
+
+        public override void UpdateCursor()
+        {
+            UpdateCursorLayer();
+        }
+
+        protected override string GetIconResourceName()
+        {
+            return "/GarteTo.ReportingServices.Viewer.Client;component/Resources/Images/ZoomOutEnabled32.png";
+        }
+
+        protected override bool HasSystemCursor()
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// The negative value makes this tool zoom out. ZoomChangeTool decides how the 0.1 step is
+        /// applied.
+        /// </summary>
+        protected override double GetZoomFactor()
+        {
+            return -0.1;
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+
+namespace ZenroRo.Eeprom.Common
+{
+    /// <summary>
+    /// Specifies options for handling floor ranges.
+    /// </summary>
+    [Flags]
+    public enum FloorRangeOptions
+    {
+        /// <summary>
+        /// The zero value: no flags, so only ascending numeric ranges are accepted.
+        /// </summary>
+        ForwardNumericOnly = 0,
+        AllowReverseRanges = 1,
+        AllowAlphaPrefix = 2,
+        RequireMatchingPrefix = 4,
+        /// <summary>
+        /// Flag values are powers of two so options combine with bitwise OR, e.g. 1 | 8 = 9.
+        /// </summary>
+        RemoveEmptyEntries = 8,
+        RemoveInvalidRanges = 16,
+        ThrowOnInvalidRange = 32
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media;
+
+namespace GarteTo.Reporting.Silverlight.Client
+{
+	public class MouseWheelManager
+	{
+		private readonly UIElement _rootVisual;
+
+		public MouseWheelManager(UIElement rootVisual)
+		{
+			if (rootVisual == null)
+				throw new ArgumentNullException("rootVisual");
+			_rootVisual = rootVisual;
+			_rootVisual.MouseWheel += _rootVisual_MouseWheel;
+		}
+
+		private void _rootVisual_MouseWheel(object sender, System.Windows.Input.MouseWheelEventArgs e)
+		{
+			// Integer division by 120 per notch: 240 gives 2, while 60 gives 0 and is ignored.
+			double delta = e.Delta/120;
+			if (delta != 0 && sender is UIElement)
+			{
+				Point point = e.GetPosition((UIElement)sender);
+				var wheelArgs = new MouseWheelEventArgs(delta, point);
+				SendToListener(wheelArgs);
+				e.Handled = wheelArgs.Handled;
+			}
+		}
+
+		private void SendToListener(MouseWheelEventArgs wheelArgs)
+		{
+			// Elements under the point are offered in the order returned. The first listener that
+			// sets Handled stops the rest.
+			var elementsInHostCoordinates = VisualTreeHelper.FindElementsInHostCoordinates(wheelArgs.Location, _rootVisual);
+			foreach (var element in elementsInHostCoordinates)
+			{
+				if (element is IMouseWheelListener)
+				{
+					((IMouseWheelListener)element).OnMouseWheel(wheelArgs);
+					if (wheelArgs.Handled)
+						break;
+				}
+			}
+		}
+	}
+
+}

@@ -1,0 +1,19 @@
+using System.Runtime.Serialization;
+
+namespace GarteTo.WinRT.Viewer.Model
+{
+    /// <summary>
+    /// The search type enum.
+    /// </summary>
+    public enum SearchTypeEnum
+    {
+        /// <summary>
+        /// EnumMember serializes members by name, so renaming changes the serialized value.
+        /// </summary>
+        [EnumMemberAttribute()]
+        Reporting,
+        [EnumMemberAttribute()]
+        Shooter,
+    }
+
+}

@@ -1,0 +1,58 @@
+using System.Windows;
+
+namespace GarteTo.Reporting.WPF.Utils
+{
+    internal static class PointExtension
+    {
+        /// <summary>
+        /// Component-wise difference, e.g. (5,7) minus (2,3) gives (3,4).
+        /// </summary>
+        internal static Point Substract(this Point p1, Point p2)
+        {
+            return new Point { X = p1.X - p2.X, Y = p1.Y - p2.Y };
+        }
+
+        /// <summary>
+        /// Treats the size as an offset, e.g. (10,10) minus a 4x6 size gives (6,4).
+        /// </summary>
+        internal static Point Substract(this Point p1, Size p2)
+        {
+            return new Point { X = p1.X - p2.Width, Y = p1.Y - p2.Height };
+        }
+
+        internal static Point Add(this Point p1, Point p2)
+        {
+            return new Point { X = p1.X + p2.X, Y = p1.Y + p2.Y };
+        }
+        internal static Point AddY(this Point p1, double p2)
+        {
+            return new Point { Y = p1.Y + p2, X = p1.X };
+        }
+        internal static Point AddX(this Point p1, double p2)
+        {
+            return new Point { X = p1.X + p2, Y = p1.Y };
+        }
+        internal static Point AddXY(this Point p1, double x,double y)
+        {
+            return new Point { X = p1.X + x, Y = p1.Y + y };
+        }
+        internal static Point Add(this Point p1, Size p2)
+        {
+            return new Point { X = p1.X + p2.Width, Y = p1.Y + p2.Height };
+        }
+
+        internal static Point Multiply(this Point p1, double value)
+        {
+            return new Point { X = p1.X * value, Y = p1.Y * value };
+        }
+
+        /// <summary>
+        /// These are double operations, so dividing by zero gives infinite or NaN components rather
+        /// than throwing.
+        /// </summary>
+        internal static Point Divide(this Point p1, double value)
+        {
+            return new Point { X = p1.X / value, Y = p1.Y / value };
+        }
+    }
+}

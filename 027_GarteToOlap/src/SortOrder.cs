@@ -1,0 +1,18 @@
+namespace GarteTo.Olap 
+{
+    /// <summary>
+    /// Порядок сортировки
+    /// </summary>
+    public enum SortOrder 
+    {
+        /// <summary>
+        /// По возрастанию.
+        /// </summary>
+        Ascending,
+
+        /// <summary>
+        /// По убыванию.
+        /// </summary>
+        Descending
+    }
+}

@@ -1,0 +1,31 @@
+namespace GarteTo.Framework.Expressions
+{
+	/// <summary>
+	/// Numeric comparison: both operands are converted to double and the result is a bool.
+	/// </summary>
+	[ExcludeDocumentation]
+	public class GreaterOperatorExp : OperatorExp
+	{
+		public GreaterOperatorExp(AtomExp arg1, AtomExp arg2) : base(arg1, arg2)
+		{
+		}
+
+		public override object Evaluate(IExpressionSite site)
+		{
+			// A null operand means the node was built incomplete; this check comes before any
+			// evaluation.
+			if(Arg1 == null || Arg2 == null)
+				throw ExpressionExceptionBuilder.ValueCanNotBeNull();
+
+			double val1 = (double)CastType(Arg1.Evaluate(site), typeof(double));
+			double val2 = (double)CastType(Arg2.Evaluate(site), typeof(double));
+			// When either side is NaN the result is false.
+			return val1 > val2;
+		}
+
+		public override string TranslateToJS(IExpressionSite site)
+		{
+			return "(" + Arg1.TranslateToJS(site) + ">" + Arg2.TranslateToJS(site) + ")";
+		}
+	}
+}

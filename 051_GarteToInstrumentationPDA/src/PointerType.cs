@@ -1,0 +1,9 @@
+namespace GarteTo.InstrumentationPDA
+{
+	public enum PointerType
+	{
+		Circle = 0,
+		Line = 1,
+		Triangle = 2
+	}
+}

@@ -1,0 +1,15 @@
+using System.Collections.ObjectModel;
+using System.Drawing.Design;
+using GarteTo.Reporting.DOM.Design;
+using System.ComponentModel;
+
+namespace GarteTo.Reporting.DOM
+{
+    /// <summary>
+    /// Lets the property grid edit the total list through the designer's collection editor.
+    /// </summary>
+    [Editor(typeof(DesignerCollectionEditor), typeof(UITypeEditor))]
+    public class DataBandTotalCollection : Collection<DataBandTotal>
+    {
+    }
+}

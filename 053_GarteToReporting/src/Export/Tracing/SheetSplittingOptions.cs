@@ -1,0 +1,16 @@
+using GarteTo.Framework;
+using System;
+
+namespace GarteTo.Reporting.Export.Tracing
+{
+	/// <summary>
+	/// Flags: PerPages | PerGroups is 3, which splits by both.
+	/// </summary>
+	[Flags]
+	public enum SheetSplittingOptions
+	{
+		None = 0,
+		PerPages = 1,
+        PerGroups = 2
+	}
+}

@@ -1,0 +1,50 @@
+namespace GarteTo.Reporting.View.V6.Controls
+{
+	partial class TransparentTrackBar
+	{
+		/// <summary> 
+		/// Required designer variable.
+		/// </summary>
+		private System.ComponentModel.IContainer components = null;
+
+		/// <summary> 
+		/// Clean up any resources being used.
+		/// </summary>
+		/// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+
+			base.Dispose(disposing);
+		}
+
+		#region Component Designer generated code
+
+		/// <summary> 
+		/// Required method for Designer support - do not modify 
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.SuspendLayout();
+			// 
+			// TransparentTrackBar
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.BackColor = System.Drawing.Color.Transparent;
+			this.Name = "TransparentTrackBar";
+			this.Size = new System.Drawing.Size(480, 85);
+			this.Paint += new System.Windows.Forms.PaintEventHandler(this.TransparentTrackBar_Paint);
+			this.MouseClick += new System.Windows.Forms.MouseEventHandler(this.TransparentTrackBar_MouseClick);
+			this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.TransparentTrackBar_MouseMove);
+			this.ResumeLayout(false);
+
+		}
+
+		#endregion
+	}
+}

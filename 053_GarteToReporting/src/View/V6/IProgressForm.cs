@@ -1,0 +1,4 @@
+namespace GarteTo.Reporting.View.V6
+{
+	using GarteTo.Framework.Windows.Forms;
+}

@@ -1,0 +1,4 @@
+namespace GarteTo.Reporting.View
+{
+    using GarteTo.Reporting.DOM;
+}

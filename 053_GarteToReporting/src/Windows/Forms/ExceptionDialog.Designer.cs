@@ -1,0 +1,3 @@
+namespace GarteTo.Reporting.Windows.Forms
+{
+}

@@ -1,0 +1,4 @@
+namespace GarteTo.Reporting.Windows.Forms
+{
+	using System.Windows.Forms;
+}

@@ -1,0 +1,6 @@
+namespace GarteTo.Reporting.Windows.Forms
+{
+	using GarteTo.Framework.Windows.Forms;
+
+	using GarteTo.Reporting.DOM;
+}

@@ -1,0 +1,27 @@
+using System.Windows.Controls;
+
+namespace GarteTo.ReportingServices.Viewer.Client
+{
+    public abstract class BaseParameterControl : Control
+    {
+        /// <summary>
+        /// Set when SetFocus is called before the template exists, so OnApplyTemplate can apply the
+        /// focus later.
+        /// </summary>
+        internal bool _needFocus = false;
+
+        protected BaseParameterControl()
+        {
+            // The control itself takes no tab stop; focus goes to its inner editor through
+            // SetFocus.
+            IsTabStop = false;
+        }
+
+        public ParametersPanel ParametersPanel { get; set; }
+
+        /// <summary>
+        /// Переводит фокус на код параметра
+        /// </summary>
+        public abstract void SetFocus();
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+using System.Runtime.Serialization;
+using GarteTo.Framework.Serialization;
+
+namespace GarteTo.ReportingServices.Viewer.Server
+{
+    /// <summary>
+    /// Has both DataContract and Serializable markings, so the type can go through either
+    /// serializer. Renaming a property changes the member name on the wire.
+    /// </summary>
+    [DataContract]
+    [Serializable]
+    public class PageInfo
+    {
+        #region Public Properties
+
+        [DataMember]
+        [XSerializable]
+        public string DocumentId { get; set; }
+
+        [DataMember]
+        [XSerializable]
+        public int PageNumber { get; set; }
+
+        [DataMember]
+        [XSerializable]
+        public byte[] CompresedXamlPage { get; set; }
+
+        #endregion Public Properties
+    }
+}
