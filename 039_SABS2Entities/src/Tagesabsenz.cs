@@ -317,7 +317,7 @@ namespace SABS2.Entities
                     }
                     // SA alone only sets the presence flag, which leaves the lesson red unless
                     // another record supplies entsch.
-                    if (a.Art == Absenzenart.SA && a.s1)    // Was die Schülerabsenzen betrifft, gilt: alle Einträge müssen für die Stunde verfügbar sein, d.h. s1=1. Das wurde durch das ODER bei der Syncrhonisierung erreicht. 
+                    if (a.Art == Absenzenart.fehlt && a.s1)    // Was die Schülerabsenzen betrifft, gilt: alle Einträge müssen für die Stunde verfügbar sein, d.h. s1=1. Das wurde durch das ODER bei der Syncrhonisierung erreicht. 
                     {
                         entsch_oder_unentsch = true;
                     }
@@ -418,7 +418,7 @@ namespace SABS2.Entities
                     {
                         ganzt = true;
                     }
-                    if (a.Art == Absenzenart.SA && a.s2)    // Was die Schülerabsenzen betrifft, gilt: alle Einträge müssen für die Stunde verfügbar sein, d.h. s1=1. Das wurde durch das ODER bei der Syncrhonisierung erreicht. 
+                    if (a.Art == Absenzenart.fehlt && a.s2)    // Was die Schülerabsenzen betrifft, gilt: alle Einträge müssen für die Stunde verfügbar sein, d.h. s1=1. Das wurde durch das ODER bei der Syncrhonisierung erreicht. 
                     {
                         entsch_oder_unentsch = true;
                     }
@@ -501,7 +501,7 @@ namespace SABS2.Entities
                     {
                         ganzt = true;
                     }
-                    if (a.Art == Absenzenart.SA && a.s3)    // Was die Schülerabsenzen betrifft, gilt: alle Einträge müssen für die Stunde verfügbar sein, d.h. s1=1. Das wurde durch das ODER bei der Syncrhonisierung erreicht. 
+                    if (a.Art == Absenzenart.fehlt && a.s3)    // Was die Schülerabsenzen betrifft, gilt: alle Einträge müssen für die Stunde verfügbar sein, d.h. s1=1. Das wurde durch das ODER bei der Syncrhonisierung erreicht. 
                     {
                         entsch_oder_unentsch = true;
                     }
@@ -583,7 +583,7 @@ namespace SABS2.Entities
                     {
                         ganzt = true;
                     }
-                    if (a.Art == Absenzenart.SA && a.s4)                    {
+                    if (a.Art == Absenzenart.fehlt && a.s4)                    {
                         entsch_oder_unentsch = true;
                     }
                     if (a.Art == Absenzenart.befreit && a.s4)                    {
@@ -665,7 +665,7 @@ namespace SABS2.Entities
                     {
                         ganzt = true;
                     }
-                    if (a.Art == Absenzenart.SA && a.s5)    // Was die Schülerabsenzen betrifft, gilt: alle Einträge müssen für die Stunde verfügbar sein, d.h. s1=1. Das wurde durch das ODER bei der Syncrhonisierung erreicht. 
+                    if (a.Art == Absenzenart.fehlt && a.s5)    // Was die Schülerabsenzen betrifft, gilt: alle Einträge müssen für die Stunde verfügbar sein, d.h. s1=1. Das wurde durch das ODER bei der Syncrhonisierung erreicht. 
                     {
                         entsch_oder_unentsch = true;
                     }
@@ -748,7 +748,7 @@ namespace SABS2.Entities
                     {
                         ganzt = true;
                     }
-                    if (a.Art == Absenzenart.SA && a.s6)    // Was die Schülerabsenzen betrifft, gilt: alle Einträge müssen für die Stunde verfügbar sein, d.h. s1=1. Das wurde durch das ODER bei der Syncrhonisierung erreicht. 
+                    if (a.Art == Absenzenart.fehlt && a.s6)    // Was die Schülerabsenzen betrifft, gilt: alle Einträge müssen für die Stunde verfügbar sein, d.h. s1=1. Das wurde durch das ODER bei der Syncrhonisierung erreicht. 
                     {
                         entsch_oder_unentsch = true;
                     }
@@ -833,7 +833,7 @@ namespace SABS2.Entities
                     {
                         ganzt = true;
                     }
-                    if (a.Art == Absenzenart.SA && a.s7)    // Was die Schülerabsenzen betrifft, gilt: alle Einträge müssen für die Stunde verfügbar sein, d.h. s1=1. Das wurde durch das ODER bei der Syncrhonisierung erreicht. 
+                    if (a.Art == Absenzenart.fehlt && a.s7)    // Was die Schülerabsenzen betrifft, gilt: alle Einträge müssen für die Stunde verfügbar sein, d.h. s1=1. Das wurde durch das ODER bei der Syncrhonisierung erreicht. 
                     {
                         entsch_oder_unentsch = true;
                     }
@@ -916,7 +916,7 @@ namespace SABS2.Entities
                     {
                         ganzt = true;
                     }
-                    if (a.Art == Absenzenart.SA && a.s8)    // Was die Schülerabsenzen betrifft, gilt: alle Einträge müssen für die Stunde verfügbar sein, d.h. s1=1. Das wurde durch das ODER bei der Syncrhonisierung erreicht. 
+                    if (a.Art == Absenzenart.fehlt && a.s8)    // Was die Schülerabsenzen betrifft, gilt: alle Einträge müssen für die Stunde verfügbar sein, d.h. s1=1. Das wurde durch das ODER bei der Syncrhonisierung erreicht. 
                     {
                         entsch_oder_unentsch = true;
                     }
@@ -1000,7 +1000,7 @@ namespace SABS2.Entities
                     {
                         ganzt = true;
                     }
-                    if (a.Art == Absenzenart.SA && a.s9)    // Was die Schülerabsenzen betrifft, gilt: alle Einträge müssen für die Stunde verfügbar sein, d.h. s1=1. Das wurde durch das ODER bei der Syncrhonisierung erreicht. 
+                    if (a.Art == Absenzenart.fehlt && a.s9)    // Was die Schülerabsenzen betrifft, gilt: alle Einträge müssen für die Stunde verfügbar sein, d.h. s1=1. Das wurde durch das ODER bei der Syncrhonisierung erreicht. 
                     {
                         entsch_oder_unentsch = true;
                     }
@@ -1084,7 +1084,7 @@ namespace SABS2.Entities
                     {
                         ganzt = true;
                     }
-                    if (a.Art == Absenzenart.SA && a.s10)    // Was die Schülerabsenzen betrifft, gilt: alle Einträge müssen für die Stunde verfügbar sein, d.h. s1=1. Das wurde durch das ODER bei der Syncrhonisierung erreicht. 
+                    if (a.Art == Absenzenart.fehlt && a.s10)    // Was die Schülerabsenzen betrifft, gilt: alle Einträge müssen für die Stunde verfügbar sein, d.h. s1=1. Das wurde durch das ODER bei der Syncrhonisierung erreicht. 
                     {
                         entsch_oder_unentsch = true;
                     }
@@ -1171,7 +1171,7 @@ namespace SABS2.Entities
                     {
                         ganzt = true;
                     }
-                    if (a.Art == Absenzenart.SA && a.s11)    // Was die Schülerabsenzen betrifft, gilt: alle Einträge müssen für die Stunde verfügbar sein, d.h. s1=1. Das wurde durch das ODER bei der Syncrhonisierung erreicht. 
+                    if (a.Art == Absenzenart.fehlt && a.s11)    // Was die Schülerabsenzen betrifft, gilt: alle Einträge müssen für die Stunde verfügbar sein, d.h. s1=1. Das wurde durch das ODER bei der Syncrhonisierung erreicht. 
                     {
                         entsch_oder_unentsch = true;
                     }
@@ -1256,7 +1256,7 @@ namespace SABS2.Entities
                     {
                         ganzt = true;
                     }
-                    if (a.Art == Absenzenart.SA && a.s12)    // Was die Schülerabsenzen betrifft, gilt: alle Einträge müssen für die Stunde verfügbar sein, d.h. s1=1. Das wurde durch das ODER bei der Syncrhonisierung erreicht. 
+                    if (a.Art == Absenzenart.fehlt && a.s12)    // Was die Schülerabsenzen betrifft, gilt: alle Einträge müssen für die Stunde verfügbar sein, d.h. s1=1. Das wurde durch das ODER bei der Syncrhonisierung erreicht. 
                     {
                         entsch_oder_unentsch = true;
                     }
