@@ -88,7 +88,7 @@ namespace Garteto.WCFItemTemplate
                 specFiles.GetFile(unchecked((int)__PSFFILEID.PSFFILEID_AppConfig), flags, out itemId, out configFullPath);
                 if (configFullPath == null)
                 {
-                    flags = (uint)__PSFFLAGS.PSFF_CreateOnDemand | (uint)__PSFFLAGS.PSFF_FullPath;
+                    flags = (uint)__PSFFLAGS.PSFF_CreateIfNotExist | (uint)__PSFFLAGS.PSFF_FullPath;
                     specFiles.GetFile(unchecked((int)__PSFFILEID.PSFFILEID_AppConfig), flags, out itemId, out configFullPath);
                 }
 

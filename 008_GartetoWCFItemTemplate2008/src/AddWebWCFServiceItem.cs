@@ -11,10 +11,9 @@ using Microsoft.VisualStudio.TemplateWizard;
 namespace Garteto.WCFItemTemplate2008
 {
     /// <summary>
-    /// Wizard for the web page client. It writes one wsHttpBinding endpoint and a mex endpoint. It
-    /// does not declare IWizard here, although its public methods match that interface's members.
+    /// Wizard for the web page client. It writes one wsHttpBinding endpoint and a mex endpoint.
     /// </summary>
-    public class AddWebWCFServiceItem
+    public class AddWebWCFServiceItem : IWizard
     {
         protected const string wsHttpBindingConf = "wsHttpBindingConf";
 

@@ -20,6 +20,18 @@ namespace ZenroRo.Eeprom.Common
         /// </summary>
         RemoveEmptyEntries = 8,
         RemoveInvalidRanges = 16,
-        ThrowOnInvalidRange = 32
+        ThrowOnInvalidRange = 32,
+        /// <summary>
+        /// A run of floors goes on across empty entries when the range string is built.
+        /// </summary>
+        Continuous = 64,
+        /// <summary>
+        /// A range may hold more than one dash ("1-4-8" is 1 to 8).
+        /// </summary>
+        RepeatingDash = 128,
+        /// <summary>
+        /// The range string separates its entries with a comma alone, without a space.
+        /// </summary>
+        CommaSeparated = 256
     }
 }

@@ -618,8 +618,8 @@ namespace ZenroRo.Eeprom.Common
                             // gives 0x00012000.
                             this._extAddress = Convert.ToUInt32(this.ParseHexInt64(this.buffer) << 4);
 
-                            this.checksum += ByteSplitter.LowByte(ByteSplitter.HighWord((uint)this._extAddress));
-                            this.checksum += ByteSplitter.HighByte(ByteSplitter.LowWord((uint)this._extAddress));
+                            this.checksum += ByteSplitter.LowByte((ushort)(this._extAddress >> 4));
+                            this.checksum += ByteSplitter.HighByte((ushort)(this._extAddress >> 4));
 
                             this.NextState(LineState.Checksum);
                         }

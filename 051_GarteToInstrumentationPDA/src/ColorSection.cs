@@ -5,6 +5,7 @@ namespace GarteTo.InstrumentationPDA
 	/// <summary>
 	/// Pairs a colour with an upper bound in percent. The bound is not range-checked.
 	/// </summary>
+	[System.ComponentModel.TypeConverter(typeof(Design.ColorSectionConverter))]
 	public class ColorSection
 	{
 		private Color color = Color.Black;

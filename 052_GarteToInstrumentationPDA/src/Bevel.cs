@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.ComponentModel;
+using GarteTo.InstrumentationPDA.Design;
 
 namespace GarteTo.InstrumentationPDA
 {

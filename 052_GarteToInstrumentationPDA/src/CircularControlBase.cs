@@ -13,7 +13,7 @@ namespace GarteTo.InstrumentationPDA
 	{
 		#region public int TotalAngle { get; set; }
 
-		private int totalAngle;
+		private int totalAngle = 270;
 
 		/// <summary>
 		/// Full control angle
@@ -52,7 +52,7 @@ namespace GarteTo.InstrumentationPDA
 
 		#region public int StartAngle { get; set; }
 
-		private int startAngle;
+		private int startAngle = 315;
 
 		/// <summary>
 		/// Start control angle
@@ -112,7 +112,7 @@ namespace GarteTo.InstrumentationPDA
 
 		#region public bool ReverseScale { get; set; }
 
-		private bool reverseScale;
+		private bool reverseScale = true;
 
 		/// <summary>
 		/// Scale reverse mode

@@ -1,5 +1,6 @@
 using System.Collections;
 using System.ComponentModel;
+using GarteTo.InstrumentationPDA.Design;
 using System.Drawing;
 using Mathematics = GarteTo.InstrumentationPDA.Mathematics;
 

@@ -7,19 +7,19 @@ namespace GarteTo.InstrumentationPDA
     [System.Drawing.ToolboxBitmap(typeof (Slider))]
 	public class Slider : LinearControl
 	{
-		private Size sliderSize;
+		private Size sliderSize = new Size(10, 20);
 
 
 
-        private Color sliderBarColor;
+        private Color sliderBarColor = Color.Gray;
 
 
 
-        private Color activeBarColor;
+        private Color activeBarColor = Color.Red;
 
 
 
-        private Color inactiveBarColor;
+        private Color inactiveBarColor = Color.DarkBlue;
 
        
 
@@ -27,7 +27,7 @@ namespace GarteTo.InstrumentationPDA
 
 
 
-        private Color ledColor;
+        private Color ledColor = Color.LightGreen;
 
 
 		/// <summary>

@@ -9,7 +9,7 @@ namespace GarteTo.InstrumentationPDA
 	{
 		#region Properties
 
-		private Size ledSize;
+		private Size ledSize = new Size(20, 10);
 		[Description("Size of the led"),
 		Category("Appearance")]
 		public Size LedSize
@@ -28,7 +28,7 @@ namespace GarteTo.InstrumentationPDA
 			}
 		}
 
-		private Color activeLedColor;
+		private Color activeLedColor = Color.LightGreen;
 		[Category("Appearance"),
 		DefaultValue(typeof(Color),"LightGreen"),
 		Description("Color of the led in pressed state")]
@@ -48,7 +48,7 @@ namespace GarteTo.InstrumentationPDA
 			}
 		}
 
-		private Color inactiveLedColor;
+		private Color inactiveLedColor = Color.Green;
 		[Category("Appearance"),
 		Description("Color of the led in unpressed state"),
 		DefaultValue(typeof(Color), "Green")]
@@ -68,7 +68,7 @@ namespace GarteTo.InstrumentationPDA
 			}
 		}
 
-		private int depth;
+		private int depth = 4;
 		[Description("Press depth"),
 		DefaultValue(4),
 		Category("Appearance")]
@@ -88,7 +88,7 @@ namespace GarteTo.InstrumentationPDA
 			}
 		}
 
-		private FaceStyle faceStyle;
+		private FaceStyle faceStyle = FaceStyle.RaisedNotch;
 		[Category("Appearance"),
 		DefaultValue(FaceStyle.RaisedNotch),
 		Description("Control face appearance")]
@@ -108,7 +108,7 @@ namespace GarteTo.InstrumentationPDA
 			}
 		}
 
-		private Color darkColor;
+		private Color darkColor = Color.Gray;
 		[Description("Dark control part color"),
 		DefaultValue(typeof(Color), "Gray"),
 		Category("Appearance")]
@@ -125,7 +125,7 @@ namespace GarteTo.InstrumentationPDA
 			}
 		}
 
-		private Color middleColor;
+		private Color middleColor = Color.DarkGray;
 		[Category("Appearance"),
 		Description("Middle control part color"),
 		DefaultValue(typeof(Color), "DarkGray")]
@@ -142,7 +142,7 @@ namespace GarteTo.InstrumentationPDA
 			}
 		}
 
-		private Color lightColor;
+		private Color lightColor = Color.Silver;
 		[Category("Appearance"),
 		Description("Light control part color"),
 		DefaultValue(typeof(Color), "Silver")]
@@ -162,7 +162,7 @@ namespace GarteTo.InstrumentationPDA
 			}
 		}
 
-		private Color lightLightColor;
+		private Color lightLightColor = Color.Gainsboro;
 		[Category("Appearance"),
 		Description("Gets or sets lightest control part color"),
 		DefaultValue(typeof(Color), "Gainsboro")]
@@ -182,7 +182,7 @@ namespace GarteTo.InstrumentationPDA
 			}
 		}
 
-		private Color notchLightColor;
+		private Color notchLightColor = SystemColors.ControlLightLight;
 		[Category("Appearance"),
 		Description("Light color of nothes"),
 		DefaultValue(typeof(Color), "ControlLightLight")]
@@ -202,7 +202,7 @@ namespace GarteTo.InstrumentationPDA
 			}
 		}
 
-		private Color notchDarkColor;
+		private Color notchDarkColor = SystemColors.ControlDark;
 		[Category("Appearance"),
 		Description("Dark color of notches"),
 		DefaultValue(typeof(Color), "ControlDark")]
@@ -297,7 +297,7 @@ namespace GarteTo.InstrumentationPDA
 			
 			decimal sp;
 			Pen l0, d0;
-			if (this.FaceStyle != FaceStyle.Plain)
+			if (this.FaceStyle != FaceStyle.Smooth)
 			{
 				// Notches run from the midpoint plus 4 up to sp, 3 pixels apart, each made of a
 				// dark and a light line 1 pixel apart. Checked pulls the end back by Depth.

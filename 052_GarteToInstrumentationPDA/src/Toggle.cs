@@ -9,7 +9,7 @@ namespace GarteTo.InstrumentationPDA
 	{
 		#region Properties
 
-		private Size ledSize;
+		private Size ledSize = new Size(20, 10);
 		[Category("Appearance"),
 		Description("Size of the led")]
 		public Size LedSize
@@ -28,7 +28,7 @@ namespace GarteTo.InstrumentationPDA
 			}
 		}
 
-		private Color activeLedColor;
+		private Color activeLedColor = Color.LightGreen;
 		[Description("Color of the led in pressed state"),
 		DefaultValue(typeof(Color),"LightGreen"),
 		Category("Appearance")]
@@ -48,7 +48,7 @@ namespace GarteTo.InstrumentationPDA
 			}
 		}
 
-		private Color inactiveLedColor;
+		private Color inactiveLedColor = Color.Green;
 		[Category("Appearance"),
 		Description("Color of the led in unpressed state"),
 		DefaultValue(typeof(Color), "Green")]
@@ -68,7 +68,7 @@ namespace GarteTo.InstrumentationPDA
 			}
 		}
 
-		private FaceStyle faceStyle;
+		private FaceStyle faceStyle = FaceStyle.RaisedNotch;
 		[Category("Appearance"),
 		DefaultValue(FaceStyle.RaisedNotch),
 		Description("Control face appearance")]
@@ -88,7 +88,7 @@ namespace GarteTo.InstrumentationPDA
 			}
 		}
 
-		private Color faceColor;
+		private Color faceColor = Color.DarkGray;
 		[Category("Appearance"),
 		Description(""),
 		DefaultValue(typeof(Color), "DarkGray")]
@@ -105,7 +105,7 @@ namespace GarteTo.InstrumentationPDA
 			}
 		}
 
-		private Color notchLightColor;
+		private Color notchLightColor = SystemColors.ControlLightLight;
 		[Category("Appearance"),
 		Description("Light color of notches"),
 		DefaultValue(typeof(Color), "ControlLightLight")]
@@ -125,7 +125,7 @@ namespace GarteTo.InstrumentationPDA
 			}
 		}
 
-		private Color notchDarkColor;
+		private Color notchDarkColor = Color.Gray;
 		[Category("Appearance"),
 		Description("Dark color of notches"),
 		DefaultValue(typeof(Color), "Gray")]
@@ -211,7 +211,7 @@ namespace GarteTo.InstrumentationPDA
 			p2 = new Mathematics.Vector(Direction, LedSize.Width, LedSize.Height);
 			g.FillRectangle(sb, Round(p1.X), Round(p1.Y), Round(p2.X), Round(p2.Y));
 			
-			if (this.FaceStyle != FaceStyle.Plain)
+			if (this.FaceStyle != FaceStyle.Smooth)
 			{
 				decimal sp, yp;
 				// The notch range skips the LED end of the face half. !p shifts the range by half

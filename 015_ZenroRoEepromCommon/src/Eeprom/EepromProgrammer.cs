@@ -740,7 +740,11 @@ namespace ZenroRo.Eeprom.Common.Eeprom
             NoPart = 0xF0,
             WrongPart = 0xF1,
             Transmission = 0xF2,
-            Connection = 0x0
+            Connection = 0x0,
+            /// <summary>
+            /// A failure inside this library rather than one reported by the programmer.
+            /// </summary>
+            InternalError = 0xF3
         }
 
         private EepromResponse expectedResponse;

@@ -52,5 +52,125 @@ namespace ZenroRo.Eeprom.Common.My.Resources {
                 return ResourceManager.GetString("ProgrammerSingleUseMessage", resourceCulture);
             }
         }
+        /// <summary>
+        /// Looks up a localized string similar to The reader has been closed and cannot be read from.
+        /// </summary>
+        internal static string DisposedReaderMessage {
+            get {
+                return ResourceManager.GetString("DisposedReaderMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        /// Looks up a localized string similar to The writer has been closed and cannot be written to.
+        /// </summary>
+        internal static string DisposedWriterMessage {
+            get {
+                return ResourceManager.GetString("DisposedWriterMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        /// Looks up a localized string similar to A record of the Intel HEX file has an invalid checksum.
+        /// </summary>
+        internal static string IntelHexInvalidChecksumMessage {
+            get {
+                return ResourceManager.GetString("IntelHexInvalidChecksumMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        /// Looks up a localized string similar to The Intel HEX file ended before its End-of-File record.
+        /// </summary>
+        internal static string IntelHexUnexpectedEofMessage {
+            get {
+                return ResourceManager.GetString("IntelHexUnexpectedEofMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        /// Looks up a localized string similar to Index and count do not refer to a valid range within the buffer.
+        /// </summary>
+        internal static string InvalidIndexCountCombinationMessage {
+            get {
+                return ResourceManager.GetString("InvalidIndexCountCombinationMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        /// Looks up a localized string similar to Index must be non-negative and less than the length of the buffer.
+        /// </summary>
+        internal static string InvalidIndexMessage {
+            get {
+                return ResourceManager.GetString("InvalidIndexMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        /// Looks up a localized string similar to The selected file is not a valid redirection file.
+        /// </summary>
+        internal static string InvalidRedirectionMessage {
+            get {
+                return ResourceManager.GetString("InvalidRedirectionMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        /// Looks up a localized string similar to Count must be non-negative.
+        /// </summary>
+        internal static string NegativeCountMessage {
+            get {
+                return ResourceManager.GetString("NegativeCountMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        /// Looks up a localized string similar to The file is not in the Intel HEX format.
+        /// </summary>
+        internal static string NotIntelHexFormatMessage {
+            get {
+                return ResourceManager.GetString("NotIntelHexFormatMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        /// Looks up a localized string similar to The output array cannot hold more than 256 entries.
+        /// </summary>
+        internal static string OutputArrayTooLongMessage {
+            get {
+                return ResourceManager.GetString("OutputArrayTooLongMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        /// Looks up a localized string similar to The part in the programmer is not the type selected.
+        /// </summary>
+        internal static string PorgrammerErrorWrongPartMessage {
+            get {
+                return ResourceManager.GetString("PorgrammerErrorWrongPartMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        /// Looks up a localized string similar to The programmer could not connect to the part.
+        /// </summary>
+        internal static string ProgrammerErrorConnectionMessage {
+            get {
+                return ResourceManager.GetString("ProgrammerErrorConnectionMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        /// Looks up a localized string similar to There is no part in the programmer.
+        /// </summary>
+        internal static string ProgrammerErrorNoPartMessage {
+            get {
+                return ResourceManager.GetString("ProgrammerErrorNoPartMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        /// Looks up a localized string similar to The data was not transmitted to the programmer correctly.
+        /// </summary>
+        internal static string ProgrammerErrorTransmissionMessage {
+            get {
+                return ResourceManager.GetString("ProgrammerErrorTransmissionMessage", resourceCulture);
+            }
+        }
+        /// <summary>
+        /// Looks up a localized string similar to The start input plus the number of outputs cannot be more than 256.
+        /// </summary>
+        internal static string StartIndexOuptutLengthMessage {
+            get {
+                return ResourceManager.GetString("StartIndexOuptutLengthMessage", resourceCulture);
+            }
+        }
     }
 }
