@@ -31,6 +31,7 @@ using Windows.Graphics.Printing;
 using Windows.UI.Notifications;
 using GarteTo.WinRT.Viewer.Localization;
 using GarteTo.WinRT.Viewer.Printing;
+using BooleanToVisibilityConverter = GarteTo.WinRT.Viewer.Controls.BooleanToVisibilityConverter;
 
 namespace GarteTo.WinRT.Viewer
 {

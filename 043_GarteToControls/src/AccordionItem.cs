@@ -7,8 +7,6 @@ namespace GarteTo.Controls
 using System.Windows;
 using System.Windows.Automation.Peers;
 #else
-using GarteTo.Controls.Controls;
-using GarteTo.Windows.UI.Automation;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Automation.Peers;
 #endif

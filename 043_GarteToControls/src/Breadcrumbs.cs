@@ -13,7 +13,6 @@ using System.Linq;
 
 using GarteTo.WinRT.Framework.Licensing;
 using GarteTo.Controls.Licensing;
-using GarteTo.Windows.UI.Automation;
 using Windows.UI.Xaml;
 using Windows.UI.Xaml.Automation.Peers;
 using Windows.UI.Xaml.Controls;
@@ -32,6 +31,13 @@ using Windows.UI.Xaml.Controls;
 		#endregion
 
 		bool internalChanging;
+
+		public Breadcrumbs()
+		{
+			TrialHelper.ValidateLicense(typeof(Breadcrumbs), licenseSyncObject, ref licenseInfo);
+			IsItemClickEnabled = true;
+			ItemClick += OnItemControlClick;
+		}
 
 		protected override void OnApplyTemplate()
 	{

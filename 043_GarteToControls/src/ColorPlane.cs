@@ -47,6 +47,11 @@ namespace GarteTo.Controls
 
         #endregion
 
+        public ColorPlane()
+        {
+            TrialHelper.ValidateLicense(typeof(ColorPlane), licenseSyncObject, ref licenseInfo);
+        }
+
         #region Public Properties
 
         public Brush ColorLine
@@ -126,8 +131,6 @@ namespace GarteTo.Controls
             // parts exist.
             UpdatePosition();
 
-            // licenseInfo is only filled by a validation call. No constructor here sets it, so if
-            // nothing has validated it, reading IsTrial throws.
             if (licenseInfo.IsTrial)
             {
                 TrialHelper.SetTrialMode(this, layoutRoot);

@@ -20,6 +20,10 @@ namespace GarteTo.Controls
 		/// <summary>
 		/// An area outside the body a large distance from the center.
 		/// </summary>
-		Outer
+		Outer,
+		/// <summary>
+		/// An area where no item lies.
+		/// </summary>
+		Empty
 	}
 }

@@ -168,7 +168,7 @@ namespace GarteTo.Controls
             // IsEnabled or IsVisible; otherwise it is cleared with nulls.
             if (item != null && area.Placement != RadialAreaPlacement.Empty)
             {
-                Host.SetTooltip(item.Tooltip, item.BodyBrush);
+                Host.SetTooltip(item.ToolTip, item.BodyBrush);
             }
             else
                 Host.SetTooltip(null, null);
@@ -185,7 +185,7 @@ namespace GarteTo.Controls
                 if (area.Placement == RadialAreaPlacement.Ring &&
                     item.RingMode == RadialRingMode.Submenu && item.Submenu != null)
                 {
-                    Host.GoToSubmenu(item.Submenu);
+                    Host.GoToSubmenu(item.Submenu as IRadialLayer);
                 }
 
                 if (item.IsEnabled)

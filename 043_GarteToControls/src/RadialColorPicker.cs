@@ -1,5 +1,3 @@
-using GarteTo.Controls.Core;
-using GarteTo.Controls.Core.Interfaces;
 using System;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;

@@ -34,7 +34,7 @@ namespace GarteTo.Controls
 	[TemplatePart(Name = ToolTipBorderName, Type = typeof(Border))]
 	[TemplatePart(Name = ToolTipTextBlockName, Type = typeof(TextBlock))]
 	[LicenseOption("Win8UIControls")]
-	public class RadialMenuBase : RadialObject, INotifyPropertyChanged
+	public partial class RadialMenuBase : RadialObject, INotifyPropertyChanged
 	{
 		#region Gid names
 		/// <summary>

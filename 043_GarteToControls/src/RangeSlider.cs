@@ -24,7 +24,7 @@ namespace GarteTo.Controls
 	[TemplatePart(Name = HorizontalDecreaseRectName, Type = typeof(Rectangle))]
 	[TemplatePart(Name = HorizontalMiddleRectName, Type = typeof(Rectangle))]
 	[LicenseOption("Win8UIControls")]
-	public class RangeSlider : Control
+	public partial class RangeSlider : Control
 	{
 		/// <summary>
 		///  The value of <see cref="Minimum"/> <see cref="DependencyProperty"/>

@@ -71,6 +71,7 @@ namespace GarteTo.WinRT.Viewer.Extenders
         {
             this.DefaultStyleKey = typeof(RotatableContainer);
             this.IsTabStop = false;
+            this.LayoutUpdated += (sender, e) => HandleLayoutUpdated(sender, EventArgs.Empty);
         }
 
         #region protected override void OnApplyTemplate()

@@ -18,6 +18,11 @@ namespace GarteTo.WinRT.Viewer.Extenders
         private Windows.Foundation.Size _lastActualSize;
         private bool _imageSourceChanged;
 
+        public TileCanvas()
+        {
+            LayoutUpdated += OnLayoutUpdated;
+        }
+
         public ImageSource Source
         {
             get { return (ImageSource)GetValue(SourceProperty); }

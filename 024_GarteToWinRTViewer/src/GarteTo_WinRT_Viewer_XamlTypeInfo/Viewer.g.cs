@@ -29,8 +29,6 @@ namespace GarteTo.WinRT.Viewer.GarteTo_WinRT_Viewer_XamlTypeInfo
     using global::System.Collections.Generic;
     using global::System.IO;
 
-    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Windows.UI.Xaml.Build.Tasks","4.0.0.0")]
     internal partial class XamlTypeInfoProvider
     {
         private Dictionary<string, global::Windows.UI.Xaml.Markup.IXamlType> _xamlTypes = new Dictionary<string, global::Windows.UI.Xaml.Markup.IXamlType>();

@@ -128,6 +128,7 @@ namespace GarteTo.WinRT.Viewer.Model
         public string XamlContent
         {
             get { return xamlContent; }
+            internal set { xamlContent = value; }
         }
 
         /// <summary>
@@ -154,6 +155,7 @@ namespace GarteTo.WinRT.Viewer.Model
                     content.Children.Add(page_xaml);
                     pageContent = content;
                     pageContent.Background = new SolidColorBrush(Colors.White);
+                    pageContent.SizeChanged += PageContent_SizeChanged;
                 }
                 return pageContent;
             }

@@ -14,6 +14,11 @@ namespace GarteTo.WinRT.Viewer.Model
         Reporting,
         [EnumMemberAttribute()]
         Shooter,
+        /// <summary>
+        /// Searched on the client, in the text of the pages shown.
+        /// </summary>
+        [EnumMemberAttribute()]
+        Local,
     }
 
 }

@@ -1,3 +1,4 @@
+using System;
 using Windows.Storage.Streams;
 using Windows.UI.Xaml.Media.Imaging;
 

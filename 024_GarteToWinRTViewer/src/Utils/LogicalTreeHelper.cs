@@ -8,7 +8,7 @@ namespace GarteTo.WinRT.Viewer.Utils
 		/// Checks child itself first, then walks Parent links. Returns null if nothing matches;
 		/// child must not be null.
 		/// </summary>
-		public static T GetParent<T>(FrameworkElement child)
+		public static T GetParent<T>(this FrameworkElement child)
 			where T : FrameworkElement
 		{
 			var current = child;

@@ -531,7 +531,7 @@ namespace GarteTo.WinRT.Viewer.ViewModel
             {
                 DocumentManager.LoadDocument(ReportName, HistoryID, ParameterList);
 
-                if (options == null || options.History == ReportHistory.New)
+                if (options == null || options.History == HistoryOptions.Save)
                     DocumentManager.RememberReportState(ReportName, HistoryID, ParameterList);
             }
         }

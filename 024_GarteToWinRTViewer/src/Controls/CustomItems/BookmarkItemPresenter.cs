@@ -10,7 +10,6 @@ using GarteTo.WinRT.Viewer.ViewModel;
 using Windows.UI.Xaml.Input;
 using Windows.UI.Xaml.Media.Imaging;
 using Windows.UI.Xaml.Controls.Primitives;
-using GarteTo.WinRT.Viewer.Properties;
 using GarteTo.WinRT.Viewer.Commands;
 
 namespace GarteTo.WinRT.Viewer.Controls.CustomItems

@@ -7,7 +7,6 @@ using GarteTo.WinRT.Viewer.ViewModel;
 using Windows.UI.Xaml.Input;
 using Windows.UI.Xaml.Media.Imaging;
 using Windows.UI.Xaml.Controls.Primitives;
-using GarteTo.WinRT.Viewer.Properties;
 using GarteTo.WinRT.Viewer.Commands;
 using GarteTo.WinRT.Viewer.Localization;
 

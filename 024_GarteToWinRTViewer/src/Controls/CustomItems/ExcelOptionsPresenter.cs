@@ -8,11 +8,9 @@ using Windows.UI.Xaml.Controls;
 using Windows.UI.Xaml.Input;
 using Windows.UI.Xaml.Media.Imaging;
 using Windows.UI.Xaml.Controls.Primitives;
-using GarteTo.WinRT.Viewer.Rendering;
 using GarteTo.WinRT.Viewer.Commands;
 using GarteTo.WinRT.Viewer.Localization;
 using GarteTo.WinRT.Viewer.ViewModel;
-using GarteTo.WinRT.Viewer.Services.Controls;
 
 namespace GarteTo.WinRT.Viewer.Controls.CustomItems
 {

@@ -515,7 +515,7 @@ namespace GarteTo.WinRT.Viewer.Controls.CustomItems
             // The scan starts at the first TextBlock going forward or the last going backward.
             // With no TextBlocks, counter is 0 and the scan is skipped, so the method returns
             // false.
-            int i = newSearchResult.Direction == SearchResult.SearchDirection.Forward ? 0 : visuals.Count - 1;
+            int i = newSearchResult.Direction == SearchDirectionEnum.Forward ? 0 : visuals.Count - 1;
             Panel parent = null;
             int counter = visuals.Count;
             // When the search continues on the same page with the same text, the scan starts just
@@ -529,15 +529,15 @@ namespace GarteTo.WinRT.Viewer.Controls.CustomItems
                     if (visuals[j] == oldSearchResult.ClientSideControl)
                     {
                         parent = visuals[j].GetParent<Panel>();
-                        i = j + (newSearchResult.Direction == SearchResult.SearchDirection.Forward ? 1 : -1);
-                        counter = newSearchResult.Direction == SearchResult.SearchDirection.Forward ? visuals.Count - i : i + 1;
+                        i = j + (newSearchResult.Direction == SearchDirectionEnum.Forward ? 1 : -1);
+                        counter = newSearchResult.Direction == SearchDirectionEnum.Forward ? visuals.Count - i : i + 1;
                         break;
                     }
                 }
             }
             for (int j = 0; j < counter; j++)
             {
-                TextBlock textBlock = newSearchResult.Direction == SearchResult.SearchDirection.Forward ? visuals[i+j] : visuals[i - j];
+                TextBlock textBlock = newSearchResult.Direction == SearchDirectionEnum.Forward ? visuals[i+j] : visuals[i - j];
                 if (CheckTextBlockContent(textBlock, newSearchResult))
                 {
                     // A match sharing a parent panel with the previous match is skipped, so
@@ -569,11 +569,11 @@ namespace GarteTo.WinRT.Viewer.Controls.CustomItems
                 {
                     // counter covers exactly the part skipped by the first pass. Example: forward
                     // with i = 4 scans indices 0 to 3.
-                    counter = newSearchResult.Direction == SearchResult.SearchDirection.Forward ? i : visuals.Count - i;
-                    i = newSearchResult.Direction == SearchResult.SearchDirection.Forward ? 0 : visuals.Count - 1;
+                    counter = newSearchResult.Direction == SearchDirectionEnum.Forward ? i : visuals.Count - i;
+                    i = newSearchResult.Direction == SearchDirectionEnum.Forward ? 0 : visuals.Count - 1;
                     for (int j = 0; j < counter; j++)
                     {
-                        TextBlock textBlock = newSearchResult.Direction == SearchResult.SearchDirection.Forward ? visuals[i + j] : visuals[i - j];
+                        TextBlock textBlock = newSearchResult.Direction == SearchDirectionEnum.Forward ? visuals[i + j] : visuals[i - j];
                         if (CheckTextBlockContent(textBlock, newSearchResult))
                         {
                             Panel above = textBlock.GetParent<Panel>();
