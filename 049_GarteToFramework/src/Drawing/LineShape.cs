@@ -27,9 +27,9 @@ namespace GarteTo.Framework.Drawing
 		{
 			// The path is returned to the caller, who owns it and must dispose it.
 			GraphicsPath result = new GraphicsPath();
-			// ToRight runs from the bottom-left corner up to the top-right; any other value runs
+			// Slash runs from the bottom-left corner up to the top-right; any other value runs
 			// from top-left down to bottom-right.
-			if (this.lineKind == LineDirection.ToRight)
+			if (this.lineKind == LineDirection.Slash)
 				result.AddLine(rect.Left, rect.Bottom, rect.Right, rect.Top);
 			else
 				result.AddLine(rect.Left, rect.Top, rect.Right, rect.Bottom);

@@ -69,9 +69,9 @@ namespace GarteTo.Framework.Drawing
         [Browsable(false)]
         public double this[Direction d]
         {
-            // Any direction other than Horizontal reads Y.
-            get { return (d == Direction.Horizontal) ? X : Y; }
-            set { if (d == Direction.Horizontal) X = value; else Y = value; }
+            // Any direction other than X reads Y.
+            get { return (d == Direction.X) ? X : Y; }
+            set { if (d == Direction.X) X = value; else Y = value; }
         }
 
         /// <summary>

@@ -79,7 +79,7 @@ namespace GarteTo.Framework.Serialization
 
           if(property!=null)
           {
-            if (property.ReferenceMode == ReferencePersistMode.Value)
+            if (property.ReferenceMode == ReferencePersistMode.Entity)
             {
               property.SetValue(obj, XSerializationManager.GetSerializer(property.PropertyInfo.PropertyType, property).DeserializeFromAttribute(reader.Value, property.Converter));
             }
@@ -227,7 +227,7 @@ namespace GarteTo.Framework.Serialization
         {
           XSerializer serializer=XSerializationManager.GetSerializer(property.PropertyInfo.PropertyType,property);
           
-          if(serializer.GetSerializeMode()==XSerializeMode.Element && property.ReferenceMode == ReferencePersistMode.Value)
+          if(serializer.GetSerializeMode()==XSerializeMode.Element && property.ReferenceMode == ReferencePersistMode.Entity)
           {
             object val=property.GetValue(target);
             

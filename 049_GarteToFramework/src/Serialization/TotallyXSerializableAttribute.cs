@@ -14,7 +14,7 @@ namespace GarteTo.Framework.Serialization
 		/// <summary>
 		/// Создает атрибут с перечнем пропускаемых свойств.
 		/// </summary>
-		public TotallyXSerializableAttribute(string[] skipPropertiesList)
+		public TotallyXSerializableAttribute(params string[] skipPropertiesList)
 		{
 			_skipPropertiesList.AddRange(skipPropertiesList);
 		}
@@ -24,6 +24,16 @@ namespace GarteTo.Framework.Serialization
 		/// </summary>
 		public TotallyXSerializableAttribute()
 		{
+		}
+
+		/// <summary>
+		/// Properties whose values follow from other properties; they are skipped like the
+		/// properties given to the constructor.
+		/// </summary>
+		public string[] TrackAssosiatedProperties
+		{
+			get { return _skipPropertiesList.ToArray(); }
+			set { _skipPropertiesList.AddRange(value); }
 		}
 
 		private static TotallyXSerializableAttribute GetValue(Type source)

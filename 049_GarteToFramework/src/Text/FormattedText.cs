@@ -34,7 +34,7 @@ namespace GarteTo.Framework.Text
 			if (useShift)
 				verticalShift = (float)VerticalInitialShift;
 			else
-				if (VerticalTextAlignment != VerticalTextAlignment.Start &&
+				if (VerticalTextAlignment != VerticalTextAlignment.Top &&
 					height < rect.Height)
 					if (VerticalTextAlignment == VerticalTextAlignment.Center)
 						verticalShift = (float)(rect.Height - height) / 2;

@@ -8,6 +8,7 @@ namespace GarteTo.Framework.Text
 		CanBreak,
 		NeverBreak,
 		AlwaysBreak,
-		WordsSplit
+		WordsSplit,
+		WordsJoin
 	}
 }

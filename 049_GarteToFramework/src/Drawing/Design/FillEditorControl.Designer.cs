@@ -128,7 +128,7 @@ namespace GarteTo.Framework.Drawing.Design
 			// 
 			this.noneToolStripButton.CheckOnClick = true;
 			this.noneToolStripButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.noneToolStripButton.Image = Resources.EmptyFill1;
+			this.noneToolStripButton.Image = Properties.Resources.EmptyFill1;
 			this.noneToolStripButton.ImageTransparentColor = Color.Magenta;
 			this.lp.SetLocalization(this.noneToolStripButton, new LocalizationBindCollection(this.lp, new LocalizationBind[] {
 				new LocalizationBind("Framework.Drawing.Design.EmptyFillEditorControl", "empty", "ToolTipText", "Empty")}));
@@ -142,7 +142,7 @@ namespace GarteTo.Framework.Drawing.Design
 			// 
 			this.solidToolStripButton.CheckOnClick = true;
 			this.solidToolStripButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.solidToolStripButton.Image = Resources.solidFill;
+			this.solidToolStripButton.Image = Properties.Resources.solidFill;
 			this.solidToolStripButton.ImageTransparentColor = Color.Magenta;
 			this.lp.SetLocalization(this.solidToolStripButton, new LocalizationBindCollection(this.lp, new LocalizationBind[] {
 				new LocalizationBind("Framework.Drawing.Design.FillEditorControl", "SolidFill", "ToolTipText", "Solid fill")}));
@@ -156,7 +156,7 @@ namespace GarteTo.Framework.Drawing.Design
 			// 
 			this.linearGradientToolStripButton.CheckOnClick = true;
 			this.linearGradientToolStripButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.linearGradientToolStripButton.Image = Resources.LinearGradientFill;
+			this.linearGradientToolStripButton.Image = Properties.Resources.LinearGradientFill;
 			this.linearGradientToolStripButton.ImageTransparentColor = Color.Magenta;
 			this.lp.SetLocalization(this.linearGradientToolStripButton, new LocalizationBindCollection(this.lp, new LocalizationBind[] {
 				new LocalizationBind("Framework.Drawing.Design.FillEditorControl", "LinearGradientFill", "ToolTipText", "LinearGradient fill")}));
@@ -170,7 +170,7 @@ namespace GarteTo.Framework.Drawing.Design
 			// 
 			this.multiGradientToolStripButton.CheckOnClick = true;
 			this.multiGradientToolStripButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.multiGradientToolStripButton.Image = Resources.MultiGerdientFill;
+			this.multiGradientToolStripButton.Image = Properties.Resources.MultiGerdientFill;
 			this.multiGradientToolStripButton.ImageTransparentColor = Color.Magenta;
 			this.lp.SetLocalization(this.multiGradientToolStripButton, new LocalizationBindCollection(this.lp, new LocalizationBind[] {
 				new LocalizationBind("Framework.Drawing.Design.FillEditorControl", "MultiGradientFill", "ToolTipText", "Multigradient fill")}));
@@ -184,7 +184,7 @@ namespace GarteTo.Framework.Drawing.Design
 			// 
 			this.sphericalToolStripButton.CheckOnClick = true;
 			this.sphericalToolStripButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.sphericalToolStripButton.Image = Resources.SphericalFill;
+			this.sphericalToolStripButton.Image = Properties.Resources.SphericalFill;
 			this.sphericalToolStripButton.ImageTransparentColor = Color.Magenta;
 			this.lp.SetLocalization(this.sphericalToolStripButton, new LocalizationBindCollection(this.lp, new LocalizationBind[] {
 				new LocalizationBind("Framework.Drawing.Design.FillEditorControl", "SphericalFill", "ToolTipText", "Spherical fill")}));
@@ -198,7 +198,7 @@ namespace GarteTo.Framework.Drawing.Design
 			// 
 			this.hatchToolStripButton.CheckOnClick = true;
 			this.hatchToolStripButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.hatchToolStripButton.Image = Resources.HatchFill;
+			this.hatchToolStripButton.Image = Properties.Resources.HatchFill;
 			this.hatchToolStripButton.ImageTransparentColor = Color.Magenta;
 			this.lp.SetLocalization(this.hatchToolStripButton, new LocalizationBindCollection(this.lp, new LocalizationBind[] {
 				new LocalizationBind("Framework.Drawing.Design.FillEditorControl", "HatchFill", "ToolTipText", "Hatch fill")}));
@@ -212,7 +212,7 @@ namespace GarteTo.Framework.Drawing.Design
 			// 
 			this.conicalToolStripButton.CheckOnClick = true;
 			this.conicalToolStripButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-			this.conicalToolStripButton.Image = Resources.ConicalFill;
+			this.conicalToolStripButton.Image = Properties.Resources.ConicalFill;
 			this.conicalToolStripButton.ImageTransparentColor = Color.Magenta;
 			this.lp.SetLocalization(this.conicalToolStripButton, new LocalizationBindCollection(this.lp, new LocalizationBind[] {
 				new LocalizationBind("Framework.Drawing.Design.FillEditorControl", "ConicalFill", "ToolTipText", "Conical fill")}));

@@ -74,16 +74,15 @@ namespace GarteTo.Framework.Drawing.PDF417BarCode
         /// </summary>
         private List<int> GetCodeWordsForGroupDigit(string p)
         {
-            // A double holds integers exactly only up to 2^53, so long groups lose low digits;
-            // non-digit input makes the conversion throw.
-            double dVal = Convert.ToDouble("1" + p);
+            // Non-digit input makes the parse throw.
+            System.Numerics.BigInteger dVal = System.Numerics.BigInteger.Parse("1" + p);
 
             List<int> result = new List<int>(15);
 
             while (dVal > 0)
             {
-                result.Add(Convert.ToInt32(dVal % 900));
-                dVal = Math.Floor(dVal / 900);
+                result.Add((int)(dVal % 900));
+                dVal = dVal / 900;
             }
 
             return result;

@@ -129,6 +129,7 @@ namespace GarteTo.Framework.Drawing.PDF417BarCode
 
             for (int i = 0; i < cuttingDataString.Count; i++)
             {
+                int firstPiece = result.Count;
                 bool s1 = (currentMode == TextCompactionMode.Alpha && TextCodes.GetModeCode(cuttingDataString[i][0]).Mode == TextCompactionMode.Punctuation);
                 bool s2 = (currentMode == TextCompactionMode.Lower && TextCodes.GetModeCode(cuttingDataString[i][0]).Mode == TextCompactionMode.Alpha);
                 bool s3 = (currentMode == TextCompactionMode.Lower && TextCodes.GetModeCode(cuttingDataString[i][0]).Mode == TextCompactionMode.Punctuation);
@@ -144,9 +145,12 @@ namespace GarteTo.Framework.Drawing.PDF417BarCode
                 {
                     result.Add(cuttingDataString[i]);
                 }
-                // The next run is judged against the mode of the last emitted piece's first
-                // character.
-                currentMode = TextCodes.GetModeCode(result[result.Count - 1][0]).Mode;
+                // The next run is judged against the sub-mode that encoding the emitted pieces leaves
+                // in force; a character reached by a shift leaves it unchanged.
+                for (int j = firstPiece; j < result.Count; j++)
+                {
+                    this.String2SymbolCode(ref currentMode, result[j]);
+                }
             }
             return result;
         }
@@ -233,7 +237,8 @@ namespace GarteTo.Framework.Drawing.PDF417BarCode
         EscapeChars GetCodeFixator(ref TextCompactionMode currentMode, TextCompactionMode subStringMode)
         {
             EscapeChars result = EscapeChars.NULLChar;
-            if (currentMode == subStringMode)
+            // A run whose characters also stand in the current sub-mode needs no latch.
+            if ((currentMode & subStringMode) == currentMode)
             {
                 return result;
             }

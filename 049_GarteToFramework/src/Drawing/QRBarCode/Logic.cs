@@ -74,10 +74,11 @@ namespace GarteTo.Framework.Drawing.QRBarCode
                 }
             }
 
-            // The micro terminator is always appended, unlike the normal path, and the final
-            // codeword is always added, so an exact multiple of 8 still yields a trailing all-zero
-            // codeword.
-            resultModesBodyByteList.AddRange(new byte[4]);
+            // The micro terminator (3, 5, 7 or 9 zero bits for M1 to M4) is cut short where the
+            // data capacity ends; M1 and M3 end on a 4-bit codeword.
+            ObjectErrorCorrection microCorrection = ErrorCorrectionCharacteristics.GetMicroObjectErrorCorrection(settings.Version, settings.ErrorCorrectionLevel);
+            int capacity = 8 * microCorrection.ErrorCorrectionPerBlock[0].CodePerBlock[1] - (settings.Version % 2 == 1 ? 4 : 0);
+            resultModesBodyByteList.AddRange(new byte[Math.Max(0, Math.Min(2 * settings.Version + 1, capacity - resultModesBodyByteList.Count))]);
             List<Codeword> resultCw = new List<Codeword>();
             List<byte> currentCwList = new List<byte>();
 
@@ -91,15 +92,16 @@ namespace GarteTo.Framework.Drawing.QRBarCode
                 }
             }
 
-            if (currentCwList.Count < 8)
+            // A trailing partial codeword is zero-filled to 8 bits; when the bit count is a
+            // multiple of 8 no empty codeword is added.
+            if (currentCwList.Count > 0)
             {
                 while (currentCwList.Count < 8)
                 {
                     currentCwList.Add(0);
                 }
+                resultCw.Add(new Codeword(currentCwList.ToArray()));
             }
-
-            resultCw.Add(new Codeword(currentCwList.ToArray()));
 
             return resultCw;
         }
@@ -867,9 +869,10 @@ namespace GarteTo.Framework.Drawing.QRBarCode
 
             
 
+            // The 4-bit last data codeword of M1 and M3 counts as the high half of an 8-bit one.
             for (int i = 0; i < blockDataCodeword.Count; i++)
             {
-                _codewords[i] = (int)blockDataCodeword[i];
+                _codewords[i] = (int)blockDataCodeword[i] << (8 - blockDataCodeword[i].Length);
             }
 
             for (int i = 0; i < blockDataCodeword.Count; i++)

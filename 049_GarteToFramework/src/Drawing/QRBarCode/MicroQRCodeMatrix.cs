@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using GarteTo.Framework.Drawing.QRBarCode.LinearMatrix.EAN;
     
 namespace GarteTo.Framework.Drawing.QRBarCode
 {

@@ -18,9 +18,9 @@ namespace GarteTo.Framework.Text.Design
 
 		public TextFormat TextFormat
 		{
-			// A Custom style with a blank mask, or the None style, yields null, so callers only
+			// A Custom style with a blank mask, or the General style, yields null, so callers only
 			// ever receive a format that can actually be applied.
-			get { return !(formatEditorControl1.TextFormat.FormatStyle==TextFormatStyle.Custom && formatEditorControl1.TextFormat.FormatMask.Trim() == "") ? formatEditorControl1.TextFormat.FormatStyle==TextFormatStyle.None ? null : formatEditorControl1.TextFormat : null; }
+			get { return !(formatEditorControl1.TextFormat.FormatStyle==TextFormatStyle.Custom && formatEditorControl1.TextFormat.FormatMask.Trim() == "") ? formatEditorControl1.TextFormat.FormatStyle==TextFormatStyle.General ? null : formatEditorControl1.TextFormat : null; }
 			set
 			{
 				formatEditorControl1.TextFormat = value;

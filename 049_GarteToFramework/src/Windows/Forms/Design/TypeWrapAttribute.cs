@@ -27,7 +27,7 @@ namespace GarteTo.Framework.Windows.Forms.Design
 		/// <summary>
 		/// Create list for many wrapper objects.
 		/// </summary>
-		public TypeWrapAttribute(object[] wraps)
+		public TypeWrapAttribute(params object[] wraps)
 		{
 			sourceType = new Type[wraps.Length];
 			wrapType = new Type[wraps.Length];

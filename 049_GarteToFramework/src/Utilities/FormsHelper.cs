@@ -1,0 +1,60 @@
+using System;
+using System.Windows.Forms;
+using GarteTo.Framework.Logging;
+
+namespace GarteTo.Framework.Utilities
+{
+	/// <summary>
+	/// Helpers for the forms of the designers.
+	/// </summary>
+	[ExcludeDocumentation]
+	public static class FormsHelper
+	{
+		/// <summary>
+		/// Gives the dialog the icon of the application's main form; the form keeps its own icon
+		/// when there is none.
+		/// </summary>
+		public static void TrySetDesignerIcon(Form form)
+		{
+			if (form == null)
+				return;
+			try
+			{
+				foreach (Form openForm in Application.OpenForms)
+				{
+					if (openForm != form && openForm.Icon != null)
+					{
+						form.Icon = openForm.Icon;
+						return;
+					}
+				}
+			}
+			catch (Exception ex)
+			{
+				Logger.WriteDebug("Cannot set designer icon " + ex.ToString());
+			}
+		}
+
+		/// <summary>
+		/// Brings the application's main form to the front.
+		/// </summary>
+		public static void ActivateApplication()
+		{
+			if (Application.OpenForms.Count > 0)
+				Application.OpenForms[0].Activate();
+		}
+
+		/// <summary>
+		/// Runs the method on the thread of the control, directly when already on it or when there
+		/// is no control.
+		/// </summary>
+		public static object SmartInvoke(Control control, Delegate method, params object[] args)
+		{
+			if (method == null)
+				throw ExceptionBuilder.ArgumentNull("method");
+			if (control != null && control.InvokeRequired)
+				return control.Invoke(method, args);
+			return method.DynamicInvoke(args);
+		}
+	}
+}
