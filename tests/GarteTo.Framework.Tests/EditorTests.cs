@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using GarteTo.Framework.Drawing;
@@ -112,9 +113,10 @@ namespace GarteTo.Framework.Tests
 				IFormControl host = (IFormControl)control;
 				SimpleStroke stroke = (SimpleStroke)host.Control.GetType().GetProperty("Stroke").GetValue(host.Control, null);
 				stroke.Width = 5;
+				// The drop-down is not on screen, so the click on its close button is raised directly.
 				foreach (Control child in control.Controls)
 					if (child is Button)
-						((Button)child).PerformClick();
+						typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(child, new object[] { EventArgs.Empty });
 			};
 			SimpleStroke result = (SimpleStroke)Edit(typeof(Stroke), new SimpleStroke(LineStyle.Dash, Color.Black, 1), user);
 			Assert.Equal(5, result.Width);

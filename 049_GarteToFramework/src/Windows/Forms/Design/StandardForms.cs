@@ -84,14 +84,18 @@ namespace GarteTo.Framework.Windows.Forms.Design
 		{
 			Text = Language.CurrentLanguage.GetString("Framework.Dialogs", "BorderForm", "Border");
 			SetContent(editor);
-			if (border != null)
-				editor.InitBorder(border);
+			Border = border;
 		}
 
 		public Border Border
 		{
 			get { return editor.Border; }
-			set { editor.InitBorder(value); }
+			set
+			{
+				// The edited border, and the style controls preset from it.
+				editor.Border = value;
+				editor.InitBorder(value);
+			}
 		}
 	}
 
