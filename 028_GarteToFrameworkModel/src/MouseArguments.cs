@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using GarteTo.Framework.Model.Viewing;
 using GarteTo.Framework.Drawing;
+using View = GarteTo.Framework.Model.Viewing.View;
 
 namespace GarteTo.Framework.Model
 {

@@ -1,4 +1,3 @@
-using GarteTo.Framework.Exceptions;
 using GarteTo.Framework.Localization;
 
 namespace GarteTo.Framework.Export
