@@ -14,14 +14,6 @@ namespace GarteTo.Framework
 		private bool immutable;
 
 		/// <summary>
-		/// Gets a value indicating whether the object can be modified.
-		/// </summary>
-		public bool IsMutable
-		{
-			get { return !immutable; }
-		}
-
-		/// <summary>
 		/// Creates a new object that is a copy of the current instance. The copy is mutable.
 		/// </summary>
 		/// <returns>A new object that is a copy of this instance.</returns>

@@ -111,6 +111,23 @@ namespace GarteTo.Framework.Tests
 		}
 
 		[Fact]
+		public void WordsStayOnOneLineUntilTheWidthRunsOut()
+		{
+			FormattedText text = new FormattedText();
+			new HtmlReader().AppendText(text, "one two three four");
+			using (Bitmap page = NewPage())
+			using (Graphics g = Graphics.FromImage(page))
+			{
+				GDIPlusFormattedTextBuilder builder = new GDIPlusFormattedTextBuilder(g);
+				double oneLine = text.GetFormattedTextHeight(builder, 100000);
+				double word = builder.GetTextMetric("three", new TextStyle(new FontDescriptor("Times New Roman", 12))).Width;
+				text.Resize();
+				// Narrower than two words: each word takes a line of its own.
+				Assert.True(text.GetFormattedTextHeight(builder, word * 1.2) > oneLine * 3);
+			}
+		}
+
+		[Fact]
 		public void FrozenAtomRefusesChangesAndItsCloneDoesNot()
 		{
 			SolidFill fill = new SolidFill(Color.Red);

@@ -14,7 +14,7 @@ namespace GarteTo.Framework.Drawing
 	/// </summary>
 	[TypeConverter(typeof(FontDescriptorConverter))]
 	[Editor(typeof(FontDescriptorEditor), typeof(UITypeEditor))]
-	public class FontDescriptor : ICloneable
+	public class FontDescriptor : ICloneable, IDisposable
 	{
 		private string familyName = "Arial";
 		private float size = 10;
@@ -185,6 +185,14 @@ namespace GarteTo.Framework.Drawing
 			if (strikeout == FontStyleMode.On)
 				style |= FontStyle.Strikeout;
 			return new Font(familyName, size, style, GraphicsUnit.Point);
+		}
+
+		/// <summary>
+		/// Releases the descriptor. It holds no GDI+ resources itself: each font made by
+		/// <see cref="GetFont"/> belongs to the caller, who disposes it.
+		/// </summary>
+		public void Dispose()
+		{
 		}
 
 		/// <exclude/>

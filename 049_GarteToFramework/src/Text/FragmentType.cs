@@ -8,7 +8,6 @@ namespace GarteTo.Framework.Text
 		CanBreak,
 		NeverBreak,
 		AlwaysBreak,
-		WordsSplit,
-		WordsJoin
+		WordsSplit
 	}
 }

@@ -153,7 +153,7 @@ namespace GarteTo.Framework.Text
 					size += fragments[i].TextMetric.Width;
 				return !(passedWidth + size < maxWidth);
 			}
-			else if ((fragment.FragmentType == FragmentType.WordsJoin) || (fragment.FragmentType == FragmentType.WordsSplit))
+			else if ((fragment.FragmentType == FragmentType.CanBreak) || (fragment.FragmentType == FragmentType.WordsSplit))
 			{
 				if (isFirstFragment)
 					res = false;
@@ -249,7 +249,7 @@ namespace GarteTo.Framework.Text
 				{
 					CorrectLineMetric(ref passedWidth, ref ascent, ref descent, metric);
 					StoreCanBreak(ref canBreakIndex, endIndex, ref canWidth, passedWidth, ref canAscent, ascent, ref canDescent, descent,
-						fragment.FragmentType == FragmentType.WordsSplit || fragment.FragmentType == FragmentType.WordsJoin);
+						fragment.FragmentType == FragmentType.WordsSplit || fragment.FragmentType == FragmentType.CanBreak);
 					if (fragment.FragmentType == FragmentType.WordsSplit)
 						spaceCount++;
 				}

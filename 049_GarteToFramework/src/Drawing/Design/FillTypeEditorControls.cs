@@ -27,9 +27,22 @@ namespace GarteTo.Framework.Drawing.Design
 			grid.PropertyValueChanged += new PropertyValueChangedEventHandler(GridPropertyValueChanged);
 			Controls.Add(grid);
 			grid.SelectedObject = fill;
+			// The editor sits in an auto-sized cell of the fill editor, which takes this size.
+			MinimumSize = new System.Drawing.Size(300, 250);
 		}
 
 		public event FillChangedEventHandler ValueChanged;
+
+		/// <summary>
+		/// The auto-sized panel that hosts a docked editor does not grow to it on every
+		/// runtime, so the panel is given the editor's minimum size.
+		/// </summary>
+		protected override void OnParentChanged(EventArgs e)
+		{
+			base.OnParentChanged(e);
+			if (Parent != null)
+				Parent.MinimumSize = MinimumSize;
+		}
 
 		public Fill GetFill()
 		{

@@ -112,7 +112,7 @@ namespace GarteTo.Framework.Windows.Forms.Design
 			editor = new FillEditorControl(fill);
 			editor.EndEdit += new CancelEventHandler(EditorEndEdit);
 			SetContent(editor);
-			ClientSize = new Size(editor.MinimumSize.Width, editor.MinimumSize.Height + okButton.Height + 28);
+			ClientSize = new Size(560, 360);
 		}
 
 		private void EditorEndEdit(object sender, CancelEventArgs e)
