@@ -133,8 +133,8 @@ namespace GarteTo.Writers.Svg
             Vector textVector = GraphicsUtilites.MeasureText(str, font) / Unit.Pixel.K;
             // The left-top point is moved back along the text direction by half the measured
             // length, so the text's midpoint lands on centerPoint for any angle.
-            Vector leftTop = new Vector(centerPoint.X - textVector.Length * Math.Cos(angle) / 2,
-                centerPoint.Y - textVector.Length * Math.Sin(angle) / 2);
+            Vector leftTop = new Vector(centerPoint.X - textVector.Length * Math.Cos(angle * Math.PI / 180) / 2,
+                centerPoint.Y - textVector.Length * Math.Sin(angle * Math.PI / 180) / 2);
             writer.WriteText(str, leftTop, angle, fnt, fill);
         }
 
@@ -203,6 +203,11 @@ namespace GarteTo.Writers.Svg
             writer.WriteText(str, new Vector(x, y), 0, fnt, fill);
         }
 
+        public override void DrawHtmlText(VectorRectangle layoutRect, FormattedText formattedText)
+        {
+            DrawText(formattedText.GetHtmlText(), new Font("Arial", 12), new SolidFill(Color.Black), layoutRect, ContentAlignment.MiddleCenter);
+        }
+
         public override void EndGroup()
         {
             writer.EndGroup();
@@ -218,7 +223,7 @@ namespace GarteTo.Writers.Svg
             writer.WriteEllipse(rect.Center, rect.Size / 2, 0, fill, new EmptyStroke());
         }
 
-        public override void FillPath(Fill fill, GraphicsPath path)
+        public override void FillPath(Fill fill, GraphicsPath path, VectorRectangle fillRect)
         {
             writer.WriteGraphicsPath(path, fill, new EmptyStroke());
         }

@@ -50,7 +50,9 @@ namespace ZenroRo.Eeprom.Common.Tests
         [Fact]
         public void WriteWithoutPortCompletesWithError()
         {
-            using (EepromProgrammer programmer = new EepromProgrammer())
+            // Not disposed here: the completion path disconnects after IsOperationInProgress turns
+            // false, and disposing in between would make that disconnect throw.
+            EepromProgrammer programmer = new EepromProgrammer();
             {
                 programmer.PortName = "/dev/eep-no-such-port";
                 AsyncCompletedEventArgs result = null;

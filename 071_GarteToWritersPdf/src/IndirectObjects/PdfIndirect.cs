@@ -78,7 +78,7 @@ namespace GarteTo.Writers.Pdf.IndirectObjects
 				ZipBuffer comp = new ZipBuffer(buff);
 
 				writer.WriteLine("<< /Filter /FlateDecode /Length " +
-				                 comp.UncompressedLength + " /Length1 " + comp.CompressedLength + " >>");
+				                 comp.CompressedLength + " /Length1 " + comp.UncompressedLength + " >>");
 				writer.WriteLine("stream");
 
 				if (PdfWriter.GetCultureID() != 1)
@@ -155,14 +155,14 @@ namespace GarteTo.Writers.Pdf.IndirectObjects
                 result = font.Name.Replace(" ", "");
 
             }
-            if (f.Bold == FontStyleMode.Enabled)
+            if (f.Bold == FontStyleMode.On)
             {
                 result += ",Bold";
             }
 
-            if (f.Italic == FontStyleMode.Enabled)
+            if (f.Italic == FontStyleMode.On)
             {
-                if (f.Bold == FontStyleMode.Enabled)
+                if (f.Bold == FontStyleMode.On)
                 {
                     result += "Italic";
                 }
@@ -208,6 +208,11 @@ namespace GarteTo.Writers.Pdf.IndirectObjects
 		
 		protected object[] GetWidths(String useCharsSortByIndex, FontDescriptor fontDescriptor)
 		{
+			// gdi32 is not there under Mono: the widths come from the font file.
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+			{
+				return FontFile.GetWidths(useCharsSortByIndex, fontDescriptor);
+			}
 			object[] widths = new object[useCharsSortByIndex.Length];
             using (Graphics graphics = PdfWriter.GetTempGraphics())
             {

@@ -178,9 +178,9 @@ namespace GarteTo.Writers.Pdf.IndirectObjects
 			writer.WriteLine(this.contentNum + " 0 obj");
 			string enc = this.GetOperatorsString();
 
-			// ASCII turns any character above 127 into '?', so operators must already produce
-			// encoded text.
-			this.WriteStream(writer, System.Text.Encoding.ASCII.GetBytes(enc));
+			// Latin-1 keeps every character up to 255 as the byte of that value, as the glyph
+			// index bytes of embedded fonts need.
+			this.WriteStream(writer, System.Text.Encoding.GetEncoding("iso-8859-1").GetBytes(enc));
 
 			// Cleared after each page so recorded lengths do not carry into the next page.
 			this.PdfWriter.Clear_ArrayList();
