@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using GarteTo.Framework;
 using GarteTo.Framework.Utilities;
-using GarteTo.Framework.Design;
 using GarteTo.Reporting.Components.Design;
 using GarteTo.Reporting.Data;
 

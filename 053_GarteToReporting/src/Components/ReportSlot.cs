@@ -4,11 +4,14 @@ namespace GarteTo.Reporting.Components
     using GarteTo.Framework.Logging;
     using GarteTo.Framework.Utilities;
     using GarteTo.Reporting.Components.Design;
+#if DESIGNER
     using GarteTo.Reporting.Designer.RibbonUI;
+#endif
     using GarteTo.Reporting.DOM;
-    using GarteTo.Reporting.DOM.Serialization;
     using GarteTo.Reporting.Rendering;
+#if DESIGNER
     using GarteTo.Reporting.Windows.Forms;
+#endif
     using System;
     using System.Collections.Generic;
     using System.Collections.Specialized;
@@ -35,6 +38,7 @@ namespace GarteTo.Reporting.Components
         {
         }
 
+#if DESIGNER
         public void DesignTemplate()
         {
             this.DesignTemplate(false);
@@ -110,6 +114,8 @@ namespace GarteTo.Reporting.Components
                 this._splashHelper = null;
             }
         }
+
+#endif
 
         private RenderEngine GetRenderEngine(IRenderSite renderSite)
         {
@@ -433,7 +439,7 @@ namespace GarteTo.Reporting.Components
             }
         }
 
-        [Editor(typeof(ReportSlotEditor), typeof(UITypeEditor)), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), TypeConverter(typeof(ReportSlotDocumentTypeConverter)), MergableProperty(false)]
+        [Editor("GarteTo.Reporting.Components.Design.ReportSlotEditor, GarteTo.Reporting", typeof(UITypeEditor)), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden), TypeConverter(typeof(ReportSlotDocumentTypeConverter)), MergableProperty(false)]
         public GarteTo.Reporting.DOM.Document Document
         {
             get

@@ -9,7 +9,7 @@ namespace GarteTo.Reporting.Components
     /// <summary>
     /// Collection of <see cref="ReportSlot"/>s.
     /// </summary>
-    [Editor(typeof(ReportSlotCollectionEditor), typeof(UITypeEditor))]
+    [Editor("GarteTo.Reporting.Components.Design.ReportSlotCollectionEditor, GarteTo.Reporting", typeof(UITypeEditor))]
     public class ReportSlotCollection : CollectionBase 
     {
         /// <summary>

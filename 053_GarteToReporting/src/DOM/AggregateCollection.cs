@@ -12,7 +12,7 @@ namespace GarteTo.Reporting.DOM
 	/// </summary>
 	[System.Serializable]
     
-	[Editor(typeof(DesignerCollectionEditor), typeof(UITypeEditor))]
+	[Editor("GarteTo.Reporting.DOM.Design.DesignerCollectionEditor, GarteTo.Reporting", typeof(UITypeEditor))]
 	public class AggregateCollection : System.Collections.CollectionBase
 	{
 		#region public Aggregate Add(Aggregate value)

@@ -13,7 +13,7 @@ namespace GarteTo.Reporting.DOM
 	
 	[System.Serializable]
     
-	[Editor(typeof(DesignerCollectionEditor), typeof(UITypeEditor))]
+	[Editor("GarteTo.Reporting.DOM.Design.DesignerCollectionEditor, GarteTo.Reporting", typeof(UITypeEditor))]
 	public class AggregateGroupCollection : System.Collections.CollectionBase
 	{
 		#region public AggregateGroup Add(AggregateGroup value)

@@ -8,7 +8,7 @@ namespace GarteTo.Reporting.DOM
     /// <summary>
     /// Lets the property grid edit the sort list through the designer's collection editor.
     /// </summary>
-    [Editor(typeof(DesignerCollectionEditor), typeof(UITypeEditor))]	
+    [Editor("GarteTo.Reporting.DOM.Design.DesignerCollectionEditor, GarteTo.Reporting", typeof(UITypeEditor))]	
     public class DataBandSortCollection : Collection<DataBandSort>
     {
     }

@@ -4,11 +4,9 @@ using System.Drawing.Design;
 using System.ComponentModel;
 using System.ComponentModel.Design;
 
-using GarteTo.Framework.ComponentModel.Design;
 using GarteTo.Framework.Drawing;
 using GarteTo.Framework.Serialization;
 using GarteTo.Reporting.DOM.Design;
-using GarteTo.Reporting.DOM.Design.Drawing.Design;
 using GarteTo.Reporting.DOM.Wrappers;
 using GarteTo.Reporting.DOM.Attributes;
 using GarteTo.Framework.Localization;

@@ -1,4 +1,3 @@
-using GarteTo.Reporting.Localization;
 
 using GarteTo.Framework.Drawing;
 using GarteTo.Framework.Localization;

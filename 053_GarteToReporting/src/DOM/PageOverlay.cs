@@ -1,12 +1,9 @@
 using System.ComponentModel;
 
 using GarteTo.Reporting.DOM.Design;
-using GarteTo.Reporting.Globalization;
-using GarteTo.Reporting.Localization;
 using GarteTo.Reporting.Rendering;
 
 using GarteTo.Framework.Drawing;
-using GarteTo.Framework.Model;
 using GarteTo.Framework.Localization;
 using GarteTo.Framework.Serialization;
 using GarteTo.Reporting.DOM.Attributes;

@@ -16,7 +16,7 @@ namespace GarteTo.Reporting.DOM
     /// Represents a collection of parameters.
     /// </summary>
     [Serializable]
-    [Editor(typeof(DesignerCollectionEditor), typeof(UITypeEditor))]
+    [Editor("GarteTo.Reporting.DOM.Design.DesignerCollectionEditor, GarteTo.Reporting", typeof(UITypeEditor))]
     public class ParameterCollection : CollectionBase
     {
         /// <summary>

@@ -1,5 +1,4 @@
 using System.Windows.Forms.Design.Behavior;
-using GarteTo.Reporting.DOM.Design.Behaviours;
 using System;
 
 namespace GarteTo.Reporting.DOM

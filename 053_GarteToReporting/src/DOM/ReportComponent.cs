@@ -1,9 +1,6 @@
-using GarteTo.Reporting.Design;
 using System.ComponentModel;
 using GarteTo.Framework.Serialization;
 using GarteTo.Framework.Localization;
-using GarteTo.Reporting.Serializers.Xml;
-using GarteTo.Reporting.Design.Serialization;
 using GarteTo.Reporting.Rendering;
 
 namespace GarteTo.Reporting.DOM

@@ -3,15 +3,9 @@ using System.ComponentModel;
 using System.ComponentModel.Design;
 using System.Drawing.Design;
 using System.Resources;
-using GarteTo.Framework.ComponentModel;
-using GarteTo.Framework.Data;
 using GarteTo.Framework.Drawing;
 using GarteTo.Framework.Serialization;
 using GarteTo.Reporting.DOM.Design;
-using GarteTo.Reporting.DOM.Design.Behaviours;
-using GarteTo.Reporting.DOM.Design.TypeConverters;
-using GarteTo.Reporting.DOM.Design.UITypeEditors;
-using GarteTo.Reporting.Localization;
 
 namespace GarteTo.Reporting.DOM
 {

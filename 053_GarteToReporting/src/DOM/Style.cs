@@ -5,7 +5,6 @@ using GarteTo.Reporting.DOM;
 using GarteTo.Framework;
 using GarteTo.Framework.Drawing;
 using GarteTo.Framework.Serialization;
-using GarteTo.Framework.ComponentModel;
 using GarteTo.Framework.Localization;
 using System.ComponentModel;
 using System.ComponentModel.Design;
@@ -268,7 +267,7 @@ namespace GarteTo.Reporting.DOM
 	/// <summary>
 	/// Represents a style sheet of the report.
 	/// </summary>
-	[Editor(typeof(GarteTo.Reporting.DOM.Design.StyleSheetEditor), typeof(UITypeEditor))]
+	[Editor("GarteTo.Reporting.DOM.Design.StyleSheetEditor, GarteTo.Reporting", typeof(UITypeEditor))]
 	public class StyleSheet
 	{
 		/// <summary>

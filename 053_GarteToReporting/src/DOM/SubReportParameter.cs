@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using System.Data.OleDb;
 using System.Data.Odbc;
 using GarteTo.Reporting.Data;
-using GarteTo.Reporting.DataProviders;
 using GarteTo.Framework.Serialization;
 using GarteTo.Framework.Localization;
 using System.ComponentModel;
@@ -64,7 +63,7 @@ namespace GarteTo.Reporting.DOM
 		/// Determines expression that defines value of the parameter.
 		/// </summary>
 		[XSerializable]
-		[Editor(typeof(ScriptEditor), typeof(UITypeEditor))]
+		[Editor("GarteTo.Reporting.DOM.Design.ScriptEditor, GarteTo.Reporting", typeof(UITypeEditor))]
         [DefaultValue("")]
 		[LocalizableDescription("Reporting.Descriptions", "SubReportParameter.Expression", "Defines expression for parameter value calculating.")]
 		public string Expression
@@ -99,7 +98,7 @@ namespace GarteTo.Reporting.DOM
 	/// A collection of SybReport parameters.
 	/// </summary>
 	[Serializable]
-	[Editor(typeof(DesignerCollectionEditor), typeof(UITypeEditor))]
+	[Editor("GarteTo.Reporting.DOM.Design.DesignerCollectionEditor, GarteTo.Reporting", typeof(UITypeEditor))]
 	public class SubReportParameterCollection : System.Collections.CollectionBase
 	{
 		#region Constructors

@@ -3,8 +3,6 @@
 using System.ComponentModel;
 using System.Drawing;
 
-using GarteTo.Framework.ComponentModel;
-using GarteTo.Framework.Data;
 using GarteTo.Framework.Drawing;
 using GarteTo.Framework.Localization;
 using GarteTo.Framework.Serialization;

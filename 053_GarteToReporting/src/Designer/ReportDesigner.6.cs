@@ -53,7 +53,7 @@ namespace GarteTo.Reporting.Designer
 
             if (kx != null)
                 kx(null, e);
-            else if (language == ScriptLanguage.VisualBasic)
+            else if (language == ScriptLanguage.VisualBasicNET)
             {
                 int len = Properties.Resources.VB.Length;
                 byte[] Buffer = new byte[len];

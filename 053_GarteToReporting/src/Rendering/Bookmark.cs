@@ -1,4 +1,3 @@
-using GarteTo.Framework.ComponentModel;
 
 namespace GarteTo.Reporting.Rendering
 {

@@ -1,5 +1,4 @@
 using GarteTo.Framework;
-using GarteTo.Framework.ComponentModel;
 using GarteTo.Framework.Drawing;
 
 namespace GarteTo.Reporting.Rendering

@@ -4,12 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using GarteTo.Framework;
 using GarteTo.Reporting.DOM;
-using GarteTo.Reporting.Export;
-using GarteTo.Reporting.Rendering.DocumentView;
 using GarteTo.Reporting.Rendering;
-using GarteTo.Reporting.Utils;
-using GarteTo.Reporting.Rendering.PostProcess;
-using GarteTo.Reporting.DOM.Dlp;
 
 #endregion
 

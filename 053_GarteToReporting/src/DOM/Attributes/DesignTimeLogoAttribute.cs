@@ -43,7 +43,7 @@ namespace GarteTo.Reporting.DOM.Attributes
 			if (img == null)
 				img = GetImage(controlType, true);
 			if (img == null)
-				img = GarteTo.Framework.Drawing.ToolboxImageAttribute.GetImage(controlType, GarteTo.Framework.Drawing.ToolButtonsDisplayMode.Default);			
+				img = GarteTo.Framework.Drawing.ToolboxImageAttribute.GetImage(controlType, GarteTo.Framework.Drawing.ToolButtonsDisplayMode.Small);			
 			cache.Add(controlType, img);
 			return img;
 		}
@@ -63,7 +63,7 @@ namespace GarteTo.Reporting.DOM.Attributes
 					img = logoAttrib.controlLogo;
 			}
 			else
-				GarteTo.Framework.Drawing.ToolboxImageAttribute.GetImage(controlType, GarteTo.Framework.Drawing.ToolButtonsDisplayMode.Default);
+				GarteTo.Framework.Drawing.ToolboxImageAttribute.GetImage(controlType, GarteTo.Framework.Drawing.ToolButtonsDisplayMode.Small);
 
 			return img;			
 		}		

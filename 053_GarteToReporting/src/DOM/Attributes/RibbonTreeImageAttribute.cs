@@ -39,7 +39,7 @@ namespace GarteTo.Reporting.DOM.Attributes
 			if (img == null)				
 				img = GetImage(controlType, true);			
 			if (img == null)
-				img = GarteTo.Framework.Drawing.ToolboxImageAttribute.GetImage(controlType, GarteTo.Framework.Drawing.ToolButtonsDisplayMode.Default);
+				img = GarteTo.Framework.Drawing.ToolboxImageAttribute.GetImage(controlType, GarteTo.Framework.Drawing.ToolButtonsDisplayMode.Small);
 			return img;
 		}
 
@@ -54,7 +54,7 @@ namespace GarteTo.Reporting.DOM.Attributes
 					img = ribbonAttrib.ribbonIcon;
 			}
 			else
-				GarteTo.Framework.Drawing.ToolboxImageAttribute.GetImage(controlType, GarteTo.Framework.Drawing.ToolButtonsDisplayMode.Default);
+				GarteTo.Framework.Drawing.ToolboxImageAttribute.GetImage(controlType, GarteTo.Framework.Drawing.ToolButtonsDisplayMode.Small);
 
 			return img;
 		}

@@ -2,10 +2,7 @@ using System.Windows.Forms;
 using System.ComponentModel.Design;
 using GarteTo.Reporting.Data;
 using GarteTo.Reporting.DOM;
-using GarteTo.Reporting.Verbs;
 using System.Drawing.Drawing2D;
-using GarteTo.Framework.Hierarchy;
-using GarteTo.Framework.UI;
 
 namespace GarteTo.Reporting.DOM.Design
 {

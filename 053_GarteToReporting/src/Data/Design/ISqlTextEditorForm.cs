@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using GarteTo.Framework.Tree;
 using GarteTo.Framework.Windows.Forms;
 
 namespace GarteTo.Reporting.Data.Design

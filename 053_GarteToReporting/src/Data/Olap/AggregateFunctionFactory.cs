@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Text;
-using GarteTo.Reporting.Data.Olap.Design;
 using System.Drawing.Design;
 using GarteTo.Reporting.DOM;
 
@@ -15,7 +14,7 @@ namespace GarteTo.Reporting.Data.Olap
     /// <summary>
     /// Base class for aggregation function.
     /// </summary>
-    [Editor(typeof(AggregateFunctionFactoryEditor), typeof(UITypeEditor))]
+    [Editor("GarteTo.Reporting.Data.Olap.Design.AggregateFunctionFactoryEditor, GarteTo.Reporting", typeof(UITypeEditor))]
     public abstract class AggregateFunctionFactory
     {
         /// <summary>
