@@ -341,6 +341,16 @@ namespace GarteTo.WinRT.Viewer
         private Dictionary<string, Dictionary<string, object>> ExportsOptions;
 
         /// <summary>
+        /// Creates the viewer and binds it to the view model of the derived viewer's logic processor.
+        /// </summary>
+        protected ReportViewerBase()
+        {
+            DefaultStyleKey = typeof(ReportViewerBase);
+            CurrentPageProperty = DependencyProperty.Register("CurrentPage", typeof(int), GetType(), new PropertyMetadata(0));
+            SetBindings();
+        }
+
+        /// <summary>
         /// Should be called by custom report viewer to obtain a specific login processor.
         /// </summary>
         protected abstract SpecificLogicProcessor GetSpecificLogicProcessor();

@@ -170,9 +170,9 @@ namespace GarteTo.Reporting.WinRT.Client.Managing
 
 				if (paramsInfo.AllParametersValidatedSuccessfully == false)
 				{
-					if (State != DocumentState.ParametersAsking)
+					if (State != DocumentState.ParameterDefining)
 					{
-						State = DocumentState.ParametersAsking;
+						State = DocumentState.ParameterDefining;
 						HasReportToDisplay = false;
 						RaiseDocumentStateChanged();
 					}
@@ -214,13 +214,13 @@ namespace GarteTo.Reporting.WinRT.Client.Managing
 
 			// отчет может уже оказаться рассчитанным. Такая ситуация возможна когда
 			// вызывается сервис быстрого рассчета отчета, который сразу возвращает отрендеренный отчет.
-			if (State != DocumentState.Rendered)
+			if (State != DocumentState.Loaded)
 			{
-				State = DocumentState.Loading;
+				State = DocumentState.Rendering;
 
 				Render(id);
 
-				State = DocumentState.Displaying;
+				State = DocumentState.Loading;
 
 				this.Document.Id = id;
 			}
@@ -233,11 +233,11 @@ namespace GarteTo.Reporting.WinRT.Client.Managing
 		/// <returns>Возвращает информацию об отчете.</returns>
 		protected override async Task<DocumentInfo> RequestDocumentInfoAsync(string id)
 		{
-			if (State == DocumentState.Rendered)
+			if (State == DocumentState.Loaded)
 			{
 				return new DocumentInfo();
 			}
-			if (State != DocumentState.Displaying)
+			if (State != DocumentState.Loading)
 			{
 				throw new InvalidOperationException();
 			}
@@ -408,9 +408,9 @@ namespace GarteTo.Reporting.WinRT.Client.Managing
 				{
 					paramsInfo.MergeWithValues(parameters);
 
-					if (State != DocumentState.ParametersAsking)
+					if (State != DocumentState.ParameterDefining)
 					{
-						State = DocumentState.ParametersAsking;
+						State = DocumentState.ParameterDefining;
 						HasReportToDisplay = false;
 						RaiseDocumentStateChanged();
 					}
@@ -491,9 +491,9 @@ namespace GarteTo.Reporting.WinRT.Client.Managing
 			_parametersInfo.MergeWithValues(values);
 			_parametersInfo.ApplyValidationErrors(validationErrors);
 
-			if (this.State != DocumentState.ParametersAsking)
+			if (this.State != DocumentState.ParameterDefining)
 			{
-				this.State = DocumentState.ParametersAsking;
+				this.State = DocumentState.ParameterDefining;
 				this.HasReportToDisplay = false;
 				this.RaiseDocumentStateChanged();
 			}

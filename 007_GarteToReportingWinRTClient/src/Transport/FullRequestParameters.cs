@@ -1,6 +1,7 @@
 namespace GarteTo.Reporting.WinRT.Client.Transport
 {
     using System.Collections.Generic;
+    using ParamType = System.Collections.Generic.List<System.Type>;
     
     /// <summary>
     /// Request payload holding the report name and its parameters, with the parameters also exposed

@@ -6,6 +6,11 @@ using System.ServiceModel;
 using GarteTo.Reporting.WinRT.Client.Model;
 using GarteTo.Reporting.WinRT.Client.ServiceReference;
 using GarteTo.WinRT.Viewer.Model;
+using DocumentInfo = GarteTo.WinRT.Viewer.Model.DocumentInfo;
+using PageInfo = GarteTo.WinRT.Viewer.Model.PageInfo;
+using ThumbnailInfo = GarteTo.WinRT.Viewer.Model.ThumbnailInfo;
+using SearchResult = GarteTo.WinRT.Viewer.Model.SearchResult;
+using FindOptions = GarteTo.WinRT.Viewer.Model.FindOptions;
 
 namespace GarteTo.Reporting.WinRT.Client.Transport
 {
