@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-using SecurityInterfacer.ApplicationData;
+using static SecurityInterfacer.ApplicationData;
 using JobFile;
 
 namespace SecurityInterfacer
@@ -48,15 +48,15 @@ namespace SecurityInterfacer
             // Masks
             if (firstBoard)
             {
-                Array.Copy(EepromHelper.CreateSecureFreeMask(job.NormalSecure, job.NormalFree, 1, SecureFreeOptions.None), 0, d301Data, 8, 4);
-                Array.Copy(EepromHelper.CreateSecureFreeMask(job.TimerSecure, job.TimerFree, 1, SecureFreeOptions.None), 0, d301Data, 12, 4);
+                Array.Copy(EepromHelper.CreateSecureFreeMask(job.NormalSecure, job.NormalFree, 1, SecureFreeOptions.Secure), 0, d301Data, 8, 4);
+                Array.Copy(EepromHelper.CreateSecureFreeMask(job.TimerSecure, job.TimerFree, 1, SecureFreeOptions.Secure), 0, d301Data, 12, 4);
             }
             else
             {
                 // The second board numbers its relays from 17, so the offset passed here must
                 // match relayStart in RelayBytesToString or parsing will shift the relay numbers.
-                Array.Copy(EepromHelper.CreateSecureFreeMask(job.NormalSecureUpper, job.NormalFreeUpper, 17, SecureFreeOptions.None), 0, d301Data, 8, 4);
-                Array.Copy(EepromHelper.CreateSecureFreeMask(job.TimerSecureUpper, job.TimerFreeUpper, 17, SecureFreeOptions.None), 0, d301Data, 12, 4);
+                Array.Copy(EepromHelper.CreateSecureFreeMask(job.NormalSecureUpper, job.NormalFreeUpper, 17, SecureFreeOptions.Secure), 0, d301Data, 8, 4);
+                Array.Copy(EepromHelper.CreateSecureFreeMask(job.TimerSecureUpper, job.TimerFreeUpper, 17, SecureFreeOptions.Secure), 0, d301Data, 12, 4);
             }
 
             // 16 bytes of keypad characters

@@ -49,6 +49,7 @@ namespace SecurityInterfacer
 		private bool IsUpper = false;
 		private JobFile.SortDirections sortOrders;
 		private Binding masterCodeText;
+		private string[] args;
 
 		#endregion
 
@@ -82,6 +83,7 @@ namespace SecurityInterfacer
 				return;
 			}
 
+			this.args = args;
 			this.Font = SystemFonts.MessageBoxFont;
 			this.InitializeComponent();
 		}
@@ -160,6 +162,11 @@ namespace SecurityInterfacer
 			this.lblAddress.DataBindings.Add("Enabled", this.rdbElevatorFile, "Checked");
 			this.lblMCode.DataBindings.Add("Enabled", this.rdbElevatorFile, "Checked");
 			this.ElevatorFileGridView.DataBindings.Add("Visible", this.rdbElevatorFile, "Checked");
+			// These controls only follow the radio buttons. Mono validates every control when the
+			// form closes, which would write a hidden control's state back to the radio buttons.
+			foreach (Control control in new Control[] { this.cbxAddress, this.lblAddress, this.btnDelete, this.btnInsertNew, this.gbxNumberOfBoards, this.txtMasterCode, this.cbxPort, this.lblMCode, this.ElevatorFileGridView })
+				foreach (Binding binding in control.DataBindings)
+					binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
 
 			// Link the current elevator and job handlers
 			ApplicationData.CurrentElevatorChanged += new EventHandler<OldNewEventArgs<ElevatorFile>>(this.ApplicationData_CurrentElevatorChanged);
@@ -173,6 +180,10 @@ namespace SecurityInterfacer
 			this.SecurityInterfacer.OperationInProgressChanged += new EventHandler(SecurityInterfacer_OperationInProgressChanged);
 			this.SecurityInterfacer.ReadCompleted += new EventHandler<ReadCompletedEventArgs>(SecurityInterfacer_ReadCompleted);
 			this.SecurityInterfacer.WriteFileCompleted += new EventHandler<AsyncCompletedEventArgs>(SecurityInterfacer_WriteFileCompleted);
+
+			// A file given on the command line is opened at start.
+			if (this.args.Length > 0)
+				this.Open(this.args[0]);
 		}
 
 		private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
@@ -255,6 +266,11 @@ namespace SecurityInterfacer
 				case "cards":
 					{
 						((BindingSource)this.ElevatorFileGridView.DataSource).DataSource = elevator.Cards;
+						// Mono maps the columns to the cards' properties only when the grid's
+						// DataSource is set, so it is set again once the list is known.
+						object source = this.ElevatorFileGridView.DataSource;
+						this.ElevatorFileGridView.DataSource = null;
+						this.ElevatorFileGridView.DataSource = source;
 						elevator.Cards.ResetBindings();
 						break;
 					}
@@ -341,6 +357,11 @@ namespace SecurityInterfacer
 				case "cards":
 					{
 						((BindingSource)this.JobFileGridView.DataSource).DataSource = job.Cards;
+						// Mono maps the columns to the cards' properties only when the grid's
+						// DataSource is set, so it is set again once the list is known.
+						object source = this.JobFileGridView.DataSource;
+						this.JobFileGridView.DataSource = null;
+						this.JobFileGridView.DataSource = source;
 						job.Cards.ResetBindings();
 						break;
 					}
@@ -608,8 +629,9 @@ namespace SecurityInterfacer
 				job.VFBrightness = adSettings.VFBrightness;
 
 				job.ShiftMode = adSettings.ShiftMode;
-				// Secure relays are always saved as "1-16". Only the free relays come from the
-				// dialog, and they are stored per board half.
+				// Every relay of the board is saved as secure ("1-16", or "17-32" on the second
+				// board). Only the free relays come from the dialog, and they are stored per board
+				// half.
 				if (!IsUpper)
 				{
 					job.NormalFree = adSettings.RelayAFree;
@@ -620,9 +642,9 @@ namespace SecurityInterfacer
 				else
 				{
 					job.NormalFreeUpper = adSettings.RelayAFree;
-					job.NormalSecureUpper = "1-16";
+					job.NormalSecureUpper = "17-32";
 					job.TimerFreeUpper = adSettings.RelayBFree;
-					job.TimerSecureUpper = "1-16";
+					job.TimerSecureUpper = "17-32";
 				}
 
 				// Write the Settings data to the address selected by the combobox
@@ -1722,7 +1744,7 @@ namespace SecurityInterfacer
 				else if (!File.Exists(jobFilePath))
 				{
 					// Look for a sjdf with the same file name as the sedf, if it exists, set the current job path.
-					jobFilePath = Path.GetFileNameWithoutExtension(FileName) + ".sjdf";
+					jobFilePath = Path.ChangeExtension(FileName, ".sjdf");
 					if (!File.Exists(jobFilePath))
 						file.JobFile = string.Empty;
 					else
@@ -2044,6 +2066,11 @@ namespace SecurityInterfacer
 			TextBox tb = sender as TextBox;
 			if (tb == null)
 				return;
+			// Mono validates every box when the form closes, not only the one left; a box the
+			// user has not changed is left as it is.
+			if (!tb.Modified)
+				return;
+			tb.Modified = false;
 
 			tb.Text = tb.Text.Replace(" ", string.Empty);
 			// Comparing in lower case lets a box keep its own floor name with different casing

@@ -82,8 +82,10 @@ namespace GarteTo.Reporting.Components
                 throw ReportingExceptionBuilder.DocumentIsEmpty();
 
             // Replaces any controller set earlier on every print, so printing goes straight to the
-            // printer without a progress dialog.
-            PrintController = new StandardPrintController();
+            // printer without a progress dialog. A print preview keeps its controller: Mono reads
+            // the controller only after BeginPrint.
+            if (!(PrintController is PreviewPrintController))
+                PrintController = new StandardPrintController();
             switch (PrinterSettings.PrintRange)
             {
                 // PrintRange values other than AllPages and SomePages leave both indexes at their
@@ -130,13 +132,14 @@ namespace GarteTo.Reporting.Components
         protected override void OnPrintPage(PrintPageEventArgs e) 
         {
             Page page = PrintedPage;
-            // Document units are 1/300 inch, while the margin and page bounds are in 1/100 inch,
-            // which is why the offset below is divided by 3.
-            e.Graphics.PageUnit = System.Drawing.GraphicsUnit.Document;
+            // The margin and page bounds are in 1/100 inch, the page's units are 1/300 inch: the
+            // offset is applied in 1/100 inch and the page is then scaled by 1/3. (On Mono no text
+            // is drawn with GraphicsUnit.Document.)
             // Shifts the origin back by the margin so the page draws from the physical page edge;
-            // with a 100-unit left margin and bounds at 0 the shift is -100 / 3 = -33 in integer
-            // division.
-            e.Graphics.TranslateTransform((-e.MarginBounds.Left + e.PageBounds.Left) / 3, (-e.MarginBounds.Top + e.PageBounds.Top) / 3);
+            // the origin lies at the margins only with OriginAtMargins.
+            if (OriginAtMargins)
+                e.Graphics.TranslateTransform(-e.MarginBounds.Left + e.PageBounds.Left, -e.MarginBounds.Top + e.PageBounds.Top);
+            e.Graphics.ScaleTransform(1f / 3, 1f / 3);
             page.Paint(new PaintArguments(e.Graphics, (VectorRectangle)System.Drawing.RectangleF.Empty));
             // Must be read before GoNextPage, because it compares the page just printed with the
             // last one.

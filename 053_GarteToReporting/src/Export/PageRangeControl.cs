@@ -1,7 +1,6 @@
 using System;
 using System.Drawing.Design;
 using System.ComponentModel;
-using GarteTo.Framework.UI;
 using System.Windows.Forms;
 using GarteTo.Framework.Localization;
 

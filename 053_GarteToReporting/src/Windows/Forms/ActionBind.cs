@@ -1,5 +1,4 @@
 using System;
-using GarteTo.Instrumentation;
 
 namespace GarteTo.Reporting.Windows.Forms
 {
