@@ -558,7 +558,7 @@ namespace GarteTo.Reporting.View
 		/// <summary>
 		/// Goes to the page of the control and scrolls the control into view.
 		/// </summary>
-		public void ShowControl(ReportControl control)
+		private void ShowControl(ReportControl control)
 		{
 			if (controller == null || control == null)
 				return;
