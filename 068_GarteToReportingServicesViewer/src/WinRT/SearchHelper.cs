@@ -37,7 +37,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT
                 return new SearchResult()
                 {
                     TextFound = true,
-                    SearchType = SearchTypeEnum.FindText,
+                    SearchType = SearchTypeEnum.Local,
                     PageIndex = foundPage,
                     Direction = findOptions.Direction,
                     FindText = findOptions.FindText,
@@ -51,7 +51,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT
             return new SearchResult()
             {
                 TextFound = false,
-                SearchType = SearchTypeEnum.FindText,
+                SearchType = SearchTypeEnum.Local,
                 PageIndex = findOptions.StartLocation.PageIndex,
                 Direction = findOptions.Direction,
                 FindText = findOptions.FindText,

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using GarteTo.ReportingServices.Viewer.WinRT.Communications.Direct;
 using GarteTo.WinRT.Viewer.Model;
-using GarteTo.ReportingServices.Viewer.WinRT.Adapters;
 using GarteTo.ReportingServices.Viewer.WinRT.Communications.Helpers;
 using GarteTo.ReportingServices.Viewer.WinRT.Model;
 using System.ServiceModel.Channels;

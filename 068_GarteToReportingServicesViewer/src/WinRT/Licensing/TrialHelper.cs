@@ -193,7 +193,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Licensing
             // ReSharper restore UnusedField.Local
 
             private System.WeakReference<Control> targetControl;
-            private readonly Flyout flyout;
+            private readonly GarteTo.Controls.Flyout flyout;
             private readonly DispatcherTimer timer;
             private NotifierMode notifierMode;
             private readonly Random random;

@@ -13,7 +13,6 @@ using GarteTo.WinRT.Viewer.Managing;
 using GarteTo.WinRT.Viewer.Model;
 using ExceptionDetailBase = GarteTo.WinRT.Viewer.Model.ExceptionDetailBase;
 using ExportResult = GarteTo.WinRT.Viewer.Model.ExportResult;
-using GarteTo.WinRT.Viewer.Storage;
 using GarteTo.WinRT.Viewer.Utils;
 
 
@@ -210,7 +209,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Managing
                     // CurrentExecutionInfo is replaced even when the document has expired. Only
                     // the display and remembered state are skipped in that case.
                     CurrentExecutionInfo = info;
-                    if (State != DocumentState.DocumentExpired)
+                    if (State != DocumentState.Disposed)
                     {
                         this.ReceiveExecutionInfo(CurrentExecutionInfo);
                         var parameters = new List<Parameter>();
@@ -457,9 +456,9 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Managing
             CurrentExecutionInfo.ApplyParametersValidationErrors(validationErrors);
             // The state change is raised only once; repeated failures just re-raise the parameter
             // list.
-            if (State != DocumentState.SelectedParameters)
+            if (State != DocumentState.ParameterDefining)
             {
-                State = DocumentState.SelectedParameters;
+                State = DocumentState.ParameterDefining;
                 HasReportToDisplay = false;
                 RaiseDocumentStateChanged();
             }
@@ -473,7 +472,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Managing
         /// </summary>
         private void ReceiveExecutionInfo(ReportExecutionInfo exectionInfo, ExceptionDetailBase exceptionDetailBase)
         {
-            if (State != DocumentState.DocumentExpired)
+            if (State != DocumentState.Disposed)
             {
                 ReceiveExecutionInfo(exectionInfo, exceptionDetailBase, null);
             }
@@ -502,7 +501,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Managing
             // the first loaded execution. Drill-through and later calls change only
             // CurrentExecutionInfo. Toggle, sort, find and the one-argument export keep using
             // ExecutionInfo.
-            if (State == DocumentState.Initialized)
+            if (State == DocumentState.Init)
             {
                 ExecutionInfo = CurrentExecutionInfo;
             }
@@ -527,15 +526,15 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Managing
                     }
                     // The values are sent back with Initialized as the state argument, so no
                     // prompt is shown on this path.
-                    SetParameters(parametersCollection, DocumentState.Initialized);
+                    SetParameters(parametersCollection, DocumentState.Init);
                 }
                 else
                 {
                     if (CurrentExecutionInfo.CredentialsRequired)
                     {
-                        if (State != DocumentState.SelectedParameters)
+                        if (State != DocumentState.ParameterDefining)
                         {
-                            State = DocumentState.SelectedParameters;
+                            State = DocumentState.ParameterDefining;
                             HasReportToDisplay = false;
                             RaiseDocumentStateChanged();
                         }
@@ -556,9 +555,9 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Managing
                     }
                     else if (CurrentExecutionInfo.ParametersRequired)
                     {
-                        if (State != DocumentState.SelectedParameters)
+                        if (State != DocumentState.ParameterDefining)
                         {
-                            State = DocumentState.SelectedParameters;
+                            State = DocumentState.ParameterDefining;
                             HasReportToDisplay = false;
                             RaiseDocumentStateChanged();
                         }
@@ -569,15 +568,15 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Managing
                     {
                         // While a send is already in progress, nothing is raised and no second
                         // render starts.
-                        if (State != DocumentState.DocumentSending)
+                        if (State != DocumentState.Rendering)
                         {
                             var collection = new ObservableCollection<ReportParameter>(CurrentExecutionInfo.Parameters);
                             RaiseParameterListPrepared(new List<ReportParameter>(collection), false);
                             // From Ready, Rendering or SelectedParameters, only the parameter list
                             // is raised and no render starts here.
-                            if (State != DocumentState.Ready && State != DocumentState.Rendering && State != DocumentState.DocumentSending && State != DocumentState.SelectedParameters)
+                            if (State != DocumentState.Loaded && State != DocumentState.Rendering && State != DocumentState.Rendering && State != DocumentState.ParameterDefining)
                             {
-                                State = DocumentState.DocumentSending;
+                                State = DocumentState.Rendering;
                                 RaiseDocumentStateChanged();
                                 Render(CurrentExecutionInfo.ExecutionID);
                             }
@@ -589,7 +588,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Managing
             {
                 var collection = new ObservableCollection<ReportParameter>(CurrentExecutionInfo.Parameters);
                 RaiseParameterListPrepared(new List<ReportParameter>(collection), false);
-                State = DocumentState.DocumentSending;
+                State = DocumentState.Rendering;
                 RaiseDocumentStateChanged();
                 Render(CurrentExecutionInfo.ExecutionID);
             }
@@ -629,7 +628,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Managing
             // With debug mode off, an expired execution shows a localized refresh prompt and
             // processing errors show the server's own text. Everything else falls to the base
             // message.
-            if (debugMode == DebugModeEnum.Disabled)
+            if (debugMode == DebugModeEnum.Simple)
             {
                 if (exception is ExecutionNotFoundExceptionDetail) { return LocalizationManager.GetLocalizedString("Commom.DocumentIsExpiredText", "The document is expired. Please refresh your document."); }
                 if (exception is ProcessingExceptionDetail) { return exception.Message; }

@@ -1,12 +1,9 @@
-using GarteTo.Framework;
-using GarteTo.Framework.WinRT;
 using GarteTo.ReportingServices.Viewer.ExtensionLink;
 using GarteTo.ReportingServices.Viewer.WinRT.Internal;
 using GarteTo.ReportingServices.Viewer.WinRT.Model;
 using GarteTo.ReportingServices.Viewer.WinRT.SSRS;
 using GarteTo.ReportingServices.Viewer.WinRT.Communications.Helpers;
 using GarteTo.WinRT.Viewer.Model;
-using GarteTo.WinRT.Viewer.Model.ReportParameters;
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -175,7 +172,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Communications.Direct
 		{
 			string mimeType = "";
 			string exportFileName = "";
-			ExportsEnum exportFileFormat = ExportsEnum.Unknown;
+			ExportsEnum exportFileFormat = ExportsEnum.Null;
 			ExportResult result;
 
 			if(!String.IsNullOrEmpty(id) && !String.IsNullOrEmpty(documentName))
@@ -183,7 +180,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Communications.Direct
 				var exportFormat = ServiceDataHelper.ConvertToExportsEnum(format.ToUpper());
 				if (ServiceDataHelper.IsStandard(format))
 				{
-					if (exportFormat == ExportsEnum.Unknown || (await _client.ListRenderingExtensionsAsync()).Where(p => ServiceDataHelper.ConvertToExportsEnum(p) == exportFormat).Count() == 0)
+					if (exportFormat == ExportsEnum.Null || (await _client.ListRenderingExtensionsAsync()).Where(p => ServiceDataHelper.ConvertToExportsEnum(p) == exportFormat).Count() == 0)
 					{
 						throw new InvalidOperationException("Unsupported export format");
 					}
@@ -192,7 +189,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Communications.Direct
 
 				var deviceInfo = new DeviceInfoBuilder();
 				
-				if (ServiceDataHelper.IsStandard(format) && exportFormat == ExportsEnum.HTML)
+				if (ServiceDataHelper.IsStandard(format) && exportFormat == ExportsEnum.Html)
 				{
 					deviceInfo["HTMLFragment"] = "false";
 					format = "HTML4.0";
@@ -308,7 +305,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Communications.Direct
 			return result;
 		}
 
-		public async Task<int> SortAsync(string id, string elementId, SortDirectionEnum sortDirection)
+		public async Task<int> SortAsync(string id, string elementId, SSRS.SortDirectionEnum sortDirection)
 		{
 			var sortRequest = new SortRequest()
 			{

@@ -209,9 +209,9 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Communications.Helpers
                 FromBegining = searchResult.FromBegining,
                 Height = searchResult.Height,
                 PageIndex = searchResult.PageIndex,
-                SearchType = searchResult.SearchType == GarteTo.WinRT.Viewer.Model.SearchTypeEnum.FullText
-                    ? GarteTo.ReportingServices.Viewer.WinRT.ReportService.SearchTypeEnum.FullText
-                    : GarteTo.ReportingServices.Viewer.WinRT.ReportService.SearchTypeEnum.Label,
+                SearchType = searchResult.SearchType == GarteTo.WinRT.Viewer.Model.SearchTypeEnum.Reporting
+                    ? GarteTo.ReportingServices.Viewer.WinRT.ReportService.SearchTypeEnum.Reporting
+                    : GarteTo.ReportingServices.Viewer.WinRT.ReportService.SearchTypeEnum.Shooter,
                 TextFound = searchResult.TextFound,
                 Transformation = searchResult.Transformation,
                 Width = searchResult.Width,

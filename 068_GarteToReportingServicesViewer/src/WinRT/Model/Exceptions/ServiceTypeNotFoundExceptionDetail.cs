@@ -1,0 +1,15 @@
+using GarteTo.WinRT.Viewer.Model;
+
+namespace GarteTo.ReportingServices.Viewer.WinRT.Model.Exceptions
+{
+	public class ServiceTypeNotFoundExceptionDetail : ExceptionDetailBase
+	{
+		/// <summary>
+		/// Takes the message of the detail the report service sent.
+		/// </summary>
+		public ServiceTypeNotFoundExceptionDetail(ReportService.ExceptionDetailBase details)
+		{
+			Message = details.Message;
+		}
+	}
+}

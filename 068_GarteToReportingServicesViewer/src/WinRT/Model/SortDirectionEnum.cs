@@ -1,0 +1,9 @@
+namespace GarteTo.ReportingServices.Viewer.WinRT.Model
+{
+	public enum SortDirectionEnum
+	{
+		Ascending,
+		Descending,
+		None
+	}
+}
