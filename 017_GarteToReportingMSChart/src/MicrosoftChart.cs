@@ -109,7 +109,7 @@ namespace GarteTo.Reporting.MSChart
         [LinkedDescription(typeof(Chart), "BackImage")]
         [LinkedDefaultValue(typeof(Chart), "BackImage")]
         [EditorBrowsable(EditorBrowsableState.Always)]
-        [TypeConverter(typeof(ImageItemConverter))]
+        [TypeConverter("GarteTo.Reporting.MSChart.ChartModel.Design.ImageItemConverter, GarteTo.Reporting.MSChart")]
         public string BackImage
         {
             get
@@ -316,7 +316,7 @@ namespace GarteTo.Reporting.MSChart
         [Category("Chart")]
         [LinkedDescription(typeof(Chart), "Annotations")]
         [EditorBrowsable(EditorBrowsableState.Always)]
-        [Editor(typeof(AnnotationDesignerCollectionEditor), typeof(UITypeEditor))]
+        [Editor("GarteTo.Reporting.MSChart.ChartModel.Design.AnnotationDesignerCollectionEditor, GarteTo.Reporting.MSChart", typeof(UITypeEditor))]
         [TypeWrap(new Type[] { typeof(Charting.ArrowAnnotation), typeof(ChartModel.ArrowAnnotation)},
                     new Type[] { typeof(Charting.TextAnnotation), typeof(ChartModel.TextAnnotation)},
                     new Type[] { typeof(Charting.CalloutAnnotation), typeof(ChartModel.CalloutAnnotation)},
@@ -330,7 +330,8 @@ namespace GarteTo.Reporting.MSChart
                     new Type[] { typeof(Charting.RectangleAnnotation), typeof(ChartModel.RectangleAnnotation)},
                     new Type[] { typeof(Charting.EllipseAnnotation), typeof(ChartModel.EllipseAnnotation)},
                     new Type[] { typeof(Charting.Border3DAnnotation), typeof(ChartModel.Border3DAnnotation) })]
-        [CustomUniqueControl(typeof(AnnotationUniqueController))]
+        // Not in the build until AnnotationUniqueController builds (it needs the designer's DesignerCollectionEditor):
+        // [CustomUniqueControl(typeof(AnnotationUniqueController))]
         public Charting.AnnotationCollection Annotations
         {
             get
@@ -344,7 +345,7 @@ namespace GarteTo.Reporting.MSChart
         [LinkedDescription(typeof(Chart), "ChartAreas")]
         [LinkedDefaultValue(typeof(Chart), "ChartAreas")]
         [EditorBrowsable(EditorBrowsableState.Always)]
-        [Editor(typeof(ChartAreasCollectionEditor), typeof(UITypeEditor))]
+        [Editor("GarteTo.Reporting.MSChart.ChartModel.Design.ChartAreasCollectionEditor, GarteTo.Reporting.MSChart", typeof(UITypeEditor))]
         [TypeWrap(typeof(System.Windows.Forms.DataVisualization.Charting.ChartArea), typeof(ChartModel.ChartArea))]
         public System.Windows.Forms.DataVisualization.Charting.ChartAreaCollection ChartAreas
         {
@@ -359,7 +360,7 @@ namespace GarteTo.Reporting.MSChart
         [LinkedDescription(typeof(Chart), "Legends")]
         [LinkedDefaultValue(typeof(Chart), "Legends")]
         [EditorBrowsable(EditorBrowsableState.Always)]
-        [Editor(typeof(DesignerCollectionEditor), typeof(UITypeEditor))]
+        [Editor("GarteTo.Reporting.DOM.Design.DesignerCollectionEditor, GarteTo.Reporting", typeof(UITypeEditor))]
         [TypeWrap(typeof(System.Windows.Forms.DataVisualization.Charting.Legend), typeof(ChartModel.Legend))]
         public System.Windows.Forms.DataVisualization.Charting.LegendCollection Legends
         {
@@ -374,7 +375,7 @@ namespace GarteTo.Reporting.MSChart
         [LinkedDescription(typeof(Chart), "Series")]
         [LinkedDefaultValue(typeof(Chart), "Series")]
         [EditorBrowsable(EditorBrowsableState.Always)]
-        [Editor(typeof(GarteTo.Reporting.DOM.Design.DesignerCollectionEditor), typeof(UITypeEditor))]
+        [Editor("GarteTo.Reporting.DOM.Design.DesignerCollectionEditor, GarteTo.Reporting", typeof(UITypeEditor))]
         [TypeWrap(typeof(System.Windows.Forms.DataVisualization.Charting.Series), typeof(ChartModel.Series))]
         public System.Windows.Forms.DataVisualization.Charting.SeriesCollection Series
         {
@@ -389,7 +390,7 @@ namespace GarteTo.Reporting.MSChart
         [LinkedDescription(typeof(Chart), "Titles")]
         [LinkedDefaultValue(typeof(Chart), "Titles")]
         [EditorBrowsable(EditorBrowsableState.Always)]
-        [Editor(typeof(DesignerCollectionEditor), typeof(UITypeEditor))]
+        [Editor("GarteTo.Reporting.DOM.Design.DesignerCollectionEditor, GarteTo.Reporting", typeof(UITypeEditor))]
         [TypeWrap(typeof(System.Windows.Forms.DataVisualization.Charting.Title), typeof(ChartModel.Title))]
         public System.Windows.Forms.DataVisualization.Charting.TitleCollection Titles
         {
@@ -404,7 +405,7 @@ namespace GarteTo.Reporting.MSChart
         [LinkedDescription(typeof(Chart), "Images")]
         [LinkedDefaultValue(typeof(Chart), "Images")]
         [EditorBrowsable(EditorBrowsableState.Always)]
-        [Editor(typeof(DesignerCollectionEditor), typeof(UITypeEditor))]
+        [Editor("GarteTo.Reporting.DOM.Design.DesignerCollectionEditor, GarteTo.Reporting", typeof(UITypeEditor))]
         [TypeWrap(typeof(System.Windows.Forms.DataVisualization.Charting.NamedImage), typeof(ChartModel.NamedImage))]
         public System.Windows.Forms.DataVisualization.Charting.NamedImagesCollection Images
         {
@@ -421,7 +422,7 @@ namespace GarteTo.Reporting.MSChart
 		/// </summary>
 		[Description("Determines the name of the data source assigned to the band."), Category("Data")]
 		[DefaultValue("")]
-		[Editor(typeof(DataSourceEditor), typeof(System.Drawing.Design.UITypeEditor)), XSerializable]
+		[Editor("GarteTo.Reporting.DOM.Design.DataSourceEditor, GarteTo.Reporting", typeof(System.Drawing.Design.UITypeEditor)), XSerializable]
 		public string DataSource
 		{
 			get { return dataSource; }

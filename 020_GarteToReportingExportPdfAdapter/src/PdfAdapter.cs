@@ -299,14 +299,14 @@ namespace GarteTo.Reporting.Export.Pdf.Adapters
 			if (p.Image == null) return;
 			Image image = p.Image;
 			if (p.Angle % 360 != 0) image = CreateImage(p);
-			if (p.SizeMode == PictureSizeMode.StretchImage)
+			if (p.SizeMode == PictureSizeMode.Stretch)
 			{
 				pdfWriter.DrawImage(
 					image, 
 					(PointF)((Vector)Location + p.ContentRectangle.Location), 
 					(SizeF)p.ContentRectangle.Size);
 			}
-			else if (p.SizeMode == PictureSizeMode.Zoom)
+			else if (p.SizeMode == PictureSizeMode.Uniform)
 			{
 				// Zoom draws a square whose side is the smaller content dimension.
 				float maxSize = (float)Math.Min(
@@ -385,9 +385,6 @@ namespace GarteTo.Reporting.Export.Pdf.Adapters
 					break;
 				case LineStyle.DashDotDot:
 					pdfWriter.SetLineParams(line.Width, "3 2 1 2");
-					break;
-				case LineStyle.Dash3:
-					pdfWriter.SetLineParams(line.Width, "3 2 1 2 1 2");
 					break;
 				case LineStyle.Dash:
 					pdfWriter.SetLineParams(line.Width, "2");

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using GarteTo.Framework.Drawing;
-using GarteTo.Reporting.Shapes;
 using System.Windows.Controls;
 using DIPoint = System.Drawing.Point;
 using DISize = System.Drawing.SizeF;
@@ -20,9 +19,9 @@ namespace GarteTo.Reporting.Export.Xps
 	/// <summary>
 	/// ќтрисовка
 	/// </summary>
-	class DrawingFunctions
+	static class DrawingFunctions
 	{
-		public static System.Windows.Media.Color ColorToColor(Color drawingColor)
+		public static System.Windows.Media.Color ColorToColor(this Color drawingColor)
 		{
             // Copies all four channels, so alpha is preserved.
             return new System.Windows.Media.Color { A = drawingColor.A, R = drawingColor.R, G = drawingColor.G, B = drawingColor.B };
@@ -69,7 +68,7 @@ namespace GarteTo.Reporting.Export.Xps
 		{
 			// The None style clears stroke and thickness so a style set earlier on the shape
 			// cannot remain.
-			if (lineStyleSource.Style == LineStyle.NoneType)
+			if (lineStyleSource.Style == LineStyle.None)
 			{
 				shape.Stroke = null;
 				shape.StrokeThickness = 0;
@@ -83,7 +82,7 @@ namespace GarteTo.Reporting.Export.Xps
 			// leave the dash array unchanged.
 			switch (lineStyleSource.Style)
 			{
-				case LineStyle.LargeDash:
+				case LineStyle.Dash:
 					shape.StrokeDashArray = new System.Windows.Media.DoubleCollection { 4, 1 };
 					break;
 				case LineStyle.DashDot:
@@ -102,7 +101,7 @@ namespace GarteTo.Reporting.Export.Xps
 		/// Redraws the bitmap at the given DPI while keeping its physical size, e.g. 600 px at 300
 		/// DPI becomes 200 px at 100 DPI.
 		/// </summary>
-		public static DIBitmap SetNewResolution(DIBitmap image, int imageResolution)
+		public static DIBitmap SetNewResolution(this DIBitmap image, int imageResolution)
 		{
 			// Zero or negative resolution is clamped to 1 DPI so the division gives a non-empty
 			// size.

@@ -65,7 +65,7 @@ namespace GarteTo.Reporting.Import.ActiveReports.DOMImporter
                     }
                 case "4":
                     {
-                        barCode.CodeType = BarCodeType.Two5Interleaved;
+                        barCode.CodeType = BarCodeType.Code_2_5_interleaved;
                         break;
                     }
                 case "5":
@@ -80,7 +80,7 @@ namespace GarteTo.Reporting.Import.ActiveReports.DOMImporter
                     }
                 case "7":
                     {
-                        barCode.CodeType = BarCodeType.Postnet;
+                        barCode.CodeType = BarCodeType.CodePostNet;
                         break;
                     }
                 case "8":
@@ -105,17 +105,17 @@ namespace GarteTo.Reporting.Import.ActiveReports.DOMImporter
                     }
                 case "12":
                     {
-                        barCode.CodeType = BarCodeType.UPCA;
+                        barCode.CodeType = BarCodeType.CodeUPC_A;
                         break;
                     }
                 case "13":
                     {
-                        barCode.CodeType = BarCodeType.UPCE0;
+                        barCode.CodeType = BarCodeType.CodeUPC_E0;
                         break;
                     }
                 case "14":
                     {
-                        barCode.CodeType = BarCodeType.UPCE1;
+                        barCode.CodeType = BarCodeType.CodeUPC_E1;
                         break;
                     }
                 case "15":
@@ -130,27 +130,27 @@ namespace GarteTo.Reporting.Import.ActiveReports.DOMImporter
                     }
                 case "17":
                     {
-                        barCode.CodeType = BarCodeType.Code11;
+                        barCode.CodeType = BarCodeType.Code128A;
                         break;
                     }
                 case "18":
                     {
-                        barCode.CodeType = BarCodeType.MSIMod10;
+                        barCode.CodeType = BarCodeType.CodeMSI;
                         break;
                     }
                 case "19":
                     {
-                        barCode.CodeType = BarCodeType.Codabar;
+                        barCode.CodeType = BarCodeType.CodeCodabar;
                         break;
                     }
                 case "20":
                     {
-                        barCode.CodeType = BarCodeType.PZN4Stelle;
+                        barCode.CodeType = BarCodeType.Code128A;
                         break;
                     }
                 case "21":
                     {
-                        barCode.CodeType = BarCodeType.PZN7Stelle;
+                        barCode.CodeType = BarCodeType.Code128A;
                         break;
                     }
                 case "22":
@@ -175,7 +175,7 @@ namespace GarteTo.Reporting.Import.ActiveReports.DOMImporter
                     }
                 case "26":
                     {
-                        barCode.CodeType = BarCodeType.DataMatrix;
+                        barCode.CodeType = BarCodeType.Code128A;
                         break;
                     }
                 case "27":

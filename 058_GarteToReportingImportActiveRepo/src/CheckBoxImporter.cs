@@ -31,8 +31,8 @@ namespace GarteTo.Reporting.Import.ActiveReports.DOMImporter
         {
             // Each call appends one script line. It uses whatever Name holds when this attribute
             // is handled and reads the value from dataBand1.
-            winFormsControl.GenerateScript += "(" + winFormsControl.Name + ".Control as System.Windows.Forms.CheckBox).Checked = dataBand1[" + 
-                ToScriptString(value) + "];" + Environment.NewLine;
+            winFormsControl.GenerateScript += "(" + winFormsControl.Name + ".Control as System.Windows.Forms.CheckBox).Checked = System.Convert.ToBoolean(dataBand1[" + 
+                ToScriptString(value) + "]);" + Environment.NewLine;
         }
 
         private void CaptionHandler(string name, string value, ReportComponent component)

@@ -177,9 +177,9 @@ namespace GarteTo.Reporting.Import.ActiveReports.DOMImporter
 		/// </summary>
 		private void OutputFormatHandler(string name, string value, ReportComponent component)
 		{
-			((TextControl)textBox).TextFormat = new TextFormat();
-			((TextControl)textBox).TextFormat.FormatStyle = TextFormatStyle.Custom;
-			((TextControl)textBox).TextFormat.FormatMask = value;
+			textBox.TextFormat = new TextFormat();
+			textBox.TextFormat.FormatStyle = TextFormatStyle.Custom;
+			textBox.TextFormat.FormatMask = value;
 		}
 	}
 }

@@ -102,7 +102,7 @@ namespace GarteTo.Reporting.Import.ActiveReports.DOMImporter
 					borderLineStyle = LineStyle.DashDotDot;
 					break;
 				case "0": 
-					borderLineStyle = LineStyle.Transparent;
+					borderLineStyle = LineStyle.None;
 					break;
 				default: 
 					Importer.WriteLog ("6---default---");
@@ -120,14 +120,14 @@ namespace GarteTo.Reporting.Import.ActiveReports.DOMImporter
 		{
 			switch (value) 
 			{
-				// Codes "1" and "2" both map to Fit. Unknown codes are logged and keep the current
+				// Codes "1" and "2" both map to Stretch. Unknown codes are logged and keep the current
 				// mode.
 				case "0": 
 					picture.SizeMode = PictureSizeMode.Normal;
 					break;
 				case "1":
 				case "2": 
-					picture.SizeMode = PictureSizeMode.Fit;
+					picture.SizeMode = PictureSizeMode.Stretch;
 					break;
 				default: 
 					Importer.WriteLog ("7---default---");

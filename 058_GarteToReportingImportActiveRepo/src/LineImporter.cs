@@ -38,23 +38,23 @@ namespace GarteTo.Reporting.Import.ActiveReports.DOMImporter
 			// line inclination
 			LineShape lineShape = new LineShape();
 			shape.ShapeStyle = lineShape;
-			// Opposite signs give ToLeft. Example: (0,0) to (10,-5) gives 10 and -5, so ToLeft.
-			// (10,10) to (0,0) gives -10 and -10, so ToRight.
+			// Opposite signs give Slash. Example: (0,0) to (10,-5) gives 10 and -5, so Slash.
+			// (10,10) to (0,0) gives -10 and -10, so BackSlash.
 			if ((x < 0) ^ (y < 0)) 
 			{
-				lineShape.LineKind = LineDirection.ToLeft;
+				lineShape.LineKind = LineDirection.Slash;
 			} 
 			else 
 			{
-				lineShape.LineKind = LineDirection.ToRight;
+				lineShape.LineKind = LineDirection.BackSlash;
 			}
 			// Starts at the first endpoint with the signed width and height.
 			shape.Bounds = new VectorRectangle(x1, y1, x, y).GetPositiveRectangle();
+			shape.Line = new BorderLine(shape.Line.Style, shape.Line.Color, weight);
 		}
 
 		/// <summary>
-		/// Because this overrides the shape handler, the inherited border width keeps its default
-		/// of 1.
+		/// Overrides the shape handler: the weight is kept here and given to the line in Process.
 		/// </summary>
 		protected override void LineWeightHandler(string name, string value, ReportComponent component)
 		{

@@ -102,7 +102,7 @@ namespace GarteTo.Reporting.Import.ActiveReports.DOMImporter
 					borderLineStyle = LineStyle.DashDotDot;
 					break;
 				case "0": 
-					borderLineStyle = LineStyle.Transparent;
+					borderLineStyle = LineStyle.None;
 					break;
 				default: 
 					Importer.WriteLog ("36---default---");

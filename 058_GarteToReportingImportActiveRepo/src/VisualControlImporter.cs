@@ -104,6 +104,10 @@ namespace GarteTo.Reporting.Import.ActiveReports.DOMImporter
         {
             base.Process(element);
             ((ReportControl) GetControl()).Bounds = new VectorRectangle(left, top, width, height);
+            // The sides read from the Border* attributes; a control without them keeps no border.
+            if (topBorderLineStyle != LineStyle.None || bottomBorderLineStyle != LineStyle.None || leftBorderLineStyle != LineStyle.None || rightBorderLineStyle != LineStyle.None)
+                ObjectPropertySetter("Border", new Border(new BorderLine(topBorderLineStyle, topBorderColor, topBorderLineWidth), new BorderLine(bottomBorderLineStyle, bottomBorderColor, bottomBorderLineWidth),
+                    new BorderLine(leftBorderLineStyle, leftBorderColor, leftBorderLineWidth), new BorderLine(rightBorderLineStyle, rightBorderColor, rightBorderLineWidth)), GetControl());
         }
 
         /// <summary>

@@ -8,7 +8,7 @@ using GarteTo.Framework.Serialization;
 using GarteTo.Framework.Text;
 using CrystalDecisions.Shared; 
 using CrystalDecisions.CrystalReports.Engine;
-using Section = GarteTo.Reporting.DOM.Section;
+using Section = GarteTo.Reporting.DOM.BandBase;
 using Border = GarteTo.Framework.Drawing.Border;
 using LineStyle = GarteTo.Framework.Drawing.LineStyle;
 using TextFormat = GarteTo.Framework.Text.TextFormat;
@@ -91,7 +91,7 @@ namespace GarteTo.Reporting.Import.CrystalReports
 				case CrystalDecisions.Shared.LineStyle.NoLine : 				
 				// NoLine and any unknown style give an empty border that still keeps the colour
 				// and a width of 1.
-				default : return new BorderLine(LineStyle.Empty,color,1);
+				default : return new BorderLine(LineStyle.None,color,1);
 			}
 		}
 		/// <summary>

@@ -5,7 +5,6 @@ using System.Text;
 using System.Xml;
 using GarteTo.Framework;
 using GarteTo.Framework.Drawing;
-using GarteTo.Framework.Globalization;
 using GarteTo.Framework.Text;
 using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.Export;
@@ -245,7 +244,7 @@ namespace GarteTo.Reporting.Xaml.Export
 				{
 					runTag.SetAttribute("Foreground", XamlBuilder.ColorToHex(style.TextColor));
 
-					if (style.Underline == FontStyleMode.Underline)
+					if (style.Underline == FontStyleMode.On)
 					{
 						runTag.SetAttribute("TextDecorations", "Underline");
 					}

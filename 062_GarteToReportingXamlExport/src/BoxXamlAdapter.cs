@@ -65,7 +65,7 @@ namespace GarteTo.Reporting.Xaml.Export
 				{
 					// Any size mode other than Fill is rendered as Uniform, keeping the aspect
 					// ratio.
-					brushTag.SetAttribute("Stretch", (control as Picture).SizeMode == PictureSizeMode.Fill ? "Fill" : "Uniform");
+					brushTag.SetAttribute("Stretch", (control as Picture).SizeMode == PictureSizeMode.Stretch ? "Fill" : "Uniform");
 				}
 			}
 			else
@@ -101,7 +101,7 @@ namespace GarteTo.Reporting.Xaml.Export
 		private static bool ExportAsImage(Box box)
 		{
 			// ExportAsPictureInXaml lets any other Box opt into being exported as an image.
-			return box is Picture || box is Widget || box is ChartControl || box is ZipCode || box is BarCode || box.ExportAsPictureInXaml;
+			return box is Picture || box is BarCode || box.ExportAsPictureInXaml;
 		}
 
 		/// <summary>
@@ -232,7 +232,7 @@ namespace GarteTo.Reporting.Xaml.Export
 			}
 		}
 
-		protected virtual void Rotate(XmlElement element, Box box)
+		protected virtual void Rotate(XmlElement element, TextControl box)
 		{
 			int angle = box.Angle;
 

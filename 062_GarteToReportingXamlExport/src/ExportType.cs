@@ -8,6 +8,7 @@ namespace GarteTo.Reporting.Xaml.Export
 	{
 		Silverlight,
 		Wpf,
-		WinRT
+		WinRT,
+		Slxap
 	}
 }

@@ -18,9 +18,9 @@ namespace GarteTo.Reporting.Xaml.Export
             var x2 = source.Location.X + source.Size.Width - Math.Max(0, source.Shadow.DX);
             var y2 = source.Location.Y - Math.Min(0, source.Shadow.DY);
             var lineShape = source.ShapeStyle as LineShape;
-            // LeftTop swaps only the Y values, so the line instead runs from top-left to
+            // BackSlash swaps only the Y values, so the line instead runs from top-left to
             // bottom-right.
-            if (lineShape != null && lineShape.LineKind == LineDirection.LeftTop)
+            if (lineShape != null && lineShape.LineKind == LineDirection.BackSlash)
             {
                 var temp = y1;
                 y1 = y2;

@@ -20,7 +20,7 @@ namespace GarteTo.Reporting.Xaml.Export
 
 			var rtfBox = (RichText)reportControl;
 			// получаем Xaml-поток из rtf-текста
-			var xamlStream = GetXamlStream(rtfBox.RTFText);
+			var xamlStream = GetXamlStream(rtfBox.Rtf);
 
 			var stringReader = XmlReader.Create(xamlStream);
 

@@ -5,7 +5,6 @@ using System.Text;
 using System.Xml;
 using GarteTo.Framework.Drawing;
 using GarteTo.Reporting.DOM;
-using GarteTo.Reporting.Rendering.DOM;
 using System.Globalization;
 
 namespace GarteTo.Reporting.Xaml.Export
@@ -196,17 +195,17 @@ namespace GarteTo.Reporting.Xaml.Export
         /// <param name="xamlContext">Xaml-контекст.</param>
         public static void WriteFont(XmlElement element, FontDescriptor fontDescriptor, IXamlContext xamlContext)
         {
-            if (fontDescriptor.Italic == FontStyleMode.Apply)
+            if (fontDescriptor.Italic == FontStyleMode.On)
             {
                 element.SetAttribute("FontStyle", "Italic");
             }
 
-            if (fontDescriptor.Bold == FontStyleMode.Apply)
+            if (fontDescriptor.Bold == FontStyleMode.On)
             {
                 element.SetAttribute("FontWeight", "Bold");
             }
 
-            if (fontDescriptor.Underline == FontStyleMode.Apply)
+            if (fontDescriptor.Underline == FontStyleMode.On)
             {
                 element.SetAttribute("TextDecorations", "Underline");
             }

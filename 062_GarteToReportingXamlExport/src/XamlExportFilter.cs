@@ -160,6 +160,23 @@ namespace GarteTo.Reporting.Xaml.Export
         }
 
         /// <summary>
+        /// Gets the MIME type of XAML markup.
+        /// </summary>
+        public override string MimeType
+        {
+            get { return "application/xaml+xml"; }
+        }
+
+        /// <summary>
+        /// A page's markup needs an <see cref="IXamlContext"/>, so only Export and ExportPage with a
+        /// context write XAML.
+        /// </summary>
+        protected override void ExportDocument(Document document, Stream stream)
+        {
+            throw new NotSupportedException();
+        }
+
+        /// <summary>
         /// Sets the canvas size to the page size, clips the canvas to the page, and rebuilds the
         /// anchors before controls are exported so their links can resolve. The trial text is
         /// exported last, so it is drawn on top.
@@ -217,7 +234,7 @@ namespace GarteTo.Reporting.Xaml.Export
                 textBox2.Font = new FontDescriptor("Arial", 12);
                 TextBox trialBuy = textBox2;
 
-                trialBuy.Font.Underline = GarteTo.Framework.Drawing.FontStyleMode.Active;
+                trialBuy.Font.Underline = GarteTo.Framework.Drawing.FontStyleMode.On;
 
                 trialText.Parent = page;
                 trialBuy.Parent = page;

@@ -128,6 +128,15 @@ namespace GarteTo.Writers.Pdf
 			set { imageResolution = value; }
 		}
 
+		/// <summary>
+		/// Gets or sets the units per inch of the coordinates handed to the writer (72: points).
+		/// </summary>
+		public double Resolution
+		{
+			get { return resolution; }
+			set { resolution = value; }
+		}
+
 		#endregion
 
 		#region Document

@@ -62,23 +62,25 @@ namespace GarteTo.Reporting.Export.Excel.Adapters
             string text = GetText(textControl);
             double number =0;
             IFormatProvider format;
+            // Of the text controls only a TextBox carries a TextFormat.
+            TextFormat textFormat = textControl is TextBox ? ((TextBox)textControl).TextFormat : null;
             // Only a format that opts out of culture settings, and is Number, Currency or Percent,
             // builds its own NumberFormatInfo; every other case parses with the current culture.
-            if (((textControl.TextFormat != null) && (!textControl.TextFormat.UseCultureSettings)))
+            if (((textFormat != null) && (!textFormat.UseCultureSettings)))
             {
-                if (((textControl.TextFormat.FormatStyle == TextFormatStyle.Number) || (textControl.TextFormat.FormatStyle == TextFormatStyle.Currency) || (textControl.TextFormat.FormatStyle == TextFormatStyle.Percent)))
+                if (((textFormat.FormatStyle == TextFormatStyle.Number) || (textFormat.FormatStyle == TextFormatStyle.Currency) || (textFormat.FormatStyle == TextFormatStyle.Percentage)))
                 {
                     NumberFormatInfo numFormat = new NumberFormatInfo();
-                    numFormat.CurrencyNegativePattern = textControl.TextFormat.CurrencyNegativePattern;
-                    numFormat.CurrencyPositivePattern = textControl.TextFormat.CurrencyPositivePattern;
-                    numFormat.CurrencySymbol = textControl.TextFormat.CurrencySymbol;
+                    numFormat.CurrencyNegativePattern = textFormat.CurrencyNegativePattern;
+                    numFormat.CurrencyPositivePattern = textFormat.CurrencyPositivePattern;
+                    numFormat.CurrencySymbol = textFormat.CurrencySymbol;
                     // One value sets decimal digits for number, currency and percent alike, so
                     // text in any of the three styles parses with the same rules.
-                    numFormat.CurrencyDecimalDigits = numFormat.NumberDecimalDigits = numFormat.PercentDecimalDigits = textControl.TextFormat.DecimalPlaces;
-                    numFormat.CurrencyDecimalSeparator = numFormat.NumberDecimalSeparator = numFormat.PercentDecimalSeparator = textControl.TextFormat.DecimalSeparator;
-                    numFormat.NumberNegativePattern = textControl.TextFormat.NumberNegativePattern;
-                    numFormat.PercentNegativePattern = textControl.TextFormat.PercentNegativePattern;
-                    numFormat.PercentPositivePattern = textControl.TextFormat.PercentPositivePattern;
+                    numFormat.CurrencyDecimalDigits = numFormat.NumberDecimalDigits = numFormat.PercentDecimalDigits = textFormat.DecimalPlaces;
+                    numFormat.CurrencyDecimalSeparator = numFormat.NumberDecimalSeparator = numFormat.PercentDecimalSeparator = textFormat.DecimalSeparator;
+                    numFormat.NumberNegativePattern = textFormat.NumberNegativePattern;
+                    numFormat.PercentNegativePattern = textFormat.PercentNegativePattern;
+                    numFormat.PercentPositivePattern = textFormat.PercentPositivePattern;
                     format = numFormat;
                 }
                 else
@@ -112,12 +114,12 @@ namespace GarteTo.Reporting.Export.Excel.Adapters
                 // validhyperlink stays "".
                 ValidHyperLink(control.Hyperlink, out validhyperlink);
                 
-                sheet.WriteHyperlink(row,col,  width,  height,  validhyperlink);
+                sheet.WriteHyperlink(row,col,  height,  width,  validhyperlink);
             }
 
             if ((control.ToolTip != null) && (control.ToolTip != string.Empty))
             {
-                sheet.WriteTooltip(row, col, width, height,control.ToolTip);
+                sheet.WriteTooltip(row, col, height, width,control.ToolTip);
             }
         }
 

@@ -25,7 +25,7 @@ namespace GarteTo.Reporting.MSChart.ChartModel
         }
 
 
-        [TypeConverter(typeof(ImageItemConverter))]
+        [TypeConverter("GarteTo.Reporting.MSChart.ChartModel.Design.ImageItemConverter, GarteTo.Reporting.MSChart")]
         public string Image
         {
             get { return base.Image; }

@@ -49,7 +49,7 @@ namespace GarteTo.Reporting.MSChart.ChartModel
 
         #endregion
 
-        [TypeConverter(typeof(ImageItemConverter))]
+        [TypeConverter("GarteTo.Reporting.MSChart.ChartModel.Design.ImageItemConverter, GarteTo.Reporting.MSChart")]
         public string BackImage
         {
             get { return base.BackImage; }
@@ -63,7 +63,7 @@ namespace GarteTo.Reporting.MSChart.ChartModel
             }
         }
 
-        [TypeConverter(typeof(ImageItemConverter))]
+        [TypeConverter("GarteTo.Reporting.MSChart.ChartModel.Design.ImageItemConverter, GarteTo.Reporting.MSChart")]
         public string MarkerImage
         {
             get { return base.MarkerImage; }

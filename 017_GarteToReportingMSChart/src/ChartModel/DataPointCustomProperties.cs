@@ -16,7 +16,7 @@ namespace GarteTo.Reporting.MSChart.ChartModel
     [TotallyXSerializable("Item")]
     public class DataPointCustomProperties : System.Windows.Forms.DataVisualization.Charting.DataPointCustomProperties
     {
-        [TypeConverter(typeof(ImageItemConverter))]
+        [TypeConverter("GarteTo.Reporting.MSChart.ChartModel.Design.ImageItemConverter, GarteTo.Reporting.MSChart")]
         public string BackImage
         {
             get { return base.BackImage; }
@@ -31,7 +31,7 @@ namespace GarteTo.Reporting.MSChart.ChartModel
             }
         }
 
-        [TypeConverter(typeof(ImageItemConverter))]
+        [TypeConverter("GarteTo.Reporting.MSChart.ChartModel.Design.ImageItemConverter, GarteTo.Reporting.MSChart")]
         public string MarkerImage
         {
             get { return base.MarkerImage; }

@@ -46,7 +46,7 @@ namespace GarteTo.Reporting.MSChart.ChartModel
             set;
         }
 
-        [TypeConverter(typeof(ImageItemConverter))]
+        [TypeConverter("GarteTo.Reporting.MSChart.ChartModel.Design.ImageItemConverter, GarteTo.Reporting.MSChart")]
         public override string Image
         {
             get { return base.Image; }

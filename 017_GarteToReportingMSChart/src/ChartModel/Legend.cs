@@ -66,7 +66,7 @@ namespace GarteTo.Reporting.MSChart.ChartModel
             get { return base.CellColumns; }
         }
 
-        [TypeConverter(typeof(ImageItemConverter))]
+        [TypeConverter("GarteTo.Reporting.MSChart.ChartModel.Design.ImageItemConverter, GarteTo.Reporting.MSChart")]
         public new string BackImage
         {
             get { return base.BackImage; }

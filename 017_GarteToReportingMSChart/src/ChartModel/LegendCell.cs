@@ -29,7 +29,7 @@ namespace GarteTo.Reporting.MSChart.ChartModel
 
         #endregion
 
-        [TypeConverter(typeof(ImageItemConverter))]
+        [TypeConverter("GarteTo.Reporting.MSChart.ChartModel.Design.ImageItemConverter, GarteTo.Reporting.MSChart")]
         public override string Image
         {
             get { return base.Image; }

@@ -40,7 +40,7 @@ namespace GarteTo.Reporting.MSChart.ChartModel
             get { return base.Cells; }
         }
 
-        [TypeConverter(typeof(ImageItemConverter))]
+        [TypeConverter("GarteTo.Reporting.MSChart.ChartModel.Design.ImageItemConverter, GarteTo.Reporting.MSChart")]
         public string Image
         {
             get { return base.Image; }

@@ -81,7 +81,7 @@ namespace GarteTo.Reporting.MSChart.ChartModel
         /// Gets or sets the image used as a background for the <see cref="Title"></see> object.
         /// If it is set to None, no background will be visible.
         /// </summary>
-        [TypeConverter(typeof(ImageItemConverter))]
+        [TypeConverter("GarteTo.Reporting.MSChart.ChartModel.Design.ImageItemConverter, GarteTo.Reporting.MSChart")]
         public new string BackImage
         {
             get

@@ -6,7 +6,6 @@ using GarteTo.Examples.RSS.Core;
 using GarteTo.Examples.RSS.Core.TreeStructure;
 using GarteTo.Reporting.Windows.Forms;
 
-using GarteTo.Resources;
 using GarteTo.Reporting.Components;
 using GarteTo.Examples.RSS.MSChart;
 

@@ -90,7 +90,7 @@ namespace GarteTo.Examples.RSS.MSChart.Reports
 			this.reportViewer1.Source = this.inlineReportSlot1;
 			this.reportViewer1.SplashForm = typeof(GarteTo.Reporting.Windows.Forms.Splash);
 			this.reportViewer1.TabIndex = 1;
-			this.reportViewer1.ViewMode = GarteTo.Reporting.View.ViewMode.Document;
+			this.reportViewer1.ViewMode = GarteTo.Reporting.View.ViewMode.SinglePage;
 			// 
 			// inlineReportSlot1
 			// 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using GarteTo.Examples.RSS.Core;
 using GarteTo.Examples.RSS.Core.TreeStructure;
 using GarteTo.Reporting.Windows.Forms;
-using GarteTo.Resources;
 using GarteTo.Reporting.Components;
 using GarteTo.Examples.RSS.MSChart;
 #endregion 

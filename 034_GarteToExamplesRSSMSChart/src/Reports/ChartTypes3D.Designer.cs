@@ -81,7 +81,7 @@ namespace GarteTo.Examples.RSS.MSChart.Reports
             this.reportViewer1.Source = this.inlineReportSlot1;
             this.reportViewer1.SplashForm = typeof(GarteTo.Reporting.Windows.Forms.Splash);
             this.reportViewer1.TabIndex = 1;
-            this.reportViewer1.ViewMode = GarteTo.Reporting.View.ViewMode.Interactive;
+            this.reportViewer1.ViewMode = GarteTo.Reporting.View.ViewMode.ContinuedPage;
             // 
             // inlineReportSlot1
             // 

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using GarteTo.Examples.RSS.Core;
 using GarteTo.Examples.RSS.Core.TreeStructure;
-using GarteTo.Reporting.UI;
 using GarteTo.Reporting.Components;
 using GarteTo.Reporting.Windows.Forms;
 using GarteTo.Reporting.MSChart;

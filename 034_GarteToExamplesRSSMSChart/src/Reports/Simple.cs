@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using GarteTo.Examples.RSS.Core;
 using GarteTo.Examples.RSS.Core.TreeStructure;
-using GarteTo.Reporting.UI;
 using GarteTo.Reporting.Components;
 using GarteTo.Reporting.Windows.Forms;
 using GarteTo.Reporting.MSChart;

@@ -38,6 +38,14 @@ namespace GarteTo.Framework.Drawing
 		}
 
 		/// <summary>
+		/// Gets whether all four indents are zero.
+		/// </summary>
+		public bool IsEmpty
+		{
+			get { return top == 0 && bottom == 0 && left == 0 && right == 0; }
+		}
+
+		/// <summary>
 		/// Gets or sets the top indent.
 		/// </summary>
 		[TypeConverter(typeof(MeasuredDoubleConverter))]

@@ -17,6 +17,11 @@ namespace GarteTo.Framework.Licensing
 	public class GarteToLicenseProvider : LicenseProvider
 	{
 		/// <summary>
+		/// Whether licence windows may be shown; the providers of server components turn it off.
+		/// </summary>
+		protected static bool _showWindows = true;
+
+		/// <summary>
 		/// Gets the licence of the component type, or null when there is no valid key.
 		/// </summary>
 		public override License GetLicense(LicenseContext context, Type type, object instance, bool allowExceptions)

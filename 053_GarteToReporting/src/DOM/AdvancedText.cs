@@ -1,4 +1,6 @@
+using System.Drawing;
 using GarteTo.Framework.Drawing;
+using GarteTo.Framework.Text;
 using GarteTo.Reporting.DOM.Attributes;
 
 namespace GarteTo.Reporting.DOM
@@ -28,6 +30,23 @@ namespace GarteTo.Reporting.DOM
 					plain.Append(c);
 			}
 			return System.Net.WebUtility.HtmlDecode(plain.ToString());
+		}
+
+		/// <summary>
+		/// Reads the text's HTML into formatted text, in the control's font and text colour and
+		/// aligned as the control's text.
+		/// </summary>
+		public FormattedText GetFormattedText()
+		{
+			HtmlReader reader = new HtmlReader();
+			reader.DefaultTextStyle = new TextStyle(Font ?? new FontDescriptor("Arial", 10),
+				Fill.IsNullOrEmpty(TextFill) ? Color.Black : TextFill.GetReplaceColor());
+			int align = (int)TextAlign;
+			reader.DefaultParagraphStyle = new ParagraphStyle((align & 0x111) != 0 ? ParagraphAlignment.Left
+				: (align & 0x222) != 0 ? ParagraphAlignment.Center : ParagraphAlignment.Right);
+			FormattedText formattedText = new FormattedText();
+			reader.AppendText(formattedText, Text);
+			return formattedText;
 		}
 	}
 }

@@ -15,6 +15,7 @@ namespace GarteTo.Reporting.DOM
 		private Fill fill;
 		private Border border;
 		private Margins margins = new Margins(0, 0, 0, 0);
+		private bool exportAsPictureInXaml;
 
 		/// <summary>
 		/// Gets or sets the fill of the box; null takes the fill of the style.
@@ -63,6 +64,18 @@ namespace GarteTo.Reporting.DOM
 		}
 
 		/// <summary>
+		/// Gets or sets whether the XAML export writes the box as a picture of itself.
+		/// </summary>
+		[XSerializable]
+		[DefaultValue(false)]
+		[Category("Behavior")]
+		public bool ExportAsPictureInXaml
+		{
+			get { return exportAsPictureInXaml; }
+			set { exportAsPictureInXaml = value; }
+		}
+
+		/// <summary>
 		/// Copies fill, border and margins.
 		/// </summary>
 		protected override void PopulateProperties(ReportControl production)
@@ -72,6 +85,7 @@ namespace GarteTo.Reporting.DOM
 			box.fill = fill;
 			box.border = border;
 			box.margins = margins;
+			box.exportAsPictureInXaml = exportAsPictureInXaml;
 		}
 
 		/// <summary>
@@ -98,6 +112,15 @@ namespace GarteTo.Reporting.DOM
 		/// </summary>
 		protected virtual void PaintContent(PaintArguments args, RectangleF rect)
 		{
+		}
+
+		/// <summary>
+		/// Gets the rectangle inside the margins, relative to the box.
+		/// </summary>
+		[Browsable(false)]
+		public VectorRectangle ContentRectangle
+		{
+			get { return new VectorRectangle(GetContentRectangle(new RectangleF(0, 0, (float)Size.Width, (float)Size.Height))); }
 		}
 
 		/// <summary>

@@ -188,6 +188,14 @@ namespace GarteTo.Reporting.DOM
 		}
 
 		/// <summary>
+		/// Gets or sets whether the designer snaps controls to the grid.
+		/// </summary>
+		[XSerializable]
+		[DefaultValue(false)]
+		[Category("Design")]
+		public bool SnapToGrid { get; set; }
+
+		/// <summary>
 		/// Gets or sets the quality settings the pages are painted with.
 		/// </summary>
 		[XSerializable]

@@ -41,6 +41,16 @@ namespace GarteTo.Reporting.DOM
 		}
 
 		/// <summary>
+		/// Gets or sets the size of a page whose PaperKind is Custom; it becomes the page's size then.
+		/// </summary>
+		[Browsable(false)]
+		public Vector CustomSize
+		{
+			get { return templateSize; }
+			set { if (paperKind == PaperKind.Custom) templateSize = value; }
+		}
+
+		/// <summary>
 		/// Gets or sets the margins of the page.
 		/// </summary>
 		[XSerializable]

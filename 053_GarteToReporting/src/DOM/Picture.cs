@@ -55,6 +55,35 @@ namespace GarteTo.Reporting.DOM
 		}
 
 		/// <summary>
+		/// Gets or sets the angle, in degrees, the image is turned by.
+		/// </summary>
+		[XSerializable]
+		[DefaultValue(0)]
+		[Category("Appearance")]
+		public int Angle { get; set; }
+
+		/// <summary>
+		/// Gets the size of the image at its own resolution, in 1/300 inch.
+		/// </summary>
+		public Vector GetImageSize()
+		{
+			return image == null ? new Vector(0, 0) : new Vector(image.Width * 300.0 / image.HorizontalResolution, image.Height * 300.0 / image.VerticalResolution);
+		}
+
+		/// <summary>
+		/// Gets where the image at its own size lies in the box, placed by ImageAlign inside the margins.
+		/// </summary>
+		public Vector GetImagePosition()
+		{
+			VectorRectangle content = ContentRectangle;
+			Vector size = GetImageSize();
+			int align = (int)imageAlign;
+			double x = (align & 0x111) != 0 ? 0 : (align & 0x222) != 0 ? (content.Width - size.Width) / 2 : content.Width - size.Width;
+			double y = align <= 0x4 ? 0 : align <= 0x40 ? (content.Height - size.Height) / 2 : content.Height - size.Height;
+			return new Vector(content.X + x, content.Y + y);
+		}
+
+		/// <summary>
 		/// Copies the image settings.
 		/// </summary>
 		protected override void PopulateProperties(ReportControl production)
@@ -64,6 +93,7 @@ namespace GarteTo.Reporting.DOM
 			picture.image = image;
 			picture.sizeMode = sizeMode;
 			picture.imageAlign = imageAlign;
+			picture.Angle = Angle;
 		}
 
 		/// <summary>

@@ -26,6 +26,7 @@ namespace GarteTo.Reporting.DOM
 		private string styleName = string.Empty;
 		private string bookmark = string.Empty;
 		private string toolTip = string.Empty;
+		private string marker;
 		private string hyperlink = string.Empty;
 		private string generateScript = string.Empty;
 		private string uniqueName = string.Empty;
@@ -198,6 +199,18 @@ namespace GarteTo.Reporting.DOM
 		{
 			get { return toolTip; }
 			set { toolTip = value == null ? string.Empty : value; }
+		}
+
+		/// <summary>
+		/// Gets or sets a marker that the XAML viewers hand back with the control's mouse events.
+		/// </summary>
+		[XSerializable]
+		[DefaultValue(null)]
+		[Category("Navigation")]
+		public string Marker
+		{
+			get { return marker; }
+			set { marker = value; }
 		}
 
 		/// <summary>
@@ -428,6 +441,7 @@ namespace GarteTo.Reporting.DOM
 			production.StyleName = StyleName;
 			production.Bookmark = Bookmark;
 			production.ToolTip = ToolTip;
+			production.Marker = Marker;
 			production.Hyperlink = Hyperlink;
 			production.IsOverlay = IsOverlay;
 			production.Tag = Tag;
@@ -535,6 +549,37 @@ namespace GarteTo.Reporting.DOM
 		public virtual bool FindText(FindTextArgument argument)
 		{
 			return false;
+		}
+
+		#endregion
+
+		#region Z-order
+
+		/// <summary>
+		/// Moves the control to the end of its parent's controls, where it is painted last.
+		/// </summary>
+		public void BringToFront()
+		{
+			ContainerControl container = parent as ContainerControl;
+			if (container == null)
+				return;
+			container.Controls.Remove(this);
+			container.Controls.Add(this);
+		}
+
+		/// <summary>
+		/// Moves the control one place back among its parent's controls.
+		/// </summary>
+		public void MoveBackward()
+		{
+			ContainerControl container = parent as ContainerControl;
+			if (container == null)
+				return;
+			int index = container.Controls.IndexOf(this);
+			if (index <= 0)
+				return;
+			container.Controls.Remove(this);
+			container.Controls.Insert(index - 1, this);
 		}
 
 		#endregion

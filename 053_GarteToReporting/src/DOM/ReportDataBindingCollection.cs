@@ -47,5 +47,13 @@ namespace GarteTo.Reporting.DOM
 				return null;
 			}
 		}
+
+		/// <summary>
+		/// Finds the binding of the named property; null when there is none.
+		/// </summary>
+		public ReportDataBinding FindBinding(string propertyName)
+		{
+			return this[propertyName];
+		}
 	}
 }

@@ -15,6 +15,7 @@ namespace GarteTo.Reporting.DOM
 		private ShapeBase shapeStyle = new RectangleShape();
 		private BorderLine line = new BorderLine(LineStyle.Solid, Color.Black, 1);
 		private Fill fill;
+		private Shadow shadow = new Shadow();
 
 		/// <summary>
 		/// Gets or sets the figure drawn.
@@ -52,6 +53,17 @@ namespace GarteTo.Reporting.DOM
 		}
 
 		/// <summary>
+		/// Gets or sets the shadow of the figure; the exports pull the figure in by its shift.
+		/// </summary>
+		[XSerializable]
+		[Category("Appearance")]
+		public Shadow Shadow
+		{
+			get { return shadow; }
+			set { shadow = value; }
+		}
+
+		/// <summary>
 		/// Copies the figure, line and fill.
 		/// </summary>
 		protected override void PopulateProperties(ReportControl production)
@@ -61,6 +73,7 @@ namespace GarteTo.Reporting.DOM
 			shape.shapeStyle = shapeStyle;
 			shape.line = line;
 			shape.fill = fill;
+			shape.shadow = shadow;
 		}
 
 		/// <summary>

@@ -145,7 +145,7 @@ namespace GarteTo.Reporting.DOM
 		/// Gets the rectangle inside the margins, relative to the control.
 		/// </summary>
 		[Browsable(false)]
-		public RectangleF ContentRectangle
+		public VectorRectangle ContentRectangle
 		{
 			get { return GetContentRectangle(new RectangleF(0, 0, (float)Size.Width, (float)Size.Height)); }
 		}

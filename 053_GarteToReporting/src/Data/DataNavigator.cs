@@ -10,7 +10,7 @@ namespace GarteTo.Reporting.Data
 	/// Walks the records of a data source: Reset, then MoveNext while HasMoreItems, reading Current.
 	/// In propagate mode the navigator already stands on its first record.
 	/// </summary>
-	public abstract class DataNavigator
+	public abstract class DataNavigator : IEnumerable
 	{
 		private string name = string.Empty;
 		private bool propogateMode;
@@ -72,6 +72,14 @@ namespace GarteTo.Reporting.Data
 		/// Gets the records as a list.
 		/// </summary>
 		public abstract IList GetList();
+
+		/// <summary>
+		/// Enumerates the records, so that controls binding to a data source (the chart) accept the navigator.
+		/// </summary>
+		public IEnumerator GetEnumerator()
+		{
+			return GetList().GetEnumerator();
+		}
 
 		/// <summary>
 		/// Gets whether the navigator walks several records.

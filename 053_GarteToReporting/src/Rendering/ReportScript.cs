@@ -60,5 +60,13 @@ namespace GarteTo.Reporting.Rendering
 		{
 			get { return engine.PageNumber; }
 		}
+
+		/// <summary>
+		/// Gets the date and time of rendering.
+		/// </summary>
+		public System.DateTime Now
+		{
+			get { return System.DateTime.Now; }
+		}
 	}
 }

@@ -233,6 +233,7 @@ namespace GarteTo.Reporting.Rendering
 			AddReference(parameters, typeof(System.Xml.XmlNode).Assembly);
 			AddReference(parameters, typeof(System.Drawing.Color).Assembly);
 			AddReference(parameters, typeof(System.ComponentModel.Component).Assembly);
+			AddReference(parameters, typeof(System.Windows.Forms.Control).Assembly);
 			AddReference(parameters, typeof(ReportScript).Assembly);
 			AddReference(parameters, typeof(GarteTo.Framework.Drawing.Fill).Assembly);
 			AddReference(parameters, reportScriptBaseType.Assembly);

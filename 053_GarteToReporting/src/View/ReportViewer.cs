@@ -437,6 +437,16 @@ namespace GarteTo.Reporting.View
 		}
 
 		/// <summary>
+		/// Gets or sets whether the refresh action is shown.
+		/// </summary>
+		[DefaultValue(true)]
+		public bool ShowRefresh
+		{
+			get { return actions[ReportViewerActions.RefreshReport].Visible; }
+			set { actions[ReportViewerActions.RefreshReport].Visible = value; }
+		}
+
+		/// <summary>
 		/// Gets whether the viewer has checked its licence and runs without one.
 		/// </summary>
 		[Browsable(false)]

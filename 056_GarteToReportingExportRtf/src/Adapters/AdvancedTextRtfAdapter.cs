@@ -156,11 +156,11 @@ namespace GarteTo.Reporting.Export.Rtf.Adapters
             public void OutText(string text, TextStyle style, TextMetric metric, double shift, StringFormat format)
             {
                 writer.Write("{");
-                if (style.Font.Bold == FontStyleMode.FontForceOn)
+                if (style.Font.Bold == FontStyleMode.On)
                     writer.Write("\\b");
-                if (style.Font.Italic == FontStyleMode.FontForceOn)
+                if (style.Font.Italic == FontStyleMode.On)
                     writer.Write("\\i");
-                if (style.Underline == FontStyleMode.FontForceOn)
+                if (style.Underline == FontStyleMode.On)
                     writer.Write("\\ul");
                 writer.Write("\\f");
                 // One is added to the table index when writing \f. TextBoxRtfAdapter uses the same
@@ -232,11 +232,11 @@ namespace GarteTo.Reporting.Export.Rtf.Adapters
                 writer.Write("\\sa" + Round(style.BottomIndent));
                 writer.Write("\\fi" + Round(style.LeftIndent));
 
-                if (style.Alignment == ParagraphAlignment.Near)
+                if (style.Alignment == ParagraphAlignment.Left)
                     writer.Write(@"\ql");
                 else if (style.Alignment == ParagraphAlignment.Center)
                     writer.Write(@"\qc");
-                else if (style.Alignment == ParagraphAlignment.Far)
+                else if (style.Alignment == ParagraphAlignment.Right)
                     writer.Write(@"\qr");
                 else if (style.Alignment == ParagraphAlignment.Justify)
                     writer.Write(@"\qj");

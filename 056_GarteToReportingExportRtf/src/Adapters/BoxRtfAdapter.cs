@@ -61,7 +61,7 @@ namespace GarteTo.Reporting.Export.Rtf.Adapters
         {
             switch (borderLine.Style)
             {
-                case LineStyle.Single:
+                case LineStyle.Solid:
                     writer.Write("\\clbrdr" + postfix + @"\brdrs");
                     break;
                 case LineStyle.Dot:

@@ -138,7 +138,7 @@ namespace GarteTo.Reporting.Export.Rtf.Adapters
                     image.Size = new GarteTo.Framework.Drawing.Vector(
                         control.Size.Width, control.Size.Height);
                     image.ImageAlign = ContentAlignment.MiddleCenter;
-                    image.SizeMode = PictureSizeMode.StretchImage;
+                    image.SizeMode = PictureSizeMode.Stretch;
 
                     StringBuilder builder = new StringBuilder(BeginHyperlink(control, file));
                     builder.Append(RtfSavePicture(image, file.JpegQuality));

@@ -91,7 +91,7 @@ namespace GarteTo.Reporting.Export.Rtf.Adapters
                 // same multiplier.
                 int scaleFactor = Math.Max(GetScaleFactor(image.Width, image.HorizontalResolution),
                     GetScaleFactor(image.Height, image.VerticalResolution));
-                if (picture.SizeMode == PictureSizeMode.StretchImage)
+                if (picture.SizeMode == PictureSizeMode.Stretch)
                 {
                     sb.Append(@"\picscalex");
                     // Control size is in 1/300 inch. Multiplying by dpi gives the target size in
@@ -100,7 +100,7 @@ namespace GarteTo.Reporting.Export.Rtf.Adapters
                     sb.Append(@"\picscaley");
                     sb.Append((Percent(picture.Size.Height/300*image.VerticalResolution, image.Height)*scaleFactor).ToString());
                 }
-                if (picture.SizeMode == PictureSizeMode.Zoom)
+                if (picture.SizeMode == PictureSizeMode.Uniform)
                 {
                     int pscalex = Percent(picture.Size.Width/300*image.HorizontalResolution, image.Width);
                     int pscaley = Percent(picture.Size.Height/300*image.VerticalResolution, image.Height);
@@ -127,6 +127,9 @@ namespace GarteTo.Reporting.Export.Rtf.Adapters
         private Image CreateImage(Image image, Fill fill)
         {
             Image bmp = image != null ? new Bitmap(image.Width, image.Height) : new Bitmap(1, 1);
+            // Mono gives a new bitmap no resolution; Windows gives it the screen's, 96 dpi.
+            if (bmp.HorizontalResolution == 0)
+                ((Bitmap) bmp).SetResolution(96, 96);
             using (Graphics G = Graphics.FromImage(bmp))
             {
                 if (fill == null || fill.GetType() == Fill.Empty.GetType())

@@ -38,13 +38,13 @@ namespace GarteTo.Reporting.Export.Rtf.Adapters
             buff.Append("\\li" + (int) (box.Margins.Left*24/5d));
             buff.Append("\\ri" + (int) (box.Margins.Right*24/5d));
 
-            if (box.Font.Bold == FontStyleMode.FontForceOn)
+            if (box.Font.Bold == FontStyleMode.On)
                 buff.Append(@"\b");
-            if (box.Font.Italic == FontStyleMode.FontForceOn)
+            if (box.Font.Italic == FontStyleMode.On)
                 buff.Append(@"\i");
-            if (box.Font.Underline == FontStyleMode.FontForceOn)
+            if (box.Font.Underline == FontStyleMode.On)
                 buff.Append(@"\ul");
-            if (box.Font.Strikeout == FontStyleMode.FontForceOn)
+            if (box.Font.Strikeout == FontStyleMode.On)
                 buff.Append(@"\strike");
             buff.Append(@"\f");
             buff.Append((file.GetFontNameIndex(box.Font.FamilyName) + 1).ToString());

@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using GarteTo.Framework.Drawing;
-using GarteTo.Reporting.Drawing;
 using GarteTo.Reporting.Export.Xps;
 using GarteTo.Reporting.DOM;
 using System.Windows.Controls;
@@ -87,7 +86,7 @@ namespace GarteTo.Reporting.Export.Xps.Adapters
 
 				// Stretch mode switches to Uniform so the aspect ratio is kept, and the vertical
 				// shift is computed from the smaller of the two scales.
-				if (picture.SizeMode == PictureSizeMode.StretchImage)
+				if (picture.SizeMode == PictureSizeMode.Stretch)
 				{
 					imageControl.Stretch = Stretch.Uniform;
 

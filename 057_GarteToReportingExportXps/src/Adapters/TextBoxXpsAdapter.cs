@@ -2,7 +2,6 @@ using System;
 using System.Windows.Controls;
 using System.Windows.Media;
 using GarteTo.Framework.Drawing;
-using GarteTo.Reporting.Drawing;
 using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.Export.Xps;
 using FontFamily = System.Windows.Media.FontFamily;
@@ -143,7 +142,7 @@ namespace GarteTo.Reporting.Export.Xps.Adapters
 		private static void SetTextStyle(TextBox textbox, FontDescriptor fontDescriptor, Brush brush)
 		{
 			var tdc = new W.TextDecorationCollection();
-			if (fontDescriptor.Underline == FontStyleMode.Yes)
+			if (fontDescriptor.Underline == FontStyleMode.On)
 			{
 				var decoration = new W.TextDecoration();
 				decoration.Location = W.TextDecorationLocation.Underline;
@@ -152,7 +151,7 @@ namespace GarteTo.Reporting.Export.Xps.Adapters
 				decoration.PenThicknessUnit = W.TextDecorationUnit.FontRecommended;
 				tdc.Add(decoration);
 			}
-			if (fontDescriptor.Strikeout == FontStyleMode.Yes)
+			if (fontDescriptor.Strikeout == FontStyleMode.On)
 			{
 				var decoration = new W.TextDecoration();
 				decoration.Location = W.TextDecorationLocation.Strikethrough;
@@ -162,11 +161,11 @@ namespace GarteTo.Reporting.Export.Xps.Adapters
 			}
 
 			textbox.TextDecorations = tdc;
-			if (fontDescriptor.Italic == FontStyleMode.Yes)
+			if (fontDescriptor.Italic == FontStyleMode.On)
 			{
 				textbox.FontStyle = System.Windows.FontStyles.Italic;
 			}
-			if (fontDescriptor.Bold == FontStyleMode.Yes)
+			if (fontDescriptor.Bold == FontStyleMode.On)
 			{
 				textbox.FontWeight = System.Windows.FontWeights.Bold;
 			}

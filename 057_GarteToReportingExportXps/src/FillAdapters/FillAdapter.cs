@@ -1,6 +1,5 @@
 using System.Windows.Media;
 using GarteTo.Framework.Drawing;
-using GarteTo.Reporting.Drawing;
 using GarteTo.Reporting.Export.Xps;
 using Point = System.Windows.Point;
 using Size = System.Windows.Size;

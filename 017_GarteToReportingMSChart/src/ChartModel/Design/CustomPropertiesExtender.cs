@@ -20,7 +20,7 @@ namespace GarteTo.Reporting.MSChart.ChartModel.Design
     /// FillTable()
     /// 
     /// </remarks>
-    [TypeConverterAttribute(typeof(CustomPropertiesExtenderTypeConverter))]
+    [TypeConverterAttribute("GarteTo.Reporting.MSChart.ChartModel.Design.CustomPropertiesExtenderTypeConverter, GarteTo.Reporting.MSChart")]
     public class CustomPropertiesExtender
     {
         /// <summary>

@@ -29,6 +29,11 @@ namespace GarteTo.Reporting.Designer.RibbonUI.ContextTabs
         /// <summary>
         /// The group name is 'Custom'
         /// </summary>
-        Custom = 4
+        Custom = 4,
+
+        /// <summary>
+        /// The group name is 'Report'
+        /// </summary>
+        Report = 5
     }
 }

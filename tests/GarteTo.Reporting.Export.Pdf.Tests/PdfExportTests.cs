@@ -1,0 +1,61 @@
+using System.IO;
+using System.Linq;
+using GarteTo.Reporting.DOM;
+using GarteTo.Reporting.Export.Pdf;
+using GarteTo.Reporting.Export.Tests;
+using UglyToad.PdfPig;
+using Xunit;
+
+namespace GarteTo.Reporting.Export.Pdf.Tests
+{
+	public class PdfExportTests
+	{
+		private static PdfDocument Export(ExportFilter filter, Document document)
+		{
+			MemoryStream stream = new MemoryStream();
+			filter.Export(document, stream);
+			return PdfDocument.Open(stream.ToArray());
+		}
+
+		[Fact]
+		public void ViewersPdfFilterWritesAPageForEachPageWithItsText()
+		{
+			new PdfExportFilter().Dispose();
+			ExportFilter filter = ExportFilter.ExportFilters.OfType<ExportFilterFactory>().Single(f => f.GetFilterFormat() == "Pdf").CreateFilter();
+			Assert.Equal("pdf", filter.GetFilterFileExtension());
+			Assert.Equal("application/pdf", filter.MimeType);
+			Document document = ReportFixture.Render(40);
+			Assert.Equal(2, document.Pages.Count);
+
+			using (PdfDocument pdf = Export(filter, document))
+			{
+				Assert.Equal(2, pdf.NumberOfPages);
+				// The report's 1/300 inch become points: a page keeps its size in inches.
+				Assert.Equal(document.Pages[0].Size.Width * 72 / 300, pdf.GetPage(1).Width, 0);
+				Assert.Equal("Orders", pdf.Information.Title);
+				string first = pdf.GetPage(1).Text;
+				string second = pdf.GetPage(2).Text;
+				Assert.Contains("Order list", first);
+				Assert.Contains("Quarter", first);
+				Assert.Contains("Customer 31", first);
+				Assert.Contains("J\u00fcrgen", first);
+				Assert.DoesNotContain("Customer 32", first);
+				Assert.Contains("Order list", second);
+				Assert.Contains("Customer 40", second);
+			}
+		}
+
+		[Fact]
+		public void PagesRangeExportsOnlyThosePages()
+		{
+			Document document = ReportFixture.Render(40);
+			PdfExportFilter filter = new PdfExportFilter();
+			filter.PagesRange = "2";
+			using (PdfDocument pdf = Export(filter, document))
+			{
+				Assert.Equal(1, pdf.NumberOfPages);
+				Assert.Contains("Customer 40", pdf.GetPage(1).Text);
+			}
+		}
+	}
+}
