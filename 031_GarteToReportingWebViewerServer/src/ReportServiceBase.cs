@@ -299,9 +299,9 @@ namespace GarteTo.Reporting.WebViewer.Server
 				for (int i = 0; i < doc.Parameters.Count; i++)
 				{
                     var paramToSend = new ParameterModel();
-					paramToSend.DefaultValue = doc.Parameters[i].DefaultValue;
+					paramToSend.DefaultValue = Convert.ToString(doc.Parameters[i].Value, System.Globalization.CultureInfo.InvariantCulture);
                     paramToSend.Name = doc.Parameters[i].Name;
-                    paramToSend.Type = doc.Parameters[i].ParameterType;
+                    paramToSend.Type = doc.Parameters[i].ParameterType.FullName;
                     if (doc.Parameters[i].Value != null)
                     {
                         if (paramToSend.Type != TypeSystemObject)
@@ -1002,7 +1002,7 @@ namespace GarteTo.Reporting.WebViewer.Server
 
 		private bool ContainsText(ReportControl control, string text)
 		{
-			return control.FindText(text, new FindTextOptions() { MatchCase = false});
+			return control.FindText(new FindTextArgument() { FindText = text, Options = new FindTextOptions() { MatchCase = false} });
 		}
 
 		#region Service members
@@ -1436,7 +1436,7 @@ namespace GarteTo.Reporting.WebViewer.Server
 					Brush brush = Brushes.White;
 					RectangleF boundsF = page.Bounds;
 					graphics.FillRectangle(brush, 0, 0, boundsF.Width, boundsF.Height);
-					page.Paint(new PaintArguments(graphics));
+					page.Paint(new PaintArguments(graphics, new Framework.Drawing.VectorRectangle(boundsF)));
 				}
 
 				Image thumbnail;
@@ -1468,7 +1468,8 @@ namespace GarteTo.Reporting.WebViewer.Server
 
 			using (Bitmap bmp = new Bitmap(1, 1))
 			{
-				result = (int)bmp.HorizontalResolution;
+				if (bmp.HorizontalResolution > 0)
+					result = (int)bmp.HorizontalResolution;
 			}
 
 			return result;
@@ -1504,6 +1505,7 @@ namespace GarteTo.Reporting.WebViewer.Server
 				graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
 
 				graphics.ScaleTransform((float)scaling, (float)scaling);
+				graphics.TranslateTransform(-(float)control.VisualBounds.X, -(float)control.VisualBounds.Y);
 				control.Paint(new PaintArguments(graphics, control.Bounds) { Offset = new Framework.Drawing.Vector(borderOffsetX, borderOffsetY) });
 
 			}

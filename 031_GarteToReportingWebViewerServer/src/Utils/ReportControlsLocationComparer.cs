@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.WebViewer.Model;
-using GarteTo.Reporting.WebViewer.Model.Extensions;
 
 namespace GarteTo.Reporting.WebViewer.Server.Utils
 {
