@@ -359,7 +359,7 @@ namespace GarteTo.Olap
         /// transparent are replaced by fixed substitutes. Interactive buttons and splitters are not
         /// supported and throw.
         /// </summary>
-        internal class PrinterPainter : GarteTo.Olap.Export.Painter
+        internal class PrinterPainter : GarteTo.Olap.Painter
         {
             bool isMultiColor = false;
             public bool IsMultiColor

@@ -80,7 +80,7 @@ namespace GarteTo.Olap
             Field factField = dataCube.Facts[fact];
             // The pivot table takes the X item first, so the two items are swapped depending on
             // which dimension is primary.
-            if (view.PrimaryDimension == DataCube.DimensionType.X)
+            if (view.PrimaryDimension == ViewDimension.X)
                 return view.DataCube.PivotTable.GetFactValue(this.OrtogonalItem, this.item, factField);
             else
                 return view.DataCube.PivotTable.GetFactValue(this.item, this.OrtogonalItem, factField);

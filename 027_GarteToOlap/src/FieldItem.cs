@@ -1,6 +1,5 @@
 using System;
 using GarteTo.Framework;
-using GarteTo.Framework.ChartDrawing.Palette;
 using GarteTo.Framework.Serialization;
 using GarteTo.Olap.Licensing;
 using GarteTo.Framework.Localization;

@@ -40,6 +40,14 @@ namespace GarteTo.Reporting.Silverlight.Server
             }
         }
 
+        public ExportFilter Filter
+        {
+            get
+            {
+                return exportFilter;
+            }
+        }
+
         /// <summary>
         /// Exports without touching the response headers, for callers that send the stream some
         /// other way.

@@ -2,7 +2,6 @@ using GarteTo.Reporting.Silverlight.Server.Export.Html;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.ServiceModel.Web;
-using GarteTo.Reporting.Silverlight.Server.Exports;
 using GarteTo.Reporting.DOM;
 
 namespace GarteTo.Reporting.Silverlight.Server

@@ -1,11 +1,9 @@
 using System.IO;
-using GarteTo.Reporting.Drawing;
 using GarteTo.Reporting.Export;
 using GarteTo.Reporting.Export.Html;
 using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.Export.Html.RenderHelpers;
 using GarteTo.Framework.Drawing;
-using GarteTo.Reporting.Export.Html.Writers;
 using GarteTo.Reporting.Silverlight.Server.Export.Html;
 using System.ServiceModel.Web;
 

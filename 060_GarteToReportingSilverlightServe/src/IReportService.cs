@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using System.ServiceModel;
 using GarteTo.Reporting.Silverlight.Server.Export;
-using GarteTo.Reporting.DOM.Extensibility;
-using GarteTo.Reporting.Silverlight.Server.Options;
-using GarteTo.Reporting.Options;
 using GarteTo.Reporting.Silverlight.Server.Cache;
 using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.Rendering;

@@ -1,6 +1,5 @@
 using System.Runtime.Serialization;
 using GarteTo.Reporting.DOM;
-using GarteTo.Reporting.Controls;
 using GarteTo.Reporting.Rendering;
 
 namespace GarteTo.Reporting.Silverlight.Server

@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.Common;
 using GarteTo.Framework;
 using GarteTo.Framework.ComponentModel;
-using GarteTo.Framework.Data;
 
 namespace GarteTo.Olap.Data
 {

@@ -1,6 +1,5 @@
 using System;
 using GarteTo.Olap.Data;
-using GarteTo.Framework.Export;
 
 namespace GarteTo.Olap.Export
 {

@@ -1,7 +1,5 @@
 using System.Collections;
 using System.Drawing;
-using GarteTo.Framework.ChartDrawing.Palette;
-using GarteTo.Framework.Fonts;
 
 namespace GarteTo.Olap.Export
 {

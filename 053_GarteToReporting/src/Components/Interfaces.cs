@@ -46,6 +46,12 @@ namespace GarteTo.Reporting.Components
 
 		/// <summary>Gets whether the template can be saved.</summary>
 		bool SupportsSaving { get; }
+
+		/// <summary>Called when a hyperlink of the document is clicked.</summary>
+		void OnHyperlinkClick(HyperlinkEventArgs args);
+
+		/// <summary>Called when the engine asks for a report parameter.</summary>
+		void OnGetReportParameter(GetReportParameterEventArgs args);
 	}
 
 	/// <summary>

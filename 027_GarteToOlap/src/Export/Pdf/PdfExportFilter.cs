@@ -173,8 +173,8 @@ namespace GarteTo.Olap.Export.Pdf
 			// PDF places its origin at the bottom left, so the grid's top-down Y is flipped
 			// against the page height. For example, with height 841.89, Y 10, cell height 20, top
 			// margin 42.52 and dy 0, the cell's bottom edge is at 769.37.
-			start = new PointF( r.Location.X + ExportSettings.Margins.Left,
-				ExportSettings.PageSize.Height - (param.Bounds.Location.Y ) - (param.Bounds.Height ) - ExportSettings.Margins.Top - dy);
+			start = new PointF( (float)(r.Location.X + ExportSettings.Margins.Left),
+				(float)(ExportSettings.PageSize.Height - (param.Bounds.Location.Y ) - (param.Bounds.Height ) - ExportSettings.Margins.Top - dy));
 			
 			Rectangle rect = param.Bounds;
 			SizeF size = new SizeF(rect.Size.Width, param.Bounds.Size.Height );
@@ -207,14 +207,14 @@ namespace GarteTo.Olap.Export.Pdf
 			writer.NewPage(ExportSettings.PageSize);
 
 			SizeF area = new SizeF(
-				ExportSettings.PageSize.Width -
+				(float)(ExportSettings.PageSize.Width -
 				ExportSettings.Margins.Left -
-				ExportSettings.Margins.Right,
-				ExportSettings.PageSize.Height -
+				ExportSettings.Margins.Right),
+				(float)(ExportSettings.PageSize.Height -
 				ExportSettings.Margins.Top -
-				ExportSettings.Margins.Bottom);
+				ExportSettings.Margins.Bottom));
 
-			PointF startPoint = new PointF(ExportSettings.Margins.Left, ExportSettings.Margins.Bottom);
+			PointF startPoint = new PointF((float)ExportSettings.Margins.Left, (float)ExportSettings.Margins.Bottom);
 			// One row height is reserved up front, on top of any header and footer heights added
 			// below.
 			int headerHeight = grid.RowHeight;
@@ -298,7 +298,7 @@ namespace GarteTo.Olap.Export.Pdf
             grid.Size = new Size((int)area.Width, (int)area.Height - headerHeight);
 
 			int gridHeight = grid.GetVisibleRowHeight() + grid.GetFactsTableBounds().Location.Y;
-			startPoint.Y = area.Height - (startTablePoint.Y) - (gridHeight) + ExportSettings.Margins.Bottom;
+			startPoint.Y = (float)(area.Height - (startTablePoint.Y) - (gridHeight) + ExportSettings.Margins.Bottom);
 
 			// The clip is set between SaveState and RestoreState so that it limits only the grid.
 			// The header and footer drawn afterwards by PaintHead are not clipped.
@@ -435,9 +435,9 @@ namespace GarteTo.Olap.Export.Pdf
             Rectangle r = param.Bounds;
 			PointF start;
 
-			start = new PointF( r.Location.X + ExportSettings.Margins.Left,
-				ExportSettings.PageSize.Height - (param.Bounds.Location.Y ) -
-				(param.Bounds.Height ) - ExportSettings.Margins.Top - dy);
+			start = new PointF( (float)(r.Location.X + ExportSettings.Margins.Left),
+				(float)(ExportSettings.PageSize.Height - (param.Bounds.Location.Y ) -
+				(param.Bounds.Height ) - ExportSettings.Margins.Top - dy));
 
 			writer.DrawFillRectangle(start, param.Bounds.Size, param.CellStyle.BackColor);
 

@@ -9,7 +9,6 @@ using GarteTo.Framework.Windows.Forms;
 using GarteTo.Framework.Drawing;
 using GarteTo.Framework.Drawing.Design;
 using GarteTo.Framework.Localization;
-using GarteTo.Framework.Drawing.Collection;
 using GarteTo.Olap.Export;
 using GarteTo.Olap.Windows;
 
@@ -288,7 +287,7 @@ namespace GarteTo.Olap.Windows.Forms
             Brush backBrush;
             // A LinearGradientBrush can't be built over an empty rectangle, so a solid brush is
             // used when either side is under 1.
-            if ((style.Gradient == Gradient.Disable) || (bounds.Height < 1) || (bounds.Width < 1))                        
+            if ((style.Gradient == Gradient.None) || (bounds.Height < 1) || (bounds.Width < 1))                        
                 backBrush = new SolidBrush(style.BackColor);                        
             else
             {

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 
 using GarteTo.Framework.Utilities;
-using GarteTo.Olap.Utils;
 
 #endregion
 
