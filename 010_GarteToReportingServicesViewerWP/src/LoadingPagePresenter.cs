@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using GarteTo.ReportingServices.Viewer.WPF.Visuals;
 
 namespace GarteTo.ReportingServices.Viewer.WPF
 {

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using GarteTo.ReportingServices.Viewer.WPF.Visuals;
 
 namespace GarteTo.ReportingServices.Viewer.WPF
 {

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using GarteTo.Reporting.DOM;
+using GarteTo.Reporting.Export.Attribute;
 using GarteTo.Reporting.Export.Pdf.Adapters;
 using GarteTo.Writers.Pdf;
 
@@ -51,6 +52,73 @@ namespace GarteTo.Reporting.Export.Pdf
 			return PdfExportFilterFactory.Factory;
 		}
 
+		private bool embedFonts = true;
+		private bool embedPrivateCharacters = true;
+		private bool compress;
+		private bool keepOriginalImageResolutionAndQuality = true;
+		private int imageQuality = 75;
+		private int imageResolution = 96;
+
+		/// <summary>
+		/// Gets or sets whether the fonts are embedded as subsets.
+		/// </summary>
+		[DefaultValue(true), ExportOption("EmbedFonts"), Category("Filter Options")]
+		public bool EmbedFonts
+		{
+			get { return embedFonts; }
+			set { embedFonts = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets whether characters of the private use area get their glyphs in the subsets.
+		/// </summary>
+		[DefaultValue(true), ExportOption("EmbedPrivateCharacters"), Category("Filter Options")]
+		public bool EmbedPrivateCharacters
+		{
+			get { return embedPrivateCharacters; }
+			set { embedPrivateCharacters = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets whether the streams of the document are compressed.
+		/// </summary>
+		[DefaultValue(false), ExportOption("Compress"), Category("Filter Options")]
+		public bool Compress
+		{
+			get { return compress; }
+			set { compress = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets whether images keep their own size and resolution.
+		/// </summary>
+		[DefaultValue(true), ExportOption("KeepOriginalImageResolutionAndQuality"), Category("Filter Options")]
+		public bool KeepOriginalImageResolutionAndQuality
+		{
+			get { return keepOriginalImageResolutionAndQuality; }
+			set { keepOriginalImageResolutionAndQuality = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets the JPEG quality of the images, from 1 to 100.
+		/// </summary>
+		[DefaultValue(75), ExportOption("ImageQuality"), Category("Filter Options")]
+		public int ImageQuality
+		{
+			get { return imageQuality; }
+			set { imageQuality = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets the resolution, in pixels per inch, the images are resampled to.
+		/// </summary>
+		[DefaultValue(96), ExportOption("ImageResolution"), Category("Filter Options")]
+		public int ImageResolution
+		{
+			get { return imageResolution; }
+			set { imageResolution = value; }
+		}
+
 		/// <summary>
 		/// Registering a control type a second time replaces its adapter type. An adapter type
 		/// needs a public constructor taking the control.
@@ -81,6 +149,12 @@ namespace GarteTo.Reporting.Export.Pdf
 			PdfWriter writer = new PdfWriter(string.IsNullOrEmpty(document.Title) ? document.Name : document.Title);
 			// The report's coordinates are in 1/300 inch.
 			writer.Resolution = 300;
+			writer.EmbeddedFonts = embedFonts;
+			writer.EmbedPrivateCharacters = embedPrivateCharacters;
+			writer.Compress = compress;
+			writer.KeepOriginalImageResolutionAndQuality = keepOriginalImageResolutionAndQuality;
+			writer.ImageQuality = imageQuality;
+			writer.ImageResolution = imageResolution;
 			foreach (Page page in SelectPages(document.Pages))
 			{
 				writer.NewPage(new SizeF((float)page.Size.Width, (float)page.Size.Height));

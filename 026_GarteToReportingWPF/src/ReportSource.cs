@@ -7,7 +7,6 @@ using GarteTo.Reporting.Designer;
 using GarteTo.Framework.Licensing;
 using GarteTo.Framework;
 using GarteTo.Reporting.Components;
-using GarteTo.Reporting.Serialization;
 using System.IO;
 using GarteTo.Reporting.DOM;
 using GarteTo.Framework.Serialization;
@@ -263,7 +262,7 @@ namespace GarteTo.Reporting.WPF
 
         public void OnGetReportParameter(GetReportParameterEventArgs e)
         {
-            ((IReportSource)_reportSlot).OnGetReportParameter(e);
+            ((IEditableTemplateSource)_reportSlot).OnGetReportParameter(e);
         }
 
         public Document Document

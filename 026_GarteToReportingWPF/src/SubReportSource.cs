@@ -8,7 +8,6 @@ using System.Windows.Media.Animation;
 using System.Collections.Specialized;
 using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.Rendering;
-using GarteTo.Reporting.IO;
 
 namespace GarteTo.Reporting.WPF
 {

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 using System.IO;
-using GarteTo.Reporting.Serialization;
 using GarteTo.Reporting.DOM;
 using GarteTo.Framework.Serialization;
 using System.Windows;

@@ -67,7 +67,7 @@ namespace GarteTo.Reporting.Web.WebReportViewer {
 			this.reportViewer1.Size = new System.Drawing.Size(552, 416);
 			this.reportViewer1.Source = this.urlReportSlot;
 			this.reportViewer1.TabIndex = 0;
-			this.reportViewer1.ViewMode = GarteTo.Reporting.View.ViewMode.Interactive;
+			this.reportViewer1.ViewMode = GarteTo.Reporting.View.ViewMode.ContinuedPage;
 			// 
 			// pdfExportFilter1
 			// 
@@ -110,7 +110,13 @@ namespace GarteTo.Reporting.Web.WebReportViewer {
 		{
 			get { return this.urlReportSlot.Url; }
 			// The viewer reads its template through this slot.
-			set { this.urlReportSlot.Url = value; }
+			set
+			{
+				this.urlReportSlot.Url = value;
+				// The refresh button is hidden, so the report is rendered when its address is set.
+				if (!string.IsNullOrEmpty(value))
+					this.urlReportSlot.Prepare();
+			}
 		}
 		#endregion //Properties
 	}

@@ -61,7 +61,7 @@ namespace welsania.report {
 			// проверить на наличие настройки <single>
 			Document doc=slot.LoadReport();
 			if (doc.Pages.Count>0) {
-				String tag=doc.Pages[0].Tag;
+				String tag=doc.Pages[0].Tag as String;
 				if (tag!=null && tag.ToUpper().IndexOf("<SINGLE>")>=0)
 					single=true;
 			}
@@ -81,7 +81,7 @@ namespace welsania.report {
 					tmprm.DataSources["DATA"]=data;
 					// Report mode is set on every pass before rendering, the same as the normal
 					// path.
-					tmpslot.ExceptionMode=ExceptionMode.Report;
+					tmpslot.ExceptionMode=ExceptionMode.Fail;
 					Document doctmp=tmpslot.RenderDocument();
 					// The first item's document becomes the result; later items only add their
 					// pages to it.
@@ -98,7 +98,7 @@ namespace welsania.report {
 				rm.DataSources["DATA"]=templateparam.Data;
 				rm.DataSources["PARAM"]=server.ReportServer.GetReportParam();
 
-				slot.ExceptionMode=ExceptionMode.Report;
+				slot.ExceptionMode=ExceptionMode.Fail;
 				slot.RenderDocument();
 			}
 		}
@@ -124,7 +124,7 @@ namespace welsania.report {
 
 				PdfExportFilter filter=new PdfExportFilter();
 				// The file name is "name#id.pdf", for example "invoice#42.pdf".
-				filter.Export(slot.Document,GetPathInFolder(server.ReportServer.GetExportPath(),String.Format("{0}#{1}.pdf",templateparam.TemplateName,id)),false);
+				filter.Export(slot.Document,GetPathInFolder(server.ReportServer.GetExportPath(),String.Format("{0}#{1}.pdf",templateparam.TemplateName,id)));
 			}
 		}
 
@@ -162,7 +162,7 @@ namespace welsania.report {
 
 			e.PageSettings.PaperSize=ps.DefaultPageSettings.PaperSize;
 
-			if (e.PageSettings.PaperSize.Kind!=PaperKind.Custom)
+			if (e.PageSettings.PaperSize.Kind!=System.Drawing.Printing.PaperKind.Custom)
 				return;
 
 			e.PageSettings.Margins.Bottom=0;

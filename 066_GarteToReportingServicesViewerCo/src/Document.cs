@@ -84,7 +84,7 @@ namespace GarteTo.ReportingServices.Viewer.Core
             var result = new SizeF[sizeFEx.Length];
             for (int i = 0; i < sizeFEx.Length; i++)
             {
-                result[i] = new SizeF(sizeFEx[i].Width,sizeFEx[i].Height);
+                result[i] = new SizeF((float)sizeFEx[i].Width,(float)sizeFEx[i].Height);
             }
 
             return result;

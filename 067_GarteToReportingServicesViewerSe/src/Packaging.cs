@@ -3,7 +3,7 @@ using System.IO;
 using System.IO.Packaging;
 using System.Web;
 
-namespace GarteTo.ReportingServices.Viewer.Server
+namespace GarteTo.ReportingServices.Viewer.Core
 {
     /// <summary>
     /// Wraps data in System.IO.Packaging containers. Single-stream packages keep their content in

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.Serialization;
 using GarteTo.Framework.Serialization;
 
-namespace GarteTo.ReportingServices.Viewer.Server
+namespace GarteTo.ReportingServices.Viewer.Core
 {
     /// <summary>
     /// Has both DataContract and Serializable markings, so the type can go through either

@@ -136,7 +136,7 @@ namespace GarteTo.ReportingServices.Viewer.Server
         protected override void GetExportDeviceInfo(ExportsEnum formatEnumerable, string id, DeviceInfoBuilder deviceInfo)
         {
             base.GetExportDeviceInfo(formatEnumerable, id, deviceInfo);
-            if (formatEnumerable == ExportsEnum.HTML)
+            if (formatEnumerable == ExportsEnum.Html)
             {
                 // HTML export reads HttpContext directly, so it requires ASP.NET context, unlike
                 // GetDeviceInfo.

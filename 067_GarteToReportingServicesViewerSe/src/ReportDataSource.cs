@@ -1,6 +1,6 @@
 using System.Runtime.Serialization;
 
-namespace GarteTo.ReportingServices.Viewer.Server
+namespace GarteTo.ReportingServices.Viewer.Core
 {
     /// <summary>
     /// Describes a data source whose credentials may need to be prompted for.

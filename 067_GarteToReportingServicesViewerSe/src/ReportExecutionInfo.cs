@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace GarteTo.ReportingServices.Viewer.Server
+namespace GarteTo.ReportingServices.Viewer.Core
 {
     /// <summary>
     /// Viewer-side view of a service execution. ParametersRequired and CredentialsRequired tell the

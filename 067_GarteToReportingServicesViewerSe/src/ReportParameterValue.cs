@@ -1,6 +1,6 @@
 using System.Runtime.Serialization;
 
-namespace GarteTo.ReportingServices.Viewer.Server
+namespace GarteTo.ReportingServices.Viewer.Core
 {
     /// <summary>
     /// Inherits Label and Value through the data contract and adds the parameter Name.

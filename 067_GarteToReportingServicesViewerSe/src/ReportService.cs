@@ -17,6 +17,7 @@ using GarteTo.Framework.Licensing.Activation;
 using GarteTo.ReportingServices.Viewer.Core;
 using GarteTo.ReportingServices.Viewer.Server.Storage;
 using Timer = System.Windows.Forms.Timer;
+using ExceptionBuilder = GarteTo.ReportingServices.Viewer.Core.ExceptionBuilder;
 
 
 namespace GarteTo.ReportingServices.Viewer.Server

@@ -1,6 +1,6 @@
 using System.Runtime.Serialization;
 
-namespace GarteTo.ReportingServices.Viewer.Server
+namespace GarteTo.ReportingServices.Viewer.Core
 {
     /// <summary>
     /// A search request together with its outcome. PageIndex through ControlIndex locate the hit,

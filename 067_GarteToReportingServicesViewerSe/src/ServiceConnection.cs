@@ -3,6 +3,7 @@ using System.Data;
 using System.ComponentModel;
 using System.Windows.Forms;
 using MSES;
+using GarteTo.ReportingServices.Viewer.Core;
 using GarteTo.ReportingServices.Viewer.Server.Storage;
 using System.Linq;
 

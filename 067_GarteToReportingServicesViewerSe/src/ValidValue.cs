@@ -1,6 +1,6 @@
 using System.Runtime.Serialization;
 
-namespace GarteTo.ReportingServices.Viewer.Server
+namespace GarteTo.ReportingServices.Viewer.Core
 {
     /// <summary>
     /// Label and Value pair. The data member names default to the property names, so renaming a

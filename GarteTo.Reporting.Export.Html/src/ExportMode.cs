@@ -10,6 +10,10 @@ namespace GarteTo.Reporting.Export.Html
 		/// </summary>
 		OneBigHtmlFile,
 		/// <summary>
+		/// The name the web report viewer uses for <see cref="OneBigHtmlFile"/>.
+		/// </summary>
+		SingleFile = OneBigHtmlFile,
+		/// <summary>
 		/// One HTML page at a time, images left to the context (the web viewer serves them by URL).
 		/// </summary>
 		SingleHtmlPagesNoImages,

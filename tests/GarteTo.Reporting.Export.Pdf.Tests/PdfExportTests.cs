@@ -57,5 +57,27 @@ namespace GarteTo.Reporting.Export.Pdf.Tests
 				Assert.Contains("Customer 40", pdf.GetPage(1).Text);
 			}
 		}
+
+		[Fact]
+		public void FontAndCompressionOptionsReachTheWriter()
+		{
+			Document document = ReportFixture.Render(3);
+			PdfExportFilter filter = new PdfExportFilter();
+			MemoryStream stream = new MemoryStream();
+			filter.Export(document, stream);
+			string embedded = System.Text.Encoding.ASCII.GetString(stream.ToArray());
+			Assert.Contains("/FontFile2", embedded);
+			Assert.DoesNotContain("/FlateDecode", embedded);
+
+			filter.EmbedFonts = false;
+			filter.Compress = true;
+			stream = new MemoryStream();
+			filter.Export(document, stream);
+			string plain = System.Text.Encoding.ASCII.GetString(stream.ToArray());
+			Assert.DoesNotContain("/FontFile2", plain);
+			Assert.Contains("/FlateDecode", plain);
+			using (PdfDocument pdf = PdfDocument.Open(stream.ToArray()))
+				Assert.Contains("Order list", pdf.GetPage(1).Text);
+		}
 	}
 }

@@ -61,7 +61,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Communications
 		// Get device Info.
 		protected override void GetDeviceInfo(DeviceInfoBuilder deviceInfo)
 		{
-			deviceInfo["XamlExportType"] = XamlExportType.PageScrollingTextWrap.ToString();
+			deviceInfo["XamlExportType"] = XamlExportType.WPF.ToString();
 			deviceInfo.TrialLicenseText = "WPF Viewer for Reporting Services - Unregistered";
 			deviceInfo.BuyNowLink =
 				"http://www.vendor.example/Product.aspx?lang=en&pid=148&tid=wpfrspricelist";

@@ -9,6 +9,7 @@ using System.IO;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using GarteTo.Reporting.WPF.Model;
+using Document = GarteTo.Reporting.DOM.Document;
 using GarteTo.Reporting.WPF.Utils;
 
 namespace GarteTo.Reporting.WPF.DocumentProcessing
@@ -157,7 +158,7 @@ namespace GarteTo.Reporting.WPF.DocumentProcessing
 
             public ExportType ExportType
             {
-                get { return ExportType.ToWPF; }
+                get { return ExportType.Wpf; }
             }
 
             private int additionalResourceIndex = 0;
@@ -188,7 +189,7 @@ namespace GarteTo.Reporting.WPF.DocumentProcessing
 
         private string GetPageXamlFromDocument(Document document, int pageNumber, out Dictionary<int, ImageSource> images)
         {
-            XamlExportFilter filter = new XamlExportFilter(ExportType.ToWPF);
+            XamlExportFilter filter = new XamlExportFilter(ExportType.Wpf);
             // Unlicensed copies stamp the notice text on every exported page.
             if(ReportViewer.IsTrialLicence)
             {

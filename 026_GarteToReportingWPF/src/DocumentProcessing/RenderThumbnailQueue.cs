@@ -5,6 +5,7 @@ using GarteTo.Framework;
 using GarteTo.Reporting.DOM;
 using GarteTo.Framework.Drawing;
 using GarteTo.Reporting.WPF.Model;
+using Document = GarteTo.Reporting.DOM.Document;
 using System.Windows.Threading;
 
 namespace GarteTo.Reporting.WPF.DocumentProcessing

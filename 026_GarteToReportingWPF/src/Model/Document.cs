@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.Export;
-using GarteTo.Reporting.RdlEngine;
-using GarteTo.Reporting.RdlObjectModel;
 using System.Windows.Controls;
 
 namespace GarteTo.Reporting.WPF.Model

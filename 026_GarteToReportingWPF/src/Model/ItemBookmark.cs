@@ -1,6 +1,5 @@
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using Action = GarteTo.Reporting.Model.Action;
 
 namespace GarteTo.Reporting.WPF.Model
 {
@@ -36,7 +35,7 @@ namespace GarteTo.Reporting.WPF.Model
             }
         }
 
-        public GarteTo.Reporting.Model.ReportRegion reportRegion { get; set; }
+        public ReportRegion reportRegion { get; set; }
 
         public ItemBookmarkCollection Collection { get { return _Collection; } }
     }

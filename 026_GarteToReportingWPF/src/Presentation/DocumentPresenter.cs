@@ -95,7 +95,7 @@ namespace GarteTo.Reporting.WPF.Presentation
         /// in, while zero or a negative Delta zooms out, about the pointer position inside the
         /// content canvas.
         /// </summary>
-        void contentLayer_MouseWheel(object sender, MouseWheelEventArgs e)
+        void contentLayer_MouseWheel(object sender, System.Windows.Input.MouseWheelEventArgs e)
         {
             var tool = ViewManager.Tool as StandardTool;
             if ((tool != null) && tool.CtrlPressed)

@@ -81,7 +81,7 @@ namespace GarteTo.Reporting.WPF.Utils
 			return helper.HitTestTree(root, area);
 		}
 
-		public static IEnumerable<UIElement> HitTestTree(UIElement root, Point point)
+		public static IEnumerable<UIElement> HitTestTree(this UIElement root, Point point)
 		{
 			HitTestTreeHelper helper = new HitTestTreeHelper();
 			return helper.HitTestTree(root, point);

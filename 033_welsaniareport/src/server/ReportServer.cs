@@ -143,7 +143,13 @@ namespace welsania.report.server {
 		}
 
 		private void AcceptCallback(IAsyncResult result) {
-			Socket client=listener.EndAccept(result);
+			Socket client;
+			// Stop closes the listener, which ends the pending accept; nothing more is accepted then.
+			try {
+				client=listener.EndAccept(result);
+			} catch (ObjectDisposedException) {
+				return;
+			}
 			// A zero-length peek waits until data arrives without taking any bytes off the stream.
 			client.BeginReceive(dummybuffer,0,0,SocketFlags.Peek,new AsyncCallback(ReceiveCallback),client);
 			// Accepts again at once so the next client is not held up by this one's handling.

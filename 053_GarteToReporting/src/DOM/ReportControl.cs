@@ -290,6 +290,8 @@ namespace GarteTo.Reporting.DOM
 		/// Gets or sets user data of the control.
 		/// </summary>
 		[Browsable(false)]
+		[XSerializable]
+		[DefaultValue(null)]
 		public object Tag
 		{
 			get { return tag; }
