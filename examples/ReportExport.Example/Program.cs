@@ -41,6 +41,7 @@ namespace ReportExport.Example
 
 			if (args.Length == 1)
 			{
+				Directory.CreateDirectory(args[0]);
 				foreach (ExportFilter filter in filters)
 				{
 					string file = Path.Combine(args[0], "orders." + filter.GetFilterFileExtension());

@@ -29,6 +29,7 @@ namespace Reporting.Example
 
 			if (args.Length == 2 && args[0] == "export")
 			{
+				System.IO.Directory.CreateDirectory(args[1]);
 				PngExportFilter png = new PngExportFilter();
 				png.Export(slot.Document, System.IO.Path.Combine(args[1], "orders.png"));
 				Console.WriteLine("{0} pages exported to {1}", slot.Document.Pages.Count, args[1]);
