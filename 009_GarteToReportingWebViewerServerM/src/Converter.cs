@@ -20,10 +20,14 @@ namespace GarteTo.Reporting.WebViewer.Server.Mvc {
                     return "application/xps";
                 case "xlsx":
                     return "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet";
-                // Unknown or null formats give an empty content type rather than throwing, so any
-                // format the service accepts still downloads.
+                case "png":
+                    return "image/png";
+                case "csv":
+                    return "text/csv";
+                // Unknown or null formats give a generic binary content type rather than throwing, so
+                // any format the service accepts still downloads.
                 default:
-                    return "";
+                    return "application/octet-stream";
             }
         }
     }

@@ -1,5 +1,7 @@
 using GarteTo.Reporting.WebViewer.Model;
 using GarteTo.Reporting.WebViewer.Model.Exceptions;
+using System.IO;
+using System.Web;
 using System.Web.Mvc;
 
 namespace GarteTo.Reporting.WebViewer.Server.Mvc {
@@ -101,8 +103,8 @@ namespace GarteTo.Reporting.WebViewer.Server.Mvc {
         /// or image sources.
         /// </summary>
         public FileStreamResult Export(string documentId, string format) {
-            // The content type comes from the format string, so a new export format needs a
-            // matching case in Converter.
+            // The content type comes from the format string: a format without a case in Converter
+            // downloads as application/octet-stream.
             return new FileStreamResult(ReportService.Export(documentId, format), Converter.ExportFormatToContentType(format));
         }
 
@@ -114,17 +116,26 @@ namespace GarteTo.Reporting.WebViewer.Server.Mvc {
         /// Page images and fills are always served as PNG, whatever stream the service returns.
         /// </summary>
         public FileStreamResult GetImage(string documentId, int pageNumber, int controlIndex) {
-            return new FileStreamResult(ReportService.GetImage(documentId, pageNumber, controlIndex), "image/png");
+            return PngResult(ReportService.GetImage(documentId, pageNumber, controlIndex));
         }
 
         public FileStreamResult GetThumbnailImage(string documentId, int pageNumber, int width, int height)
         {
-            return new FileStreamResult(ReportService.GetThumbnailImage(documentId, pageNumber, width, height), "image/png");
+            return PngResult(ReportService.GetThumbnailImage(documentId, pageNumber, width, height));
         }
 
         public FileStreamResult GetControlFill(string documentId, int pageNumber, int controlIndex)
         {
-            return new FileStreamResult(ReportService.GetControlFill(documentId, pageNumber, controlIndex), "image/png");
+            return PngResult(ReportService.GetControlFill(documentId, pageNumber, controlIndex));
+        }
+
+        /// <summary>
+        /// The service gives no stream for an unknown document, page or control: the answer is 404.
+        /// </summary>
+        private static FileStreamResult PngResult(Stream stream) {
+            if (stream == null)
+                throw new HttpException(404, "The image is not found.");
+            return new FileStreamResult(stream, "image/png");
         }
     }
 }

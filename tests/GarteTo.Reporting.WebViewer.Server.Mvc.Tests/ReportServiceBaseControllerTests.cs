@@ -1,5 +1,6 @@
 using System.Data;
 using System.IO;
+using System.Web;
 using System.Web.Mvc;
 using GarteTo.Framework.Drawing;
 using GarteTo.Reporting.Components;
@@ -93,6 +94,16 @@ namespace GarteTo.Reporting.WebViewer.Server.Mvc.Tests
 			Assert.Equal("text/html", export.ContentType);
 			Assert.Contains(">Row 1<", new StreamReader(export.FileStream).ReadToEnd());
 			Assert.Equal("image/png", controller.GetThumbnailImage(documentId, 1, 90, 120).ContentType);
+			Assert.Equal("image/png", controller.Export(documentId, "png").ContentType);
+			Assert.Equal("application/octet-stream", controller.Export(documentId, "doc").ContentType);
+		}
+
+		[Fact]
+		public void ImageOfAnUnknownDocumentIsNotFound()
+		{
+			HttpException exception = Assert.Throws<HttpException>(() => new RowsController().GetImage("lost", 1, 0));
+
+			Assert.Equal(404, exception.GetHttpCode());
 		}
 
 		[Fact]

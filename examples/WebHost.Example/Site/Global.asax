@@ -1,0 +1,1 @@
+<%@ Application Inherits="WebHost.Example.Global" Language="C#" %>
