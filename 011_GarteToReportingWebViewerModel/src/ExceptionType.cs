@@ -26,6 +26,11 @@ namespace GarteTo.Reporting.WebViewer.Model
         SizeNullError,
         SizePositiveError,
         IncorrectExportFormat,
-        ReportServiceNull
+        ReportServiceNull,
+        /// <summary>
+        /// The client's name for OutOfCache: the server no longer holds the document, so the client
+        /// asks again with the report name and parameters.
+        /// </summary>
+        DocumentGonedError = OutOfCache
     }
 }

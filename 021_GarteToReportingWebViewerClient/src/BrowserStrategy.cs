@@ -22,6 +22,14 @@ namespace GarteTo.Reporting.WebViewer.Client
             _webKitStrategy = new WebKitBrowsersStrategy();
         }
 
+        /// <summary>
+        /// Zoom is supported unless a strategy for a browser that lacks it says otherwise.
+        /// </summary>
+        public virtual bool SupportZoom()
+        {
+            return true;
+        }
+
         public bool InViewport(Element element, Element viewport, double zoom)
         {
             // The base ignores the zoom argument and tests at a zoom of 1.

@@ -1,10 +1,11 @@
+using System;
+
 namespace GarteTo.Reporting.WebViewer.Client {
     using GarteTo.Reporting.WebViewer.Model;
     using GarteTo.Reporting.WebViewer.Client.Export;
     using System.Collections.Generic;
     using jQueryApi;
 
-    using System;
     using System.Html;
     using System.Xml;
 
@@ -275,6 +276,7 @@ namespace GarteTo.Reporting.WebViewer.Client {
                         LoadPageInfoRequest loadPageInfoRequest = new LoadPageInfoRequest();
                         loadPageInfoRequest.DocumentId = "null";
                         loadPageInfoRequest.PageNumber = pageNumber;
+                        loadPageInfoRequest.CompartabilitySettings = GetHtmlRenderingCompartabilitySettings();
 
                         _documentPages[index].Loading = true;
 

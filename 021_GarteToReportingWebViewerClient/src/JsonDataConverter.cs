@@ -12,8 +12,8 @@ namespace GarteTo.Reporting.WebViewer.Client
         /// </summary>
         public static object GetData(object dataObject)
         {
-            var data = (DClass)dataObject;
-            if (data.d != null)
+            var data = dataObject as DClass;
+            if (data != null && data.d != null)
                 return data.d;
             else
                 return dataObject;

@@ -140,7 +140,7 @@ namespace GarteTo.Reporting.WebViewer.Client
 			// twice keeps only its last value.
 			for (int i = 0; i < _customHeadersCollection.Count; i++)
 			{
-				string name = _customHeadersCollection.Keys[i];
+				string name = new List<string>(_customHeadersCollection.Keys)[i];
 				string value = _customHeadersCollection[name];
 				request.SetRequestHeader(name, value);
 			}

@@ -92,8 +92,8 @@ namespace GarteTo.Reporting.Export.Html
 		private bool addSearchTags;
 
 		/// <summary>
-		/// Gets or sets whether each control's table carries the control's unique name as its id, so
-		/// that a viewer can mark what a search finds.
+		/// Gets or sets whether each control is followed by a hidden box carrying the control's unique
+		/// name (data-uid), so that a viewer can mark what a search finds.
 		/// </summary>
 		[DefaultValue(false), Category("Filter Options")]
 		public bool AddSearchTags

@@ -34,8 +34,6 @@ namespace GarteTo.Reporting.Export.Html.Adapters
 			}
 
 			writer.WriteBeginTag("table");
-			if (context.Filter.AddSearchTags && !string.IsNullOrEmpty(control.UniqueName))
-				writer.WriteAttribute("id", control.UniqueName);
 			writer.WriteAttribute("cellpadding", "0");
 			writer.WriteAttribute("cellspacing", "0");
 			writer.WriteAttribute("style", "position:absolute;border-collapse:collapse;table-layout:fixed;left:" + context.FormatUnits(bounds.X) +
@@ -59,6 +57,17 @@ namespace GarteTo.Reporting.Export.Html.Adapters
 			writer.WriteEndTag("td");
 			writer.Write("</tr>");
 			writer.WriteEndTag("table");
+			if (context.Filter.AddSearchTags && !string.IsNullOrEmpty(control.UniqueName))
+			{
+				// A hidden box over the control, named by the control's unique name, that the web
+				// viewer's client shows when a search finds the control.
+				writer.WriteBeginTag("div");
+				writer.WriteAttribute("data-uid", control.UniqueName, true);
+				writer.WriteAttribute("style", "display:none;position:absolute;left:" + context.FormatUnits(bounds.X) + ";top:" + context.FormatUnits(bounds.Y) +
+					";width:" + context.FormatUnits(bounds.Width) + ";height:" + context.FormatUnits(bounds.Height));
+				writer.Write('>');
+				writer.WriteEndTag("div");
+			}
 			context.WriteLine();
 		}
 
