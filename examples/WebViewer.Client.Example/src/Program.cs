@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Html;
 using System.IO;
 using System.Text.RegularExpressions;
 using GarteTo.Reporting.WebViewer.Client;
 using GarteTo.Reporting.WebViewer.Client.Export;
+using GarteTo.Reporting.WebViewer.Model;
 using jQueryApi;
 
 namespace WebViewer.Client.Example
@@ -36,7 +38,7 @@ namespace WebViewer.Client.Example
 				Console.WriteLine(error.ErrorType + ": " + error.Error.GetErrorDescription());
 				failed = true;
 			};
-			viewer.DocumentInfoLoadedEvent = delegate(System.Collections.Generic.List<GarteTo.Reporting.WebViewer.Model.ElementSizeModel> pages)
+			viewer.DocumentInfoLoadedEvent = delegate(List<ElementSizeModel> pages)
 			{
 				Console.WriteLine("Document loaded: " + pages.Count + " pages");
 			};
