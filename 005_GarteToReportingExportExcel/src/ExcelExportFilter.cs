@@ -13,7 +13,8 @@ using GarteTo.Writers.Excel;
 namespace GarteTo.Reporting.Export.Excel
 {
 	/// <summary>
-	/// Экспортирует страницы отчета на один лист Excel: страницы идут одна под другой, каждая
+	/// Экспортирует страницы отчета на один лист Excel (или каждую на свой лист, см.
+	/// <see cref="ExportMode"/>): страницы идут одна под другой, каждая
 	/// раскладывается в таблицу (<see cref="TableTracer"/>) на общих для всех страниц колонках,
 	/// каждый контрол занимает ячейки, которые он покрывает.
 	/// </summary>
@@ -32,6 +33,8 @@ namespace GarteTo.Reporting.Export.Excel
 
 		private float accuracy = 10f;
 		private string sheetName = "Report";
+		private ExportMode exportMode = ExportMode.OnSheet;
+		private bool withoutPageBreaks;
 
 		/// <summary>
 		/// Registers the factory and the built-in adapters once per process.
@@ -76,6 +79,28 @@ namespace GarteTo.Reporting.Export.Excel
 			set { sheetName = value; }
 		}
 
+		/// <summary>
+		/// Gets or sets whether the pages go onto one sheet or each onto its own; the sheets of
+		/// the pages are named after SheetName and numbered.
+		/// </summary>
+		[DefaultValue(ExportMode.OnSheet), ExportOption(Options.ExportMode), Category("Filter Options")]
+		public ExportMode ExportMode
+		{
+			get { return exportMode; }
+			set { exportMode = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets whether the pages on one sheet simply follow each other (true) or each
+		/// starts a new printed page of the sheet (false).
+		/// </summary>
+		[DefaultValue(false), Category("Filter Options")]
+		public bool WithoutPageBreaks
+		{
+			get { return withoutPageBreaks; }
+			set { withoutPageBreaks = value; }
+		}
+
 		public override ExportFilterFactory GetFactory()
 		{
 			return ExcelExportFilterFactory.Factory;
@@ -115,13 +140,21 @@ namespace GarteTo.Reporting.Export.Excel
 			foreach (Page page in pages)
 				columns.Trace(page);
 
-			ExcelSheet sheet = new ExcelSheet(sheetName);
-			for (int c = 0; c < columns.X.Count - 1; c++)
-				sheet.SetColumnWidth(c + 1, (columns.X[c + 1] - columns.X[c]) / UnitsPerCharacter);
-
+			ArrayList sheets = new ArrayList();
+			ExcelSheet sheet = null;
 			int firstRow = 1;
 			foreach (Page page in pages)
 			{
+				if (sheet == null || exportMode == ExportMode.SheetPerPage)
+				{
+					sheet = new ExcelSheet(exportMode == ExportMode.SheetPerPage ? sheetName + " " + (sheets.Count + 1) : sheetName);
+					for (int c = 0; c < columns.X.Count - 1; c++)
+						sheet.SetColumnWidth(c + 1, (columns.X[c + 1] - columns.X[c]) / UnitsPerCharacter);
+					sheets.Add(sheet);
+					firstRow = 1;
+				}
+				else if (!withoutPageBreaks)
+					sheet.AddPageBreak(firstRow);
 				TableTracer tracer = new TableTracer();
 				tracer.Accuracy = accuracy;
 				tracer.ClearTable();
@@ -147,7 +180,9 @@ namespace GarteTo.Reporting.Export.Excel
 				}
 				firstRow += tracer.Y.Count - 1;
 			}
-			sheet.Save(stream);
+			if (sheets.Count == 0)
+				sheets.Add(new ExcelSheet(sheetName));
+			ExcelSheet.Save(stream, sheets);
 		}
 	}
 }

@@ -27,6 +27,7 @@ namespace GarteTo.Writers.Excel
         private ArrayList                       mergedRanges = new ArrayList();
         private ArrayList                       links = new ArrayList();
         private Hashtable                       columnWidths = new Hashtable();
+        private ArrayList                       pageBreaks = new ArrayList();
         private Margins                         margins = new Margins(1, 1, 0.75, 0.75);
 
         #region Link
@@ -116,18 +117,41 @@ namespace GarteTo.Writers.Excel
         }
 
         /// <summary>
-        /// Writes the workbook into the stream.
+        /// Starts a new printed page at the row.
+        /// </summary>
+        public void AddPageBreak(int row)
+        {
+            pageBreaks.Add(row - 1);
+        }
+
+        /// <summary>
+        /// Writes the workbook of this sheet into the stream.
         /// </summary>
         public void Save(Stream stream)
+        {
+            Save(stream, new ExcelSheet[] {this});
+        }
+
+        /// <summary>
+        /// Writes a workbook of the sheets, in their order, into the stream; the first is shown.
+        /// </summary>
+        public static void Save(Stream stream, IList sheets)
         {
             MemoryStream workbook = new MemoryStream();
             BinaryWriter writer = new BinaryWriter(workbook);
 
-            // Cell records first: the strings they use make up the SST.
+            // Sheet records first: the strings of their cells make up the SST, the styles of each
+            // sheet follow those of the sheets before it.
             ArrayList strings = new ArrayList();
             Hashtable stringIndexes = new Hashtable();
             int stringCount = 0;
-            ArrayList cellRecords = GetCellRecords(strings, stringIndexes, ref stringCount);
+            ArrayList styles = new ArrayList();
+            ArrayList sheetRecords = new ArrayList();
+            foreach (ExcelSheet sheet in sheets)
+            {
+                sheetRecords.Add(sheet.GetSheetRecords(FirstCellFormat + styles.Count, sheetRecords.Count == 0, strings, stringIndexes, ref stringCount));
+                styles.AddRange(sheet.styles);
+            }
 
             ArrayList globals = new ArrayList();
             globals.Add(new BofRecord(BofRecord.Globals));
@@ -135,19 +159,43 @@ namespace GarteTo.Writers.Excel
             globals.Add(new Window1Record());
             for (int i = 0; i < 4; i++)
                 globals.Add(new FontRecord("Arial", DefaultFontHeight, false, false, false, false, AutomaticColor));
-            AddStyleRecords(globals);
-            BoundSheetRecord boundSheet = new BoundSheetRecord(name);
-            globals.Add(boundSheet);
+            AddStyleRecords(globals, styles);
+            ArrayList boundSheets = new ArrayList();
+            foreach (ExcelSheet sheet in sheets)
+                boundSheets.Add(new BoundSheetRecord(sheet.name));
+            globals.AddRange(boundSheets);
             globals.Add(new SharedStringsRecord(strings, stringCount));
             globals.Add(new EofRecord());
 
             int position = 0;
             foreach (BiffRecord record in globals)
                 position += record.Length;
-            boundSheet.Position = position;
+            for (int i = 0; i < sheetRecords.Count; i++)
+            {
+                ((BoundSheetRecord)boundSheets[i]).Position = position;
+                foreach (BiffRecord record in (ArrayList)sheetRecords[i])
+                    position += record.Length;
+            }
 
+            foreach (BiffRecord record in globals)
+                record.Write(writer);
+            foreach (ArrayList records in sheetRecords)
+                foreach (BiffRecord record in records)
+                    record.Write(writer);
+            writer.Flush();
+
+            CompoundDocument.Write(stream, "Workbook", workbook.ToArray());
+        }
+
+        /// <summary>
+        /// Builds the records of the sheet; its styles have the XF indexes from firstFormat on.
+        /// </summary>
+        private ArrayList GetSheetRecords(int firstFormat, bool selected, ArrayList strings, Hashtable stringIndexes, ref int stringCount)
+        {
             ArrayList sheet = new ArrayList();
             sheet.Add(new BofRecord(BofRecord.Worksheet));
+            if (pageBreaks.Count > 0)
+                sheet.Add(new HorizontalPageBreaksRecord(pageBreaks));
             sheet.Add(new LeftMarginRecord(margins.Left));
             sheet.Add(new RightMarginRecord(margins.Right));
             sheet.Add(new TopMarginRecord(margins.Top));
@@ -157,8 +205,8 @@ namespace GarteTo.Writers.Excel
             Array.Sort(columns);
             foreach (int column in columns)
                 sheet.Add(new ColumnInfoRecord(column, (int)columnWidths[column]));
-            sheet.AddRange(cellRecords);
-            sheet.Add(new Window2Record());
+            sheet.AddRange(GetCellRecords(firstFormat, strings, stringIndexes, ref stringCount));
+            sheet.Add(new Window2Record(selected));
             for (int i = 0; i < mergedRanges.Count; i += MergedCellsRecord.MaxRanges)
                 sheet.Add(new MergedCellsRecord(mergedRanges.GetRange(i, Math.Min(MergedCellsRecord.MaxRanges, mergedRanges.Count - i))));
             foreach (Link link in links)
@@ -168,14 +216,7 @@ namespace GarteTo.Writers.Excel
                     sheet.Add(new HyperlinkTooltipRecord(link.Range, link.Tooltip));
             }
             sheet.Add(new EofRecord());
-
-            foreach (BiffRecord record in globals)
-                record.Write(writer);
-            foreach (BiffRecord record in sheet)
-                record.Write(writer);
-            writer.Flush();
-
-            CompoundDocument.Write(stream, "Workbook", workbook.ToArray());
+            return sheet;
         }
 
         private void PutCell(int row, int col, int rowSpan, int colSpan, object value, CellStyle style)
@@ -223,7 +264,7 @@ namespace GarteTo.Writers.Excel
         /// <summary>
         /// Builds DIMENSIONS and, row by row, a ROW record followed by the row's cell records.
         /// </summary>
-        private ArrayList GetCellRecords(ArrayList strings, Hashtable stringIndexes, ref int stringCount)
+        private ArrayList GetCellRecords(int firstFormat, ArrayList strings, Hashtable stringIndexes, ref int stringCount)
         {
             ArrayList records = new ArrayList();
             int[] keys = new int[cells.Count];
@@ -255,7 +296,7 @@ namespace GarteTo.Writers.Excel
                 for (int i = start; i < end; i++)
                 {
                     Cell cell = (Cell)cells[keys[i]];
-                    int format = FirstCellFormat + cell.Style;
+                    int format = firstFormat + cell.Style;
                     if (cell.Value is string)
                     {
                         object index = stringIndexes[cell.Value];
@@ -281,7 +322,7 @@ namespace GarteTo.Writers.Excel
         /// <summary>
         /// Adds the FONT, FORMAT, XF, STYLE and PALETTE records of the cell styles.
         /// </summary>
-        private void AddStyleRecords(ArrayList globals)
+        private static void AddStyleRecords(ArrayList globals, ArrayList styles)
         {
             ColorPalette palette = new ColorPalette();
             Hashtable fontIndexes = new Hashtable();

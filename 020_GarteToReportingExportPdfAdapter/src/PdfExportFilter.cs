@@ -58,6 +58,15 @@ namespace GarteTo.Reporting.Export.Pdf
 		private bool keepOriginalImageResolutionAndQuality = true;
 		private int imageQuality = 75;
 		private int imageResolution = 96;
+		private bool reuseImage = true;
+		private bool addPrintingScript;
+		private SecurityLevel securityLevel = SecurityLevel.None;
+		private string userPassword = string.Empty;
+		private string changePermissionsPassword = string.Empty;
+		private bool allowPrinting;
+		private bool allowChangingDocument;
+		private bool allowCopyingContent;
+		private bool allowCommenting;
 
 		/// <summary>
 		/// Gets or sets whether the fonts are embedded as subsets.
@@ -120,6 +129,108 @@ namespace GarteTo.Reporting.Export.Pdf
 		}
 
 		/// <summary>
+		/// Gets or sets whether an image drawn again with the same pixels is written once.
+		/// </summary>
+		[DefaultValue(true), ExportOption(Options.ImageReusing), Category("Filter Options")]
+		public bool ReuseImage
+		{
+			get { return reuseImage; }
+			set { reuseImage = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets whether the document opens the print dialog when it is opened.
+		/// </summary>
+		[DefaultValue(false), Category("Filter Options")]
+		public bool AddPrintingScript
+		{
+			get { return addPrintingScript; }
+			set { addPrintingScript = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets how the document is encrypted; the permissions and passwords below apply
+		/// only when it is.
+		/// </summary>
+		[DefaultValue(SecurityLevel.None), ExportOption(Options.SecurityLevel), Category("Security")]
+		public SecurityLevel SecurityLevel
+		{
+			get { return securityLevel; }
+			set { securityLevel = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets the password that opens the encrypted document; empty opens it without one.
+		/// </summary>
+		[DefaultValue(""), ExportOption(Options.Password), Category("Security")]
+		public string UserPassword
+		{
+			get { return userPassword; }
+			set { userPassword = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets the password that opens the encrypted document with all permissions;
+		/// empty gives a random one.
+		/// </summary>
+		[DefaultValue(""), ExportOption(Options.PasswordForChange), Category("Security")]
+		public string ChangePermissionsPassword
+		{
+			get { return changePermissionsPassword; }
+			set { changePermissionsPassword = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets whether the encrypted document may be printed.
+		/// </summary>
+		[DefaultValue(false), ExportOption(Options.PermissionPrint), Category("Security")]
+		public bool AllowPrinting
+		{
+			get { return allowPrinting; }
+			set { allowPrinting = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets whether annotations and form fields may be added to the encrypted document
+		/// or filled in.
+		/// </summary>
+		[DefaultValue(false), ExportOption(Options.PermissionRemark), Category("Security")]
+		public bool AllowCommenting
+		{
+			get { return allowCommenting; }
+			set { allowCommenting = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets whether the encrypted document may be changed.
+		/// </summary>
+		[DefaultValue(false), ExportOption(Options.PermissionChange), Category("Security")]
+		public bool AllowChangingDocument
+		{
+			get { return allowChangingDocument; }
+			set { allowChangingDocument = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets whether text and images may be copied from the encrypted document.
+		/// </summary>
+		[DefaultValue(false), ExportOption(Options.PermissionCopyContent), Category("Security")]
+		public bool AllowCopyingContent
+		{
+			get { return allowCopyingContent; }
+			set { allowCopyingContent = value; }
+		}
+
+		/// <summary>
+		/// Makes the TrueType fonts of the folder, and of its subfolders when asked, the ones
+		/// embedded for their family and style, before the installed fonts.
+		/// </summary>
+		public static void AddCustomFontFolder(string path, bool includeSubfolders)
+		{
+			PdfWriter.AddCustomFontFolder(path, includeSubfolders);
+		}
+
+		/// <summary>
 		/// Registering a control type a second time replaces its adapter type. An adapter type
 		/// needs a public constructor taking the control.
 		/// </summary>
@@ -155,6 +266,15 @@ namespace GarteTo.Reporting.Export.Pdf
 			writer.KeepOriginalImageResolutionAndQuality = keepOriginalImageResolutionAndQuality;
 			writer.ImageQuality = imageQuality;
 			writer.ImageResolution = imageResolution;
+			writer.ReuseImage = reuseImage;
+			writer.AddPrintingScript = addPrintingScript;
+			writer.EncryptionKeyLength = securityLevel == SecurityLevel.Bit128 ? 128 : securityLevel == SecurityLevel.Bit40 ? 40 : 0;
+			writer.UserPassword = userPassword;
+			writer.OwnerPassword = changePermissionsPassword;
+			writer.AllowPrinting = allowPrinting;
+			writer.AllowCommenting = allowCommenting;
+			writer.AllowChangingDocument = allowChangingDocument;
+			writer.AllowCopyingContent = allowCopyingContent;
 			foreach (Page page in SelectPages(document.Pages))
 			{
 				writer.NewPage(new SizeF((float)page.Size.Width, (float)page.Size.Height));

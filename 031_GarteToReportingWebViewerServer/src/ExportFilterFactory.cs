@@ -28,24 +28,18 @@ namespace GarteTo.Reporting.WebViewer.Server
             // filters and may return null.
             switch (exportFormat)
             {
-#if EXCEL_EXPORT
                 case "excel":
                     return new ExcelExportFilterStrategy(exportOptions);
-#endif
-#if PDF_EXPORT
                 case "pdf":
                     return new Server.PdfExportFilterStrategy(exportOptions);
-#endif
                 case "html":
                     return new HtmlExportFilterStrategy(docId, serviceProvider);
                 case "rtf":
                     return new RtfExportFilterStrategy();
                 case "xps":
                     return new XpsExportFilterStrategy();
-#if XLSX_EXPORT
                 case "xlsx":
                     return new XlsxExportFilterStrategy(exportOptions);
-#endif
                 default:
                     return CustomExportFilterStrategy.CreateAdditionalFilter(exportFormat);
             }

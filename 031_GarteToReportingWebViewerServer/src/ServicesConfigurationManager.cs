@@ -1,9 +1,7 @@
 using System.Configuration;
 using System.Windows.Forms;
 using System.Web.Configuration;
-#if PDF_EXPORT
 using GarteTo.Reporting.Export.Pdf;
-#endif
 
 namespace GarteTo.Reporting.WebViewer.Server
 {
@@ -14,9 +12,7 @@ namespace GarteTo.Reporting.WebViewer.Server
     internal static class ServicesConfigurationManager
     {
         private static ServicesConfigurationSection _servicesConfigurationSection;
-#if PDF_EXPORT
         private static FontFactoryConfigurationSection _fontFactoryConfigurationSection;
-#endif
 
         /// <summary>
         /// Returns object containing Services section of the web.config file
@@ -36,7 +32,6 @@ namespace GarteTo.Reporting.WebViewer.Server
             }
         }
 
-#if PDF_EXPORT
         /// <summary>
         /// Returns object containing CustomFontFactory section of the web.config file.
         /// </summary>
@@ -63,6 +58,5 @@ namespace GarteTo.Reporting.WebViewer.Server
                 return _fontFactoryConfigurationSection;
             }
         }
-#endif
     }
 }

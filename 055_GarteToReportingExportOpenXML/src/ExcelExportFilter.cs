@@ -3,9 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
 using System.IO.Packaging;
+using System.Security;
 using System.Text;
 using System.Xml;
 using GarteTo.Framework.Drawing;
@@ -17,9 +19,10 @@ using GarteTo.Reporting.Export.Tracing;
 namespace GarteTo.Reporting.Export.OpenXML
 {
 	/// <summary>
-	/// Exports the pages of a rendered document to one sheet of an Excel Open XML workbook (.xlsx):
-	/// the pages follow one another down the sheet, the edges of the controls give the sheet's
-	/// columns and rows, and each text control fills the cells it covers, merged.
+	/// Exports the pages of a rendered document to an Excel Open XML workbook (.xlsx), to one sheet
+	/// or split as <see cref="SplitSettings"/> says: the pages follow one another down a sheet, the
+	/// edges of the controls give the sheet's columns and rows, each text control fills the cells
+	/// it covers, merged, and each picture lies over its cells.
 	/// </summary>
 	[ToolboxBitmap(typeof(ExcelExportFilter))]
 	public class ExcelExportFilter : ExportFilter
@@ -33,6 +36,7 @@ namespace GarteTo.Reporting.Export.OpenXML
 		private const string XlsxMimeType = "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet";
 		private const string SpreadsheetNamespace = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
 		private const string RelationshipNamespace = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
+		private const string DrawingNamespace = "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing";
 
 		/// <summary>
 		/// Report units (1/300 inch) in a character of the column width and in a point of the row
@@ -45,13 +49,18 @@ namespace GarteTo.Reporting.Export.OpenXML
 		private bool withoutPageBand;
 		private ShiftOnHeaderBand shiftOnHeader;
 		private string sheetName = "Report";
+		private SheetSplittingOptions splitSettings = SheetSplittingOptions.None;
+		private bool exportWithoutPageDelimeters;
+		private bool exportAsData;
+		private int pictureQuality = 100;
+		private int resolution = 96;
 
 		/// <summary>
 		/// Registers the factory once per process.
 		/// </summary>
 		static ExcelExportFilter()
 		{
-			ExportFilters.Add(ExcelExportFilterFactory.Factory);
+			ExportFilters.Add(OpenXMLExportFilterFactory.Factory);
 		}
 
 		public ExcelExportFilter() {}
@@ -107,34 +116,150 @@ namespace GarteTo.Reporting.Export.OpenXML
 			set { sheetName = value; }
 		}
 
+		/// <summary>
+		/// Gets or sets which pages start a new sheet: none, each page, or each page on which a
+		/// group of the report starts. The sheets are named after SheetName and numbered.
+		/// </summary>
+		[DefaultValue(SheetSplittingOptions.None), ExportOption(Options.SplitSettings), Category("Filter Options")]
+		public SheetSplittingOptions SplitSettings
+		{
+			get { return splitSettings; }
+			set { splitSettings = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets whether the pages on a sheet simply follow each other (true) or each starts
+		/// a new printed page of the sheet (false).
+		/// </summary>
+		[DefaultValue(false), ExportOption(Options.ExportWithoutPageDelimeters), Category("Filter Options")]
+		public bool ExportWithoutPageDelimeters
+		{
+			get { return exportWithoutPageDelimeters; }
+			set { exportWithoutPageDelimeters = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets whether only the values go to the cells, for tools that explore data:
+		/// no merged cells and no pictures.
+		/// </summary>
+		[DefaultValue(false), ExportOption(Options.ExportAsData), Category("Filter Options")]
+		public bool ExportAsData
+		{
+			get { return exportAsData; }
+			set { exportAsData = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets the JPEG quality of the pictures, from 0 to 100.
+		/// </summary>
+		[DefaultValue(100), ExportOption(Options.PictureQuality), Category("Filter Options")]
+		public int PictureQuality
+		{
+			get { return pictureQuality; }
+			set { pictureQuality = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets the resolution, in pixels per inch, the pictures are painted at.
+		/// </summary>
+		[DefaultValue(96), ExportOption(Options.CustomResolution), Category("Filter Options")]
+		public int Resolution
+		{
+			get { return resolution; }
+			set { resolution = value; }
+		}
+
 		public override ExportFilterFactory GetFactory()
 		{
-			return ExcelExportFilterFactory.Factory;
+			return OpenXMLExportFilterFactory.Factory;
 		}
 
 		protected override void ExportDocument(Document document, Stream stream)
 		{
+			// The pages of each sheet: split by pages, each page starts a sheet; split by groups,
+			// each page on which a group of the report starts.
 			PageCollection pages = SelectPages(document.Pages);
+			ArrayList sheets = new ArrayList();
+			foreach (Page page in pages)
+			{
+				if (sheets.Count == 0 || (splitSettings & SheetSplittingOptions.PerPages) != 0 ||
+					((splitSettings & SheetSplittingOptions.PerGroups) != 0 && StartsGroup(page)))
+					sheets.Add(new PageCollection());
+				((PageCollection)sheets[sheets.Count - 1]).Add(page);
+			}
+			if (sheets.Count == 0)
+				sheets.Add(new PageCollection());
+
+			// A package is read while it is written: it is built in memory, then copied out.
+			MemoryStream buffer = new MemoryStream();
+			using (Package package = Package.Open(buffer, FileMode.Create, FileAccess.ReadWrite))
+			{
+				PackagePart workbook = package.CreatePart(new Uri("/xl/workbook.xml", UriKind.Relative), "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml");
+				package.CreateRelationship(workbook.Uri, TargetMode.Internal, RelationshipNamespace + "/officeDocument");
+				PackagePart styles = package.CreatePart(new Uri("/xl/styles.xml", UriKind.Relative), "application/vnd.openxmlformats-officedocument.spreadsheetml.styles+xml");
+				workbook.CreateRelationship(new Uri("styles.xml", UriKind.Relative), TargetMode.Internal, RelationshipNamespace + "/styles");
+
+				using (XmlWriter writer = CreateWriter(workbook))
+				{
+					writer.WriteStartElement("workbook", SpreadsheetNamespace);
+					writer.WriteAttributeString("xmlns", "r", null, RelationshipNamespace);
+					writer.WriteStartElement("sheets", SpreadsheetNamespace);
+					for (int i = 1; i <= sheets.Count; i++)
+					{
+						PackagePart sheet = package.CreatePart(new Uri("/xl/worksheets/sheet" + i + ".xml", UriKind.Relative), "application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml");
+						PackageRelationship sheetRelationship = workbook.CreateRelationship(new Uri("worksheets/sheet" + i + ".xml", UriKind.Relative), TargetMode.Internal, RelationshipNamespace + "/worksheet");
+						writer.WriteStartElement("sheet", SpreadsheetNamespace);
+						writer.WriteAttributeString("name", sheets.Count == 1 ? sheetName : sheetName + " " + i);
+						writer.WriteAttributeString("sheetId", i.ToString(CultureInfo.InvariantCulture));
+						writer.WriteAttributeString("id", RelationshipNamespace, sheetRelationship.Id);
+						writer.WriteEndElement();
+						ExportSheet(package, sheet, (PageCollection)sheets[i - 1], i);
+					}
+					writer.WriteEndElement();
+					writer.WriteEndElement();
+				}
+				using (XmlWriter writer = CreateWriter(styles))
+					WriteStyles(writer);
+			}
+			buffer.WriteTo(stream);
+		}
+
+		/// <summary>
+		/// True when a band that marks a group of the report starts on the page.
+		/// </summary>
+		private static bool StartsGroup(Page page)
+		{
+			ContentParameters content;
+			return page.Document != null && page.Document.PageContent.TryGetValue(page.Document.Pages.IndexOf(page), out content) && content.Groups.Count > 0;
+		}
+
+		/// <summary>
+		/// Lays the pages out on the sheet and writes it, with its pictures.
+		/// </summary>
+		private void ExportSheet(Package package, PackagePart sheet, PageCollection pages, int sheetNumber)
+		{
 			ExcelSpanTracer tracer = new ExcelSpanTracer();
 			tracer.WithoutPageBand = withoutPageBand;
 			tracer.ShiftOnHeader = shiftOnHeader;
 			tracer.Trace(pages, delegate(ReportControl control) { return IsExported(control, pages); }, null);
 
 			// Each page starts below the lowest control of the pages before it.
-			Hashtable tops = new Hashtable();
 			ArrayList bounds = new ArrayList();
+			ArrayList pageTops = new ArrayList();
 			double pageTop = 0, bottom = 0;
 			Page lastPage = null;
 			foreach (ReportControl control in tracer.Controls)
 			{
+				VectorRectangle rect = control.Bounds;
 				if (control.Page != lastPage)
 				{
 					pageTop = bottom;
 					lastPage = control.Page;
+					pageTops.Add(double.MaxValue);
 				}
-				VectorRectangle rect = control.Bounds;
 				rect = new VectorRectangle(rect.X, pageTop + rect.Y - (double)tracer.ControlPage[control], rect.Width, rect.Height);
 				bottom = Math.Max(bottom, rect.Bottom);
+				pageTops[pageTops.Count - 1] = Math.Min((double)pageTops[pageTops.Count - 1], rect.Top);
 				bounds.Add(rect);
 			}
 
@@ -148,14 +273,29 @@ namespace GarteTo.Reporting.Export.OpenXML
 				AddLine(y, rect.Bottom);
 			}
 
+			// The row each page after the first starts at begins a printed page.
+			ArrayList breaks = new ArrayList();
+			for (int i = 1; i < pageTops.Count && !exportWithoutPageDelimeters; i++)
+				breaks.Add(y.GetClosestIndex((double)pageTops[i]));
+
 			SortedList rows = new SortedList();
 			ArrayList merges = new ArrayList();
 			Hashtable taken = new Hashtable();
+			StringBuilder pictures = new StringBuilder();
+			PackagePart drawing = null;
+			int pictureCount = 0;
 			for (int i = 0; i < tracer.Controls.Count; i++)
 			{
 				VectorRectangle rect = (VectorRectangle)bounds[i];
 				int left = x.GetClosestIndex(rect.Left), right = x.GetClosestIndex(rect.Right);
 				int top = y.GetClosestIndex(rect.Top), bottomRow = y.GetClosestIndex(rect.Bottom);
+				if (tracer.Controls[i] is Picture && !exportAsData)
+				{
+					if (drawing == null)
+						drawing = package.CreatePart(new Uri("/xl/drawings/drawing" + sheetNumber + ".xml", UriKind.Relative), "application/vnd.openxmlformats-officedocument.drawing+xml");
+					AddPicture(package, drawing, pictures, ++pictureCount, (ReportControl)tracer.Controls[i], left, top, right, bottomRow);
+					continue;
+				}
 				if (right <= left || bottomRow <= top || taken.ContainsKey(CellName(top, left)))
 					continue;
 				for (int r = top; r < bottomRow; r++)
@@ -165,40 +305,55 @@ namespace GarteTo.Reporting.Export.OpenXML
 				if (row == null)
 					rows[top] = row = new SortedList();
 				row[left] = tracer.Controls[i];
-				if (right - left > 1 || bottomRow - top > 1)
+				if (!exportAsData && (right - left > 1 || bottomRow - top > 1))
 					merges.Add(CellName(top, left) + ":" + CellName(bottomRow - 1, right - 1));
 			}
 
-			// A package is read while it is written: it is built in memory, then copied out.
-			MemoryStream buffer = new MemoryStream();
-			using (Package package = Package.Open(buffer, FileMode.Create, FileAccess.ReadWrite))
+			string drawingId = null;
+			if (drawing != null)
 			{
-				PackagePart workbook = package.CreatePart(new Uri("/xl/workbook.xml", UriKind.Relative), "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml");
-				package.CreateRelationship(workbook.Uri, TargetMode.Internal, RelationshipNamespace + "/officeDocument");
-				PackagePart sheet = package.CreatePart(new Uri("/xl/worksheets/sheet1.xml", UriKind.Relative), "application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml");
-				PackageRelationship sheetRelationship = workbook.CreateRelationship(new Uri("worksheets/sheet1.xml", UriKind.Relative), TargetMode.Internal, RelationshipNamespace + "/worksheet");
-				PackagePart styles = package.CreatePart(new Uri("/xl/styles.xml", UriKind.Relative), "application/vnd.openxmlformats-officedocument.spreadsheetml.styles+xml");
-				workbook.CreateRelationship(new Uri("styles.xml", UriKind.Relative), TargetMode.Internal, RelationshipNamespace + "/styles");
-
-				using (XmlWriter writer = CreateWriter(workbook))
-				{
-					writer.WriteStartElement("workbook", SpreadsheetNamespace);
-					writer.WriteAttributeString("xmlns", "r", null, RelationshipNamespace);
-					writer.WriteStartElement("sheets", SpreadsheetNamespace);
-					writer.WriteStartElement("sheet", SpreadsheetNamespace);
-					writer.WriteAttributeString("name", sheetName);
-					writer.WriteAttributeString("sheetId", "1");
-					writer.WriteAttributeString("id", RelationshipNamespace, sheetRelationship.Id);
-					writer.WriteEndElement();
-					writer.WriteEndElement();
-					writer.WriteEndElement();
-				}
-				using (XmlWriter writer = CreateWriter(styles))
-					WriteStyles(writer);
-				using (XmlWriter writer = CreateWriter(sheet))
-					WriteSheet(writer, x, y, rows, merges);
+				drawingId = sheet.CreateRelationship(drawing.Uri, TargetMode.Internal, RelationshipNamespace + "/drawing").Id;
+				using (XmlWriter writer = CreateWriter(drawing))
+					writer.WriteRaw("<xdr:wsDr xmlns:xdr=\"" + DrawingNamespace + "\" xmlns:a=\"http://schemas.openxmlformats.org/drawingml/2006/main\" xmlns:r=\"" +
+						RelationshipNamespace + "\">" + pictures + "</xdr:wsDr>");
 			}
-			buffer.WriteTo(stream);
+			using (XmlWriter writer = CreateWriter(sheet))
+				WriteSheet(writer, x, y, rows, merges, breaks, drawingId);
+		}
+
+		/// <summary>
+		/// Paints the picture at the resolution into a JPEG of the picture quality and anchors it
+		/// to the cells from left, top to right, bottom.
+		/// </summary>
+		private void AddPicture(Package package, PackagePart drawing, StringBuilder pictures, int number, ReportControl control, int left, int top, int right, int bottom)
+		{
+			VectorRectangle rect = control.Bounds;
+			PackagePart image = package.CreatePart(new Uri(drawing.Uri.OriginalString.Replace(".xml", "_image" + number + ".jpeg"), UriKind.Relative), "image/jpeg");
+			using (Bitmap bitmap = new Bitmap(Math.Max(1, (int)(rect.Width * resolution / 300)), Math.Max(1, (int)(rect.Height * resolution / 300))))
+			{
+				bitmap.SetResolution(resolution, resolution);
+				using (Graphics graphics = Graphics.FromImage(bitmap))
+				{
+					// Document units are 1/300 inch: the picture paints at its place, moved to the
+					// corner of the bitmap, over white, as JPEG has no transparency.
+					graphics.PageUnit = GraphicsUnit.Document;
+					graphics.FillRectangle(Brushes.White, 0, 0, (float)rect.Width, (float)rect.Height);
+					PaintArguments args = new PaintArguments(graphics, rect);
+					args.Offset = new Vector(-rect.X, -rect.Y);
+					control.Paint(args);
+				}
+				EncoderParameters parameters = new EncoderParameters(1);
+				parameters.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, (long)pictureQuality);
+				using (Stream output = image.GetStream(FileMode.Create, FileAccess.Write))
+					bitmap.Save(output, Array.Find(ImageCodecInfo.GetImageEncoders(), delegate(ImageCodecInfo codec) { return codec.MimeType == "image/jpeg"; }), parameters);
+			}
+			string id = drawing.CreateRelationship(image.Uri, TargetMode.Internal, RelationshipNamespace + "/image").Id;
+			pictures.AppendFormat(CultureInfo.InvariantCulture, "<xdr:twoCellAnchor><xdr:from><xdr:col>{0}</xdr:col><xdr:colOff>0</xdr:colOff><xdr:row>{1}</xdr:row><xdr:rowOff>0</xdr:rowOff></xdr:from>" +
+				"<xdr:to><xdr:col>{2}</xdr:col><xdr:colOff>0</xdr:colOff><xdr:row>{3}</xdr:row><xdr:rowOff>0</xdr:rowOff></xdr:to>" +
+				"<xdr:pic><xdr:nvPicPr><xdr:cNvPr id=\"{4}\" name=\"{5}\"/><xdr:cNvPicPr/></xdr:nvPicPr>" +
+				"<xdr:blipFill><a:blip r:embed=\"{6}\"/><a:stretch><a:fillRect/></a:stretch></xdr:blipFill>" +
+				"<xdr:spPr><a:prstGeom prst=\"rect\"><a:avLst/></a:prstGeom></xdr:spPr></xdr:pic><xdr:clientData/></xdr:twoCellAnchor>",
+				left, top, right, bottom, number + 1, SecurityElement.Escape(control.Name), id);
 		}
 
 		/// <summary>
@@ -258,7 +413,7 @@ namespace GarteTo.Reporting.Export.OpenXML
 			writer.WriteEndElement();
 		}
 
-		private void WriteSheet(XmlWriter writer, DoubleCollection x, DoubleCollection y, SortedList rows, ArrayList merges)
+		private void WriteSheet(XmlWriter writer, DoubleCollection x, DoubleCollection y, SortedList rows, ArrayList merges, ArrayList breaks, string drawingId)
 		{
 			writer.WriteStartElement("worksheet", SpreadsheetNamespace);
 			if (x.Count > 1)
@@ -299,6 +454,28 @@ namespace GarteTo.Reporting.Export.OpenXML
 					writer.WriteAttributeString("ref", range);
 					writer.WriteEndElement();
 				}
+				writer.WriteEndElement();
+			}
+			if (breaks.Count > 0)
+			{
+				// A break lies above the row of its id, counted from 0.
+				writer.WriteStartElement("rowBreaks", SpreadsheetNamespace);
+				writer.WriteAttributeString("count", breaks.Count.ToString(CultureInfo.InvariantCulture));
+				writer.WriteAttributeString("manualBreakCount", breaks.Count.ToString(CultureInfo.InvariantCulture));
+				foreach (int row in breaks)
+				{
+					writer.WriteStartElement("brk", SpreadsheetNamespace);
+					writer.WriteAttributeString("id", row.ToString(CultureInfo.InvariantCulture));
+					writer.WriteAttributeString("max", "16383");
+					writer.WriteAttributeString("man", "1");
+					writer.WriteEndElement();
+				}
+				writer.WriteEndElement();
+			}
+			if (drawingId != null)
+			{
+				writer.WriteStartElement("drawing", SpreadsheetNamespace);
+				writer.WriteAttributeString("r", "id", RelationshipNamespace, drawingId);
 				writer.WriteEndElement();
 			}
 			writer.WriteEndElement();

@@ -1,8 +1,10 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
+using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using GarteTo.Framework.Drawing;
@@ -60,6 +62,18 @@ namespace GarteTo.Writers.Pdf
 		private bool keepOriginalImageResolutionAndQuality = true;
 		private int imageQuality = 75;
 		private int imageResolution = 96;
+		private bool reuseImage;
+		private bool addPrintingScript;
+		private int encryptionKeyLength;
+		private string userPassword;
+		private string ownerPassword;
+		private bool allowPrinting;
+		private bool allowChangingDocument;
+		private bool allowCopyingContent;
+		private bool allowCommenting;
+		private PdfSecurityHandler security;
+		// image hash -> the image object drawn with it
+		private Hashtable imagesByHash = new Hashtable();
 
 		#endregion
 
@@ -137,6 +151,90 @@ namespace GarteTo.Writers.Pdf
 			set { resolution = value; }
 		}
 
+		/// <summary>
+		/// Gets or sets whether an image drawn again with the same pixels is written once.
+		/// </summary>
+		public bool ReuseImage
+		{
+			get { return reuseImage; }
+			set { reuseImage = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets whether the document opens the print dialog when it is opened.
+		/// </summary>
+		public bool AddPrintingScript
+		{
+			get { return addPrintingScript; }
+			set { addPrintingScript = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets the length in bits of the RC4 key the document is encrypted with: 40, 128,
+		/// or 0 for no encryption.
+		/// </summary>
+		public int EncryptionKeyLength
+		{
+			get { return encryptionKeyLength; }
+			set { encryptionKeyLength = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets the password that opens an encrypted document; empty opens it without one.
+		/// </summary>
+		public string UserPassword
+		{
+			get { return userPassword; }
+			set { userPassword = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets the password that opens an encrypted document with all permissions;
+		/// empty gives a random one.
+		/// </summary>
+		public string OwnerPassword
+		{
+			get { return ownerPassword; }
+			set { ownerPassword = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets whether an encrypted document may be printed.
+		/// </summary>
+		public bool AllowPrinting
+		{
+			get { return allowPrinting; }
+			set { allowPrinting = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets whether an encrypted document may be changed.
+		/// </summary>
+		public bool AllowChangingDocument
+		{
+			get { return allowChangingDocument; }
+			set { allowChangingDocument = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets whether text and images may be copied from an encrypted document.
+		/// </summary>
+		public bool AllowCopyingContent
+		{
+			get { return allowCopyingContent; }
+			set { allowCopyingContent = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets whether annotations and form fields of an encrypted document may be added
+		/// or filled in.
+		/// </summary>
+		public bool AllowCommenting
+		{
+			get { return allowCommenting; }
+			set { allowCommenting = value; }
+		}
+
 		#endregion
 
 		#region Document
@@ -159,6 +257,8 @@ namespace GarteTo.Writers.Pdf
 			ExtendedStreamWriter writer = new ExtendedStreamWriter(buffer);
 			writer.WriteLine("%PDF-1.4");
 			writer.Write(new byte[] {(byte)'%', 0xE2, 0xE3, 0xCF, 0xD3, (byte)'\n'});
+			security = encryptionKeyLength > 0 ? new PdfSecurityHandler(encryptionKeyLength, userPassword, ownerPassword,
+				allowPrinting, allowChangingDocument, allowCopyingContent, allowCommenting) : null;
 
 			// Fonts go first: an embedded font fixes its glyph indexes when it is written, and the
 			// pages encode their text with them.
@@ -185,14 +285,27 @@ namespace GarteTo.Writers.Pdf
 			int catalogNum = GetNextNum();
 			SetXRef(writer, catalogNum);
 			writer.WriteLine(catalogNum + " 0 obj");
-			writer.WriteLine("<< /Type /Catalog /Pages " + pagesNum + " 0 R >>");
+			writer.WriteLine("<< /Type /Catalog /Pages " + pagesNum + " 0 R" + (addPrintingScript ?
+				" /OpenAction << /S /JavaScript /JS " + FormatString(catalogNum, "this.print({bUI: true, bSilent: false, bShrinkToFit: true});") + " >>" : "") + " >>");
 			writer.WriteLine("endobj");
 
 			int infoNum = GetNextNum();
 			SetXRef(writer, infoNum);
 			writer.WriteLine(infoNum + " 0 obj");
-			writer.WriteLine("<< /Title " + GetTextString(title) + " /CreationDate (D:" + DateTime.Now.ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture) + ") >>");
+			writer.WriteLine("<< /Title " + GetTextString(infoNum, title) + " /CreationDate " + FormatString(infoNum, "D:" + DateTime.Now.ToString("yyyyMMddHHmmss", CultureInfo.InvariantCulture)) + " >>");
 			writer.WriteLine("endobj");
+
+			string encrypt = "";
+			if (security != null)
+			{
+				int encryptNum = GetNextNum();
+				SetXRef(writer, encryptNum);
+				writer.WriteLine(encryptNum + " 0 obj");
+				writer.WriteLine(security.GetDictionary());
+				writer.WriteLine("endobj");
+				string id = PdfSecurityHandler.ToHex(security.DocumentId);
+				encrypt = " /Encrypt " + encryptNum + " 0 R /ID [" + id + id + "]";
+			}
 
 			long xrefPosition = writer.Position;
 			writer.WriteLine("xref");
@@ -203,7 +316,7 @@ namespace GarteTo.Writers.Pdf
 				writer.WriteLine(((long)xref[i]).ToString("D10") + " 00000 n ");
 			}
 			writer.WriteLine("trailer");
-			writer.WriteLine("<< /Size " + (lastNum + 1) + " /Root " + catalogNum + " 0 R /Info " + infoNum + " 0 R >>");
+			writer.WriteLine("<< /Size " + (lastNum + 1) + " /Root " + catalogNum + " 0 R /Info " + infoNum + " 0 R" + encrypt + " >>");
 			writer.WriteLine("startxref");
 			writer.WriteLine(xrefPosition.ToString());
 			writer.WriteLine("%%EOF");
@@ -449,11 +562,68 @@ namespace GarteTo.Writers.Pdf
 			return newFont;
 		}
 
+		/// <summary>
+		/// Returns the image object for the image; with ReuseImage, the one of an image with the
+		/// same pixels drawn before.
+		/// </summary>
 		internal PdfImage AddImage(IGetImage image)
 		{
+			string hash = null;
+			if (reuseImage)
+			{
+				using (MemoryStream pixels = new MemoryStream())
+				using (MD5 md5 = MD5.Create())
+				{
+					image.GetImage().Save(pixels, ImageFormat.Bmp);
+					hash = Convert.ToBase64String(md5.ComputeHash(pixels.ToArray()));
+				}
+				if (imagesByHash.ContainsKey(hash))
+				{
+					return (PdfImage)imagesByHash[hash];
+				}
+			}
 			PdfImage newImage = new PdfImage(this, image);
 			images.Add(newImage);
+			if (hash != null)
+			{
+				imagesByHash[hash] = newImage;
+			}
 			return newImage;
+		}
+
+		/// <summary>
+		/// Encrypts the first length bytes of a string or stream of the object in place when the
+		/// document is encrypted.
+		/// </summary>
+		internal void Encrypt(int num, byte[] data, int length)
+		{
+			if (security != null)
+			{
+				security.Encrypt(num, data, length);
+			}
+		}
+
+		/// <summary>
+		/// Makes the Latin-1 text a string of the object: a literal one, or encrypted, in hex.
+		/// </summary>
+		internal string FormatString(int num, string text)
+		{
+			if (security == null)
+			{
+				return "(" + PdfPage.EscapeLiteralString(text) + ")";
+			}
+			byte[] bytes = Encoding.GetEncoding("iso-8859-1").GetBytes(text);
+			security.Encrypt(num, bytes, bytes.Length);
+			return PdfSecurityHandler.ToHex(bytes);
+		}
+
+		/// <summary>
+		/// Makes the folder's TrueType fonts, and those of its subfolders when asked, the first
+		/// choice for the fonts of their family and style.
+		/// </summary>
+		public static void AddCustomFontFolder(string path, bool includeSubfolders)
+		{
+			FontFile.AddFolder(path, includeSubfolders);
 		}
 
 		/// <summary>
@@ -534,16 +704,13 @@ namespace GarteTo.Writers.Pdf
 		}
 
 		/// <summary>
-		/// Writes a text string as UTF-16 with a byte order mark, in hex.
+		/// Writes a text string of the object as UTF-16 with a byte order mark, in hex.
 		/// </summary>
-		private static string GetTextString(string text)
+		private string GetTextString(int num, string text)
 		{
-			StringBuilder s = new StringBuilder("<FEFF");
-			foreach (char c in text ?? "")
-			{
-				s.Append(((int)c).ToString("X4"));
-			}
-			return s.Append(">").ToString();
+			byte[] bytes = Encoding.BigEndianUnicode.GetBytes("\uFEFF" + text);
+			Encrypt(num, bytes, bytes.Length);
+			return PdfSecurityHandler.ToHex(bytes);
 		}
 
 		/// <summary>

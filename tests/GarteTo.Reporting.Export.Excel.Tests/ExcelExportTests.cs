@@ -74,5 +74,35 @@ namespace GarteTo.Reporting.Export.Excel.Tests
 			Assert.Equal(link.FirstRow, link.LastRow);
 			Assert.Equal(1, link.LastColumn);
 		}
+
+		[Fact]
+		public void PagesGoOntoOneSheetWithPageBreaksOrEachOntoItsOwnSheet()
+		{
+			Document document = ReportFixture.Render(40);
+			ExcelExportFilter filter = new ExcelExportFilter();
+			MemoryStream stream = new MemoryStream();
+			filter.Export(document, stream);
+			ISheet sheet = new HSSFWorkbook(new MemoryStream(stream.ToArray())).GetSheetAt(0);
+			// NPOI gives the row the page breaks after: from the last order of the first page to
+			// the row above the second page's title, the second "Order list".
+			int secondTitle = FindRow(sheet, "40").RowNum;
+			while (sheet.GetRow(secondTitle).GetCell(0).ToString() != "Order list")
+				secondTitle--;
+			Assert.InRange(Assert.Single(sheet.RowBreaks), FindRow(sheet, "31").RowNum, secondTitle - 1);
+
+			filter.WithoutPageBreaks = true;
+			Assert.Empty(Export(filter, document).RowBreaks);
+
+			filter.ExportMode = ExportMode.SheetPerPage;
+			stream = new MemoryStream();
+			filter.Export(document, stream);
+			HSSFWorkbook book = new HSSFWorkbook(new MemoryStream(stream.ToArray()));
+			Assert.Equal(2, book.NumberOfSheets);
+			Assert.Equal("Report 2", book.GetSheetAt(1).SheetName);
+			Assert.NotNull(FindRow(book.GetSheetAt(0), "31"));
+			Assert.Null(FindRow(book.GetSheetAt(0), "32"));
+			Assert.Equal("Customer 40", FindRow(book.GetSheetAt(1), "40").GetCell(1).StringCellValue);
+			Assert.Equal("Order list", book.GetSheetAt(1).GetRow(book.GetSheetAt(1).FirstRowNum).GetCell(0).StringCellValue);
+		}
 	}
 }

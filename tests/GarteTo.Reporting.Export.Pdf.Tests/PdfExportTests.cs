@@ -1,9 +1,15 @@
+using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
+using GarteTo.Framework.Drawing;
 using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.Export.Pdf;
 using GarteTo.Reporting.Export.Tests;
 using UglyToad.PdfPig;
+using UglyToad.PdfPig.Exceptions;
 using Xunit;
 
 namespace GarteTo.Reporting.Export.Pdf.Tests
@@ -78,6 +84,117 @@ namespace GarteTo.Reporting.Export.Pdf.Tests
 			Assert.Contains("/FlateDecode", plain);
 			using (PdfDocument pdf = PdfDocument.Open(stream.ToArray()))
 				Assert.Contains("Order list", pdf.GetPage(1).Text);
+		}
+
+		[Fact]
+		public void SecurityLevelEncryptsSoThatOnlyThePasswordsOpenWithThePermissionsSet()
+		{
+			Document document = ReportFixture.Render(3);
+			PdfExportFilter filter = new PdfExportFilter();
+			filter.SecurityLevel = SecurityLevel.High128RC4;
+			filter.UserPassword = "secret";
+			filter.ChangePermissionsPassword = "owner";
+			filter.AllowPrinting = true;
+			filter.AllowCopyingContent = true;
+			MemoryStream stream = new MemoryStream();
+			filter.Export(document, stream);
+			string raw = Encoding.GetEncoding("iso-8859-1").GetString(stream.ToArray());
+			// Print (4, 2048) and copy (16, 512) on the reserved bits of revision 3.
+			Assert.Contains("/V 2 /R 3 /Length 128", raw);
+			Assert.Contains("/P " + unchecked((int)0xFFFFF0C0 | 4 | 2048 | 16 | 512), raw);
+			Assert.DoesNotContain("(Adobe)", raw);
+			Assert.Throws<PdfDocumentEncryptedException>(() => PdfDocument.Open(stream.ToArray()));
+			Assert.Throws<PdfDocumentEncryptedException>(() => PdfDocument.Open(stream.ToArray(), new ParsingOptions { Password = "wrong" }));
+			foreach (string password in new[] {"secret", "owner"})
+				using (PdfDocument pdf = PdfDocument.Open(stream.ToArray(), new ParsingOptions { Password = password }))
+				{
+					Assert.Equal("Orders", pdf.Information.Title);
+					Assert.Contains("Order list", pdf.GetPage(1).Text);
+				}
+
+			filter.SecurityLevel = SecurityLevel.Bit40;
+			filter.AllowPrinting = false;
+			filter.AllowCommenting = true;
+			filter.ChangePermissionsPassword = "";
+			filter.Compress = true;
+			stream = new MemoryStream();
+			filter.Export(document, stream);
+			raw = Encoding.GetEncoding("iso-8859-1").GetString(stream.ToArray());
+			Assert.Contains("/V 1 /R 2", raw);
+			Assert.Contains("/P " + unchecked((int)0xFFFFFFC0 | 16 | 32), raw);
+			using (PdfDocument pdf = PdfDocument.Open(stream.ToArray(), new ParsingOptions { Password = "secret" }))
+				Assert.Contains("Customer 3", pdf.GetPage(1).Text);
+		}
+
+		[Fact]
+		public void ReuseImageWritesAPictureRepeatedOnThePagesOnce()
+		{
+			Document document = ReportFixture.Render(40);
+			foreach (Page page in document.Pages)
+			{
+				Bitmap logo = new Bitmap(40, 20);
+				logo.SetResolution(96, 96);
+				using (Graphics graphics = Graphics.FromImage(logo))
+					graphics.FillEllipse(Brushes.Blue, 0, 0, 40, 20);
+				Picture picture = new Picture();
+				picture.Location = new Vector(1800, 0);
+				picture.Size = new Vector(400, 200);
+				picture.Image = logo;
+				page.Controls.Add(picture);
+			}
+			PdfExportFilter filter = new PdfExportFilter();
+			Assert.Equal(1, CountImages(filter, document));
+			filter.ReuseImage = false;
+			Assert.Equal(2, CountImages(filter, document));
+		}
+
+		private static int CountImages(PdfExportFilter filter, Document document)
+		{
+			MemoryStream stream = new MemoryStream();
+			filter.Export(document, stream);
+			using (PdfDocument pdf = PdfDocument.Open(stream.ToArray()))
+				Assert.Single(pdf.GetPage(2).GetImages());
+			return Regex.Matches(Encoding.GetEncoding("iso-8859-1").GetString(stream.ToArray()), "/Subtype /Image").Count;
+		}
+
+		[Fact]
+		public void CustomFontFolderGivesTheFontsOfItsFamilies()
+		{
+			// A copy of DejaVu Serif renamed GarteT Serif, in a subfolder: no installed font has
+			// the family, so fontconfig would give the default sans serif font.
+			ProcessStartInfo info = new ProcessStartInfo("fc-match", "-f %{file} \"DejaVu Serif\"");
+			info.UseShellExecute = false;
+			info.RedirectStandardOutput = true;
+			string serif;
+			using (Process process = Process.Start(info))
+				serif = process.StandardOutput.ReadToEnd();
+			Encoding latin1 = Encoding.GetEncoding("iso-8859-1");
+			string font = latin1.GetString(File.ReadAllBytes(serif)).Replace("DejaVu", "GarteT")
+				.Replace(latin1.GetString(Encoding.BigEndianUnicode.GetBytes("DejaVu")), latin1.GetString(Encoding.BigEndianUnicode.GetBytes("GarteT")));
+			string folder = Path.Combine(Path.GetTempPath(), "pdf-font-folder-" + Path.GetRandomFileName());
+			Directory.CreateDirectory(Path.Combine(folder, "serif"));
+			File.WriteAllBytes(Path.Combine(folder, "serif", "renamed.ttf"), latin1.GetBytes(font));
+
+			string sans = Widths("DejaVu Sans");
+			Assert.NotEqual(sans, Widths("DejaVu Serif"));
+			PdfExportFilter.AddCustomFontFolder(folder, false);
+			Assert.Equal(sans, Widths("GarteT Serif"));
+			PdfExportFilter.AddCustomFontFolder(folder, true);
+			Assert.Equal(Widths("DejaVu Serif"), Widths("GarteT Serif"));
+		}
+
+		/// <summary>
+		/// The glyph widths of the embedded font of the report's texts in the family.
+		/// </summary>
+		private static string Widths(string family)
+		{
+			Document document = ReportFixture.Render(3);
+			foreach (ReportControl control in document.Pages[0].Controls)
+				if (control is TextControl)
+					((TextControl)control).Font = new FontDescriptor(family, 10);
+			MemoryStream stream = new MemoryStream();
+			new PdfExportFilter().Export(document, stream);
+			return Regex.Match(Encoding.ASCII.GetString(stream.ToArray()), @"/W \[\d+\s*\[([^\]]*)\]").Groups[1].Value;
 		}
 	}
 }

@@ -3,11 +3,19 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.IO.Compression;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel;
+using System.ServiceModel.Description;
+using System.ServiceModel.Web;
 using System.Text;
 using GarteTo.Framework.Drawing;
 using GarteTo.Reporting.Components;
 using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.WebViewer.Model;
+using NPOI.HSSF.UserModel;
 using Xunit;
 
 namespace GarteTo.Reporting.WebViewer.Server.Tests
@@ -20,7 +28,7 @@ namespace GarteTo.Reporting.WebViewer.Server.Tests
 	{
 		private readonly ReportServiceBase service;
 
-		private class FileCachedReportService : ReportServiceBase
+		public class FileCachedReportService : ReportServiceBase
 		{
 			protected override Cache.IReportCache CreateCache()
 			{
@@ -59,6 +67,7 @@ namespace GarteTo.Reporting.WebViewer.Server.Tests
 			TextBox text = new TextBox();
 			text.Name = "name";
 			text.Size = new Vector(1200, 100);
+			text.Font = new FontDescriptor("Arial", 10);
 			text.Bookmark = "B";
 			text.DataBindings.Add(new ReportDataBinding("Value", "(string)GetParameter(\"Prefix\") + GetData(\"Rows.Id\")"));
 			text.DataBindings.Add(new ReportDataBinding("Bookmark", "\"Row \" + GetData(\"Rows.Id\")"));
@@ -258,6 +267,56 @@ namespace GarteTo.Reporting.WebViewer.Server.Tests
 
 			Assert.Contains("<body onload='printPage()'", html);
 			Assert.Contains(">Row 1<", html);
+		}
+
+		/// <summary>
+		/// The service as the web viewer example hosts it: each request gets a new instance.
+		/// </summary>
+		public class HostedReportService : FileCachedReportService
+		{
+			public HostedReportService()
+			{
+				ReportManager = NewManager();
+			}
+		}
+
+		[Fact]
+		public void ExportTakesTheOptionsOfTheClientsQueryString()
+		{
+			DocumentInfoModel info = Load(null);
+			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+			free.Start();
+			int port = ((IPEndPoint)free.LocalEndpoint).Port;
+			free.Stop();
+			using (WebServiceHost host = new WebServiceHost(typeof(HostedReportService), new Uri("http://127.0.0.1:" + port + "/ReportService")))
+			{
+				ServiceEndpoint endpoint = host.AddServiceEndpoint(typeof(IReportService), new WebHttpBinding(), "");
+				endpoint.Behaviors.Add(new WebHttpBehavior() { DefaultBodyStyle = WebMessageBodyStyle.WrappedRequest, DefaultOutgoingResponseFormat = WebMessageFormat.Json });
+				host.Open();
+				WebClient client = new WebClient();
+				string export = "http://127.0.0.1:" + port + "/ReportService/Export?documentId=" + info.DocumentId;
+
+				// The PDF options as the client sends them: nlh 1 is 128 bits, 2 is 40 bits.
+				byte[] pdf = client.DownloadData(export + "&format=pdf&pr=&ko=1&cr=96&iq=75&co=1&ef=1&nlh=1&apri=1&acom=0&acha=0&acop=0&dop=secret&cpp=&ri=1");
+				Assert.Equal("application/pdf", client.ResponseHeaders["Content-Type"]);
+				Assert.Equal("inline; filename=Rows.pdf", client.ResponseHeaders["Content-Disposition"]);
+				string raw = Encoding.GetEncoding("iso-8859-1").GetString(pdf);
+				Assert.Contains("/V 2 /R 3 /Length 128", raw);
+				Assert.Contains("/P " + unchecked((int)0xFFFFF0C0 | 4 | 2048), raw);
+				raw = Encoding.GetEncoding("iso-8859-1").GetString(client.DownloadData(export + "&format=pdf&nlh=2&apri=0&dop=secret&forprint=1"));
+				Assert.Contains("/V 1 /R 2", raw);
+				Assert.Contains("/P " + unchecked((int)0xFFFFFFC0 | 4), raw);
+				Assert.Contains("/S /JavaScript", raw);
+
+				HSSFWorkbook book = new HSSFWorkbook(new MemoryStream(client.DownloadData(export + "&format=excel&pr=&em=1&ac=10&pb=True")));
+				Assert.Equal(2, book.NumberOfSheets);
+				Assert.Empty(book.GetSheetAt(0).RowBreaks);
+
+				using (ZipArchive xlsx = new ZipArchive(new MemoryStream(client.DownloadData(export + "&format=xlsx&pagesRange=2&resolution=96&pictureQuality=80&splitSettings=1&exportWithoutPageDelimiters=0&exportAsData=0"))))
+					Assert.Single(xlsx.Entries, entry => entry.FullName.StartsWith("xl/worksheets/"));
+				using (ZipArchive xlsx = new ZipArchive(new MemoryStream(client.DownloadData(export + "&format=xlsx&pagesRange=&resolution=96&pictureQuality=80&splitSettings=1&exportWithoutPageDelimiters=0&exportAsData=0"))))
+					Assert.Equal(2, xlsx.Entries.Count(entry => entry.FullName.StartsWith("xl/worksheets/")));
+			}
 		}
 	}
 }

@@ -230,10 +230,18 @@ namespace GarteTo.Writers.Excel.BiffRecords
 
     #region Window2Record
     /// <summary>
-    /// Sheet window: gridlines, headers and zero values shown, the sheet selected.
+    /// Sheet window: gridlines, headers and zero values shown; the selected sheet is the one
+    /// shown.
     /// </summary>
     internal class Window2Record : BiffRecord
     {
+        private bool                            selected;
+
+        public Window2Record(bool selected)
+        {
+            this.selected = selected;
+        }
+
         public override int IdRecord
         {
             get { return 0x023E; }
@@ -246,7 +254,7 @@ namespace GarteTo.Writers.Excel.BiffRecords
 
         protected override void WriteRecord(BinaryWriter writer)
         {
-            writer.Write((UInt16)0x06B6);
+            writer.Write((UInt16)(selected ? 0x06B6 : 0x00B6));
             writer.Write((UInt16)0);
             writer.Write((UInt16)0);
             writer.Write((UInt16)0x40);
@@ -254,6 +262,42 @@ namespace GarteTo.Writers.Excel.BiffRecords
             writer.Write((UInt16)0);
             writer.Write((UInt16)0);
             writer.Write((UInt32)0);
+        }
+    }
+    #endregion
+
+    #region HorizontalPageBreaksRecord
+    /// <summary>
+    /// Page breaks above the given rows, across all columns.
+    /// </summary>
+    internal class HorizontalPageBreaksRecord : BiffRecord
+    {
+        private IList                           rows;
+
+        public HorizontalPageBreaksRecord(IList rows)
+        {
+            this.rows = rows;
+        }
+
+        public override int IdRecord
+        {
+            get { return 0x001B; }
+        }
+
+        public override int Length
+        {
+            get { return 4 + 2 + 6 * rows.Count; }
+        }
+
+        protected override void WriteRecord(BinaryWriter writer)
+        {
+            writer.Write((UInt16)rows.Count);
+            foreach (int row in rows)
+            {
+                writer.Write((UInt16)row);
+                writer.Write((UInt16)0);
+                writer.Write((UInt16)0xFF);
+            }
         }
     }
     #endregion

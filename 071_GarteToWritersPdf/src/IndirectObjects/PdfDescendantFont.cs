@@ -47,8 +47,8 @@ namespace GarteTo.Writers.Pdf.IndirectObjects
 			// References the embedded font file object by its number.
 			WriteFontDescriptor(writer, fontFile.Num);
 			writer.WriteLine("/CIDSystemInfo <<");
-			writer.WriteLine("/Registry (Adobe)");
-			writer.WriteLine("/Ordering (Identity)");
+			writer.WriteLine("/Registry " + PdfWriter.FormatString(Num, "Adobe"));
+			writer.WriteLine("/Ordering " + PdfWriter.FormatString(Num, "Identity"));
 			writer.WriteLine("/Supplement 0");
 			writer.WriteLine(">>");
 			writer.WriteLine(">>");

@@ -58,6 +58,14 @@ namespace GarteTo.Writers.Pdf.IndirectObjects
 
 		internal void WriteStream(ExtendedStreamWriter writer, byte[] buff)
 		{
+			WriteStream(writer, buff, num);
+		}
+
+		/// <summary>
+		/// Writes the stream of the object numbered objectNum, encrypted when the document is.
+		/// </summary>
+		internal void WriteStream(ExtendedStreamWriter writer, byte[] buff, int objectNum)
+		{
 			// When the writer holds entries, byte i is replaced in place by entry i unless that
 			// entry is -1. The caller's array is changed too.
 			if (PdfWriter.GetCount_ArrayList() > 0)
@@ -76,6 +84,7 @@ namespace GarteTo.Writers.Pdf.IndirectObjects
 			if (PdfWriter.Compress)
 			{
 				ZipBuffer comp = new ZipBuffer(buff);
+				PdfWriter.Encrypt(objectNum, comp.CompressedBuffer, comp.CompressedLength);
 
 				writer.WriteLine("<< /Filter /FlateDecode /Length " +
 				                 comp.CompressedLength + " /Length1 " + comp.UncompressedLength + " >>");
@@ -94,6 +103,7 @@ namespace GarteTo.Writers.Pdf.IndirectObjects
 			}
 			else
 			{
+				PdfWriter.Encrypt(objectNum, buff, buff.Length);
 				writer.WriteLine("<<");
 				writer.WriteLine("/Length " + buff.Length.ToString());
 				writer.WriteLine(">>");
@@ -738,8 +748,10 @@ namespace GarteTo.Writers.Pdf.IndirectObjects
                 writer.WriteLine(">>");
                 writer.WriteLine("stream");
                 // The JPEG bytes are written as they are under DCTDecode and bypass WriteStream,
-                // so neither compression nor byte substitution applies to them.
-                writer.Write(stream.ToArray(), 0, (int) stream.Length);
+                // so neither compression nor byte substitution applies to them; encryption does.
+                byte[] jpeg = stream.ToArray();
+                PdfWriter.Encrypt(Num, jpeg, jpeg.Length);
+                writer.Write(jpeg, 0, jpeg.Length);
                 writer.WriteLine("\nendstream");
             }
 		}

@@ -101,9 +101,12 @@ namespace GarteTo.Writers.Pdf.IndirectObjects
 		internal PdfImage AddImage(IGetImage image)
 		{
 			PdfImage newImage = this.PdfWriter.AddImage(image);
-			// Images are not matched, so every call adds another /I entry named by its object
-			// number.
-			this.images.Append("/I" + newImage.Num + " " + newImage.Num + " 0 R ");
+			// An image the writer reuses is listed once, by its object number.
+			string entry = "/I" + newImage.Num + " " + newImage.Num + " 0 R ";
+			if (this.images.ToString().IndexOf(entry) < 0)
+			{
+				this.images.Append(entry);
+			}
 			return newImage;
 		}
 
@@ -161,8 +164,8 @@ namespace GarteTo.Writers.Pdf.IndirectObjects
 				foreach (HLink hyperlink in this.hyperlinks)
 				{
 					// The URL is escaped so parentheses or backslashes in it cannot end the
-					// literal string early.
-					writer.Write("<</Type /Annot /Subtype /Link /A <</URI (" + EscapeLiteralString(hyperlink.Url) + ") /S /URI>> ");
+					// literal string early; in an encrypted document it is encrypted, in hex.
+					writer.Write("<</Type /Annot /Subtype /Link /A <</URI " + this.PdfWriter.FormatString(Num, hyperlink.Url) + " /S /URI>> ");
 					writer.WriteLine("/Rect [" + this.PdfWriter.FormatDouble(hyperlink.Rect.Location.X) + " " + this.PdfWriter.FormatDouble(hyperlink.Rect.Location.Y) + " " + this.PdfWriter.FormatDouble(hyperlink.Rect.Size.Width) + " " + this.PdfWriter.FormatDouble(hyperlink.Rect.Size.Height) + "] /Border [0 0 0] >>");
 				}
 				writer.WriteLine("]");
@@ -180,7 +183,7 @@ namespace GarteTo.Writers.Pdf.IndirectObjects
 
 			// Latin-1 keeps every character up to 255 as the byte of that value, as the glyph
 			// index bytes of embedded fonts need.
-			this.WriteStream(writer, System.Text.Encoding.GetEncoding("iso-8859-1").GetBytes(enc));
+			this.WriteStream(writer, System.Text.Encoding.GetEncoding("iso-8859-1").GetBytes(enc), this.contentNum);
 
 			// Cleared after each page so recorded lengths do not carry into the next page.
 			this.PdfWriter.Clear_ArrayList();
@@ -195,7 +198,7 @@ namespace GarteTo.Writers.Pdf.IndirectObjects
 			this.operators.Add(s);
 		}
 
-		private static string EscapeLiteralString(string value)
+		internal static string EscapeLiteralString(string value)
 		{
 			if (value == null)
 			{

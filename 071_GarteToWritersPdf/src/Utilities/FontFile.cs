@@ -33,6 +33,9 @@ namespace GarteTo.Writers.Pdf.Utilities
 		private int cmapOffset;
 		private int cmapFormat;
 
+		// fonts of the custom folders: "family|bold|italic" in lower case -> { file, index }
+		private static Hashtable customFonts = new Hashtable();
+
 		#endregion
 
 		private FontFile(Stream stream, int index)
@@ -141,11 +144,103 @@ namespace GarteTo.Writers.Pdf.Utilities
 		}
 
 		/// <summary>
-		/// Opens the TrueType file fontconfig matches for the family and style; index is the
-		/// number of the font inside a collection.
+		/// Records the TrueType fonts of the folder, and of its subfolders when asked, by the
+		/// family and style their name tables give.
+		/// </summary>
+		internal static void AddFolder(string path, bool includeSubfolders)
+		{
+			foreach (string fileName in Directory.GetFiles(path, "*.*", includeSubfolders ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly))
+			{
+				string extension = Path.GetExtension(fileName).ToLowerInvariant();
+				if (extension != ".ttf" && extension != ".ttc" && extension != ".otf")
+				{
+					continue;
+				}
+				using (FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
+				{
+					ExtendedStreamReader reader = new ExtendedStreamReader(stream);
+					int count = 1;
+					if (reader.ReadString(4) == "ttcf")
+					{
+						reader.Skip(4);
+						count = reader.ReadInt();
+					}
+					for (int index = 0; index < count; index++)
+					{
+						stream.Position = 0;
+						FontFile file;
+						try
+						{
+							file = new FontFile(stream, index);
+						}
+						catch (ApplicationException)
+						{
+							// An OpenType font of PostScript outlines cannot be embedded here.
+							continue;
+						}
+						string style = file.ReadName(2).ToLowerInvariant();
+						lock (customFonts)
+						{
+							customFonts[FontKey(file.ReadName(1), style.Contains("bold"), style.Contains("italic") || style.Contains("oblique"))] = new object[] {fileName, index};
+						}
+					}
+				}
+			}
+		}
+
+		private static string FontKey(string family, bool bold, bool italic)
+		{
+			return (family + "|" + bold + "|" + italic).ToLowerInvariant();
+		}
+
+		/// <summary>
+		/// Returns the name of the font's name table with the id (1 family, 2 style), from the
+		/// Windows Unicode record or the Macintosh one.
+		/// </summary>
+		private string ReadName(int nameId)
+		{
+			BufferManipulator name = new BufferManipulator(ReadTable("name"));
+			name.Position = 2;
+			int count = name.ReadUnsignedShort();
+			int strings = name.ReadUnsignedShort();
+			string result = string.Empty;
+			for (int i = 0; i < count; i++)
+			{
+				name.Position = 6 + i * 12;
+				int platform = name.ReadUnsignedShort();
+				name.Skip(4);
+				int id = name.ReadUnsignedShort();
+				int length = name.ReadUnsignedShort();
+				int offset = name.ReadUnsignedShort();
+				if (id == nameId && (platform == 3 || (platform == 1 && result.Length == 0)))
+				{
+					name.Position = strings + offset;
+					result = platform == 3 ? name.ReadUnicodeString(length) : name.ReadString(length);
+					if (platform == 3)
+					{
+						break;
+					}
+				}
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Opens the file of the family and style from the custom folders, else the TrueType file
+		/// fontconfig matches for them; index is the number of the font inside a collection.
 		/// </summary>
 		private static FileStream Open(FontDescriptor font, out int index)
 		{
+			object[] custom;
+			lock (customFonts)
+			{
+				custom = (object[])customFonts[FontKey(font.FamilyName, font.Bold == FontStyleMode.On, font.Italic == FontStyleMode.On)];
+			}
+			if (custom != null)
+			{
+				index = (int)custom[1];
+				return new FileStream((string)custom[0], FileMode.Open, FileAccess.Read);
+			}
 			string pattern = font.FamilyName + ":fontformat=TrueType";
 			if (font.Bold == FontStyleMode.On)
 			{

@@ -80,6 +80,7 @@ namespace WebViewer.Example
 			text.Name = name;
 			text.Location = new Vector(x, 0);
 			text.Size = new Vector(width, height);
+			text.Font = new FontDescriptor("Arial", 10);
 			text.DataBindings.Add(new ReportDataBinding("Value", expression));
 			return text;
 		}

@@ -3,13 +3,13 @@ namespace GarteTo.Reporting.Export.OpenXML
 	/// <summary>
 	/// Creates the Excel Open XML export filters.
 	/// </summary>
-	public class ExcelExportFilterFactory : ExportFilterFactory
+	public class OpenXMLExportFilterFactory : ExportFilterFactory
 	{
-		private static ExcelExportFilterFactory factory;
+		private static OpenXMLExportFilterFactory factory;
 
-		public static ExcelExportFilterFactory Factory
+		public static OpenXMLExportFilterFactory Factory
 		{
-			get { return factory ?? (factory = new ExcelExportFilterFactory()); }
+			get { return factory ?? (factory = new OpenXMLExportFilterFactory()); }
 		}
 
 		public override ExportFilter CreateFilter()
