@@ -16,8 +16,6 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using GarteTo.ReportingServices.Viewer.Core;
-using GarteTo.ReportingServices.Viewer.Core.Model;
-using GarteTo.ReportingServices.Viewer.Core.Security;
 using GarteTo.ReportingServices.Viewer.Core.Utils;
 using GarteTo.ReportingServices.Viewer.WPF.Communications;
 using GarteTo.ReportingServices.Viewer.WPF.Extenders;
@@ -200,6 +198,14 @@ namespace GarteTo.ReportingServices.Viewer.WPF
         public Document Document { get; private set; }
 
         public ReportExecutionInfo CurrentExecutionInfo { get; private set; }
+
+        /// <summary>
+        /// The execution the view history compares its states with: the current one.
+        /// </summary>
+        internal ReportExecutionInfo ExecutionInfo
+        {
+            get { return CurrentExecutionInfo; }
+        }
 
         public DocumentState State { get; set; }
 
@@ -816,6 +822,39 @@ namespace GarteTo.ReportingServices.Viewer.WPF
                                                   }
                                               }
                                                   ));
+        }
+
+        /// <summary>
+        /// Gives the new document its pages (numbered from 1) and thumbnails, title, margins, map and
+        /// bookmarks; the execution the info was fetched for becomes the document's Id. An empty document
+        /// shows the empty-report model instead of raising DocumentLoaded.
+        /// </summary>
+        private void ReceiveDocumentInfo(DocumentInfo documentInfo, string executionId)
+        {
+            Document.Id = executionId;
+            ThumbnailSize = new Size(documentInfo.ThumbnailSize.Width, documentInfo.ThumbnailSize.Height);
+            ThumbnailCollection.Clear();
+            for (int i = 0; i < documentInfo.PagesSizes.Length; i++)
+            {
+                Document.Pages.Add(new Page(Document, i + 1, documentInfo.PagesSizes[i].Width, documentInfo.PagesSizes[i].Height, ViewManager));
+                ThumbnailCollection.Add(new ThumbnailImage(i, ThumbnailSize));
+            }
+            DocumentXMLTree = documentInfo.Tree;
+            Document.Title = documentInfo.Title;
+            Document.MarginBottom = documentInfo.MarginBottom;
+            Document.MarginTop = documentInfo.MarginTop;
+            Document.MarginLeft = documentInfo.MarginLeft;
+            Document.MarginRight = documentInfo.MarginRight;
+            BookmarkDictionary = documentInfo.Bookmark;
+            if (!Document.IsEmpty)
+            {
+                DocumentLoaded.Raise(this, EventArgs.Empty);
+                ViewManager.GetService<IReportViewer>().RaiseDocumentLoaded(new DocumentLoadedEventArgs { Document = Document });
+            }
+            else
+            {
+                ViewManager.SetViewModel(new EmptyReportModel(ViewManager), false);
+            }
         }
 
         public void RenderCurrentReport()

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media;
-using GarteTo.ReportingServices.Viewer.Common.Model;
 
 namespace GarteTo.ReportingServices.Viewer.WPF
 {
@@ -108,7 +107,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
         /// event stays unhandled and keeps routing, so normal wheel scrolling still works. The zoom
         /// is anchored at the pointer position on the content layer. A delta of zero zooms out.
         /// </summary>
-        private void contentLayer_MouseWheel(object sender, MouseWheelEventArgs e)
+        private void contentLayer_MouseWheel(object sender, System.Windows.Input.MouseWheelEventArgs e)
         {
             if ((ViewManager.Tool as StandardTool) != null && (ViewManager.Tool as StandardTool).CtrlPressed)
             {

@@ -7,7 +7,6 @@ using System.Windows.Data;
 using System.Windows.Media;
 using GarteTo.ReportingServices.Viewer.WPF.Localization;
 using GarteTo.ReportingServices.Viewer.WPF.Utils;
-using GarteTo.ReportingServices.Viewer.WPF.Visuals;
 using System.Windows.Media.Imaging;
 
 namespace GarteTo.ReportingServices.Viewer.WPF

@@ -11,6 +11,8 @@ namespace GarteTo.ReportingServices.Viewer.WPF
         Word,
         Excel,
         Pdf,
+        [SpecificName("html4.0")]
+        Html,
         Image,
         Xml,
         Csv,

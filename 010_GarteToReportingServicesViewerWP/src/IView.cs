@@ -6,26 +6,6 @@ using GarteTo.ReportingServices.Viewer.WPF.Utils;
 namespace GarteTo.ReportingServices.Viewer.WPF
 {
     /// <summary>
-    /// Formats marked with SpecificName use that string as their export name. The others carry no
-    /// attribute.
-    /// </summary>
-    public enum ExportFormat
-    {
-        Word,       
-        Excel,      
-        Pdf,        
-        [SpecificName("html4.0")]Html,
-        Image,      
-        Xml,        
-        Csv,        
-        Mhtml,      
-        Rtf,        
-        Xps,
-        [SpecificName("excelopenxml")]OpenXMLExcel,
-        [SpecificName("wordopenxml")]OpenXMLWord
-    }
-
-    /// <summary>
     /// Интерфейс наблюдателя за моделью
     /// </summary>
     public interface IView

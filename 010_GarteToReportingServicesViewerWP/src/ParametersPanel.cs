@@ -647,7 +647,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
                     // still added to the returned list below.
                     if (parameter.Prompt != string.Empty)
                     {
-                        BaseParameterControl control = null;
+                        ReportParameterControl control = null;
 
                         if (parameter.MultiValue)
                         {

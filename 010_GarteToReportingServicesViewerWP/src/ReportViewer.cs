@@ -1924,7 +1924,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
             // A loaded or failed document is left as it is.
             if (ViewManager.DocumentManager != null)
             {
-                if (ViewManager.DocumentManager.State == DocumentState.Initialization
+                if (ViewManager.DocumentManager.State == DocumentState.Init
                     || ViewManager.DocumentManager.State == DocumentState.Loading
                     || ViewManager.DocumentManager.State == DocumentState.Rendering)
                 {

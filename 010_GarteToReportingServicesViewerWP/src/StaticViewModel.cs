@@ -154,6 +154,57 @@ namespace GarteTo.ReportingServices.Viewer.WPF
 
 		public override void EnsureToggleItemVisible()
 		{}
+
+		// Nothing to page, show or search: CanGoTo* are false, so callers do not reach these.
+		public override void GoToFirstPage() { throw new NotImplementedException(); }
+		public override void GoToNextPage() { throw new NotImplementedException(); }
+		public override void GoToLastPage() { throw new NotImplementedException(); }
+		public override void GoToPrevPage() { throw new NotImplementedException(); }
+
+		public override void EnsureVisible(ReportRegion region, bool alignTop)
+		{
+			throw new NotImplementedException();
+		}
+
+		public override void RestorePosition(Point point, int pageNum)
+		{
+			throw new NotImplementedException();
+		}
+
+		public override Point RememberPosition()
+		{
+			throw new NotImplementedException();
+		}
+
+		public override void ShowSearchResult(ReportRegion region)
+		{
+			throw new NotImplementedException();
+		}
+
+		public override void ResetSearchResult()
+		{
+			throw new NotImplementedException();
+		}
+
+		public override bool MakeClientSideSearch(ExtendedSearchResult oldSearchResult, ExtendedSearchResult newSearchResult)
+		{
+			throw new NotImplementedException();
+		}
+
+		public override bool MakeClientSearchDocumentMapLabel(string elementId, ref ReportRegion reportRegion)
+		{
+			throw new NotImplementedException();
+		}
+
+		public override bool MakeClientSideSearchBookmark(string bookmarkLabel, ref ReportRegion reportRegion)
+		{
+			throw new NotImplementedException();
+		}
+
+		public override ReportRegion MakeClientSideToggleItemSearch(string toggleItemId, ReportRegion toggleItemRegion)
+		{
+			throw new NotImplementedException();
+		}
     }
 
 	/// <summary>

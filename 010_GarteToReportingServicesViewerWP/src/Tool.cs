@@ -132,7 +132,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
             throw new System.NotSupportedException();
         }
 
-        protected virtual Cursor GetSystemCursor()
+        protected virtual System.Windows.Input.Cursor GetSystemCursor()
         {
             throw new System.NotSupportedException();
         }

@@ -1,9 +1,16 @@
 using System;
 using System.Windows;
 using System.Windows.Media.Animation;
+
+#if SILVERLIGHT
 using GarteTo.ReportingServices.Viewer.Client.Utils;
 
 namespace GarteTo.ReportingServices.Viewer.Client
+#else
+using GarteTo.ReportingServices.Viewer.WPF.Utils;
+
+namespace GarteTo.ReportingServices.Viewer.WPF
+#endif
 {
     /// <summary>
     /// Lays every page out in one vertical strip. Page positions are stored unscaled and without

@@ -1,13 +1,23 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using GarteTo.ReportingServices.Viewer.Client.ReportService;
-using GarteTo.ReportingServices.Viewer.Client.Utils;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Linq;
 
+#if SILVERLIGHT
+using GarteTo.ReportingServices.Viewer.Client.ReportService;
+using GarteTo.ReportingServices.Viewer.Client.Utils;
+
 namespace GarteTo.ReportingServices.Viewer.Client
+#else
+using GarteTo.ReportingServices.Viewer.Core;
+using GarteTo.ReportingServices.Viewer.WPF.Utils;
+// The WPF viewer keeps a hit's place on the page in ExtendedSearchResult.
+using SearchResult = GarteTo.ReportingServices.Viewer.WPF.ExtendedSearchResult;
+
+namespace GarteTo.ReportingServices.Viewer.WPF
+#endif
 {
     public abstract class DocumentViewModel : ViewModel
     {
@@ -151,15 +161,15 @@ namespace GarteTo.ReportingServices.Viewer.Client
                     // RepareOrigin raises to MinZoom.
                     switch (_mode)
                     {
-                        case Viewer.Client.ZoomMode.Scale:
+                        case ZoomMode.Scale:
                             return;
-                        case Viewer.Client.ZoomMode.WholePage:
+                        case ZoomMode.WholePage:
                             double yZoom = (View.ClientSize.Height - Margin * 2) / pageSize.Height;
                             double xZoom = (View.ClientSize.Width - Margin * 2) / pageSize.Width;
                             newScale = Math.Min(yZoom, xZoom);
 
                             break;
-                        case Viewer.Client.ZoomMode.PageWidth:
+                        case ZoomMode.PageWidth:
                             newScale = (View.ClientSize.Width - Margin * 2) / pageSize.Width;
                             break;
                     }
@@ -359,7 +369,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
         {
             scale = RepareOrigin(center, scale);
             _scale = scale;
-            _mode = Viewer.Client.ZoomMode.Scale;
+            _mode = ZoomMode.Scale;
             Invalidate(useAnimation);
         }
 
@@ -432,7 +442,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
             origin = origin.Substract(new Point(rect.Width, rect.Height).Divide(2.0 * zoom));
             origin = origin.Substract(gap);
 
-            _mode = Viewer.Client.ZoomMode.Scale;
+            _mode = ZoomMode.Scale;
             _scale /= zoom;
 
             Invalidate(useAnimation);
@@ -807,7 +817,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
         /// </summary>
         public override ReportRegion MakeClientSideToggleItemSearch(string toggleItemId, ReportRegion toggleItemRegion)
         {
-            foreach (PagePresenter pv in View.ContentLayer.Children.Select(element => element as PagePresenter).Where(pv => pv != null && pv.Page.PageNumber == toggleItemRegion.PageNumber))
+            foreach (PagePresenter pv in View.ContentLayer.Children.Cast<UIElement>().Select(element => element as PagePresenter).Where(pv => pv != null && pv.Page.PageNumber == toggleItemRegion.PageNumber))
             {
                 return pv.MakeClientSideToggleItemSearch(toggleItemId);
             }

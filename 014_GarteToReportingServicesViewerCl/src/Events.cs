@@ -1,7 +1,16 @@
 using System;
+
+#if SILVERLIGHT
 using GarteTo.ReportingServices.Viewer.Client.ReportService;
 
 namespace GarteTo.ReportingServices.Viewer.Client
+#else
+using GarteTo.ReportingServices.Viewer.Core;
+// The WPF viewer talks to the report server itself and reports the exception as it was thrown.
+using ExceptionDetailBase = System.Exception;
+
+namespace GarteTo.ReportingServices.Viewer.WPF
+#endif
 {
 	/// <summary>Возвращает аргументы, передаваемые в событие отчетной ошибки.</summary>
 	public class ReportErrorEventArgs : EventArgs

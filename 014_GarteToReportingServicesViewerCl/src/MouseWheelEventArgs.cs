@@ -1,7 +1,11 @@
 using System;
 using System.Windows;
 
+#if SILVERLIGHT
 namespace GarteTo.ReportingServices.Viewer.Client
+#else
+namespace GarteTo.ReportingServices.Viewer.WPF
+#endif
 {
     /// <summary>
     /// Wheel event data; the location defaults to (0,0) when only a delta is given.

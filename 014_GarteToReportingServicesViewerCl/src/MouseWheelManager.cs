@@ -1,4 +1,10 @@
+#if SILVERLIGHT
 namespace GarteTo.ReportingServices.Viewer.Client
+#else
+using GarteTo.ReportingServices.Viewer.WPF.Utils;
+
+namespace GarteTo.ReportingServices.Viewer.WPF
+#endif
 {
 	using System.Windows;
 	using System.Windows.Input;
@@ -59,7 +65,11 @@ namespace GarteTo.ReportingServices.Viewer.Client
 		{
 			// Hit-tested elements come topmost first, so the innermost listener is offered the
 			// event before its ancestors.
+#if SILVERLIGHT
 			var elems = VisualTreeHelper.FindElementsInHostCoordinates(wheelArgs.Location, _rootVisual);
+#else
+			var elems = VisualTreeHelperUtils.HitTestTree(_rootVisual, wheelArgs.Location);
+#endif
 			foreach (UIElement elem in elems)
 			{
 				if (elem is IMouseWheelListener)

@@ -1,9 +1,15 @@
 using System.Windows;
 using System.Windows.Input;
+
+#if SILVERLIGHT
 using GarteTo.ReportingServices.Viewer.Client.Utils;
 
-
 namespace GarteTo.ReportingServices.Viewer.Client
+#else
+using GarteTo.ReportingServices.Viewer.WPF.Utils;
+
+namespace GarteTo.ReportingServices.Viewer.WPF
+#endif
 {
     public class PanTool : StandardTool
     {
@@ -24,10 +30,14 @@ namespace GarteTo.ReportingServices.Viewer.Client
         {
             // The icon depends on mousePressed, so MouseDown and MouseUp change the flag before
             // calling UpdateCursor.
+#if SILVERLIGHT
             return this.mousePressed ? "/GarteTo.ReportingServices.Viewer.Client;component/Resources/Images/PanningM32.png" : "/GarteTo.ReportingServices.Viewer.Client;component/Resources/Images/Panning32.png";
+#else
+            return this.mousePressed ? "/GarteTo.ReportingServices.Viewer.WPF;component/Resources/Images/PanningM32.png" : "/GarteTo.ReportingServices.Viewer.WPF;component/Resources/Images/Panning32.png";
+#endif
         }
 
-        protected override Cursor GetSystemCursor()
+        protected override System.Windows.Input.Cursor GetSystemCursor()
         {
             return Cursors.Arrow;
         }

@@ -3,8 +3,11 @@ using System.Windows.Input;
 using System.Windows.Controls;
 using System;
 
-
+#if SILVERLIGHT
 namespace GarteTo.ReportingServices.Viewer.Client
+#else
+namespace GarteTo.ReportingServices.Viewer.WPF
+#endif
 {
     public class RegionZoomTool : StandardTool
     {
@@ -25,7 +28,11 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
         protected override string GetIconResourceName()
         {
+#if SILVERLIGHT
             return "/GarteTo.ReportingServices.Viewer.Client;component/Resources/Images/RegionZoomEnabled32.png";
+#else
+            return "/GarteTo.ReportingServices.Viewer.WPF;component/Resources/Images/RegionZoomEnabled32.png";
+#endif
         }
 
         protected override bool HasSystemCursor()

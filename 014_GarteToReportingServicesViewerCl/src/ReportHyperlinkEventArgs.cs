@@ -1,7 +1,10 @@
 using System;
-using System.Windows.Browser;
 
+#if SILVERLIGHT
 namespace GarteTo.ReportingServices.Viewer.Client
+#else
+namespace GarteTo.ReportingServices.Viewer.WPF
+#endif
 {
     /// <summary>The class that contains dats about report hyperlink event arguments</summary>
     public class ReportHyperlinkEventArgs : EventArgs

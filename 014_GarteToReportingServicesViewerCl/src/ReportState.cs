@@ -1,6 +1,12 @@
+#if SILVERLIGHT
 using GarteTo.ReportingServices.Viewer.Client.ReportService;
 
 namespace GarteTo.ReportingServices.Viewer.Client
+#else
+using GarteTo.ReportingServices.Viewer.Core;
+
+namespace GarteTo.ReportingServices.Viewer.WPF
+#endif
 {
 	/// <summary>
 	/// Pairs a view model with the execution info it belongs to. The values are set only by the

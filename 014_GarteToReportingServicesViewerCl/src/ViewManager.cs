@@ -1,11 +1,17 @@
 using System.Collections.Generic;
 using System.Windows.Media.Animation;
 using System;
+
+#if SILVERLIGHT
 using GarteTo.ReportingServices.Viewer.Client.Fonts;
 using GarteTo.ReportingServices.Viewer.Client.Localization;
 
-
 namespace GarteTo.ReportingServices.Viewer.Client
+#else
+using GarteTo.ReportingServices.Viewer.WPF.Localization;
+
+namespace GarteTo.ReportingServices.Viewer.WPF
+#endif
 {
     /// <summary>
     /// Holds the active tool and view model, back/forward view history, the single running
@@ -76,6 +82,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
             }
         }
 
+#if SILVERLIGHT
         public FontsManager FontsManager
         {
             get
@@ -83,6 +90,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
                 return this.documentManager.FontsManager;
             }
         }
+#endif
 
 
         public void UpdateView(bool useAnimation)
@@ -328,6 +336,23 @@ namespace GarteTo.ReportingServices.Viewer.Client
         internal void RememberPageModel(PageModel pageModel)
         {
             _pageModel = pageModel;
+        }
+
+        /// <summary>
+        /// Points the history's states of an execution the server has lost at the one that replaced it.
+        /// </summary>
+        internal void RefreshExecutionToHistory(string oldExecution, string newExecution)
+        {
+            foreach (Stack<ReportState> stack in new[] { backwardStack, forwardStack })
+            {
+                foreach (ReportState state in stack)
+                {
+                    if (state.ReportExecutionInfo != null && state.ReportExecutionInfo.ExecutionID == oldExecution)
+                    {
+                        state.ReportExecutionInfo.ExecutionID = newExecution;
+                    }
+                }
+            }
         }
 
         public bool CanBackward

@@ -1,11 +1,20 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
+
+#if SILVERLIGHT
 using GarteTo.ReportingServices.Viewer.Client.Utils;
 using GarteTo.ReportingServices.Viewer.Client.ReportService;
 
-
 namespace GarteTo.ReportingServices.Viewer.Client
+#else
+using GarteTo.ReportingServices.Viewer.WPF.Utils;
+using GarteTo.ReportingServices.Viewer.Core;
+// The WPF viewer keeps a hit's place on the page in ExtendedSearchResult.
+using SearchResult = GarteTo.ReportingServices.Viewer.WPF.ExtendedSearchResult;
+
+namespace GarteTo.ReportingServices.Viewer.WPF
+#endif
 {
 	/// <summary>
 	/// Base for a report view state. Concrete models hold page, zoom and scroll position, and the
@@ -131,6 +140,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
 		public abstract void EnsureToggleItemVisible();
 		public abstract ReportRegion MakeClientSideToggleItemSearch(string toggleItemId, ReportRegion toggleItemRegion);
 	}
+#if SILVERLIGHT
 
 	/// <summary>
 	/// Base for views without a report document. The page is always 0, the scale is always 1.0,
@@ -374,4 +384,5 @@ namespace GarteTo.ReportingServices.Viewer.Client
 			instance.SetBinding(NoReportPresenter.TextProperty, textBinding);
 		}
 	}
+#endif
 }

@@ -1,4 +1,8 @@
+#if SILVERLIGHT
 namespace GarteTo.ReportingServices.Viewer.Client
+#else
+namespace GarteTo.ReportingServices.Viewer.WPF
+#endif
 {
 	using System.Windows;
 	using System.Windows.Input;
@@ -34,10 +38,14 @@ namespace GarteTo.ReportingServices.Viewer.Client
 		/// <returns>Icon resource name.</returns>
 		protected override string GetIconResourceName()
 		{
+#if SILVERLIGHT
 			return "/GarteTo.ReportingServices.Viewer.Client;component/Resources/Images/Waiting32.png";
+#else
+			return "/GarteTo.ReportingServices.Viewer.WPF;component/Resources/Images/Waiting32.png";
+#endif
 		}
 
-		protected override Cursor GetSystemCursor()
+		protected override System.Windows.Input.Cursor GetSystemCursor()
 		{
 			return Cursors.Wait;
 		}

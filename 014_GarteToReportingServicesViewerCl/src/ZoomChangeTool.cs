@@ -1,6 +1,10 @@
 using System.Windows.Input;
 
+#if SILVERLIGHT
 namespace GarteTo.ReportingServices.Viewer.Client
+#else
+namespace GarteTo.ReportingServices.Viewer.WPF
+#endif
 {
     /// <summary>
     /// Click-to-zoom tool; each click scales the current zoom by (1 + factor) around the click

@@ -1,4 +1,8 @@
+#if SILVERLIGHT
 namespace GarteTo.ReportingServices.Viewer.Client
+#else
+namespace GarteTo.ReportingServices.Viewer.WPF
+#endif
 {
     public sealed class ZoomInTool : ZoomChangeTool
     {
@@ -16,7 +20,11 @@ namespace GarteTo.ReportingServices.Viewer.Client
         /// </summary>
         protected override string GetIconResourceName()
         {
+#if SILVERLIGHT
             return "/GarteTo.ReportingServices.Viewer.Client;component/Resources/Images/ZoomInEnabled32.png";
+#else
+            return "/GarteTo.ReportingServices.Viewer.WPF;component/Resources/Images/ZoomInEnabled32.png";
+#endif
         }
 
         protected override bool HasSystemCursor()

@@ -1,7 +1,10 @@
 using System.Windows;
 
-
+#if SILVERLIGHT
 namespace GarteTo.ReportingServices.Viewer.Client
+#else
+namespace GarteTo.ReportingServices.Viewer.WPF
+#endif
 {
     public sealed class ZoomOutTool : ZoomChangeTool
     {
@@ -17,7 +20,11 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
         protected override string GetIconResourceName()
         {
+#if SILVERLIGHT
             return "/GarteTo.ReportingServices.Viewer.Client;component/Resources/Images/ZoomOutEnabled32.png";
+#else
+            return "/GarteTo.ReportingServices.Viewer.WPF;component/Resources/Images/ZoomOutEnabled32.png";
+#endif
         }
 
         protected override bool HasSystemCursor()

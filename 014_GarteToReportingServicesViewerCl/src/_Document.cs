@@ -5,9 +5,13 @@ using System.Windows.Controls;
 using System.Windows.Markup;
 using System.Windows;
 
+#if SILVERLIGHT
 using GarteTo.ReportingServices.Viewer.Client;
 
 namespace GarteTo.ReportingServices.Viewer.Client
+#else
+namespace GarteTo.ReportingServices.Viewer.WPF
+#endif
 {
     /// <summary>
     /// Класс документа
@@ -79,6 +83,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
         public double MarginRight { get; set; }
 
     }
+#if SILVERLIGHT
 
     /// <summary>
     /// Класс документа для печати, формируется без ссылок на объекты, участвующие в формировании документа для просмотра
@@ -103,4 +108,5 @@ namespace GarteTo.ReportingServices.Viewer.Client
         /// </summary>
         public IList<PrintPage> PrintPages { get; private set; }
     }
+#endif
 }

@@ -40,5 +40,11 @@ namespace GarteTo.ReportingServices.Viewer.Core
 
         [DataMember]
         public ValidValue[] ValidValues { get; set; }
+
+        /// <summary>
+        /// Whether the viewer's parameters panel shows the parameter; a viewer's handler may hide it.
+        /// </summary>
+        [DataMember]
+        public bool Visibility { get; set; }
     }
 }

@@ -13,6 +13,11 @@ namespace GarteTo.ReportingServices.Viewer.Core
         /// <summary>
         /// Backward
         /// </summary>
-        Backward
+        Backward,
+
+        /// <summary>
+        /// The WPF viewer's name for Forward
+        /// </summary>
+        Next = Forward
     }
 }

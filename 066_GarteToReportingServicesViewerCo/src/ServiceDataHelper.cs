@@ -106,7 +106,8 @@ namespace GarteTo.ReportingServices.Viewer.Core
 				PromptUser = parameter.PromptUser,
 				State = (ParameterStateEnum)System.Enum.Parse(typeof(ParameterStateEnum), parameter.State.ToString()),
 				Type = (ParameterTypeEnum)System.Enum.Parse(typeof(ParameterTypeEnum), parameter.Type.ToString()),
-				ValidValues = parameter.ValidValues == null ? null : parameter.ValidValues.Select(v => new ValidValue { Label = v.Label, Value = v.Value }).ToArray()
+				ValidValues = parameter.ValidValues == null ? null : parameter.ValidValues.Select(v => new ValidValue { Label = v.Label, Value = v.Value }).ToArray(),
+				Visibility = true
 			};
 		}
 	}

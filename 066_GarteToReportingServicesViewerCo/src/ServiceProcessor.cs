@@ -4,6 +4,7 @@ using System.Linq;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Xml.Serialization;
@@ -256,13 +257,78 @@ namespace GarteTo.ReportingServices.Viewer.Core
         /// </summary>
         public DrillThroughInfo GetDrillThroughInfo(FullRequestParameters parameters, string executionID, string drillThroughId, string culture)
         {
-            string id = RenderWithCultureInfoFullRequest(parameters);
+            return new DrillThroughInfo { ExecutionInformation = LoadDrillthroughTargetFullRequest(parameters, drillThroughId), DrillThroughId = drillThroughId };
+        }
+
+        /// <summary>
+        /// Starts an execution of the report that the rendered execution's drill-through item leads to.
+        /// </summary>
+        public ReportExecutionInfo LoadDrillthroughTarget(string id, string drillThroughId, string culture)
+        {
             using (ReportExecutionService service = CreateService(id))
             {
                 ReportExecutionInfo target = ServiceDataHelper.GetExecutionInfo(service.LoadDrillthroughTarget2(drillThroughId));
                 ReplaceExecutionInCache(target.ExecutionID, new ExecutionCacheObject(target.ExecutionID, target.ReportName, target.HistoryID));
-                return new DrillThroughInfo { ExecutionInformation = target, DrillThroughId = drillThroughId };
+                return target;
             }
+        }
+
+        /// <summary>
+        /// Renders the full request's execution, whose drill-through items exist only once it is rendered, and opens the target.
+        /// </summary>
+        public ReportExecutionInfo LoadDrillthroughTargetFullRequest(FullRequestParameters parameters, string drillThroughId)
+        {
+            return LoadDrillthroughTarget(RenderWithCultureInfoFullRequest(parameters), drillThroughId, parameters.Culture);
+        }
+
+        /// <summary>
+        /// Renders the execution's pages through the report server's image extension as one TIFF, a frame a
+        /// page, at the settings' page size, margins and resolution.
+        /// </summary>
+        public byte[] GetPrintableImageSet(string id, PrintSettings settings)
+        {
+            DeviceInfoBuilder deviceInfo = new DeviceInfoBuilder();
+            deviceInfo["OutputFormat"] = "TIFF";
+            deviceInfo["DpiX"] = settings.Dpi.ToString();
+            deviceInfo["DpiY"] = settings.Dpi.ToString();
+            deviceInfo["PageWidth"] = ToInches(settings.PageWidth);
+            deviceInfo["PageHeight"] = ToInches(settings.PageHeight);
+            deviceInfo["MarginLeft"] = ToInches(settings.PageLeftMargin);
+            deviceInfo["MarginTop"] = ToInches(settings.PageTopMargin);
+            deviceInfo["MarginRight"] = ToInches(settings.PageRightMargin);
+            deviceInfo["MarginBottom"] = ToInches(settings.PageBottomMargin);
+
+            string extension, mimeType, encoding;
+            Warning[] warnings;
+            string[] streamIds;
+            using (ReportExecutionService service = CreateService(id))
+            {
+                return service.Render("IMAGE", deviceInfo.ToString(), out extension, out mimeType, out encoding, out warnings, out streamIds);
+            }
+        }
+
+        public byte[] GetPrintableImageSetFullRequest(string reportName, string historyId, string userLanguage, out string executionID, ReportDataSourceCredential[] credentials,
+            ReportParameterValue[] parametersValues, string parametersLanguage, string culture, PrintSettings settings)
+        {
+            executionID = SetParametersFullRequest(new FullRequestParameters
+            {
+                ReportName = reportName,
+                HistoryId = historyId,
+                UserLanguage = userLanguage,
+                DataSourceCredentials = credentials,
+                ReportParameterValues = parametersValues,
+                ParametersLanguage = parametersLanguage,
+                Culture = culture
+            }).ExecutionID;
+            return GetPrintableImageSet(executionID, settings);
+        }
+
+        /// <summary>
+        /// A length in 1/96 inch as the report server's device info writes it.
+        /// </summary>
+        private static string ToInches(double value)
+        {
+            return (value / 96).ToString(CultureInfo.InvariantCulture) + "in";
         }
 
         #endregion
@@ -270,12 +336,17 @@ namespace GarteTo.ReportingServices.Viewer.Core
         #region Interactivity
 
         /// <summary>
-        /// Searches the execution's pages from the start location (or the first page) to the last.
+        /// Searches the execution's pages from the start location (or the first page) to its end page or the last;
+        /// pages are indexed from 0, as the viewers index them.
         /// </summary>
         public SearchResult Find(string id, string userLanguage, FindOptions findOptions, ExecutionCacheObject executionCacheObject)
         {
             int pages = GetDocument(id, userLanguage, executionCacheObject).Pages.Count;
             int start = findOptions.FromBegining || findOptions.StartLocation == null ? 1 : findOptions.StartLocation.PageIndex + 1;
+            if (findOptions.StartLocation != null && findOptions.StartLocation.EndPageIndex >= 0)
+            {
+                pages = Math.Min(pages, findOptions.StartLocation.EndPageIndex + 1);
+            }
             using (ReportExecutionService service = CreateService(id))
             {
                 int page = start > pages ? 0 : service.FindString(start, pages, findOptions.FindText);
@@ -284,7 +355,8 @@ namespace GarteTo.ReportingServices.Viewer.Core
                     FindText = findOptions.FindText,
                     Direction = findOptions.Direction,
                     FromBegining = findOptions.FromBegining,
-                    PageIndex = page,
+                    PageIndex = page > 0 ? page - 1 : start - 1,
+                    EndPageIndex = -1,
                     TextFound = page > 0
                 };
             }

@@ -26,6 +26,19 @@ namespace GarteTo.ReportingServices.Viewer.Core
         [XSerializable]
         public byte[] CompresedXamlPage { get; set; }
 
+        /// <summary>
+        /// The page's XAML, once DecompressXaml has unpacked it; it does not travel.
+        /// </summary>
+        public string UncompressedXamlPage { get; set; }
+
         #endregion Public Properties
+
+        /// <summary>
+        /// Unpacks CompresedXamlPage into UncompressedXamlPage.
+        /// </summary>
+        public void DecompressXaml()
+        {
+            UncompressedXamlPage = Packaging.UnpackErrorPackage(new System.IO.MemoryStream(CompresedXamlPage));
+        }
     }
 }

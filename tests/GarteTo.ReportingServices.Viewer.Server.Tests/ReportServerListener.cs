@@ -34,6 +34,9 @@ namespace GarteTo.ReportingServices.Viewer.Server.Tests
 		/// <summary>Execution ids the server has forgotten.</summary>
 		public readonly List<string> ExpiredExecutions = new List<string>();
 
+		/// <summary>The report each drill-through item of the document leads to.</summary>
+		public readonly Dictionary<string, string> DrillthroughTargets = new Dictionary<string, string>();
+
 		public ReportServerListener()
 			: this(Prefix)
 		{
@@ -90,7 +93,7 @@ namespace GarteTo.ReportingServices.Viewer.Server.Tests
 				}
 				else
 				{
-					body = Answer(operation, ns);
+					body = Answer(operation, ns, header == null ? null : header.InnerText);
 				}
 
 				byte[] bytes = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body>" + body + "</soap:Body></soap:Envelope>");
@@ -102,10 +105,30 @@ namespace GarteTo.ReportingServices.Viewer.Server.Tests
 			}
 		}
 
-		private string Answer(XmlElement operation, XmlNamespaceManager ns)
+		private string Answer(XmlElement operation, XmlNamespaceManager ns, string executionId)
 		{
 			switch (operation.LocalName)
 			{
+				case "SetExecutionParameters":
+					return "<SetExecutionParametersResponse xmlns=\"" + Ns + "\"><executionInfo><NumPages>0</NumPages><ExecutionID>" + executionId
+						+ "</ExecutionID></executionInfo></SetExecutionParametersResponse>";
+				case "FindString":
+					// The first page from StartPage to EndPage (numbered from 1) whose words hold the text.
+					string text = operation.SelectSingleNode("r:FindValue", ns).InnerText.ToUpper();
+					int found = 0;
+					int end = int.Parse(operation.SelectSingleNode("r:EndPage", ns).InnerText);
+					for (int page = int.Parse(operation.SelectSingleNode("r:StartPage", ns).InnerText); found == 0 && page <= end; page++)
+					{
+						if (Array.IndexOf(Document.FindDictionary.Keys, page - 1) >= 0 && Array.Exists(Document.FindDictionary[page - 1].Keys, word => word.Contains(text)))
+						{
+							found = page;
+						}
+					}
+					return "<FindStringResponse xmlns=\"" + Ns + "\"><PageNumber>" + found + "</PageNumber></FindStringResponse>";
+				case "LoadDrillthroughTarget2":
+					string target = DrillthroughTargets[operation.SelectSingleNode("r:DrillthroughID", ns).InnerText];
+					return "<LoadDrillthroughTarget2Response xmlns=\"" + Ns + "\"><ExecutionInfo><NumPages>0</NumPages><ExecutionID>exec-" + Interlocked.Increment(ref _executions)
+						+ "</ExecutionID><ReportPath>" + target + "</ReportPath></ExecutionInfo></LoadDrillthroughTarget2Response>";
 				case "LoadReport":
 					string id = "exec-" + Interlocked.Increment(ref _executions);
 					string report = operation.SelectSingleNode("r:Report", ns).InnerText;

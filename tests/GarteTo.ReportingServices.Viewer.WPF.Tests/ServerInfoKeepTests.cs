@@ -4,6 +4,8 @@ using Xunit;
 
 namespace GarteTo.ReportingServices.Viewer.WPF.Tests
 {
+	using Document = GarteTo.ReportingServices.Viewer.Core.Document;
+
 	public class ServerInfoKeepTests
 	{
 		// The local processor keeps the last five documents; the one read most recently survives

@@ -6,6 +6,8 @@ using System.Runtime.CompilerServices;
 
 namespace GarteTo.ReportingServices.Viewer.WPF.Communications
 {
+	using Document = GarteTo.ReportingServices.Viewer.Core.Document;
+
 	/// <summary>
 	/// Reporting Services service processor that keeps documents and executions in a local cache.
 	/// </summary>

@@ -3,7 +3,11 @@ using System.Windows.Controls;
 using System.Windows.Markup;
 using System.Windows.Media;
 
+#if SILVERLIGHT
 namespace GarteTo.ReportingServices.Viewer.Client.Extenders
+#else
+namespace GarteTo.ReportingServices.Viewer.WPF.Extenders
+#endif
 {
     /// <summary>
     /// Child is the XAML content property, so an element written inside the tag becomes the rotated
@@ -40,8 +44,13 @@ namespace GarteTo.ReportingServices.Viewer.Client.Extenders
         public RotatableContainer()
         {
             IsTabStop = false;
+#if SILVERLIGHT
             string xaml = @"<ControlTemplate xmlns='http://schemas.microsoft.com/client/2007' xmlns:x='http://schemas.microsoft.com/winfx/2006/xaml' xmlns:extender='clr-namespace:GarteTo.ReportingServices.Viewer.Client.Extenders;assembly=GarteTo.ReportingServices.Viewer.Client'><Grid x:Name='LayoutRoot' extender:RotatableContainer.IsRotatableControl=""True""><Grid.RenderTransform><RotateTransform x:Name='RotateTransform'/></Grid.RenderTransform></Grid></ControlTemplate>";
             Template = (ControlTemplate)XamlReader.Load(xaml);
+#else
+            string xaml = @"<ControlTemplate xmlns='http://schemas.microsoft.com/winfx/2006/xaml/presentation' xmlns:x='http://schemas.microsoft.com/winfx/2006/xaml' xmlns:extender='clr-namespace:GarteTo.ReportingServices.Viewer.WPF.Extenders;assembly=GarteTo.ReportingServices.Viewer.WPF'><Grid x:Name='LayoutRoot' extender:RotatableContainer.IsRotatableControl=""True""><Grid.RenderTransform><RotateTransform x:Name='RotateTransform'/></Grid.RenderTransform></Grid></ControlTemplate>";
+            Template = (ControlTemplate)XamlReader.Parse(xaml);
+#endif
 
             // LayoutUpdated drives the second measure pass that uses the child's actual size.
             LayoutUpdated += HandleLayoutUpdated;

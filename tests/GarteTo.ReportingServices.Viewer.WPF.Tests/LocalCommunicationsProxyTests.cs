@@ -1,0 +1,197 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Text;
+using System.Threading;
+using System.Xml;
+using GarteTo.ReportingServices.Viewer.Core;
+using GarteTo.ReportingServices.Viewer.ExtensionLink;
+using GarteTo.ReportingServices.Viewer.Server.Tests;
+using GarteTo.ReportingServices.Viewer.WPF.Communications;
+using GarteTo.ReportingServices.Viewer.WPF.Utils;
+using Xunit;
+
+namespace GarteTo.ReportingServices.Viewer.WPF.Tests
+{
+	/// <summary>
+	/// The viewer's requests as its document manager makes them, through the proxy to the stand-in report server.
+	/// </summary>
+	public class LocalCommunicationsProxyTests : IDisposable
+	{
+		private const string FirstPage = "<TextBlock Text='Sales' />";
+
+		private readonly ReportServerListener _server;
+		private readonly LocalCommunicationsProxy _proxy;
+
+		public LocalCommunicationsProxyTests()
+		{
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			string prefix = "http://127.0.0.1:" + port + "/ReportServer/";
+			_server = new ReportServerListener(prefix);
+
+			DocumentEx document = new DocumentEx("Sales", 816f, 1056f);
+			document.Pages[0] = new PageInfoEx { DocumentId = document.DocumentId, PageNumber = 0, XamlPage = Encoding.UTF8.GetBytes(FirstPage) };
+			document.Pages[1] = new PageInfoEx { DocumentId = document.DocumentId, PageNumber = 1, XamlPage = Encoding.UTF8.GetBytes("<TextBlock Text='Total' />") };
+			document.FindDictionary[0] = new SerializeableDictionary<string, int>();
+			document.FindDictionary[0]["SALES"] = 1;
+			document.FindDictionary[1] = new SerializeableDictionary<string, int>();
+			document.FindDictionary[1]["TOTAL"] = 1;
+			_server.Document = document;
+			_server.DrillthroughTargets["dt1"] = "/Sales/Details";
+
+			// WPF does not load under Mono, and the proxy's constructor reads the licence state from the WPF
+			// viewer control's class: the proxy gets the processor that constructor makes, unlicensed.
+			LocalServiceProcessor processor = new LocalServiceProcessor(true);
+			processor.ConnectionSettings.SerivceUrl = prefix + "ReportExecution2005.asmx";
+			processor.ConnectionSettings.Timeout = 20000;
+			processor.ThumbnailSize = new ThumbnailSize(90, 120);
+			_proxy = (LocalCommunicationsProxy)FormatterServices.GetUninitializedObject(typeof(LocalCommunicationsProxy));
+			SetField("_serviceProcessor", processor);
+			SetField("_logger", new LoggerProxy());
+		}
+
+		private void SetField(string name, object value)
+		{
+			typeof(LocalCommunicationsProxy).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(_proxy, value);
+		}
+
+		public void Dispose()
+		{
+			_server.Dispose();
+		}
+
+		/// <summary>
+		/// Starts the request and waits for its callback; the request must succeed.
+		/// </summary>
+		private static T Call<T>(Action<Action<T, Exception>> request)
+		{
+			T result = default(T);
+			Exception error = null;
+			ManualResetEvent done = new ManualResetEvent(false);
+			request((value, exception) =>
+			{
+				result = value;
+				error = exception;
+				done.Set();
+			});
+			Assert.True(done.WaitOne(30000));
+			Assert.Null(error);
+			return result;
+		}
+
+		private RequestCommonInfo Open()
+		{
+			ReportExecutionInfo execution = Call<ReportExecutionInfo>(callBack => _proxy.LoadReportAsync("/Sales", null, "en-US", null, callBack));
+			RequestCommonInfo info = new RequestCommonInfo { ExecutionID = execution.ExecutionID, ReportName = "/Sales", UserLanguage = "en-US", Culture = "en-US", XDpi = 96, YDpi = 96 };
+			Call<object>(callBack => _proxy.RenderWithCultureInfoAsync(info, exception => callBack(null, exception)));
+			return info;
+		}
+
+		private string DeviceInfo(string element)
+		{
+			XmlDocument deviceInfo = new XmlDocument();
+			deviceInfo.LoadXml(_server.Requests.Last(r => r.Key == "Render").Value.GetElementsByTagName("DeviceInfo")[0].InnerText);
+			return deviceInfo.DocumentElement[element].InnerText;
+		}
+
+		[Fact]
+		public void ReportIsLoadedGivenItsParametersRenderedOnceAndServedByUnzippedPages()
+		{
+			ReportExecutionInfo execution = Call<ReportExecutionInfo>(callBack => _proxy.LoadReportAsync("/Sales", null, "en-US", null, callBack));
+			RequestCommonInfo info = new RequestCommonInfo
+			{
+				ExecutionID = execution.ExecutionID,
+				ReportName = "/Sales",
+				UserLanguage = "en-US",
+				Culture = "de-DE",
+				XDpi = 120,
+				YDpi = 120,
+				Parameters = new ObservableCollection<ReportParameterValue> { new ReportParameterValue { Name = "Year", Value = "2024" } }
+			};
+			Assert.Equal(execution.ExecutionID, Call<ReportExecutionInfo>(callBack => _proxy.SetParametersAsync(info, callBack)).ExecutionID);
+			Call<object>(callBack => _proxy.RenderWithCultureInfoAsync(info, exception => callBack(null, exception)));
+			DocumentInfo document = Call<DocumentInfo>(callBack => _proxy.GetDocumentInfoAsync(info, callBack));
+			PageInfo page = Call<PageInfo>(callBack => _proxy.GetPageInfoAsync(info, 0, callBack));
+
+			XmlDocument parameters = _server.Requests.Single(r => r.Key == "SetExecutionParameters").Value;
+			Assert.Equal("2024", parameters.GetElementsByTagName("Value")[0].InnerText);
+			Assert.Equal("WPF", DeviceInfo("XamlExportType"));
+			Assert.Equal("120", DeviceInfo("XDpi"));
+			Assert.Equal(1, _server.Count("Render"));
+			Assert.Equal("Sales", document.Title);
+			Assert.Equal(2, document.PagesSizes.Length);
+			Assert.Equal(FirstPage, page.UncompressedXamlPage);
+		}
+
+		[Fact]
+		public void FindCountsPagesFromZeroAndStopsAtTheStartLocationsEndPage()
+		{
+			RequestCommonInfo info = Open();
+			FindOptions fromStart = new FindOptions { FindText = "total", Direction = SearchDirectionEnum.Forward, FromBegining = true, StartLocation = new SearchResult { EndPageIndex = -1 } };
+			FindOptions firstPageOnly = new FindOptions { FindText = "total", Direction = SearchDirectionEnum.Backward, StartLocation = new SearchResult { PageIndex = 0, EndPageIndex = 0 } };
+
+			ExtendedSearchResult found = Call<ExtendedSearchResult>(callBack => _proxy.FindAsync(info, fromStart, callBack));
+			ExtendedSearchResult missed = Call<ExtendedSearchResult>(callBack => _proxy.FindAsync(info, firstPageOnly, callBack));
+
+			Assert.True(found.TextFound);
+			Assert.Equal(1, found.PageIndex);
+			Assert.Equal(SearchTypeEnum.SearchTextComplete, found.SearchType);
+			Assert.False(missed.TextFound);
+		}
+
+		[Fact]
+		public void DrillthroughOpensTheTargetReportInANewExecution()
+		{
+			RequestCommonInfo info = Open();
+
+			ReportExecutionInfo target = Call<ReportExecutionInfo>(callBack => _proxy.LoadDrillthroughTargetAsync(info, "dt1", callBack));
+
+			Assert.Equal("/Sales/Details", target.ReportName);
+			Assert.NotEqual(info.ExecutionID, target.ExecutionID);
+			Assert.Equal(info.ExecutionID, _server.Requests.Last(r => r.Key == "LoadDrillthroughTarget2").Value.GetElementsByTagName("ExecutionID")[0].InnerText);
+		}
+
+		[Fact]
+		public void ALostExecutionIsRebuiltFromTheFullRequestAndTheNewOneAnnounced()
+		{
+			RequestCommonInfo info = Open();
+			_server.ExpiredExecutions.Add(info.ExecutionID);
+			ExecutinChangedEventArgs changed = null;
+			_proxy.ExecutionChanged += (sender, e) => changed = e;
+
+			ReportExecutionInfo target = Call<ReportExecutionInfo>(callBack => _proxy.LoadDrillthroughTargetAsync(info, "dt1", callBack));
+
+			Assert.Equal("/Sales/Details", target.ReportName);
+			Assert.Equal(info.ExecutionID, changed.OldExecution);
+			Assert.NotEqual(info.ExecutionID, changed.NewExecution);
+			Assert.Equal(2, _server.Count("LoadReport"));
+			Assert.Equal(2, _server.Count("Render"));
+		}
+
+		[Fact]
+		public void PrintingRendersTheReportAsTiffOnThePrintableAreaOfTheSheet()
+		{
+			RequestCommonInfo info = Open();
+			PrintSettings settings = new PrintSettings { PageWidth = 816, PageHeight = 1056, PageLeftMargin = 24, PageRightMargin = 24, PageTopMargin = 48, PageBottomMargin = 48, Dpi = 300 };
+			settings.FixMarginsSettings(96, 96, 96, 24);
+
+			byte[] image = Call<byte[]>(callBack => _proxy.GetPrintableImageSetAsync(info, settings, callBack));
+
+			Assert.NotEmpty(image);
+			Assert.Equal("TIFF", DeviceInfo("OutputFormat"));
+			Assert.Equal("300", DeviceInfo("DpiX"));
+			Assert.Equal("8in", DeviceInfo("PageWidth"));
+			Assert.Equal("10in", DeviceInfo("PageHeight"));
+			Assert.Equal("0.75in", DeviceInfo("MarginLeft"));
+			Assert.Equal("0.5in", DeviceInfo("MarginTop"));
+			Assert.Equal("0in", DeviceInfo("MarginBottom"));
+		}
+	}
+}
