@@ -155,7 +155,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
 		public override void EnsureToggleItemVisible()
 		{}
 
-		// Nothing to page, show or search: CanGoTo* are false, so callers do not reach these.
+		// A view without a document is not paged (CanGoTo* are false), scrolled to a region or searched.
 		public override void GoToFirstPage() { throw new NotImplementedException(); }
 		public override void GoToNextPage() { throw new NotImplementedException(); }
 		public override void GoToLastPage() { throw new NotImplementedException(); }

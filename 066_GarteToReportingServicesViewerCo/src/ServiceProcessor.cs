@@ -51,14 +51,15 @@ namespace GarteTo.ReportingServices.Viewer.Core
         }
 
         /// <summary>
-        /// Renders the page through the report server's image extension and scales it to ThumbnailSize.
+        /// Renders the page (indexed from 0, as the viewers index pages) through the report server's image
+        /// extension, which counts pages from 1, and scales it to ThumbnailSize.
         /// </summary>
         public ThumbnailInfo GetPageThumbnail(int pageNumber, string userLanguage, string id, ExecutionCacheObject executionCacheObject)
         {
             DeviceInfoBuilder deviceInfo = new DeviceInfoBuilder();
             deviceInfo["OutputFormat"] = "PNG";
-            deviceInfo["StartPage"] = pageNumber.ToString();
-            deviceInfo["EndPage"] = pageNumber.ToString();
+            deviceInfo["StartPage"] = (pageNumber + 1).ToString();
+            deviceInfo["EndPage"] = (pageNumber + 1).ToString();
 
             string extension, mimeType, encoding;
             Warning[] warnings;

@@ -113,7 +113,8 @@ namespace GarteTo.ReportingServices.Viewer.Server.Tests
 			}
 			XmlDocument deviceInfo = new XmlDocument();
 			deviceInfo.LoadXml(_server.Requests.First(r => r.Key == "Render").Value.GetElementsByTagName("DeviceInfo")[0].InnerText);
-			Assert.Equal("2", deviceInfo.DocumentElement["StartPage"].InnerText);
+			// The viewers index pages from 0, the report server counts them from 1.
+			Assert.Equal("3", deviceInfo.DocumentElement["StartPage"].InnerText);
 		}
 
 		[Fact]
