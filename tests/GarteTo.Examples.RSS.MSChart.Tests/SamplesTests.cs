@@ -1,19 +1,20 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Xml;
 using GarteTo.Examples.RSS.Core;
 using GarteTo.Examples.RSS.Core.TreeStructure;
 using GarteTo.Reporting.Components;
 using GarteTo.Reporting.Data;
+using GarteTo.Reporting.DOM;
+using GarteTo.Reporting.MSChart;
+using GarteTo.Reporting.Rendering;
 using Xunit;
 
 namespace GarteTo.Examples.RSS.MSChart.Tests
 {
 	/// <summary>
 	/// The chart samples as the samples center uses them: the catalogue, each sample's data and
-	/// the template its viewer renders. Mono's DataVisualization cannot hold chart areas or series,
-	/// so the templates are checked against the data here rather than rendered.
+	/// the template its viewer renders, with its charts bound to that data.
 	/// </summary>
 	public class SamplesTests
 	{
@@ -57,8 +58,19 @@ namespace GarteTo.Examples.RSS.MSChart.Tests
 			}
 		}
 
+		private static void FindCharts(ContainerControl container, List<MicrosoftChart> charts)
+		{
+			foreach (ReportControl control in container.Controls)
+			{
+				if (control is MicrosoftChart)
+					charts.Add((MicrosoftChart)control);
+				else if (control is ContainerControl)
+					FindCharts((ContainerControl)control, charts);
+			}
+		}
+
 		[Fact]
-		public void EverySampleTemplateBindsItsChartsToTheSampleData()
+		public void EverySampleRendersItsChartsFromTheSampleData()
 		{
 			foreach (Item item in Catalogue())
 			{
@@ -66,24 +78,30 @@ namespace GarteTo.Examples.RSS.MSChart.Tests
 				{
 					IReportControl control = (IReportControl)sample;
 					control.PrepareData();
-					InlineReportSlot slot = (InlineReportSlot)control.GetReportSlot();
-					DataNavigationManager data = new DataNavigationManager(slot.Manager.DataSources);
-					XmlDocument template = new XmlDocument();
-					template.LoadXml(slot.DocumentStream);
+					ReportSlot slot = control.GetReportSlot();
+					Document template = slot.LoadReport();
+					RenderEngine engine = new RenderEngine(null, slot.Manager, slot.Manager);
+					engine.Objects = slot.Manager.DataSources;
+					Document document = engine.RenderDocument(template);
 
-					XmlNodeList charts = template.SelectNodes("//Item[@type='GarteTo.Reporting.MSChart.MicrosoftChart']");
+					List<MicrosoftChart> charts = new List<MicrosoftChart>();
+					foreach (Page page in template.Pages)
+						FindCharts(page, charts);
 					Assert.NotEmpty(charts);
-					foreach (XmlElement chart in charts)
+					DataNavigationManager data = new DataNavigationManager(slot.Manager.DataSources);
+					foreach (MicrosoftChart chart in charts)
 					{
-						DataView rows = (DataView)data.GetNavigator(chart.GetAttribute("DataSource")).GetList();
-						Assert.NotEqual(0, rows.Count);
-						foreach (XmlElement series in chart.SelectNodes("Series/Item"))
-						{
-							Assert.True(rows.Table.Columns.Contains(series.GetAttribute("XValueMember")), item.Title);
-							foreach (string member in series.GetAttribute("YValueMembers").Split(','))
-								Assert.True(rows.Table.Columns.Contains(member), item.Title + ": " + member);
-						}
+						// Drawing the chart bound each series to its data source: a point for each row.
+						int rows = data.GetNavigator(chart.DataSource).GetList().Count;
+						Assert.NotEqual(0, rows);
+						foreach (System.Windows.Forms.DataVisualization.Charting.Series series in chart.Series)
+							Assert.True(rows == series.Points.Count, item.Title + ": " + chart.Name + " " + series.Name);
 					}
+					int pictures = 0;
+					foreach (ReportControl picture in document.Pages[0].Controls)
+						if (picture is Picture && ((Picture)picture).Image != null)
+							pictures++;
+					Assert.Equal(charts.Count, pictures);
 				}
 			}
 		}

@@ -17,13 +17,16 @@ using Charting = System.Windows.Forms.DataVisualization.Charting;
 namespace GarteTo.Reporting.MSChart.Tests
 {
 	/// <summary>
-	/// The chart control in a rendered report and its chart model in templates. Mono's
-	/// DataVisualization is a skeleton (its Chart holds no border skin, titles or legends, and its
-	/// named collections throw on Add), so a whole chart is neither saved nor drawn here: rendering
-	/// takes the control's own fallback, painting the chart control into the image.
+	/// The chart control in a rendered report, in a template saved and loaded through a report slot
+	/// and in the designer's preview, drawn by the chart library's stand-in.
 	/// </summary>
 	public class MicrosoftChartTests
 	{
+		/// <summary>
+		/// The chart's only palette colour, so the series' columns are the pixels of this colour.
+		/// </summary>
+		private static readonly Color ColumnColor = Color.FromArgb(20, 160, 60);
+
 		private static MicrosoftChart NewChart(string name, string dataSource, double x)
 		{
 			MicrosoftChart chart = new MicrosoftChart();
@@ -31,10 +34,17 @@ namespace GarteTo.Reporting.MSChart.Tests
 			chart.DataSource = dataSource;
 			chart.Location = new Vector(x, 20);
 			chart.Size = new Vector(600, 300);
+			chart.PaletteCustomColors = new Color[] { ColumnColor };
+			chart.ChartAreas.Add(new GarteTo.Reporting.MSChart.ChartModel.ChartArea("Area1"));
+			Series series = new Series("Values");
+			series.ChartArea = "Area1";
+			series.XValueMember = "Name";
+			series.YValueMembers = "Value";
+			chart.Series.Add(series);
 			return chart;
 		}
 
-		private static Document Render(params MicrosoftChart[] charts)
+		private static Document Template(params MicrosoftChart[] charts)
 		{
 			Document template = new Document();
 			template.Name = "report";
@@ -47,7 +57,11 @@ namespace GarteTo.Reporting.MSChart.Tests
 			foreach (MicrosoftChart chart in charts)
 				header.Controls.Add(chart);
 			page.Controls.Add(header);
+			return template;
+		}
 
+		private static ReportManager Manager()
+		{
 			ReportManager manager = ReportManager.CreateUnlicensedReportManager();
 			DataTable items = new DataTable("Items");
 			items.Columns.Add("Name", typeof(string));
@@ -55,13 +69,42 @@ namespace GarteTo.Reporting.MSChart.Tests
 			items.Rows.Add("a", 1.0);
 			items.Rows.Add("b", 2.0);
 			manager.DataSources.Add("Items", items);
+			return manager;
+		}
+
+		private static Document Render(params MicrosoftChart[] charts)
+		{
+			ReportManager manager = Manager();
 			RenderEngine engine = new RenderEngine(null, manager, manager);
 			engine.Objects = manager.DataSources;
-			return engine.RenderDocument(template);
+			return engine.RenderDocument(Template(charts));
+		}
+
+		/// <summary>
+		/// The heights, in pixels, of the columns drawn in the column colour, from left to right.
+		/// </summary>
+		private static System.Collections.Generic.List<int> ColumnHeights(Image image)
+		{
+			Bitmap bitmap = new Bitmap(image);
+			System.Collections.Generic.List<int> heights = new System.Collections.Generic.List<int>();
+			int last = 0;
+			for (int x = 0; x < bitmap.Width; x++)
+			{
+				int height = 0;
+				for (int y = 0; y < bitmap.Height; y++)
+					if (bitmap.GetPixel(x, y).ToArgb() == ColumnColor.ToArgb())
+						height++;
+				if (height > 0 && last == 0)
+					heights.Add(height);
+				else if (height > 0)
+					heights[heights.Count - 1] = Math.Max(heights[heights.Count - 1], height);
+				last = height;
+			}
+			return heights;
 		}
 
 		[Fact]
-		public void ChartRendersAsPictureOfItsSizeAtItsPlace()
+		public void ChartRendersItsDataAsPictureOfItsSizeAtItsPlace()
 		{
 			Document document = Render(NewChart("bound", "Items", 50), NewChart("unbound", "", 1000));
 
@@ -72,12 +115,62 @@ namespace GarteTo.Reporting.MSChart.Tests
 				if (picture == null)
 					continue;
 				pictures++;
-				Assert.Equal(picture.Name == "bound" ? 50 : 1000, picture.Location.X, 3);
+				bool bound = picture.Name == "bound";
+				Assert.Equal(bound ? 50 : 1000, picture.Location.X, 3);
 				Assert.Equal(new Vector(600, 300), picture.Size);
-				// The image has the element's size in screen pixels.
-				Assert.Equal(new Size((int)(600 / Unit.Pixel.K), (int)(300 / Unit.Pixel.K)), picture.Image.Size);
+				// The image has the element's size in screen pixels, drawn at 300 dpi.
+				int width = (int)(600 / Unit.Pixel.K), height = (int)(300 / Unit.Pixel.K);
+				Assert.Equal(new Size(Convert.ToInt32(width * 300 / 96f), Convert.ToInt32(height * 300 / 96f)), picture.Image.Size);
+				System.Collections.Generic.List<int> columns = ColumnHeights(picture.Image);
+				if (!bound)
+					Assert.Empty(columns);
+				else
+				{
+					// "a" is 1 and "b" is 2: two columns, the second twice as high.
+					Assert.Equal(2, columns.Count);
+					Assert.InRange(columns[1] / (double)columns[0], 1.9, 2.1);
+				}
 			}
 			Assert.Equal(2, pictures);
+		}
+
+		[Fact]
+		public void TemplateWithChartSavesAndReloadsThroughReportSlot()
+		{
+			MicrosoftChart chart = NewChart("chart", "Items", 50);
+			chart.BorderSkin.SkinStyle = Charting.BorderSkinStyle.Emboss;
+			chart.Titles.Add(new Title("Sales"));
+			InlineReportSlot saved = new InlineReportSlot();
+			saved.SaveReport(Template(chart));
+
+			InlineReportSlot slot = new InlineReportSlot();
+			slot.DocumentStream = saved.DocumentStream;
+			ReportManager manager = Manager();
+			manager.Reports.Add(slot);
+			MicrosoftChart loaded = (MicrosoftChart)((Header)slot.LoadReport().Pages[0].Controls[0]).Controls[0];
+			Document document = slot.RenderDocument();
+
+			Assert.Equal(Charting.BorderSkinStyle.Emboss, loaded.BorderSkin.SkinStyle);
+			Assert.Equal("Sales", loaded.Titles[0].Text);
+			Assert.Equal("Area1", loaded.ChartAreas[0].Name);
+			Assert.Equal("Value", loaded.Series[0].YValueMembers);
+			Picture picture = (Picture)document.Pages[0].Controls[0];
+			Assert.Equal(2, ColumnHeights(picture.Image).Count);
+		}
+
+		[Fact]
+		public void DesignerPreviewDrawsACopyOfTheChartWithPreviewData()
+		{
+			// Without a document the chart is in design mode: a copy made through the chart
+			// serializer is bound to random preview values and drawn at 96 dpi.
+			MicrosoftChart chart = NewChart("chart", "Items", 0);
+			using (Bitmap bitmap = new Bitmap(600, 300))
+			using (Graphics graphics = Graphics.FromImage(bitmap))
+			{
+				chart.Paint(new PaintArguments(graphics, new VectorRectangle(0, 0, 600, 300)));
+				Assert.NotEmpty(ColumnHeights(bitmap));
+			}
+			Assert.Empty(chart.Series[0].Points);
 		}
 
 		[Fact]
