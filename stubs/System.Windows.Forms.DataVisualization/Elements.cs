@@ -39,6 +39,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 		/// <summary>
 		/// Gets or sets the element's name.
 		/// </summary>
+		[DefaultValue("")]
 		public virtual string Name
 		{
 			get { return name; }
