@@ -330,8 +330,7 @@ namespace GarteTo.Reporting.MSChart
                     new Type[] { typeof(Charting.RectangleAnnotation), typeof(ChartModel.RectangleAnnotation)},
                     new Type[] { typeof(Charting.EllipseAnnotation), typeof(ChartModel.EllipseAnnotation)},
                     new Type[] { typeof(Charting.Border3DAnnotation), typeof(ChartModel.Border3DAnnotation) })]
-        // Not in the build until AnnotationUniqueController builds (it needs the designer's DesignerCollectionEditor):
-        // [CustomUniqueControl(typeof(AnnotationUniqueController))]
+        [CustomUniqueControl(typeof(AnnotationUniqueController))]
         public Charting.AnnotationCollection Annotations
         {
             get

@@ -10,6 +10,7 @@ using GarteTo.Reporting.Data.Groupping;
 using GarteTo.Reporting.Data.Olap;
 using GarteTo.Reporting.DOM.Attributes;
 using GarteTo.Reporting.Rendering;
+using SortOrder = GarteTo.Reporting.Data.Groupping.SortOrder;
 
 namespace GarteTo.Reporting.DOM
 {

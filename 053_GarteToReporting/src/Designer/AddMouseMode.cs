@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 using GarteTo.Reporting.DOM;
 using GarteTo.Framework.Drawing;
-using GarteTo.Reporting.CommandModel;
+using GarteTo.Framework.Model.CommandsModel;
 using GarteTo.Reporting.Components;
 using GarteTo.Reporting.View;
 

@@ -4,7 +4,7 @@ using GarteTo.Framework.Drawing.Design;
 using GarteTo.Reporting.Components;
 using GarteTo.Reporting.Data;
 using GarteTo.Reporting.DOM;
-using GarteTo.Reporting.CommandModel;
+using GarteTo.Framework.Model.CommandsModel;
 
 namespace GarteTo.Reporting.Designer
 {

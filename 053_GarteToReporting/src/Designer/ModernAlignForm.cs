@@ -7,7 +7,7 @@ using GarteTo.Framework.Drawing;
 using GarteTo.Framework.Localization;
 using GarteTo.Framework.Windows.Forms.Mvp.Command;
 using GarteTo.Framework.Utilities;
-using GarteTo.Reporting.CommandModel;
+using GarteTo.Framework.Model.CommandsModel;
 using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.Designer.Services;
 using System.Drawing;

@@ -19,7 +19,7 @@ using GarteTo.Framework.ObjectModel;
 using GarteTo.Framework.Serialization;
 using GarteTo.Framework.Tree;
 using GarteTo.Framework.Windows.Forms;
-using GarteTo.Reporting.CommandModel;
+using GarteTo.Framework.Model.CommandsModel;
 using GarteTo.Reporting.Components;
 using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.Licensing;

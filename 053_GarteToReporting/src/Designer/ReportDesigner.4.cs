@@ -21,7 +21,7 @@ using GarteTo.Framework.Model;
 using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.View;
 using GarteTo.Reporting.Components;
-using GarteTo.Reporting.CommandModel;
+using GarteTo.Framework.Model.CommandsModel;
 using GarteTo.Reporting.Wizards;
 using GarteTo.Reporting.Windows.Forms;
 using GarteTo.Reporting.Licensing;

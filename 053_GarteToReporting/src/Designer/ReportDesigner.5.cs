@@ -13,7 +13,7 @@ using GarteTo.Framework.Licensing;
 using GarteTo.Framework.Localization;
 using GarteTo.Framework.Windows.Forms;
 
-using GarteTo.Reporting.CommandModel;
+using GarteTo.Framework.Model.CommandsModel;
 using GarteTo.Reporting.Designer.Actions;
 using GarteTo.Reporting.Designer.Wizard;
 using GarteTo.Reporting.Designer.HotKeys;

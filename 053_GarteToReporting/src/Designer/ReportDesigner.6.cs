@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.IO;
 
 using GarteTo.Reporting.DOM;
-using GarteTo.Reporting.CommandModel;
+using GarteTo.Framework.Model.CommandsModel;
 using GarteTo.Reporting.Designer.Tools;
 using GarteTo.Reporting.Utils;
 using GarteTo.Reporting.View;

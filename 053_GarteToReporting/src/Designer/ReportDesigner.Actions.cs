@@ -152,7 +152,7 @@ namespace GarteTo.Reporting.Designer
 
 		internal void SetPageMargins(Margins margins)
 		{
-			CommandModel.CompositeCommand cmd = new CommandModel.CompositeCommand();
+			GarteTo.Framework.Model.CommandsModel.CompositeCommand cmd = new GarteTo.Framework.Model.CommandsModel.CompositeCommand();
 			// The delegate keeps the new margins unchanged. The change is collected in cmd so it
 			// becomes one undo step.
 			assignerService.SetPropertyValue(
@@ -268,7 +268,7 @@ namespace GarteTo.Reporting.Designer
 				Document.ShowObjectBounds = !Document.ShowObjectBounds;
 				// The property is already toggled, so its current value is the new one and its
 				// negation the old. The constructor takes the new value before the old.
-				AddCommand(new CommandModel.ChangePropertyCommand(Document, "ShowObjectBounds", Document.ShowObjectBounds, !Document.ShowObjectBounds));
+				AddCommand(new GarteTo.Framework.Model.CommandsModel.ChangePropertyCommand(Document, "ShowObjectBounds", Document.ShowObjectBounds, !Document.ShowObjectBounds));
 				UpdateView();
 			}
 		}
@@ -416,7 +416,7 @@ namespace GarteTo.Reporting.Designer
 		{
 			// Paste collects its commands in a list so the whole paste is undone as a single
 			// composite step.
-			System.Collections.Generic.List<CommandModel.Command> compositeCommands = new System.Collections.Generic.List<CommandModel.Command>();
+			System.Collections.Generic.List<GarteTo.Framework.Model.CommandsModel.Command> compositeCommands = new System.Collections.Generic.List<GarteTo.Framework.Model.CommandsModel.Command>();
 			PasteFromClipboard(GetSelectContainer(), -1, compositeCommands);
 			this.AddCompositeCommand(compositeCommands);
 		}
@@ -446,7 +446,7 @@ namespace GarteTo.Reporting.Designer
 			if (Document != null)
 			{
 				Document.ShowGrid = !Document.ShowGrid;
-				AddCommand(new CommandModel.ChangePropertyCommand(Document, "ShowGrid", Document.ShowGrid, !Document.ShowGrid));
+				AddCommand(new GarteTo.Framework.Model.CommandsModel.ChangePropertyCommand(Document, "ShowGrid", Document.ShowGrid, !Document.ShowGrid));
 				UpdateView();
 			}
 		}
@@ -454,7 +454,7 @@ namespace GarteTo.Reporting.Designer
 		private void SnapToGridEvent(object sender, EventArgs e)
 		{
 			Document.SnapToGrid = !Document.SnapToGrid;
-			AddCommand(new CommandModel.ChangePropertyCommand(Document, "SnapToGrid", Document.SnapToGrid, !Document.SnapToGrid));
+			AddCommand(new GarteTo.Framework.Model.CommandsModel.ChangePropertyCommand(Document, "SnapToGrid", Document.SnapToGrid, !Document.SnapToGrid));
 			UpdateView();
 		}
 
@@ -470,7 +470,7 @@ namespace GarteTo.Reporting.Designer
 				// that moved nothing leaves no undo entry.
 				if (compositeCommnad.Commands.Count > 0)
 				{
-					AddCommand(new CommandModel.ChangePropertyCommand(this, "AutoLayoutBands", autoLayoutBands, !autoLayoutBands));
+					AddCommand(new GarteTo.Framework.Model.CommandsModel.ChangePropertyCommand(this, "AutoLayoutBands", autoLayoutBands, !autoLayoutBands));
 				}
 				EndCommand();
 				UpdateView();
@@ -519,7 +519,7 @@ namespace GarteTo.Reporting.Designer
 			// Pending property commands are collected lazily into one composite.
 			if (propsUpdate == null)
 			{
-				propsUpdate = new CommandModel.CompositeCommand();
+				propsUpdate = new GarteTo.Framework.Model.CommandsModel.CompositeCommand();
 			}
 			Reporting.DOM.ReportControl rc = component as Reporting.DOM.ReportControl;
 			propsUpdate.Commands.Add(new GarteTo.Reporting.CommandModel.BindingChangedCommand(rc, name, oldValue, newValue));
@@ -527,7 +527,7 @@ namespace GarteTo.Reporting.Designer
 		}
 
 		public void ValidateDependencyProperties(object component, string name,
-			CommandModel.CompositeCommand propsUpdate)
+			GarteTo.Framework.Model.CommandsModel.CompositeCommand propsUpdate)
 		{
 			Reporting.DOM.IDepencyProperties deppend = component as Reporting.DOM.IDepencyProperties;
 			if (deppend != null)
@@ -544,7 +544,7 @@ namespace GarteTo.Reporting.Designer
 						object val = pi.GetValue(component, null);
 						deppend.ValidateDependencyProperties(name);
 						object newVal = pi.GetValue(component, null);
-						propsUpdate.Commands.Add(new CommandModel.ChangePropertyCommand(
+						propsUpdate.Commands.Add(new GarteTo.Framework.Model.CommandsModel.ChangePropertyCommand(
 							component, deppProp, newVal, val));
 					}
 				}
@@ -594,11 +594,11 @@ namespace GarteTo.Reporting.Designer
 				{
 					if (propsUpdate == null)
 					{
-						propsUpdate = new CommandModel.CompositeCommand();
+						propsUpdate = new GarteTo.Framework.Model.CommandsModel.CompositeCommand();
 					}
 					ValidateDependencyProperties(component, name, propsUpdate);
 					// Dependent property changes are added before the property's own change.
-					propsUpdate.Commands.Add(new CommandModel.ChangePropertyCommand(component, name, newValue, oldValue));
+					propsUpdate.Commands.Add(new GarteTo.Framework.Model.CommandsModel.ChangePropertyCommand(component, name, newValue, oldValue));
 				}
 				// A new grid step re-lays out the bands, and a new master report is resolved,
 				// whether or not a name was rejected.
@@ -618,11 +618,11 @@ namespace GarteTo.Reporting.Designer
 			UpdateView();
 		}
 
-		void IReportDesignerService.AddCommand(GarteTo.Reporting.CommandModel.Command command)
+		void IReportDesignerService.AddCommand(GarteTo.Framework.Model.CommandsModel.Command command)
 		{
 			if (propsUpdate == null)
 			{
-				propsUpdate = new CommandModel.CompositeCommand();
+				propsUpdate = new GarteTo.Framework.Model.CommandsModel.CompositeCommand();
 			}
 			propsUpdate.Commands.Add(command);
 			UpdateView();

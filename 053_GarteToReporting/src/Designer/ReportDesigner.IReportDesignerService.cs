@@ -1,7 +1,7 @@
 using System;
 
 using GarteTo.Reporting.DOM;
-using GarteTo.Reporting.CommandModel;
+using GarteTo.Framework.Model.CommandsModel;
 using GarteTo.Reporting.Designer.Listeners;
 using GarteTo.Reporting.Em;
 using System.Windows.Forms;

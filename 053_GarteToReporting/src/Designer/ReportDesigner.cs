@@ -239,11 +239,11 @@ namespace GarteTo.Reporting.Designer
 		private Windows.Forms.Action snapToGridAction;
 		private Windows.Forms.Action layoutBandsAction;
 		private Windows.Forms.Action dataSourcesAction;
-		private CommandModel.CompositeCommand propsUpdate;
+		private GarteTo.Framework.Model.CommandsModel.CompositeCommand propsUpdate;
 		private bool newFile;
 		private bool saveRequired;
 		internal Components.IEditableTemplateSource reportSlot;
-		private CommandModel.CompositeCommand compositeCommnad;
+		private GarteTo.Framework.Model.CommandsModel.CompositeCommand compositeCommnad;
 		private int inCommand;
 
 		private bool _invalidateSuspended;

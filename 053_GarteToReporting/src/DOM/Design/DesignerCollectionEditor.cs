@@ -4,7 +4,7 @@ namespace GarteTo.Reporting.DOM.Design
 	using System.Collections;
 	using System.ComponentModel;
 	using GarteTo.Reporting.Designer;
-	using GarteTo.Reporting.CommandModel;
+	using GarteTo.Framework.Model.CommandsModel;
 	using System.Windows.Forms;
 	public class DesignerCollectionEditor : GarteTo.Framework.Windows.Forms.Design.CollectionEditor
 	{

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using GarteTo.Reporting.CommandModel;
+using GarteTo.Framework.Model.CommandsModel;
 using GarteTo.Reporting.Designer.Settings;
 using GarteTo.Reporting.Designer.RibbonUI.Controls;
 using GarteTo.Reporting.Designer.RibbonUI.ContextTabs;

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using GarteTo.Reporting.DOM;
-using GarteTo.Reporting.CommandModel;
+using GarteTo.Framework.Model.CommandsModel;
 using GarteTo.Framework.Drawing;
 using System.Collections.Generic;
 

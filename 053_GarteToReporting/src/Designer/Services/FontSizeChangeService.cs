@@ -3,7 +3,7 @@ using System;
 namespace GarteTo.Reporting.Designer.Services
 {
 	using GarteTo.Framework.Drawing;
-	using GarteTo.Reporting.CommandModel;
+	using GarteTo.Framework.Model.CommandsModel;
 	using GarteTo.Reporting.DOM;
 
 	/// <summary>

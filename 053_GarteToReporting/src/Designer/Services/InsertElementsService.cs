@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using GarteTo.Reporting.DOM;
-using GarteTo.Reporting.CommandModel;
+using GarteTo.Framework.Model.CommandsModel;
 
 namespace GarteTo.Reporting.Designer.Services
 {

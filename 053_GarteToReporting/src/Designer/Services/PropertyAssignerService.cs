@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Reflection;
 using GarteTo.Framework.Localization;
 using GarteTo.Framework.Logging;
-using GarteTo.Reporting.CommandModel;
+using GarteTo.Framework.Model.CommandsModel;
 using GarteTo.Reporting.DOM;
 using GarteTo.Framework.Windows.Forms;
 using GarteTo.Reporting.Designer.Actions;

@@ -1,6 +1,6 @@
 using System;
 using System.Text;
-using GarteTo.Reporting.CommandModel;
+using GarteTo.Framework.Model.CommandsModel;
 using GarteTo.Framework.Localization;
 using System.Windows.Forms;
 using GarteTo.Framework.Windows.Forms;

@@ -12,7 +12,7 @@ namespace GarteTo.Reporting.Designer.Services
 		/// </summary>
 		public void ApplyAlign(ReportDesigner designer, Direction direction, PropertyAssignerService assignService)
 		{
-			var command = new CommandModel.CompositeCommand();
+			var command = new GarteTo.Framework.Model.CommandsModel.CompositeCommand();
 
 			foreach (Reporting.DOM.ReportControl control in designer.Selection.Selection)
 			{

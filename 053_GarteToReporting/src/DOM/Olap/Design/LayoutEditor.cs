@@ -7,7 +7,7 @@ using System.Windows.Forms.Design;
 using System.Drawing.Design;
 using GarteTo.Reporting.Data.Olap;
 using GarteTo.Reporting.Data;
-using GarteTo.Reporting.CommandModel;
+using GarteTo.Framework.Model.CommandsModel;
 using GarteTo.Reporting.DOM.Olap;
 using GarteTo.Framework.Serialization;
 

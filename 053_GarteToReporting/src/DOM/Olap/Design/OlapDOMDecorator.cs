@@ -47,14 +47,14 @@ namespace GarteTo.Reporting.DOM.Olap.Design
                     {
                         // Both changes go into one composite command so a single undo restores the
                         // style sheet and the table styles together.
-                        var command = new Reporting.CommandModel.CompositeCommand();
+                        var command = new GarteTo.Framework.Model.CommandsModel.CompositeCommand();
                         // Arguments are passed as the new value followed by the old one; the old
                         // sheet is read here, before the assignment below replaces it.
-                        command.Commands.Add(new Reporting.CommandModel.ChangePropertyCommand(designerService.Document,
+                        command.Commands.Add(new GarteTo.Framework.Model.CommandsModel.ChangePropertyCommand(designerService.Document,
                             "StyleSheet", form.StyleSheet, designerService.Document.StyleSheet));
                         // Both value arguments are the table's current Styles, read before the
                         // assignment below.
-                        command.Commands.Add(new Reporting.CommandModel.ChangePropertyCommand(pivotTable,
+                        command.Commands.Add(new GarteTo.Framework.Model.CommandsModel.ChangePropertyCommand(pivotTable,
                             "Styles", pivotTable.Styles, pivotTable.Styles));
                         // The command is registered before the properties are assigned, so the old
                         // values it captured are still the current ones.

@@ -280,7 +280,7 @@ namespace GarteTo.Reporting.Designer.RibbonUI.ContextTabs {
             if (ctrl != null) {
                 PropertyDescriptor propertyDesriptor = ctrl.Tag as PropertyDescriptor;
                 if (propertyDesriptor != null) {
-                    CommandModel.CompositeCommand command = new GarteTo.Reporting.CommandModel.CompositeCommand();
+                    GarteTo.Framework.Model.CommandsModel.CompositeCommand command = new GarteTo.Framework.Model.CommandsModel.CompositeCommand();
                     foreach (ReportControl c in _designer.Selection.Selection) {
                         if (_type == c.GetType()) {
                             // The box shows the document's unit, but the element stores the
@@ -288,7 +288,7 @@ namespace GarteTo.Reporting.Designer.RibbonUI.ContextTabs {
                             // storing. An unchanged element adds no command.
                             double oldVal = (double)propertyDesriptor.GetValue(c), newVal = Unit.Convert(Convert.ToDouble(ctrl.Value), _designer.Document.MetricUnit, Unit.InternalUnit);
                             if (oldVal != newVal) {
-                                CommandModel.ChangePropertyCommand changeCommand = new CommandModel.ChangePropertyCommand(c, propertyDesriptor.Name, newVal, oldVal);
+                                GarteTo.Framework.Model.CommandsModel.ChangePropertyCommand changeCommand = new GarteTo.Framework.Model.CommandsModel.ChangePropertyCommand(c, propertyDesriptor.Name, newVal, oldVal);
                                 command.Commands.Add(changeCommand);
                                 propertyDesriptor.SetValue(c, newVal);
                             }
@@ -314,14 +314,14 @@ namespace GarteTo.Reporting.Designer.RibbonUI.ContextTabs {
             if (ctrl != null) {
                 PropertyDescriptor propertyDesriptor = ctrl.Tag as PropertyDescriptor;
                 if (propertyDesriptor != null) {
-                    CommandModel.CompositeCommand command = new GarteTo.Reporting.CommandModel.CompositeCommand();
+                    GarteTo.Framework.Model.CommandsModel.CompositeCommand command = new GarteTo.Framework.Model.CommandsModel.CompositeCommand();
                     foreach (ReportControl c in _designer.Selection.Selection) {
                         if (_type == c.GetType()) {
                             // Every matching element gets the switch's new state, even elements
                             // that showed as mixed before.
                             bool oldVal = (bool)propertyDesriptor.GetValue(c), newVal = ctrl.Checked;
                             if (oldVal != newVal) {
-                                CommandModel.ChangePropertyCommand changeCommand = new CommandModel.ChangePropertyCommand(c, propertyDesriptor.Name, newVal, oldVal);
+                                GarteTo.Framework.Model.CommandsModel.ChangePropertyCommand changeCommand = new GarteTo.Framework.Model.CommandsModel.ChangePropertyCommand(c, propertyDesriptor.Name, newVal, oldVal);
                                 command.Commands.Add(changeCommand);
                                 propertyDesriptor.SetValue(c, newVal);
                             }

@@ -115,10 +115,10 @@ namespace GarteTo.Reporting.Designer.RibbonUI.ContextTabs
                 {
                     // The undo command pairs new and old values, so it is recorded before the
                     // assignments below replace the old ones.
-                    _designer.AddCompositeCommand(new List<GarteTo.Reporting.CommandModel.Command>
+                    _designer.AddCompositeCommand(new List<GarteTo.Framework.Model.CommandsModel.Command>
                     {
-                        new GarteTo.Reporting.CommandModel.ChangePropertyCommand(_designer.Document, "StyleSheet", dlg.StyleSheet, _designer.Document.StyleSheet),
-                        new GarteTo.Reporting.CommandModel.ChangePropertyCommand(pt, "Styles", dlg.Styles, pt.Styles)
+                        new GarteTo.Framework.Model.CommandsModel.ChangePropertyCommand(_designer.Document, "StyleSheet", dlg.StyleSheet, _designer.Document.StyleSheet),
+                        new GarteTo.Framework.Model.CommandsModel.ChangePropertyCommand(pt, "Styles", dlg.Styles, pt.Styles)
                     });
 
                     _designer.Document.StyleSheet = dlg.StyleSheet;
@@ -406,7 +406,7 @@ namespace GarteTo.Reporting.Designer.RibbonUI.ContextTabs
                 {
                     if (dlg.ShowDialog() == DialogResult.OK)
                     {
-                        _designer.AddCommand(new GarteTo.Reporting.CommandModel.ChangePropertyCommand(
+                        _designer.AddCommand(new GarteTo.Framework.Model.CommandsModel.ChangePropertyCommand(
                             _designer.Document, "StyleSheet", 
                             dlg.StyleSheet, _designer.Document.StyleSheet));
 

@@ -11,7 +11,7 @@ using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.DOM.Design;
 using GarteTo.Reporting.Windows.Forms;
 using System.Windows.Forms;
-using GarteTo.Reporting.CommandModel;
+using GarteTo.Framework.Model.CommandsModel;
 using GarteTo.Reporting.Components;
 using System.Collections.Specialized;
 using System.Windows.Forms.Design;
