@@ -6,13 +6,16 @@ using GarteTo.Reporting.Components;
 using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.Export.Graph;
 using GarteTo.Reporting.View;
+using GarteTo.Reporting.View.V6;
+using GarteTo.Reporting.Windows.Forms.FrameworkForms;
 using TextBox = GarteTo.Reporting.DOM.TextBox;
 
 namespace Reporting.Example
 {
 	/// <summary>
 	/// Builds a small orders template with the DOM, renders it over a DataTable and shows it in
-	/// the preview form. "Reporting.Example.exe export DIR" writes the pages as PNG files instead.
+	/// the preview form. "Reporting.Example.exe export DIR" writes the pages as PNG files instead;
+	/// "Reporting.Example.exe modern" shows the modern preview with the modern dialogs.
 	/// </summary>
 	internal static class Program
 	{
@@ -36,7 +39,24 @@ namespace Reporting.Example
 				return;
 			}
 			Application.EnableVisualStyles();
-			Application.Run(new PreviewForm(slot));
+			if (args.Length == 1 && args[0] == "modern")
+			{
+				ModernForms.Register();
+				Application.Run(new ModernPreviewForm(slot));
+				return;
+			}
+			Application.Run(new GarteTo.Reporting.View.PreviewForm(slot));
+		}
+
+		/// <summary>
+		/// Registers the modern dialogs for the modern preview form.
+		/// </summary>
+		private class ModernForms : ModernFrameworkFormFactory
+		{
+			public static void Register()
+			{
+				RegisterFormFactory(typeof(ModernPreviewForm), new ModernFrameworkFormFactory());
+			}
 		}
 
 		private static DataTable CreateOrders()

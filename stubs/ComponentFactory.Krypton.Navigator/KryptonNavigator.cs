@@ -4,6 +4,7 @@
 // the tabs, so pages are then chosen from code only.
 using System;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
@@ -264,7 +265,7 @@ namespace ComponentFactory.Krypton.Navigator
 	/// <summary>
 	/// Shows one of its pages at a time.
 	/// </summary>
-	public class KryptonNavigator : TabControl
+	public class KryptonNavigator : TabControl, ISupportInitialize
 	{
 		private KryptonPageCollection pages;
 		private NavigatorBar bar;
@@ -323,6 +324,16 @@ namespace ComponentFactory.Krypton.Navigator
 			base.OnSelectedIndexChanged(e);
 			if (SelectedPageChanged != null)
 				SelectedPageChanged(this, e);
+		}
+
+		void ISupportInitialize.BeginInit()
+		{
+			SuspendLayout();
+		}
+
+		void ISupportInitialize.EndInit()
+		{
+			ResumeLayout();
 		}
 	}
 }

@@ -2,6 +2,7 @@
 // serves: a page of a navigator, over a WinForms tab page. Its docking flags and tool tips are
 // kept for the hosts that use them.
 using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -18,7 +19,7 @@ namespace ComponentFactory.Krypton.Navigator
 		All = 0xFFFF
 	}
 
-	public class KryptonPage : TabPage
+	public class KryptonPage : TabPage, ISupportInitialize
 	{
 		private string uniqueName = Guid.NewGuid().ToString("N").ToUpperInvariant();
 		private string toolTipTitle = string.Empty;
@@ -82,6 +83,16 @@ namespace ComponentFactory.Krypton.Navigator
 		{
 			get { return autoHiddenSlideSize; }
 			set { autoHiddenSlideSize = value; }
+		}
+
+		void ISupportInitialize.BeginInit()
+		{
+			SuspendLayout();
+		}
+
+		void ISupportInitialize.EndInit()
+		{
+			ResumeLayout();
 		}
 	}
 }

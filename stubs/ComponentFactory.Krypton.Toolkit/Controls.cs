@@ -1,6 +1,7 @@
 // Stand-in for the Krypton Toolkit (ComponentFactory.Krypton.Toolkit), which no registry serves:
 // its controls, each over the WinForms control it themes. Values.Text and Values.Heading are the
 // control's Text, Values.Image its Image; styles are kept as settings (see Palette.cs).
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -155,35 +156,34 @@ namespace ComponentFactory.Krypton.Toolkit
 	{
 	}
 
-	public class KryptonLinkLabel : LinkLabel
+	/// <summary>
+	/// A label drawn as a link: clicking it raises <see cref="LinkClicked"/>.
+	/// </summary>
+	public class KryptonLinkLabel : KryptonLabel
 	{
-		private LabelValues values;
-		private PaletteContent stateCommon;
 		private PaletteContent stateNormal;
 
 		public KryptonLinkLabel()
 		{
-			values = new LabelValues(this);
-			stateCommon = new PaletteContent(this);
 			stateNormal = new PaletteContent(this);
-		}
-
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		public LabelValues Values
-		{
-			get { return values; }
-		}
-
-		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-		public PaletteContent StateCommon
-		{
-			get { return stateCommon; }
+			ForeColor = SystemColors.HotTrack;
+			Font = new Font(Font, FontStyle.Underline);
+			Cursor = Cursors.Hand;
 		}
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
 		public PaletteContent StateNormal
 		{
 			get { return stateNormal; }
+		}
+
+		public event EventHandler LinkClicked;
+
+		protected override void OnClick(EventArgs e)
+		{
+			base.OnClick(e);
+			if (LinkClicked != null)
+				LinkClicked(this, e);
 		}
 	}
 
@@ -238,8 +238,17 @@ namespace ComponentFactory.Krypton.Toolkit
 	{
 	}
 
-	public class KryptonComboBox : ComboBox
+	public class KryptonComboBox : ComboBox, ISupportInitialize
 	{
+		void ISupportInitialize.BeginInit()
+		{
+			SuspendLayout();
+		}
+
+		void ISupportInitialize.EndInit()
+		{
+			ResumeLayout();
+		}
 	}
 
 	public class KryptonListBox : ListBox
@@ -258,7 +267,7 @@ namespace ComponentFactory.Krypton.Toolkit
 		}
 	}
 
-	public class KryptonPanel : Panel
+	public class KryptonPanel : Panel, ISupportInitialize
 	{
 		private PaletteColor stateCommon;
 		private PaletteBackStyle panelBackStyle = PaletteBackStyle.PanelClient;
@@ -282,12 +291,22 @@ namespace ComponentFactory.Krypton.Toolkit
 			get { return panelBackStyle; }
 			set { panelBackStyle = value; }
 		}
+
+		void ISupportInitialize.BeginInit()
+		{
+			SuspendLayout();
+		}
+
+		void ISupportInitialize.EndInit()
+		{
+			ResumeLayout();
+		}
 	}
 
 	/// <summary>
 	/// A group box whose child controls go into its <see cref="Panel"/>.
 	/// </summary>
-	public class KryptonGroupBox : GroupBox
+	public class KryptonGroupBox : GroupBox, ISupportInitialize
 	{
 		private KryptonPanel panel = new KryptonPanel();
 		private CaptionValues values;
@@ -330,6 +349,16 @@ namespace ComponentFactory.Krypton.Toolkit
 		{
 			get { return groupBackStyle; }
 			set { groupBackStyle = value; }
+		}
+
+		void ISupportInitialize.BeginInit()
+		{
+			SuspendLayout();
+		}
+
+		void ISupportInitialize.EndInit()
+		{
+			ResumeLayout();
 		}
 	}
 

@@ -2,6 +2,7 @@
 // serves: the workspace is a WinForms panel; its compacting flags and its root sequence are kept
 // for the docking workspace built on it.
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace ComponentFactory.Krypton.Workspace
@@ -45,7 +46,7 @@ namespace ComponentFactory.Krypton.Workspace
 	/// <summary>
 	/// An area that lays out pages.
 	/// </summary>
-	public class KryptonWorkspace : Panel
+	public class KryptonWorkspace : Panel, ISupportInitialize
 	{
 		private KryptonWorkspaceSequence root = new KryptonWorkspaceSequence();
 		private CompactFlags compactFlags = CompactFlags.RemoveEmptyCells | CompactFlags.RemoveEmptySequences | CompactFlags.PromoteLeafs;
@@ -71,6 +72,16 @@ namespace ComponentFactory.Krypton.Workspace
 		{
 			get { return showMaximizeButton; }
 			set { showMaximizeButton = value; }
+		}
+
+		void ISupportInitialize.BeginInit()
+		{
+			SuspendLayout();
+		}
+
+		void ISupportInitialize.EndInit()
+		{
+			ResumeLayout();
 		}
 	}
 }

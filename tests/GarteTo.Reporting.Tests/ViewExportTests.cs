@@ -25,7 +25,7 @@ namespace GarteTo.Reporting.Tests
 			return RenderRows(out slot);
 		}
 
-		private static Document RenderRows(out InlineReportSlot slot)
+		internal static Document RenderRows(out InlineReportSlot slot)
 		{
 			Page page;
 			Document template = RenderTests.NewTemplate(out page);

@@ -15,6 +15,7 @@ using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.Export;
 using GarteTo.Reporting.Licensing;
 using GarteTo.Reporting.Properties;
+using GarteTo.Reporting.View.V6;
 using GarteTo.Reporting.Windows.Forms;
 using Action = GarteTo.Reporting.Windows.Forms.Action;
 
@@ -470,6 +471,74 @@ namespace GarteTo.Reporting.View
 				BeginInvoke(new EventHandler(source_RenderCompleted), sender, e);
 			else
 				ResetView();
+		}
+
+		#endregion
+
+		#region Controls of the V6 forms
+
+		/// <summary>
+		/// Occurs when the area of the pages is invalidated: the page, the zoom or the document
+		/// shown have changed.
+		/// </summary>
+		public event EventHandler InvalidatingReportArea;
+
+		/// <summary>
+		/// Gets the viewer that shows the pages: the viewer itself.
+		/// </summary>
+		[Browsable(false)]
+		public ReportViewer Viewer
+		{
+			get { return this; }
+		}
+
+		/// <summary>
+		/// Hides one of the viewer's tool bar buttons or status bar fields; a control that the
+		/// viewer does not have is ignored.
+		/// </summary>
+		public void HideControl(ReportViewerControls control)
+		{
+			string name;
+			switch (control)
+			{
+				case ReportViewerControls.Back: name = ReportViewerActions.Backwards; break;
+				case ReportViewerControls.Forward: name = ReportViewerActions.Forward; break;
+				case ReportViewerControls.Print: name = ReportViewerActions.Print; break;
+				case ReportViewerControls.Open: name = ReportViewerActions.Load; break;
+				case ReportViewerControls.Save: name = ReportViewerActions.Save; break;
+				case ReportViewerControls.Export: name = ReportViewerActions.Export; break;
+				case ReportViewerControls.Find: name = ReportViewerActions.Find; break;
+				case ReportViewerControls.Refresh: name = ReportViewerActions.RefreshReport; break;
+				case ReportViewerControls.EditDocument: name = ReportViewerActions.EditReport; break;
+				case ReportViewerControls.Pan: name = ReportViewerActions.Pan; break;
+				case ReportViewerControls.DynamicZoom: name = ReportViewerActions.DynamicZoom; break;
+				case ReportViewerControls.ZoomIn: name = ReportViewerActions.ZoomIn; break;
+				case ReportViewerControls.ZoomOut: name = ReportViewerActions.ZoomOut; break;
+				case ReportViewerControls.RectangleZoom: name = ReportViewerActions.ZoomRectangle; break;
+				case ReportViewerControls.WholePage: name = ReportViewerActions.WholePage; break;
+				case ReportViewerControls.PageWidth: name = ReportViewerActions.PageWidth; break;
+				case ReportViewerControls.OriginalSize: name = ReportViewerActions.ActualSize; break;
+				case ReportViewerControls.SinglePageMode: name = ReportViewerActions.SinglePage; break;
+				case ReportViewerControls.ContinuedPageMode: name = ReportViewerActions.ContinuedPage; break;
+				case ReportViewerControls.PageSelection:
+					pageStatusLabel.Visible = false;
+					return;
+				case ReportViewerControls.Zoom:
+					zoomStatusLabel.Visible = false;
+					return;
+				default:
+					return;
+			}
+			// Taken off the tool bar: its action would show a hidden button again.
+			toolStrip.Items.RemoveByKey(name);
+		}
+
+		/// <summary>
+		/// Adds an item to the right end of the status bar.
+		/// </summary>
+		public void AddControlToStatusBar(ToolStripItem item)
+		{
+			statusStrip.Items.Add(item);
 		}
 
 		#endregion
@@ -1173,6 +1242,13 @@ namespace GarteTo.Reporting.View
 					viewer.controller.ClientSize = ViewSize;
 					UpdateScrollBars(viewer.controller);
 				}
+			}
+
+			protected override void OnInvalidated(InvalidateEventArgs e)
+			{
+				base.OnInvalidated(e);
+				if (viewer.InvalidatingReportArea != null)
+					viewer.InvalidatingReportArea(viewer, EventArgs.Empty);
 			}
 
 			protected override void OnPaint(PaintEventArgs e)

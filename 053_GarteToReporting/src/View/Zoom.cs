@@ -16,6 +16,13 @@ namespace GarteTo.Reporting.View
 		}
 
 		/// <summary>
+		/// Создает масштаб в режиме <paramref name="mode"/> с коэффициентом 1.
+		/// </summary>
+		public Zoom(ZoomMode mode) : this(mode, 1)
+		{
+		}
+
+		/// <summary>
 		/// Создает масштаб.
 		/// </summary>
 		public Zoom(ZoomMode mode, double scale)

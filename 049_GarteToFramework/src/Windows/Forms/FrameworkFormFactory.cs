@@ -94,7 +94,7 @@ namespace GarteTo.Framework.Windows.Forms
 		/// </summary>
 		public virtual IMessageForm CreateMessageForm()
 		{
-			return new StandardMessageForm();
+			return new MessageForm();
 		}
 
 		/// <summary>

@@ -1,5 +1,5 @@
-// Stand-in for the designer's ribbon image resources: only the tree icons of the report elements,
-// as blank 16x16 placeholders, until the designer's resources are built.
+// Stand-in for the designer's ribbon image resources: only the tree icons of the report elements
+// and the zoom form's icon, as blank 16x16 placeholders, until the designer's resources are built.
 using System.Drawing;
 
 namespace GarteTo.Reporting.Designer.RibbonUI
@@ -12,6 +12,11 @@ namespace GarteTo.Reporting.Designer.RibbonUI
 		private static Bitmap Blank()
 		{
 			return new Bitmap(16, 16);
+		}
+
+		internal static Icon RSS_icon
+		{
+			get { return Icon.FromHandle(Blank().GetHicon()); }
 		}
 
 		internal static Bitmap InsertAdvancedText16

@@ -93,7 +93,7 @@ namespace GarteTo.Reporting.View.V6
 		private void reportViewer_InvalidatingReportArea(object sender, EventArgs e)
 		{
 			_zoomSlider.Enabled = !(reportViewer.Document == null);
-			_zoomSlider.Zoom = (int)(reportViewer.Zoom.Scale*100);
+			_zoomSlider.Zoom = (int)Math.Round(reportViewer.Zoom.Scale*100);
 		}
 
 		private void InsertSliderControl()
@@ -134,7 +134,7 @@ namespace GarteTo.Reporting.View.V6
 			Text += name;
 		}
 
-		public ReportViewer.ReportViewer ReportViewer
+		public ReportViewer ReportViewer
 		{
 			get { return reportViewer.Viewer; }
 		}

@@ -5,7 +5,6 @@ using GarteTo.Framework.Localization;
 using GarteTo.Framework.Utilities;
 using GarteTo.Framework.Windows.Forms;
 using GarteTo.Reporting.Components;
-using GarteTo.Reporting.ReportViewer;
 using GarteTo.Reporting.View;
 
 namespace GarteTo.Reporting.View.V6
@@ -78,7 +77,7 @@ namespace GarteTo.Reporting.View.V6
 		/// <summary>
 		/// ReportViewer in this form
 		/// </summary>
-		public ReportViewer.ReportViewer ReportViewer
+		public ReportViewer ReportViewer
 		{
 			get { return reportViewer.Viewer; }
 		}

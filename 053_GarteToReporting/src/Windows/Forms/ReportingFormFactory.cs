@@ -1,11 +1,17 @@
+using GarteTo.Framework.Windows.Forms;
 using GarteTo.Reporting.Components;
+using GarteTo.Reporting.Designer.RibbonUI.Forms;
 using GarteTo.Reporting.Export;
 using GarteTo.Reporting.View;
+using GarteTo.Reporting.View.V6;
+using GarteTo.Reporting.Windows.Forms.FrameworkForms;
 
 namespace GarteTo.Reporting.Windows.Forms
 {
 	/// <summary>
-	/// Creates the dialogs of the reporting library.
+	/// Creates the dialogs of the reporting library. Where a main form has registered the
+	/// <see cref="ModernFrameworkFormFactory"/>, the preview and the export options are the
+	/// modern ones too.
 	/// </summary>
 	public class ReportingFormFactory
 	{
@@ -36,17 +42,33 @@ namespace GarteTo.Reporting.Windows.Forms
 
 		internal virtual IPreviewForm CreatePreviewForm(IReportSource report)
 		{
-			return new PreviewForm(report);
+			if (IsModern)
+				return new ModernPreviewForm(report);
+			return new View.PreviewForm(report);
 		}
 
 		internal virtual IPreviewForm CreateUnlicensePreviewForm(IReportSource report)
 		{
-			return PreviewForm.CreateUnlicensePreviewForm(report);
+			if (IsModern)
+				return ModernPreviewForm.CreateUnlicensePreviewForm(report);
+			return View.PreviewForm.CreateUnlicensePreviewForm(report);
 		}
 
 		internal virtual IDefaultOptionDialog CreateDefaultOptionDialog(ExportFilter filter)
 		{
+			if (IsModern)
+				return new ModernDefaultOptionDialog(filter);
 			return new DefaultOptionDialog(filter);
+		}
+
+		internal virtual IZoomForm CreateZoomForm()
+		{
+			return new ZoomForm();
+		}
+
+		private static bool IsModern
+		{
+			get { return FrameworkFormFactory.Factory is ModernFrameworkFormFactory; }
 		}
 	}
 }

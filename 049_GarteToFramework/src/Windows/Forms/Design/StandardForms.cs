@@ -15,7 +15,7 @@ namespace GarteTo.Framework.Windows.Forms.Design
 	/// The plain dialog of the framework's default <see cref="FrameworkFormFactory"/>: a content
 	/// area above OK and Cancel buttons.
 	/// </summary>
-	internal class StandardDialog : Form
+	public class StandardDialog : Form
 	{
 		protected Panel contentPanel;
 		protected Button okButton;
@@ -76,7 +76,7 @@ namespace GarteTo.Framework.Windows.Forms.Design
 	/// <summary>
 	/// Edits a border with the <see cref="BorderEditorControl"/>.
 	/// </summary>
-	internal class StandardBorderForm : StandardDialog, IBorderForm
+	public class StandardBorderForm : StandardDialog, IBorderForm
 	{
 		private BorderEditorControl editor = new BorderEditorControl();
 
@@ -102,7 +102,7 @@ namespace GarteTo.Framework.Windows.Forms.Design
 	/// <summary>
 	/// Edits a fill with the <see cref="FillEditorControl"/>.
 	/// </summary>
-	internal class StandardFillForm : StandardDialog, IFillEditorForm
+	public class StandardFillForm : StandardDialog, IFillEditorForm
 	{
 		private FillEditorControl editor;
 
@@ -130,7 +130,7 @@ namespace GarteTo.Framework.Windows.Forms.Design
 	/// <summary>
 	/// Edits margins in a property grid, in the unit of the form.
 	/// </summary>
-	internal class StandardMarginsForm : StandardDialog, IMarginsEditorForm
+	public class StandardMarginsForm : StandardDialog, IMarginsEditorForm
 	{
 		/// <summary>
 		/// The four sides in the unit of the form.
@@ -189,30 +189,9 @@ namespace GarteTo.Framework.Windows.Forms.Design
 	}
 
 	/// <summary>
-	/// Shows a message with OK and Cancel.
-	/// </summary>
-	internal class StandardMessageForm : StandardDialog, IMessageForm
-	{
-		private Label label = new Label();
-
-		public StandardMessageForm()
-		{
-			ClientSize = new Size(360, 140);
-			SetContent(label);
-		}
-
-		public bool ShowForm(string message, string caption)
-		{
-			label.Text = message;
-			Text = caption;
-			return ShowDialog() == DialogResult.OK;
-		}
-	}
-
-	/// <summary>
 	/// Warns that the licence is registered on another computer.
 	/// </summary>
-	internal class StandardWarningForm : StandardDialog, IWarningForm
+	public class StandardWarningForm : StandardDialog, IWarningForm
 	{
 		public StandardWarningForm(string productName)
 		{
@@ -227,7 +206,7 @@ namespace GarteTo.Framework.Windows.Forms.Design
 	/// <summary>
 	/// Warns that the trial period ends.
 	/// </summary>
-	internal class StandardTrialExpireWarningForm : StandardDialog, ITrialExpireWarningForm
+	public class StandardTrialExpireWarningForm : StandardDialog, ITrialExpireWarningForm
 	{
 		private Label label = new Label();
 
@@ -252,7 +231,7 @@ namespace GarteTo.Framework.Windows.Forms.Design
 	/// <summary>
 	/// Tells that the product runs as a trial.
 	/// </summary>
-	internal class StandardTrialForm : StandardDialog, ITrialForm
+	public class StandardTrialForm : StandardDialog, ITrialForm
 	{
 		public StandardTrialForm(string productName, string requiredOption, LicenseHolder licenseHolder, DateTime endTrialPeriod)
 		{
@@ -268,7 +247,7 @@ namespace GarteTo.Framework.Windows.Forms.Design
 	/// <summary>
 	/// Chooses a localization file.
 	/// </summary>
-	internal class StandardSelectLanguageForm : StandardDialog, ISelectLanguageForm
+	public class StandardSelectLanguageForm : StandardDialog, ISelectLanguageForm
 	{
 		private TextBox fileTextBox = new TextBox();
 		private Button browseButton = new Button();
@@ -315,7 +294,7 @@ namespace GarteTo.Framework.Windows.Forms.Design
 	/// <summary>
 	/// Edits a list: items are added from <see cref="TypeList"/>, removed, and edited in a property grid.
 	/// </summary>
-	internal class StandardCollectionEditorForm : StandardDialog, ICollectionEditorForm
+	public class StandardCollectionEditorForm : StandardDialog, ICollectionEditorForm
 	{
 		private ListBox listBox = new ListBox();
 		private PropertyGrid grid = new PropertyGrid();

@@ -9,7 +9,6 @@ using GarteTo.Framework.Drawing;
 using GarteTo.Framework.Text;
 using GarteTo.Framework.Resources;
 using GarteTo.Framework.Localization;
-using ComponentFactory.Krypton.Ribbon;
 using ComponentFactory.Krypton.Navigator;
 using ComponentFactory.Krypton.Toolkit;
 
