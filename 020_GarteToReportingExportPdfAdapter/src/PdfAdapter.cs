@@ -235,7 +235,9 @@ namespace GarteTo.Reporting.Export.Pdf.Adapters
 				using (Graphics g = PdfWriter.GetTempGraphics())
 				{
                     GarteTo.Framework.Text.GDIPlusFormattedTextBuilder builder = new GarteTo.Framework.Text.GDIPlusFormattedTextBuilder(g);
-					return builder.GetTextMetric(text, style);
+					GarteTo.Framework.Text.TextMetric metric = builder.GetTextMetric(text, style);
+					// The width is measured in the writer's measuring font; the heights come from the size.
+					return new GarteTo.Framework.Text.TextMetric(builder.GetTextMetric(text, new GarteTo.Framework.Text.TextStyle(PdfWriter.GetTempFont(style.Font))).Width, metric.Height, metric.Ascent);
 				}
 			}
 
@@ -490,7 +492,7 @@ namespace GarteTo.Reporting.Export.Pdf.Adapters
 			using (Graphics g = PdfWriter.GetTempGraphics())
 			{
 				StringFormat format = GetStringFormat(t);
-				System.Drawing.Font font = t.Font.GetFont();
+				System.Drawing.Font font = PdfWriter.GetTempFont(t.Font).GetFont();
 				VectorRectangle textRect;
 				if (t.Angle % 180 == 0)
 					textRect = new VectorRectangle(0, 0, t.Size.Width - t.Margins.Right - t.Margins.Left, t.Size.Height - t.Margins.Bottom - t.Margins.Top);

@@ -414,6 +414,21 @@ namespace GarteTo.Writers.Pdf
 			return graphics;
 		}
 
+		/// <summary>
+		/// Returns the font to measure text of the given font with on a graphics from
+		/// GetTempGraphics. libgdiplus (Mono on Unix) measures in 96-dpi pixels whatever the page
+		/// unit: there the font is scaled so that those pixels are document units.
+		/// </summary>
+		public static FontDescriptor GetTempFont(FontDescriptor font)
+		{
+			FontDescriptor tempFont = new FontDescriptor(font);
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+			{
+				tempFont.Size *= 300f / 96;
+			}
+			return tempFont;
+		}
+
 		#endregion
 
 		#region Objects

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using GarteTo.Reporting.DOM;
@@ -42,6 +43,20 @@ namespace GarteTo.Reporting.Export.Pdf.Tests
 				Assert.DoesNotContain("Customer 32", first);
 				Assert.Contains("Order list", second);
 				Assert.Contains("Customer 40", second);
+			}
+		}
+
+		[Fact]
+		public void LettersStandWhereThePreviousOneEnds()
+		{
+			using (PdfDocument pdf = Export(new PdfExportFilter(), ReportFixture.Render(3)))
+			{
+				// Measured in 96-dpi pixels, as libgdiplus answers, the letters overprinted a third of the way along.
+				UglyToad.PdfPig.Content.Letter[] letters = pdf.GetPage(1).Letters.ToArray();
+				for (int i = 1; i < letters.Length; i++)
+					if (letters[i].StartBaseLine.Y == letters[i - 1].StartBaseLine.Y)
+						Assert.InRange(letters[i].StartBaseLine.X - letters[i - 1].EndBaseLine.X, -0.5, 200);
+				Assert.Subset(new HashSet<string>(pdf.GetPage(1).GetWords().Select(w => w.Text)), new HashSet<string> { "Order", "list", "Quarter", "3", "Customer", "30" });
 			}
 		}
 
