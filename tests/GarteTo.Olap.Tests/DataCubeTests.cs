@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Text;
 using GarteTo.Olap;
 using GarteTo.Olap.Export;
@@ -154,6 +155,17 @@ namespace GarteTo.Olap.Tests
 				string text = Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(pdf));
 				Assert.StartsWith("%PDF", text);
 				Assert.Contains("/Type /Page", text);
+				// No cell border (a horizontal "x y m x y l S") may cross a letter: with the baseline
+				// set below the cells' bottoms every text was cut by its border.
+				var rules = System.Text.RegularExpressions.Regex.Matches(text, @"([-\d.]+) ([-\d.]+) m ([-\d.]+) \2 l S").Cast<System.Text.RegularExpressions.Match>()
+					.Select(m => m.Groups.Cast<System.Text.RegularExpressions.Group>().Skip(1).Select(g => double.Parse(g.Value, System.Globalization.CultureInfo.InvariantCulture)).ToArray()).ToArray();
+				using (UglyToad.PdfPig.PdfDocument document = UglyToad.PdfPig.PdfDocument.Open(pdf))
+				{
+					var letters = document.GetPage(1).Letters.Where(l => l.Value.Trim().Length > 0).ToArray();
+					Assert.Contains(letters, l => l.Value == "W");
+					foreach (var l in letters)
+						Assert.DoesNotContain(rules, r => Math.Min(r[0], r[2]) < l.GlyphRectangle.Right && Math.Max(r[0], r[2]) > l.GlyphRectangle.Left && r[1] > l.GlyphRectangle.Bottom + 0.1 && r[1] < l.GlyphRectangle.Top - 0.1);
+				}
 			}
 			finally
 			{

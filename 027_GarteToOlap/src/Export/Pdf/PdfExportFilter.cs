@@ -135,8 +135,6 @@ namespace GarteTo.Olap.Export.Pdf
 
 			// Отступ в ячейке.
 			x += 1;
-			// This moves the baseline down by half the text height, relative to the aligned box.
-			y -= textSize.Height / 2;
 
 			return new VectorRectangle( x, y - 1, textSize.Width, textSize.Height);
 		}
@@ -415,8 +413,8 @@ namespace GarteTo.Olap.Export.Pdf
 				y = (bounds.Height + fullMeasure.Height) / 2;
 
 			// Each line is placed below the previous ones by the height already written, counted
-			// from the aligned top of the whole block.
-			textBounds.Y = y - count - 2 * font.Size;
+			// from the aligned top of the whole block; the writer hangs it from its bounds' top.
+			textBounds.Y = y - count - textBounds.Height;
 			count += textBounds.Height;
 			writer.OutText( textOutput.ToString(), 
 				bounds, 
