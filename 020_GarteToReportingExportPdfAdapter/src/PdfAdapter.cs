@@ -359,7 +359,8 @@ namespace GarteTo.Reporting.Export.Pdf.Adapters
                     g.PageUnit = GraphicsUnit.Document;
                     // Paint over a white background so the bitmap has no transparent areas.
                     g.FillRectangle(Brushes.White, 0, 0, (float)this.control.Bounds.Width, (float)this.control.Bounds.Height);
-                    this.control.Paint(new PaintArguments(g, this.control.Bounds));
+                    // The control paints at its place on the page; the offset brings it to the bitmap's origin.
+                    this.control.Paint(new PaintArguments(g, this.control.Bounds) { Offset = -this.control.VisualBounds.Location });
                 }
                 pdfWriter.DrawImage(picture, this.Location, this.Size);
             }

@@ -33,6 +33,9 @@ namespace GarteTo.Reporting.Export.Pdf
 			RegisterAdapter(typeof(Picture), typeof(PicturePdfAdapter));
 			RegisterAdapter(typeof(Shape), typeof(ShapePdfAdapter));
 			RegisterAdapter(typeof(RichText), typeof(RichTextPdfAdapter));
+			// Boxes that paint their own content go as pictures, as the HTML export takes them.
+			RegisterAdapter(typeof(BarCode), typeof(ReportControlPdfAdapter));
+			RegisterAdapter(typeof(WinFormsControl), typeof(ReportControlPdfAdapter));
 		}
 
 		public PdfExportFilter() {}

@@ -1,11 +1,15 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using GarteTo.Framework.Drawing;
+using GarteTo.Reporting.Components;
 using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.Export.Pdf;
 using GarteTo.Reporting.Export.Tests;
 using UglyToad.PdfPig;
 using Xunit;
+using ZXing;
 
 namespace GarteTo.Reporting.Export.Pdf.Tests
 {
@@ -57,6 +61,44 @@ namespace GarteTo.Reporting.Export.Pdf.Tests
 					if (letters[i].StartBaseLine.Y == letters[i - 1].StartBaseLine.Y)
 						Assert.InRange(letters[i].StartBaseLine.X - letters[i - 1].EndBaseLine.X, -0.5, 200);
 				Assert.Subset(new HashSet<string>(pdf.GetPage(1).GetWords().Select(w => w.Text)), new HashSet<string> { "Order", "list", "Quarter", "3", "Customer", "30" });
+			}
+		}
+
+		[Fact]
+		public void BarCodesArePicturesThatDecode()
+		{
+			Document template = new Document();
+			template.Name = "codes";
+			Page page = new Page();
+			page.Name = "page1";
+			template.Pages.Add(page);
+			BarCodeType[] types = { BarCodeType.QRCode, BarCodeType.PDF417, BarCodeType.Code128 };
+			for (int i = 0; i < types.Length; i++)
+			{
+				BarCode code = new BarCode();
+				code.Name = "code" + i;
+				code.Location = new Vector(100, 100 + 800 * i);
+				code.Size = new Vector(1500, 700);
+				code.CodeType = types[i];
+				code.Code = "GT-" + i;
+				page.Controls.Add(code);
+			}
+			InlineReportSlot slot = new InlineReportSlot();
+			slot.ReportName = "codes";
+			ReportManager.CreateUnlicensedReportManager().Reports.Add(slot);
+			slot.SaveReport(template);
+			// A BarCode is a Box: it took the Box's adapter, which draws no content.
+			using (PdfDocument pdf = Export(new PdfExportFilter(), slot.RenderDocument()))
+			{
+				string[] decoded = pdf.GetPage(1).GetImages().Select(image =>
+				{
+					using (Bitmap bitmap = new Bitmap(new MemoryStream(image.RawBytes.ToArray())))
+					{
+						Result result = new BarcodeReader().Decode(bitmap);
+						return result == null ? null : result.Text;
+					}
+				}).ToArray();
+				Assert.Equal(new[] { "GT-0", "GT-1", "GT-2" }, decoded);
 			}
 		}
 
