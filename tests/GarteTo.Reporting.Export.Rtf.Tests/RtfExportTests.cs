@@ -77,6 +77,22 @@ namespace GarteTo.Reporting.Export.Rtf.Tests
 		}
 
 		[Fact]
+		public void TextBoxWithoutAFontIsWrittenInArial10()
+		{
+			Document document = ReportFixture.Render(3);
+			TextBox note = new TextBox();
+			note.Name = "plain";
+			note.Location = new GarteTo.Framework.Drawing.Vector(0, 1500);
+			note.Size = new GarteTo.Framework.Drawing.Vector(900, 100);
+			note.Text = "No font";
+			document.Pages[0].Controls.Add(note);
+			// The engine left such a box's Font null, and the adapter threw on it.
+			string rtf = Export(document, "");
+			Assert.Equal("Arial", FontOf(rtf, "No font"));
+			Assert.Matches(@"\\fs20\\cf\d+ No font", rtf);
+		}
+
+		[Fact]
 		public void PagesRangeExportsOnlyThosePages()
 		{
 			Document document = ReportFixture.Render(40);

@@ -35,7 +35,7 @@ namespace GarteTo.Reporting.DOM
 		}
 
 		/// <summary>
-		/// Gets or sets the font; null takes the font of the style.
+		/// Gets or sets the font; null takes the font of the style, else Arial 10, as the text is painted.
 		/// </summary>
 		[XSerializable]
 		[DefaultValue(null)]
@@ -46,7 +46,7 @@ namespace GarteTo.Reporting.DOM
 			{
 				if (font == null && Style != null)
 					return Style.Font;
-				return font;
+				return font ?? new FontDescriptor("Arial", 10);
 			}
 			set { font = value; }
 		}
