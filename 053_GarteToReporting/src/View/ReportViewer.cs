@@ -813,7 +813,17 @@ namespace GarteTo.Reporting.View
 					return;
 				ExportFilter exportFilter = factories[dialog.FilterIndex - 1].CreateFilter();
 				if (exportFilter.ShowDialog() == DialogResult.OK)
-					exportFilter.Export(Document, dialog.FileName);
+				{
+					try
+					{
+						exportFilter.Export(Document, dialog.FileName);
+					}
+					catch (InvalidOperationException ex)
+					{
+						// A page range past the last page leaves an empty document to the filter.
+						FrameworkFormFactory.Factory.ShowMessage(this, ex.Message, ex.GetType().Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
+					}
+				}
 			}
 		}
 
