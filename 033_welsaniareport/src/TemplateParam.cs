@@ -51,9 +51,10 @@ namespace welsania.report {
 		}
 		
 		public override void Read(System.Xml.XmlReader reader) {
-			// Skips forward to this parameter's start element.
+			// Skips forward to this parameter's start element; a request without one is refused.
 			while (!IsStartElement(reader))
-				reader.Read();
+				if (!reader.Read())
+					throw new XmlException("The request has no "+ELEMENT_Template+" element.");
 
 			bool meta=false,bdata=false;
 			while (reader.Read() && !IsEndElement(reader)) {

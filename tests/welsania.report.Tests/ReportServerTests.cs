@@ -178,6 +178,10 @@ namespace welsania.report.Tests
 			File.WriteAllText(Folder + "/templates/orders.repx", "");
 			answer = Send(Request("orders", 2, 1));
 			Assert.Contains("XtraReports", answer.SelectSingleNode("/envelope/exception/message").InnerText);
+
+			// A request whose root is not "template": the reader ran on past its end and never answered.
+			answer = Send("<?xml version=\"1.0\"?><request><templateid>orders</templateid></request>");
+			Assert.Contains("no template element", answer.SelectSingleNode("/envelope/exception/message").InnerText);
 		}
 	}
 }
