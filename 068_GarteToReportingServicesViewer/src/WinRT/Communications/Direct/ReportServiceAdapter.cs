@@ -72,7 +72,8 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Communications.Direct
 
 		public async Task<string> RenderAsync(string id, string culture, string userLanguage, int xDpi, int yDpi)
 		{
-			DeviceInfoBuilder deviceInfo = DeviceInfoHelper.GetDeviceInfo(id, culture, xDpi, yDpi);
+			// Without a rendering culture of its own the report is localized in the user's language.
+			DeviceInfoBuilder deviceInfo = DeviceInfoHelper.GetDeviceInfo(id, string.IsNullOrEmpty(culture) ? userLanguage : culture, xDpi, yDpi);
 
 			var renderRequest = new RenderRequest("XAML", deviceInfo.ToString());
 
