@@ -6,9 +6,11 @@ namespace GarteTo.Reporting.Silverlight.Server
 {
     /// <summary>
     /// Serializable copy of an exception chain. The inner detail is passed in, not built from
-    /// exception.InnerException.
+    /// exception.InnerException. Its kinds are known types here, where Mono's WCF looks for them
+    /// (it does not apply the contract's ServiceKnownType).
     /// </summary>
     [DataContract]
+    [KnownType(typeof(NoCachedDocumentExceptionDetail))]
     public class ExceptionDetailBase
     {
         public ExceptionDetailBase(Exception exception, ExceptionDetailBase innerException)

@@ -6,9 +6,15 @@ namespace GarteTo.ReportingServices.Viewer.Server
 
     /// <summary>
     /// Detail of exception. Contains message and exception inner objects 
-    /// and could be delivered to the client as a part of SOAP fault.
+    /// and could be delivered to the client as a part of SOAP fault. The kinds of IReportService's
+    /// ServiceKnownType list are known types here too, as Mono's WCF applies only these.
     /// </summary>
     [DataContract]
+    [KnownType(typeof(NoCachedDocumentExceptionDetail))]
+    [KnownType(typeof(ServiceTypeNotFoundExceptionDetail))]
+    [KnownType(typeof(ProcessingExceptionDetail))]
+    [KnownType(typeof(ExecutionNotFoundExceptionDetail))]
+    [KnownType(typeof(ExecutionOutOfCacheExceptionDetail))]
     public class ExceptionDetailBase
     {
         /// <summary>

@@ -179,7 +179,8 @@ namespace GarteTo.Reporting.Silverlight.Server.Tests
 			ExceptionDetailBase error;
 			Assert.Null(service.GetPageThumbnail(0, Guid.NewGuid().ToString(), out error));
 			Assert.IsType<NoCachedDocumentExceptionDetail>(error);
-			Assert.Contains("NoCachedDocumentExceptionDetail", Serialize(new DataContractSerializer(typeof(ExceptionDetailBase), new Type[] { typeof(NoCachedDocumentExceptionDetail) }), error));
+			// The detail is a known type of its base, as Mono's WCF (which skips ServiceKnownType) sends it.
+			Assert.Contains("NoCachedDocumentExceptionDetail", Serialize(new DataContractSerializer(typeof(ExceptionDetailBase)), error));
 
 			string parameters, parametersType;
 			ClientParameters("ACME", out parameters, out parametersType);

@@ -146,8 +146,8 @@ namespace GarteTo.ReportingServices.Viewer.Server.Tests
 		[Fact]
 		public void UnknownAndExpiredExecutionsComeBackAsErrorDetails()
 		{
-			// In process: Mono's WCF does not send the contract's known error details.
-			ReportService service = new SelfHostedReportService();
+			// Over SOAP: the details travel as known types of ExceptionDetailBase.
+			IReportService service = _service;
 			ExceptionDetailBase error;
 			Assert.Null(service.GetDocumentInfo("nobody", "en-US", out error));
 			Assert.IsType<ExecutionOutOfCacheExceptionDetail>(error);
