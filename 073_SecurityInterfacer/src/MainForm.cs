@@ -631,20 +631,20 @@ namespace SecurityInterfacer
 				job.ShiftMode = adSettings.ShiftMode;
 				// Every relay of the board is saved as secure ("1-16", or "17-32" on the second
 				// board). Only the free relays come from the dialog, and they are stored per board
-				// half.
+				// half, after the secure ones, whose setters recompute the free relays.
 				if (!IsUpper)
 				{
-					job.NormalFree = adSettings.RelayAFree;
 					job.NormalSecure = "1-16";
-					job.TimerFree = adSettings.RelayBFree;
+					job.NormalFree = adSettings.RelayAFree;
 					job.TimerSecure = "1-16";
+					job.TimerFree = adSettings.RelayBFree;
 				}
 				else
 				{
-					job.NormalFreeUpper = adSettings.RelayAFree;
 					job.NormalSecureUpper = "17-32";
-					job.TimerFreeUpper = adSettings.RelayBFree;
+					job.NormalFreeUpper = adSettings.RelayAFree;
 					job.TimerSecureUpper = "17-32";
+					job.TimerFreeUpper = adSettings.RelayBFree;
 				}
 
 				// Write the Settings data to the address selected by the combobox

@@ -227,6 +227,34 @@ namespace SecurityInterfacer.Tests
 		}
 
 		[Fact]
+		public void BoardSettingsWriteTheTypedTimerModeFreeRelaysOfANewJob()
+		{
+			// Serial ports cannot be opened here: the dialog is answered and the job's header is read.
+			ApplicationData.CurrentElevator = new ElevatorFile();
+			ApplicationData.CurrentJob = Job();
+			using (MainForm form = new MainForm(new string[0]))
+			using (Timer timer = new Timer())
+			{
+				timer.Interval = 100;
+				timer.Tick += delegate
+				{
+					foreach (Form open in Application.OpenForms)
+						if (open is AdvancedSettings)
+						{
+							timer.Stop();
+							((TextBox)typeof(AdvancedSettings).GetField("txtRelayBFree", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(open)).Text = "5-6";
+							Call(open, "btnOK_Click", open, EventArgs.Empty);
+							return;
+						}
+				};
+				timer.Start();
+				Call(form, "RetrieveSettings", false, (byte)0, false);
+			}
+			// Timer mode: all relays secure, 5 and 6 free; setting the secure relays last had cleared the free ones.
+			Assert.Equal(new byte[] { 0xFF, 0x00, 0xFF, 0x30 }, Slice(BinaryDataHelper.GetJobData(ApplicationData.CurrentJob, true), 12, 4));
+		}
+
+		[Fact]
 		public void PacketsCarryAChecksumAndRepliesAreParsed()
 		{
 			SecurityCommunicator board = new SecurityCommunicator();
