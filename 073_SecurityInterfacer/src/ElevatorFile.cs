@@ -302,7 +302,9 @@ namespace SecurityInterfacer
 
 		private void Cards_ListChanged(object sender, ListChangedEventArgs e)
 		{
-			IsDirty = true;
+			// A reset is the grid refreshing its view (ResetBindings); setting Cards marks the file itself.
+			if (e.ListChangedType != ListChangedType.Reset)
+				IsDirty = true;
 		}
 
 		#endregion

@@ -104,6 +104,22 @@ namespace SecurityInterfacer.Tests
 		}
 
 		[Fact]
+		public void ANewWindowClosesWithoutAskingToSave()
+		{
+			ApplicationData.CurrentElevator = new ElevatorFile();
+			ApplicationData.CurrentJob = new JobFile.JobFile();
+			using (MainForm form = new MainForm(new string[0]))
+			{
+				// Load binds the grids, whose list reset marked the new elevator file modified.
+				Call(form, "MainForm_Load", form, EventArgs.Empty);
+				ApplicationData.CurrentElevatorChanged -= (EventHandler<OldNewEventArgs<ElevatorFile>>)Delegate.CreateDelegate(typeof(EventHandler<OldNewEventArgs<ElevatorFile>>), form, "ApplicationData_CurrentElevatorChanged");
+				ApplicationData.CurrentJobChanged -= (EventHandler<OldNewEventArgs<JobFile.JobFile>>)Delegate.CreateDelegate(typeof(EventHandler<OldNewEventArgs<JobFile.JobFile>>), form, "ApplicationData_CurrentJobChanged");
+				Assert.False(ApplicationData.CurrentElevator.IsDirty);
+				Assert.True((bool)Call(form, "SaveAndClose"));
+			}
+		}
+
+		[Fact]
 		public void BatchModeConvertsEveryJobFileOfTheFolder()
 		{
 			string folder = NewFolder("Job Files");
