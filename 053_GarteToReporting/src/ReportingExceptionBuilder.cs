@@ -63,5 +63,38 @@ namespace GarteTo.Reporting
 		{
 			return new ArgumentException(string.Format("Cannot find the template \"{0}\".", name));
 		}
+
+		/// <summary>
+		/// The only page of a document cannot be deleted.
+		/// </summary>
+		public static Exception CanNotDeleteLastPage()
+		{
+			return new InvalidOperationException("The last page of the document cannot be deleted.");
+		}
+
+		/// <summary>
+		/// A control was put into a container that does not take it.
+		/// </summary>
+		public static Exception InvalidContainerException(Type insertedControlType, Type targetControlType)
+		{
+			return new Designer.Exceptions.InvalidContainerException(insertedControlType, targetControlType,
+				string.Format("{0} is not valid container for {1}.", targetControlType.Name, insertedControlType.Name));
+		}
+
+		/// <summary>
+		/// A command on the selection was given while nothing is selected.
+		/// </summary>
+		public static Exception SelectionIsEmpty()
+		{
+			return new InvalidOperationException("Nothing is selected.");
+		}
+
+		/// <summary>
+		/// The template of a sub-report could not be found.
+		/// </summary>
+		public static Exception SubreportIsNull(DOM.ReportControl control)
+		{
+			return new InvalidOperationException(string.Format("The template of the sub-report \"{0}\" is not found.", control.Name));
+		}
 	}
 }

@@ -157,11 +157,14 @@ namespace GarteTo.Framework.Drawing
         }
 
         /// <summary>
-        /// Small, Medium and Large map to 16, 24 and 32 pixel squares; any other mode returns null.
+        /// Small, Medium and Large map to 16, 24 and 32 pixel squares; any other mode, or no
+        /// image (Mono has no stock toolbox bitmap), returns null.
         /// </summary>
         private static Image ConvertImage(Image image, ToolButtonsDisplayMode mode)
         {
             Bitmap result = null;
+            if (image == null)
+                return null;
             switch (mode)
             {
                 case ToolButtonsDisplayMode.Small:

@@ -23,6 +23,12 @@ namespace GarteTo.Framework.Serialization
 		private const string rootElementName = "XSerializer";
 
 		/// <summary>
+		/// The version of the format, written on the root element; the report designer takes a
+		/// file without it for one of an earlier format and converts it.
+		/// </summary>
+		public const string FormatVersion = "6.0";
+
+		/// <summary>
 		/// Meta types by described type, shared by all managers.
 		/// </summary>
 		private static Hashtable metaTypes = new Hashtable();
@@ -231,6 +237,7 @@ namespace GarteTo.Framework.Serialization
 			XSerializer serializer = GetSerializer(target.GetType());
 			writer.WriteStartElement(rootElementName);
 			writer.WriteAttributeString("type", target.GetType().FullName);
+			writer.WriteAttributeString("version", FormatVersion);
 			if (serializer.GetSerializeMode() == XSerializeMode.Attribute)
 			{
 				writer.WriteAttributeString("value", serializer.SerializeToAttribute(target, GetMetaType(target.GetType()).Converter));

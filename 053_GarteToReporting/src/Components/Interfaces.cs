@@ -47,6 +47,16 @@ namespace GarteTo.Reporting.Components
 		/// <summary>Gets whether the template can be saved.</summary>
 		bool SupportsSaving { get; }
 
+		/// <summary>
+		/// Gets the type the scripts of the template are compiled against.
+		/// </summary>
+		Type ReportScriptType { get; }
+
+		/// <summary>
+		/// Gets what is done with an error while the report is made.
+		/// </summary>
+		GarteTo.Reporting.Rendering.ExceptionMode ExceptionMode { get; }
+
 		/// <summary>Called when a hyperlink of the document is clicked.</summary>
 		void OnHyperlinkClick(HyperlinkEventArgs args);
 

@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using GarteTo.Framework.Drawing;
 using GarteTo.Framework.Serialization;
 
 namespace GarteTo.Reporting.DOM
@@ -34,6 +35,22 @@ namespace GarteTo.Reporting.DOM
 		public virtual bool IsValidChild(ReportControl c)
 		{
 			return true;
+		}
+
+		/// <summary>
+		/// Finds the innermost container, this one or one held in it at any depth, under the
+		/// page location of the control; the control itself is not searched.
+		/// </summary>
+		public IContainerControl FindParent(ReportControl control)
+		{
+			Vector point = control.PageLocation;
+			for (int i = controls.Count - 1; i >= 0; i--)
+			{
+				ContainerControl child = controls[i] as ContainerControl;
+				if (child != null && child != control && child.Visible && child.PageBounds.Contains(point))
+					return child.FindParent(control);
+			}
+			return this;
 		}
 
 		/// <summary>

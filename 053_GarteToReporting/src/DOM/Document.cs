@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using GarteTo.Framework.Drawing;
 using GarteTo.Framework.Serialization;
 using GarteTo.Framework.Localization;
 using GarteTo.Reporting.Data;
@@ -28,6 +29,8 @@ namespace GarteTo.Reporting.DOM
 		private Guid documentGuid = Guid.Empty;
 		private ScriptLanguage scriptLanguage = ScriptLanguage.CSharp;
 		private double gridStep = 10;
+		private bool showObjectBounds = true;
+		private Unit metricUnit = Unit.Centimeter;
 		private object tag;
 		private RenderEngine engine;
 		private GraphicsSettings graphicsSettings = new GraphicsSettings();
@@ -69,6 +72,7 @@ namespace GarteTo.Reporting.DOM
 		public DocumentDataSourceCollection DataSources
 		{
 			get { return dataSources; }
+			set { dataSources = value; }
 		}
 
 		/// <summary>
@@ -194,6 +198,36 @@ namespace GarteTo.Reporting.DOM
 		[DefaultValue(false)]
 		[Category("Design")]
 		public bool SnapToGrid { get; set; }
+
+		/// <summary>
+		/// Gets or sets whether the designer shows the grid.
+		/// </summary>
+		[XSerializable]
+		[DefaultValue(false)]
+		[Category("Design")]
+		public bool ShowGrid { get; set; }
+
+		/// <summary>
+		/// Gets or sets whether the designer outlines every control.
+		/// </summary>
+		[XSerializable]
+		[DefaultValue(true)]
+		[Category("Design")]
+		public bool ShowObjectBounds
+		{
+			get { return showObjectBounds; }
+			set { showObjectBounds = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets the unit the designer measures the document in.
+		/// </summary>
+		[Browsable(false)]
+		public Unit MetricUnit
+		{
+			get { return metricUnit; }
+			set { metricUnit = value; }
+		}
 
 		/// <summary>
 		/// Gets or sets the quality settings the pages are painted with.

@@ -106,6 +106,39 @@ namespace GarteTo.Reporting.DOM
 		}
 
 		/// <summary>
+		/// Gets or sets the bounds of the control in the coordinates of its page.
+		/// </summary>
+		[Browsable(false)]
+		public VectorRectangle PageBounds
+		{
+			get { return VisualBounds; }
+			set
+			{
+				PageLocation = value.Location;
+				Size = value.Size;
+			}
+		}
+
+		/// <summary>
+		/// Gets or sets the location of the control in the coordinates of its page.
+		/// </summary>
+		[Browsable(false)]
+		public Vector PageLocation
+		{
+			get { return VisualBounds.Location; }
+			set { Location = value - (VisualBounds.Location - Location); }
+		}
+
+		/// <summary>
+		/// Gets the size a control gets when it is put on a page without being drawn: 2 x 1 cm.
+		/// </summary>
+		[Browsable(false)]
+		public virtual Vector DefaultSize
+		{
+			get { return new Vector(2, 1).ConvertUnits(Unit.Centimeter, Unit.InternalUnit); }
+		}
+
+		/// <summary>
 		/// Gets or sets whether the control is rendered.
 		/// </summary>
 		[XSerializable]
@@ -465,6 +498,28 @@ namespace GarteTo.Reporting.DOM
 		}
 
 		/// <summary>
+		/// Prepares a control the designer has just created, before it is put on a page; the
+		/// base control needs nothing.
+		/// </summary>
+		public virtual void InitNew()
+		{
+		}
+
+		/// <summary>
+		/// Gets the text the designer shows when the mouse rests on the control: its name, its
+		/// kind and the expression bound to its value.
+		/// </summary>
+		public virtual string GetDesignerToolTip()
+		{
+			string text = string.Format("{0} ({1})", Name,
+				Language.CurrentLanguage.GetString("Reporting.Controls", GetType().Name, GetType().Name));
+			ReportDataBinding value = dataBindings.FindBinding("Value");
+			if (value != null && !string.IsNullOrEmpty(value.Expression))
+				text += Environment.NewLine + value.Expression;
+			return text;
+		}
+
+		/// <summary>
 		/// Returns true if the control may be placed into the given parent.
 		/// </summary>
 		public virtual bool IsValidParent(ReportControl control)
@@ -567,6 +622,33 @@ namespace GarteTo.Reporting.DOM
 				return;
 			container.Controls.Remove(this);
 			container.Controls.Add(this);
+		}
+
+		/// <summary>
+		/// Moves the control to the start of its parent's controls, where it is painted first.
+		/// </summary>
+		public void PutToBack()
+		{
+			ContainerControl container = parent as ContainerControl;
+			if (container == null)
+				return;
+			container.Controls.Remove(this);
+			container.Controls.Insert(0, this);
+		}
+
+		/// <summary>
+		/// Moves the control one place forward among its parent's controls.
+		/// </summary>
+		public void MoveForward()
+		{
+			ContainerControl container = parent as ContainerControl;
+			if (container == null)
+				return;
+			int index = container.Controls.IndexOf(this);
+			if (index < 0 || index >= container.Controls.Count - 1)
+				return;
+			container.Controls.Remove(this);
+			container.Controls.Insert(index + 1, this);
 		}
 
 		/// <summary>

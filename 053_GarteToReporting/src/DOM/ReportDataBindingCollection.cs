@@ -27,6 +27,14 @@ namespace GarteTo.Reporting.DOM
 		}
 
 		/// <summary>
+		/// Gets the index of the binding in the collection, or -1.
+		/// </summary>
+		public int IndexOf(ReportDataBinding value)
+		{
+			return List.IndexOf(value);
+		}
+
+		/// <summary>
 		/// Gets the binding at the index.
 		/// </summary>
 		public ReportDataBinding this[int index]

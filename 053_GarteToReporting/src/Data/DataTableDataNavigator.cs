@@ -27,5 +27,25 @@ namespace GarteTo.Reporting.Data
 		{
 			get { return view; }
 		}
+
+		/// <summary>
+		/// Gets a navigator for every column of the table, by its type, and one over the child
+		/// rows of every relation, by the relation's name.
+		/// </summary>
+		public override DataNavigator[] GetChildNavigators()
+		{
+			System.Collections.Generic.List<DataNavigator> children = new System.Collections.Generic.List<DataNavigator>();
+			if (view.Table == null)
+				return children.ToArray();
+			foreach (DataColumn column in view.Table.Columns)
+				children.Add(new TypeNavigator(column.ColumnName, column.DataType));
+			foreach (DataRelation relation in view.Table.ChildRelations)
+			{
+				DataTableDataNavigator child = new DataTableDataNavigator(relation.ChildTable.DefaultView);
+				child.Name = relation.RelationName;
+				children.Add(child);
+			}
+			return children.ToArray();
+		}
 	}
 }

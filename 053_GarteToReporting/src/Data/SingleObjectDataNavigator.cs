@@ -19,6 +19,14 @@ namespace GarteTo.Reporting.Data
 		}
 
 		/// <summary>
+		/// Gets the object walked.
+		/// </summary>
+		public object DataObject
+		{
+			get { return dataObject; }
+		}
+
+		/// <summary>
 		/// Gets the object once the walk has reached it, or at once in propagate mode.
 		/// </summary>
 		public override object Current

@@ -7,15 +7,11 @@ using GarteTo.Framework.Drawing;
 using GarteTo.Framework.Model.CommandsModel;
 using GarteTo.Reporting.Components;
 using GarteTo.Reporting.View;
+using IContainerControl = GarteTo.Reporting.DOM.IContainerControl;
+using TextBox = GarteTo.Reporting.DOM.TextBox;
 
 namespace GarteTo.Reporting.Designer
 {
-	enum AddOperationResult
-	{
-		Success,
-		Fail
-	}
-
 	/// <summary>
 	/// Mouse mode that places one new report control on the page: mouse-down inserts it at the
 	/// cursor, dragging sizes it from the bottom-right corner, mouse-up commits the size and

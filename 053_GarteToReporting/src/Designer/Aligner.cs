@@ -37,10 +37,10 @@ namespace GarteTo.Reporting.Designer
 			GarteTo.Framework.Drawing.VectorRectangle[] vectorRectangleArray = new GarteTo.Framework.Drawing.VectorRectangle[boxes.Length];
 			for (int i = 0; i < boxes.Length; i++)
 			{
-				vectorRectangleArray[i] = Align(boxes[i], hAction, alignBounds, GarteTo.Framework.Drawing.Direction.Horizontal);
+				vectorRectangleArray[i] = Align(boxes[i], hAction, alignBounds, GarteTo.Framework.Drawing.Direction.X);
 				// The vertical pass works on the result of the horizontal pass, so a box keeps
 				// both changes.
-				vectorRectangleArray[i] = Align(vectorRectangleArray[i], vAction, alignBounds, GarteTo.Framework.Drawing.Direction.Vertical);
+				vectorRectangleArray[i] = Align(vectorRectangleArray[i], vAction, alignBounds, GarteTo.Framework.Drawing.Direction.Y);
 			}
 			return vectorRectangleArray;
 		}

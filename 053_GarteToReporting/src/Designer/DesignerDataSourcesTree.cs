@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using GarteTo.Reporting.Resources;
 using GarteTo.Reporting.Rendering;
 using GarteTo.Reporting.DOM;
 using GarteTo.Framework.Localization;

@@ -8,21 +8,10 @@ using GarteTo.Framework.Properties;
 using GarteTo.Reporting;
 using GarteTo.Reporting.Data;
 using GarteTo.Reporting.DOM;
-using GarteTo.Reporting.Export.Pdf;
-using GarteTo.Reporting.Export.RichText;
 using GarteTo.Reporting.Designer;
-using GarteTo.Reporting.Preview;
-using ComponentFactory.Krypton.Ribbon;
 using ComponentFactory.Krypton.Navigator;
-using ComponentFactory.Krypton.Docking;
-using ComponentFactory.Krypton.Workspace;
 using ComponentFactory.Krypton.Toolkit;
 using GarteTo.Framework.Serialization;
-using GarteTo.Framework.Controls.Properties;
-using GarteTo.Reporting.Wizards.ReportWizard;
-using GarteTo.Reporting.Wizards.SampleWizard;
-using GarteTo.Reporting.Office.Excel;
-using GarteTo.Reporting.Designer.Resources;
 
 namespace GarteTo.Reporting.Designer
 {

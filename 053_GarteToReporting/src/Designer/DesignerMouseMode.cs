@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using GarteTo.Framework.Drawing;
 using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.DOM.Attributes;
-using GarteTo.Reporting.Document;
 using GarteTo.Reporting.View;
 
 namespace GarteTo.Reporting.Designer

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.ComponentModel.Design.Serialization;
 using System.Drawing.Printing;
 using GarteTo.Framework.Design;
-using GarteTo.Reporting.Designer.Properties;
 using GarteTo.Reporting.Data;
 using GarteTo.Reporting.DOM;
 

@@ -6,6 +6,7 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Threading;
 using System.Globalization;
+using IContainerControl = GarteTo.Reporting.DOM.IContainerControl;
 using GarteTo.Reporting.DOM;
 using GarteTo.Framework.Windows.Forms;
 using GarteTo.Framework.Localization;

@@ -5,7 +5,6 @@ using GarteTo.Framework;
 using GarteTo.Framework.ComponentModel;
 using GarteTo.Framework.Drawing;
 using GarteTo.Framework.Localization;
-using GarteTo.Framework.Windows.Forms.Mvp.Command;
 using GarteTo.Framework.Utilities;
 using GarteTo.Framework.Model.CommandsModel;
 using GarteTo.Reporting.DOM;
@@ -261,7 +260,7 @@ namespace GarteTo.Reporting.Designer
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AlignForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ModernAlignForm));
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
             this.applyButton = new ComponentFactory.Krypton.Toolkit.KryptonButton();
             this.closeButton = new ComponentFactory.Krypton.Toolkit.KryptonButton();

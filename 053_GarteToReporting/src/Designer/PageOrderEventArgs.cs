@@ -2,7 +2,6 @@ using System;
 using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.View.Design;
 using GarteTo.Framework.Drawing;
-using GarteTo.Reporting.RichEditDocument;
 
 namespace GarteTo.Reporting.Designer
 {

@@ -15,7 +15,6 @@ using System.CodeDom.Compiler;
 using System.Resources;
 using GarteTo.Reporting.Data;
 using GarteTo.Reporting.View;
-using GarteTo.Reporting.View.Drawing;
 using GarteTo.Framework.Drawing.Design;
 using GarteTo.Reporting.Windows.Forms;
 using GarteTo.Framework.Localization;

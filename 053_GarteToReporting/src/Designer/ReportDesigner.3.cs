@@ -9,15 +9,12 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 using GarteTo.Framework;
-using GarteTo.Framework.Data;
 using GarteTo.Framework.Drawing;
 using GarteTo.Framework.Drawing.Design;
 using GarteTo.Framework.Licensing;
 using GarteTo.Framework.Localization;
 using GarteTo.Framework.Logging;
-using GarteTo.Framework.ObjectModel;
 using GarteTo.Framework.Serialization;
-using GarteTo.Framework.Tree;
 using GarteTo.Framework.Windows.Forms;
 using GarteTo.Framework.Model.CommandsModel;
 using GarteTo.Reporting.Components;
@@ -27,8 +24,6 @@ using GarteTo.Reporting.View;
 using GarteTo.Reporting.Windows.Forms;
 using GarteTo.Reporting.Data.Design;
 
-using PropertyGridEx;
-using PropertyGridEx.Editors;
 
 using IContainerControl = GarteTo.Reporting.DOM.IContainerControl;
 using ContainerControl = GarteTo.Reporting.DOM.ContainerControl;

@@ -9,8 +9,6 @@ using System.Collections.Generic;
 
 using GarteTo.Framework.Windows.Forms;
 using GarteTo.Framework;
-using GarteTo.Framework.ChangeNotification;
-using GarteTo.Framework.Collection;
 using GarteTo.Framework.Drawing;
 using GarteTo.Framework.Serialization;
 using GarteTo.Framework.Drawing.Design;

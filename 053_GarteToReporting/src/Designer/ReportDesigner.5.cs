@@ -831,16 +831,16 @@ namespace GarteTo.Reporting.Designer
 		/// </summary>
 		public event DesignerMouseEventHandler DesignerMouseDown
 		{
-			add { ks = (DesignerMouseEventHandler) Delegate.Combine(ks, value); }
-			remove { ks = (DesignerMouseEventHandler) Delegate.Remove(ks, value); }
+			add { mouseDownHandler = (DesignerMouseEventHandler) Delegate.Combine(mouseDownHandler, value); }
+			remove { mouseDownHandler = (DesignerMouseEventHandler) Delegate.Remove(mouseDownHandler, value); }
 		}
 		/// <summary>
 		/// Represents the handler of the <see cref="GarteTo.Reporting.Designer.DesignerMouseEventHandler.DesignerMouseUp">DesignerMouseUp</see> event.
 		/// </summary>
 		public event DesignerMouseEventHandler DesignerMouseUp
 		{
-			add { kt = (DesignerMouseEventHandler) Delegate.Combine(kt, value); }
-			remove { kt = (DesignerMouseEventHandler) Delegate.Remove(kt, value); }
+			add { mouseUpHandler = (DesignerMouseEventHandler) Delegate.Combine(mouseUpHandler, value); }
+			remove { mouseUpHandler = (DesignerMouseEventHandler) Delegate.Remove(mouseUpHandler, value); }
 		}
 
 		/// <summary>
@@ -849,8 +849,8 @@ namespace GarteTo.Reporting.Designer
 		/// <param name="args">A <see cref="GarteTo.Reporting.Designer.DesignerMouseEventArgs"/> that contains the event data.</param>
 		public virtual void OnDesignerMouseDown(DesignerMouseEventArgs args)
 		{
-			if (ks != null)
-				ks(this, args);
+			if (mouseDownHandler != null)
+				mouseDownHandler(this, args);
 		}
 
 		/// <summary>
@@ -859,8 +859,8 @@ namespace GarteTo.Reporting.Designer
 		/// <param name="args">A <see cref="GarteTo.Reporting.Designer.DesignerMouseEventArgs"/> that contains the event data.</param>
 		public virtual void OnDesignerMouseUp(DesignerMouseEventArgs args)
 		{
-			if (kt != null)
-				kt(this, args);
+			if (mouseUpHandler != null)
+				mouseUpHandler(this, args);
 		}
 
 
@@ -869,8 +869,8 @@ namespace GarteTo.Reporting.Designer
 		/// </summary>
 		public event ElementAddingEventHandler ElementAdding
 		{
-			add { ku = (ElementAddingEventHandler) Delegate.Combine(ku, value); }
-			remove { ku = (ElementAddingEventHandler) Delegate.Remove(ku, value); }
+			add { elementAddingHandler = (ElementAddingEventHandler) Delegate.Combine(elementAddingHandler, value); }
+			remove { elementAddingHandler = (ElementAddingEventHandler) Delegate.Remove(elementAddingHandler, value); }
 		}
 
 		/// <summary>
@@ -878,8 +878,8 @@ namespace GarteTo.Reporting.Designer
 		/// </summary>
 		public event ElementAddedEventHandler ElementAdded
 		{
-			add { kv = (ElementAddedEventHandler) Delegate.Combine(kv, value); }
-			remove { kv = (ElementAddedEventHandler) Delegate.Remove(kv, value); }
+			add { elementAddedHandler = (ElementAddedEventHandler) Delegate.Combine(elementAddedHandler, value); }
+			remove { elementAddedHandler = (ElementAddedEventHandler) Delegate.Remove(elementAddedHandler, value); }
 		}
 
 		/// <summary>
@@ -888,8 +888,8 @@ namespace GarteTo.Reporting.Designer
 		/// <param name="args">A <see cref="GarteTo.Reporting.Designer.ElementAddingEventArgs"/> that contains the event data.</param>
 		public virtual void OnElementAdding(ElementAddingEventArgs args)
 		{
-			if (ku != null)
-				ku(this, args);
+			if (elementAddingHandler != null)
+				elementAddingHandler(this, args);
 		}
 
 		/// <summary>
@@ -898,8 +898,8 @@ namespace GarteTo.Reporting.Designer
 		/// <param name="args">A <see cref="GarteTo.Reporting.Designer.ElementAddedEventArgs"/> that contains the event data.</param>
 		public virtual void OnElementAdded(ElementAddedEventArgs args)
 		{
-			if (kv != null)
-				kv(this, args);
+			if (elementAddedHandler != null)
+				elementAddedHandler(this, args);
 		}
 
 		/// <summary>
@@ -907,8 +907,8 @@ namespace GarteTo.Reporting.Designer
 		/// </summary>
 		public event AttachedDocumentChangedEventHandler AttachedDocumentChanged
 		{
-			add { kw = (AttachedDocumentChangedEventHandler) Delegate.Combine(kw, value); }
-			remove { kw = (AttachedDocumentChangedEventHandler) Delegate.Remove(kw, value); }
+			add { attachedDocumentChangedHandler = (AttachedDocumentChangedEventHandler) Delegate.Combine(attachedDocumentChangedHandler, value); }
+			remove { attachedDocumentChangedHandler = (AttachedDocumentChangedEventHandler) Delegate.Remove(attachedDocumentChangedHandler, value); }
 		}
 
 		/// <summary>
@@ -917,8 +917,8 @@ namespace GarteTo.Reporting.Designer
 		/// <param name="args">A <see cref="System.EventArgs"/> that contains the event data.</param>
 		public virtual void OnAttachedDocumentChanged(EventArgs args)
 		{
-			if (kw != null)
-				kw(this, args);
+			if (attachedDocumentChangedHandler != null)
+				attachedDocumentChangedHandler(this, args);
 		}
 
 

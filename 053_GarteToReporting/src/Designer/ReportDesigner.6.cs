@@ -7,15 +7,9 @@ using System.IO;
 
 using GarteTo.Reporting.DOM;
 using GarteTo.Framework.Model.CommandsModel;
-using GarteTo.Reporting.Designer.Tools;
-using GarteTo.Reporting.Utils;
 using GarteTo.Reporting.View;
 using GarteTo.Reporting.Designer.Listeners;
-using GarteTo.Framework.Tools;
-using GarteTo.Reporting.RTL;
 using GarteTo.Reporting.Components;
-using GarteTo.Reporting.Em;
-using GarteTo.Reporting.Designer.Dialogs;
 using GarteTo.Framework.Licensing;
 using GarteTo.Reporting.Licensing;
 using GarteTo.Framework.Localization;
@@ -39,8 +33,8 @@ namespace GarteTo.Reporting.Designer
         /// </summary>
         public static event EventHandler<RequestCodeSnippetsEventArgs> RequestCodeSnippets
         {
-            add { kx += value; }
-            remove { kx -= value; }
+            add { requestCodeSnippetsHandler += value; }
+            remove { requestCodeSnippetsHandler -= value; }
         }
         /// <summary>
         /// Событие для поиска сервиса для работы с исходным кодом репорта.
@@ -51,8 +45,8 @@ namespace GarteTo.Reporting.Designer
         {
             RequestCodeSnippetsEventArgs e = new RequestCodeSnippetsEventArgs(language);
 
-            if (kx != null)
-                kx(null, e);
+            if (requestCodeSnippetsHandler != null)
+                requestCodeSnippetsHandler(null, e);
             else if (language == ScriptLanguage.VisualBasicNET)
             {
                 int len = Properties.Resources.VB.Length;

@@ -6,7 +6,6 @@ using GarteTo.Framework.Drawing;
 using GarteTo.Framework.Drawing.Design;
 using GarteTo.Framework.Localization;
 using GarteTo.Framework.Windows.Forms;
-using GarteTo.Reporting.Services;
 using GarteTo.Reporting.View;
 using GarteTo.Reporting.Windows.Forms;
 using Action = GarteTo.Reporting.Windows.Forms.Action;
@@ -53,11 +52,12 @@ namespace GarteTo.Reporting.Designer
 			copyObjectsAction.Enabled = enabled && Document.Pages != null && Selection.Selection.Count > 0 && Selection.Main != Document.Pages[PageNumber];
 			
 			// Clipboard access throws ExternalException when the clipboard cannot be opened. Paste
-			// is then simply disabled.
+			// is then simply disabled, as it is when there is no data (Mono gives null then).
 			try
 			{
 				// Paste is offered only for string data on the clipboard.
-				pasteObjectsAction.Enabled = enabled && Clipboard.GetDataObject().GetDataPresent(typeof(string));
+				IDataObject clipboardData = Clipboard.GetDataObject();
+				pasteObjectsAction.Enabled = enabled && clipboardData != null && clipboardData.GetDataPresent(typeof(string));
 			}
 			catch (System.Runtime.InteropServices.ExternalException)
 			{
@@ -417,7 +417,7 @@ namespace GarteTo.Reporting.Designer
 			// Paste collects its commands in a list so the whole paste is undone as a single
 			// composite step.
 			System.Collections.Generic.List<GarteTo.Framework.Model.CommandsModel.Command> compositeCommands = new System.Collections.Generic.List<GarteTo.Framework.Model.CommandsModel.Command>();
-			PasteFromClipboard(GetSelectContainer(), -1, compositeCommands);
+			PasteFromClipboard(GetSelectContainer() as Reporting.DOM.IContainerControl, -1, compositeCommands);
 			this.AddCompositeCommand(compositeCommands);
 		}
 

@@ -3,7 +3,6 @@ using System;
 using GarteTo.Reporting.DOM;
 using GarteTo.Framework.Model.CommandsModel;
 using GarteTo.Reporting.Designer.Listeners;
-using GarteTo.Reporting.Em;
 using System.Windows.Forms;
 
 namespace GarteTo.Reporting.Designer

@@ -21,52 +21,6 @@ namespace GarteTo.Reporting.Designer
 {
     public partial class ReportDesigner : IReportDesignerService, IMeasureUnitService, ILocalize, IUniqueNameService
     {
-        System.Windows.Forms.Panel panel2;
-        GarteTo.Reporting.View.PaintBox paintBox;
-        GarteTo.Reporting.Windows.Forms.VRuler vRuler;
-        GarteTo.Reporting.Windows.Forms.HRuler hRuler;
-        System.Windows.Forms.Panel panel1;
-        System.Windows.Forms.VScrollBar vScrollBar;
-        System.Windows.Forms.Button showHideRulerButton;
-        System.Windows.Forms.Panel panel3;
-        System.Windows.Forms.HScrollBar hScrollBar;
-        /// <summary>
-        /// Its MinSize of 85 and MinExtra of 100 keep the page tab strip at least 85 pixels wide
-        /// and leave at least 100 pixels for the horizontal scroll bar.
-        /// </summary>
-        System.Windows.Forms.Splitter pageTabSplitter;
-        System.Windows.Forms.Panel panel4;
-        DesignerPageTab designerPageTab;
-        System.Windows.Forms.ContextMenuStrip pageTabContextMenuStrip;
-        System.Windows.Forms.ToolStripMenuItem copyCurrentPageToolStripMenuItem;
-        System.Windows.Forms.ToolStripMenuItem deletePageToolStripMenuItem;
-        System.Windows.Forms.ToolStripMenuItem addPageToolStripMenuItem;
-        System.Windows.Forms.ToolTip toolTip;
-        System.Windows.Forms.HelpProvider helpProvider;
-        System.Windows.Forms.ContextMenuStrip mouseModeContextMenuStrip;
-        System.Windows.Forms.ToolStripMenuItem cutObjectToolStripMenuItem;
-        System.Windows.Forms.ToolStripMenuItem copyObjectToolStripMenuItem;
-        System.Windows.Forms.ToolStripMenuItem pasteObjectToolStripMenuItem;
-        System.Windows.Forms.ToolStripMenuItem deleteObjectToolStripMenuItem;
-        System.Windows.Forms.ToolStripMenuItem selectToolStripMenuItem;
-        System.Windows.Forms.ToolStripMenuItem panToolStripMenuItem;
-        System.Windows.Forms.ToolStripMenuItem zoomInToolStripMenuItem;
-        System.Windows.Forms.ToolStripMenuItem zoomOutToolStripMenuItem;
-        System.Windows.Forms.ToolStripMenuItem dynamicZoomToolStripMenuItem;
-        System.Windows.Forms.ToolStripMenuItem windowZoomToolStripMenuItem;
-        System.Windows.Forms.SaveFileDialog saveFileDialog;
-        System.Windows.Forms.OpenFileDialog openFileDialog;
-        /// <summary>
-        /// Index -1 means this item belongs to no menu until it is added to one.
-        /// </summary>
-        System.Windows.Forms.MenuItem panPopUpMenuItem;
-        /// <summary>
-        /// Every control receives an empty localization binding in InitializeComponent, so lp knows
-        /// about each one even before any text is bound.
-        /// </summary>
-        LocalizationProvider lp;
-        System.Windows.Forms.ContextMenuStrip zoomContextMenuStrip;
-        System.Windows.Forms.ContextMenuStrip metricUnitContextMenuStrip;
         /// <summary>
         /// Controls are docked in reverse of the order they were added, so paintBox (added first,
         /// Fill) is laid out last and gets whatever space the rulers, scroll panel and bottom panel

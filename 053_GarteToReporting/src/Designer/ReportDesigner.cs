@@ -7,34 +7,22 @@ using System.Windows.Forms;
 using System.ComponentModel.Design;
 using System.Drawing.Imaging;
 using GarteTo.Reporting.Components;
-using GarteTo.Reporting.Settings;
 using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.View;
-using GarteTo.Reporting.Engine;
 using GarteTo.Reporting.Windows.Forms;
 using GarteTo.Reporting.Designer.Actions;
 using GarteTo.Framework.Drawing.Design;
 using GarteTo.Framework.Licensing;
 using GarteTo.Reporting.Data;
 using GarteTo.Reporting.Designer.ContextMenuModel;
-using GarteTo.Reporting.Designer.ControlCustomization;
-using GarteTo.Reporting.Designer.FactoryClasses;
 using GarteTo.Reporting.Designer.HotKeys;
-using GarteTo.Reporting.Designer.Interaction;
 using GarteTo.Reporting.Designer.Listeners;
-using GarteTo.Reporting.Designer.PropertyAssignment;
-using GarteTo.Reporting.Designer.PropertyAssignment.Handlers;
 using GarteTo.Reporting.Designer.RibbonUI;
 using GarteTo.Reporting.Designer.RibbonUI.CommonProperties;
-using GarteTo.Reporting.Designer.RibbonUI.Menu;
-using GarteTo.Reporting.Designer.RibbonUI.TabToolbar;
-using GarteTo.Reporting.Designer.Support;
 using GarteTo.Framework.Localization;
 using GarteTo.Reporting.Designer.Services;
 using GarteTo.Reporting.Licensing;
 using GarteTo.Reporting.Rendering;
-using GarteTo.Reporting.Data.ReportData;
-using GarteTo.Reporting.Windows.Drawing;
 
 namespace GarteTo.Reporting.Designer
 {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using System.Windows.Forms.Design;
 using GarteTo.Reporting.Rendering;
-using GarteTo.Reporting.Tools;
 
 namespace GarteTo.Reporting.DOM.Design
 {

@@ -2,9 +2,7 @@ using System;
 using System.ComponentModel;
 using GarteTo.Framework.Drawing;
 using GarteTo.Reporting.DOM;
-using GarteTo.Reporting.InternalHelpers;
 using GarteTo.Reporting.Windows.Forms;
-using ContentAlignment=GarteTo.Framework.Drawing.ContentAlignment;
 
 
 namespace GarteTo.Reporting.Designer.Actions

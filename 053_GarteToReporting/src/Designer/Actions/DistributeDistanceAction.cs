@@ -4,9 +4,7 @@ using System.Text;
 using GarteTo.Framework.Drawing;
 using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.DOM.Olap;
-using GarteTo.Reporting.InternalHelpers;
 using GarteTo.Reporting.Windows.Forms;
-using ContentAlignment=GarteTo.Framework.Drawing.ContentAlignment;
 using GarteTo.Reporting.Designer.Services;
 using GarteTo.Framework.Localization;
 
@@ -74,7 +72,7 @@ namespace GarteTo.Reporting.Designer.Actions
 			// controls.
 			IsGroupAction = true;
 			// Any direction other than Horizontal is treated as vertical here and in Localize.
-			if (direction == Direction.Horizontal)
+			if (direction == Direction.X)
 			{
 				this.Name = "DistributeHorizontally";
 				// These captions duplicate Localize. Update both places together so the initial
@@ -109,7 +107,7 @@ namespace GarteTo.Reporting.Designer.Actions
 
 		public override void Localize()
 		{
-			if (direction == Direction.Horizontal)
+			if (direction == Direction.X)
 			{
 				this.Text = Language.CurrentLanguage.GetString("Reporting.Designer.ContextMenuModel", "DistributeHorizontallyText", "Distribute Horizontally");
 				this.ToolTip = Language.CurrentLanguage.GetString("Reporting.Designer.ContextMenuModel", "DistributeHorizontallyToolTip", "Distribute distance between selected controls in horizontal direction");

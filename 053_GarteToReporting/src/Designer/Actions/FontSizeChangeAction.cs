@@ -4,9 +4,7 @@ using System.Drawing;
 using GarteTo.Framework.Drawing;
 using GarteTo.Framework.Localization;
 using GarteTo.Reporting.DOM;
-using GarteTo.Reporting.InternalHelpers;
 using GarteTo.Reporting.Windows.Forms;
-using ContentAlignment=GarteTo.Framework.Drawing.ContentAlignment;
 using GarteTo.Reporting.Designer.Services;
 
 namespace GarteTo.Reporting.Designer.Actions
@@ -24,9 +22,9 @@ namespace GarteTo.Reporting.Designer.Actions
 		public FontSizeChangeAction(ReportDesigner designer, FontSizeChangeService service, PropertyAssignerService assignerService, FontSizeChangeService.FontChangeType changeType, FontSizeChangeService.Direction direction)
 		{
 			// The Name differs by target and direction, giving four distinct command names.
-			if (changeType == FontSizeChangeService.FontChangeType.SelectedControls)
+			if (changeType == FontSizeChangeService.FontChangeType.ChangeByOneUnit)
 			{
-				if (direction == FontSizeChangeService.Direction.Increment)
+				if (direction == FontSizeChangeService.Direction.Increase)
 				{
 					this.Name = "size++";
 				}
@@ -37,8 +35,8 @@ namespace GarteTo.Reporting.Designer.Actions
 			}
 			else
 			{
-				// Any change type other than SelectedControls takes the tablesize names.
-				if (direction == FontSizeChangeService.Direction.Increment)
+				// Any change type other than ChangeByOneUnit takes the tablesize names.
+				if (direction == FontSizeChangeService.Direction.Increase)
 				{
 					this.Name = "tablesize++";
 				}

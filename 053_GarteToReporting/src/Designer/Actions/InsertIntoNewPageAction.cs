@@ -5,7 +5,7 @@ namespace GarteTo.Reporting.Designer.Actions
 #else
     internal
 #endif
-        class InsertIntoNewPageAction : GarteTo.Reporting.Designer.ReportAction
+        class InsertIntoNewPageAction : ReportAction
     {
         ReportDesigner designer;
         GarteTo.Reporting.Designer.Services.InsertElementsService service;

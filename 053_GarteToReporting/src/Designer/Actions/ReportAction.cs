@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using GarteTo.Framework.Localization;
 using GarteTo.Reporting.DOM;
-using GarteTo.Reporting.InternalHelpers;
 using GarteTo.Reporting.Windows.Forms;
 
 namespace GarteTo.Reporting.Designer.Actions

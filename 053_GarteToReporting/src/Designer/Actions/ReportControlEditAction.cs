@@ -5,7 +5,7 @@ namespace GarteTo.Reporting.Designer.Actions
 #else
     internal
 #endif
-        class ReportControlEditAction : GarteTo.Reporting.Designer.ReportAction
+        class ReportControlEditAction : ReportAction
     {
         ReportDesigner designer;
 

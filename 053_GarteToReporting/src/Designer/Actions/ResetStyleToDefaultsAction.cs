@@ -5,7 +5,7 @@ namespace GarteTo.Reporting.Designer.Actions
 #else
     internal
 #endif
-        class ResetStyleToDefaultsAction : GarteTo.Reporting.Designer.ReportAction
+        class ResetStyleToDefaultsAction : ReportAction
     {
         ReportDesigner designer;
         GarteTo.Reporting.Designer.Services.ResetService service;

@@ -1,5 +1,4 @@
 using System;
-using GarteTo.Framework.Help;
 
 namespace GarteTo.Reporting.Designer.Help
 {

@@ -98,5 +98,15 @@ namespace GarteTo.Reporting.Designer.RibbonUI
 		{
 			get { return Blank(); }
 		}
+
+		internal static Bitmap ArrowTop16
+		{
+			get { return Blank(); }
+		}
+
+		internal static Bitmap ArrowBottom16
+		{
+			get { return Blank(); }
+		}
 	}
 }

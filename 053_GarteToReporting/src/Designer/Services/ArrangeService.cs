@@ -52,7 +52,7 @@ namespace GarteTo.Reporting.Designer.Services
             VectorRectangle[] newBounds;
             // The same AlignAction feeds the horizontal or the vertical slot, and the other axis
             // gets AlignAction.None so it stays put.
-            if (direction == Direction.Horizontal)
+            if (direction == Direction.X)
                 newBounds = Aligner.Align(bounds, type, AlignAction.None, groupBounds); 
             else
                 newBounds = Aligner.Align(bounds, AlignAction.None, type, groupBounds);
@@ -271,7 +271,7 @@ namespace GarteTo.Reporting.Designer.Services
             double minBorder = double.MaxValue;
             foreach (GarteTo.Reporting.DOM.ReportControl rc in rcCollection)
             {
-                if (direction == Direction.Horizontal)
+                if (direction == Direction.X)
                 {
                     if (minBorder > rc.Location.X)
                         minBorder = rc.Location.X;
@@ -294,7 +294,7 @@ namespace GarteTo.Reporting.Designer.Services
             double maxBorder = double.MinValue;
             foreach (GarteTo.Reporting.DOM.ReportControl rc in rcCollection)
             {
-                if (direction == Direction.Horizontal)
+                if (direction == Direction.X)
                 {
                     if (maxBorder < rc.Location.X + rc.Size.X)
                         maxBorder = rc.Location.X + rc.Size.X;
@@ -323,7 +323,7 @@ namespace GarteTo.Reporting.Designer.Services
             double resultLength = 0;
             foreach (GarteTo.Reporting.DOM.ReportControl rc in rcCollection)
             {
-                if (direction == Direction.Horizontal)
+                if (direction == Direction.X)
                     resultLength += rc.Size.X;
                 else
                     resultLength += rc.Size.Y;
@@ -380,7 +380,7 @@ namespace GarteTo.Reporting.Designer.Services
             double newDistance = CalculateNewDistance(rcCollection, direction);
             double previousEndBorder;
             Vector newLocation;
-            if (direction == Direction.Horizontal)
+            if (direction == Direction.X)
             {
                 // Sorting by leading edge keeps the visual order. Controls with equal positions
                 // keep no guaranteed relative order, because List.Sort is unstable.

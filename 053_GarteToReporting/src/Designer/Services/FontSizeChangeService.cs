@@ -118,7 +118,7 @@ namespace GarteTo.Reporting.Designer.Services
 				FontDescriptor oldDescriptor = (FontDescriptor)oldO;
 				// A copy is changed so the old descriptor stays intact for undo.
 				FontDescriptor newDescriptor = new FontDescriptor(oldDescriptor);
-				newDescriptor.Size = Convert.ToDouble(newO);
+				newDescriptor.Size = (float)Convert.ToDouble(newO);
 				return newDescriptor;
 			};
 

@@ -7,7 +7,6 @@ using ComponentFactory.Krypton.Toolkit;
 using GarteTo.Framework.Localization;
 using GarteTo.Framework.Windows.Forms;
 using GarteTo.Reporting.Data;
-using GarteTo.Reporting.Designer.Controls;
 
 namespace GarteTo.Reporting.Designer.Wizard
 {

@@ -22,6 +22,7 @@ namespace GarteTo.Reporting.Windows.Forms
 		private bool visible = true;
 		private Image image;
 		private object tag;
+		private Shortcut shortcut = Shortcut.None;
 		private ArrayList binds = new ArrayList();
 
 		/// <summary>
@@ -57,11 +58,12 @@ namespace GarteTo.Reporting.Windows.Forms
 		}
 
 		/// <summary>
-		/// Gets the name the action is found by in its collection.
+		/// Gets or sets the name the action is found by in its collection.
 		/// </summary>
 		public string Name
 		{
 			get { return name; }
+			set { name = value; }
 		}
 
 		/// <summary>
@@ -83,11 +85,21 @@ namespace GarteTo.Reporting.Windows.Forms
 		}
 
 		/// <summary>
-		/// Gets whether a tool bar button shows the text beside its image.
+		/// Gets or sets whether a tool bar button shows the text beside its image.
 		/// </summary>
 		public bool ShowTextInToolBar
 		{
 			get { return showTextInToolBar; }
+			set { showTextInToolBar = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets the shortcut shown beside the text of bound menu items.
+		/// </summary>
+		public Shortcut Shortcut
+		{
+			get { return shortcut; }
+			set { shortcut = value; Update(); }
 		}
 
 		/// <summary>

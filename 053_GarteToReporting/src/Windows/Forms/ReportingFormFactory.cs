@@ -1,10 +1,18 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.ComponentModel.Design;
 using GarteTo.Framework.Windows.Forms;
 using GarteTo.Reporting.Components;
+using GarteTo.Reporting.Components.Design;
+using GarteTo.Reporting.Data.Design;
+using GarteTo.Reporting.Designer;
+using GarteTo.Reporting.DOM.Design;
 using GarteTo.Reporting.Designer.RibbonUI.Forms;
 using GarteTo.Reporting.Export;
 using GarteTo.Reporting.View;
 using GarteTo.Reporting.View.V6;
 using GarteTo.Reporting.Windows.Forms.FrameworkForms;
+using GarteTo.Reporting.Wizards;
 
 namespace GarteTo.Reporting.Windows.Forms
 {
@@ -65,6 +73,65 @@ namespace GarteTo.Reporting.Windows.Forms
 		{
 			return new ZoomForm();
 		}
+
+		#region Designer (issue 22)
+
+		internal virtual IWizardListForm CreateWizardListForm()
+		{
+			return new WizardListForm();
+		}
+
+		internal virtual IAlignForm CreateAlignForm(ReportDesigner designer)
+		{
+			return new ModernAlignForm(designer);
+		}
+
+		internal virtual IEditObjectNameForm CreateEditObjectNameForm(ITypeDescriptorContext context, ObjectPointer editObject)
+		{
+			return new EditObjectNameForm(context, editObject);
+		}
+
+		internal virtual IEditObjectNameForm CreateEditObjectNameForm(ITypeDescriptorContext context, ObjectPointer editObject, List<string> names)
+		{
+			return new EditObjectNameForm(context, editObject, names);
+		}
+
+		internal virtual IEditObjectNameForm CreateEditObjectNameForm(IReferenceService reference, ObjectPointer editObject)
+		{
+			return new EditObjectNameForm(reference, editObject);
+		}
+
+		internal virtual IEditObjectNameForm CreateEditObjectNameForm(IReferenceService reference, ObjectPointer editObject, List<string> names)
+		{
+			return new EditObjectNameForm(reference, editObject, names);
+		}
+
+		internal virtual INameEditorForm CreateNameEditorForm()
+		{
+			return new NameEditorForm();
+		}
+
+		internal virtual IDataFieldTreeViewForm CreateDataFieldTreeViewForm()
+		{
+			return new DataFieldTreeViewForm();
+		}
+
+		internal virtual IDocumentDataSourceCollectioinEditorForm CreateDocumentDataSourceCollectioinEditorForm()
+		{
+			return new DocumentDataSourceCollectioinEditorForm();
+		}
+
+		internal virtual IObjectPointerCollectionEditorForm CreateObjectPointerCollectionEditorForm(ITypeDescriptorContext context, ObjectPointerCollection objects)
+		{
+			return new ObjectPointerCollectionEditorForm(context, objects);
+		}
+
+		internal virtual ICustomPaperSizeForm CreateCustomPaperSizeForm()
+		{
+			return new CustomPaperSizeForm();
+		}
+
+		#endregion
 
 		private static bool IsModern
 		{

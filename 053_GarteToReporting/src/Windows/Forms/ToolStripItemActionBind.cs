@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace GarteTo.Reporting.Windows.Forms
@@ -50,6 +51,8 @@ namespace GarteTo.Reporting.Windows.Forms
 				if (Action.Text.Length > 0)
 					Item.Text = Action.Text;
 				((ToolStripMenuItem)Item).Checked = Action.Checked;
+				if (Action.Shortcut != Shortcut.None)
+					((ToolStripMenuItem)Item).ShortcutKeyDisplayString = TypeDescriptor.GetConverter(typeof(Keys)).ConvertToString((Keys)Action.Shortcut);
 			}
 			else if (Item is ToolStripButton)
 			{

@@ -1,4 +1,3 @@
-using GarteTo.Reporting.Designer.Settings.CustomXMLSettings.SettingsWrappers;
 
 namespace GarteTo.Reporting.Designer.Settings.CustomXMLSettings
 {

@@ -1,0 +1,1 @@
+namespace GarteTo.Reporting.Designer { public class DesignerDocumentTree : DesignerToolControl { } }

@@ -1,0 +1,52 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using GarteTo.Framework.Serialization;
+using GarteTo.Reporting.Components;
+using GarteTo.Reporting.Designer;
+using GarteTo.Reporting.DOM;
+
+namespace ReportDesigner.Example
+{
+	/// <summary>
+	/// Opens the report designer's window on the template file given on the command line
+	/// ("ReportDesigner.Example.exe orders.rst"), or on a new document with one page. The
+	/// designer gets an "Orders" table as its data source, for the data source window and the
+	/// preview.
+	/// </summary>
+	internal static class Program
+	{
+		[STAThread]
+		private static void Main(string[] args)
+		{
+			Application.EnableVisualStyles();
+			DesignerForm form = new DesignerForm();
+			ObjectPointerCollection dataSources = new ObjectPointerCollection();
+			dataSources.Add("Orders", CreateOrders());
+			form.Designer.DataSourceManager = dataSources;
+			if (args.Length > 0)
+			{
+				form.Designer.AttachDocument(args[0], (Document)XSerializationManager.Read(args[0]));
+			}
+			else
+			{
+				Document document = new Document();
+				document.Name = "report1";
+				document.Pages.Add(new Page { Name = "page1" });
+				form.Designer.Document = document;
+			}
+			Application.Run(form);
+		}
+
+		private static DataTable CreateOrders()
+		{
+			DataTable orders = new DataTable("Orders");
+			orders.Columns.Add("Customer", typeof(string));
+			orders.Columns.Add("Amount", typeof(decimal));
+			orders.Rows.Add("Alpha Trading", 120.5m);
+			orders.Rows.Add("Bravo Foods", 80m);
+			orders.Rows.Add("Charlie Tools", 42.25m);
+			return orders;
+		}
+	}
+}
