@@ -56,8 +56,9 @@ namespace GarteTo.ReportingServices.Viewer.Core
         {
             DeviceInfoBuilder deviceInfo = new DeviceInfoBuilder();
             deviceInfo["OutputFormat"] = "PNG";
-            deviceInfo["StartPage"] = pageNumber.ToString();
-            deviceInfo["EndPage"] = pageNumber.ToString();
+            // The viewers number pages from 0, the report server from 1.
+            deviceInfo["StartPage"] = (pageNumber + 1).ToString();
+            deviceInfo["EndPage"] = (pageNumber + 1).ToString();
 
             string extension, mimeType, encoding;
             Warning[] warnings;

@@ -284,7 +284,8 @@ namespace GarteTo.ReportingServices.Viewer.Server
                         FindText = findOptions.FindText,
                         Direction = findOptions.Direction,
                         FromBegining = findOptions.FromBegining,
-                        PageIndex = page,
+                        // The report server numbers pages from 1, the viewers from 0.
+                        PageIndex = page - 1,
                         TextFound = page > 0
                     };
                 }

@@ -33,6 +33,14 @@ namespace GarteTo.ReportingServices.XamlRendering
     /// </summary>
     public class XamlRenderer : IRenderingExtension
     {
+        /// <summary>
+        /// The extension starts with the parts of the report server version it is installed for.
+        /// </summary>
+        static XamlRenderer()
+        {
+            new RenderingExtensionManager().Init();
+        }
+
         public void GetRenderingResource(CreateAndRegisterStream createAndRegisterStreamCallback, NameValueCollection deviceInfo)
         {
         }

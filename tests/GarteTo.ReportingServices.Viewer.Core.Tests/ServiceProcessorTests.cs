@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Net;
 using GarteTo.ReportingServices.Viewer.ExtensionLink;
-using GarteTo.ReportingServices.Viewer.Server.Tests;
+using ReportServer;
 using Xunit;
 
 namespace GarteTo.ReportingServices.Viewer.Core.Tests
@@ -11,11 +11,15 @@ namespace GarteTo.ReportingServices.Viewer.Core.Tests
 	/// </summary>
 	public class ServiceProcessorTests
 	{
-		private const string Prefix = "http://127.0.0.1:18767/ReportServer/";
-
 		private class LocalProcessor : ServiceProcessor, IParametersStorage
 		{
 			private readonly Dictionary<string, object> _cache = new Dictionary<string, object>();
+			private readonly string _url;
+
+			public LocalProcessor(string url)
+			{
+				_url = url;
+			}
 
 			public Cookie AuthenticationCookie { get; set; }
 
@@ -26,7 +30,7 @@ namespace GarteTo.ReportingServices.Viewer.Core.Tests
 
 			protected override ReportingServicesConnectionSettings GetServiceSettings()
 			{
-				return new ReportingServicesConnectionSettings { SerivceUrl = Prefix + "ReportExecution2005.asmx", Timeout = 10000 };
+				return new ReportingServicesConnectionSettings { SerivceUrl = _url, Timeout = 10000 };
 			}
 
 			protected override IParametersStorage GetParametersStorage()
@@ -65,20 +69,18 @@ namespace GarteTo.ReportingServices.Viewer.Core.Tests
 		[Fact]
 		public void FullRequestRendersOnceAndAToggleRendersAnew()
 		{
-			using (ReportServerListener server = new ReportServerListener(Prefix))
+			using (ReportServerListener server = ReportServerListener.Start())
 			{
-				DocumentEx document = new DocumentEx("Sales", 816f, 1056f);
-				document.Pages[1] = new PageInfoEx { DocumentId = document.DocumentId, PageNumber = 1, XamlPage = new byte[] { 60, 47, 62 } };
-				server.Document = document;
-				LocalProcessor processor = new LocalProcessor();
+				LocalProcessor processor = new LocalProcessor(server.Url);
 
 				string id;
-				DocumentInfo info = processor.GetDocumentInfoFullRequest(new FullRequestParameters { ReportName = "/Sales", XamlTargetClient = "WPF" }, out id);
-				Assert.Equal("Sales", info.Title);
+				DocumentInfo info = processor.GetDocumentInfoFullRequest(new FullRequestParameters { ReportName = "/Sales/Summary", XamlTargetClient = "WPF" }, out id);
+				Assert.Equal("Summary", info.Title);
+				Assert.Equal(2, info.PagesSizes.Length);
 				Assert.Equal(1, processor.GetPageInfo(id, null, 1, processor.Execution(id)).PageNumber);
 				Assert.Equal(1, server.Count("Render"));
 
-				Assert.True(processor.ToggleItem(id, "toggle1"));
+				Assert.True(processor.ToggleItem(id, "DetailsToggle"));
 				processor.GetDocumentInfo(id, null, processor.Execution(id));
 				Assert.Equal(2, server.Count("Render"));
 			}

@@ -1,171 +1,218 @@
 using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.ServiceModel;
+using System.Text.RegularExpressions;
 using System.Xml;
 using GarteTo.ReportingServices.Viewer.Core;
-using GarteTo.ReportingServices.Viewer.ExtensionLink;
+using ReportServer;
 using Xunit;
 
 namespace GarteTo.ReportingServices.Viewer.Server.Tests
 {
 	/// <summary>
-	/// Shared for the class: the stand-in report server and the report service self-hosted on 127.0.0.1.
+	/// Shared for the class: the stand-in report server, and the example's viewers' service started as its
+	/// users start it, a program with its configuration, here pointed at free ports on 127.0.0.1.
 	/// </summary>
 	public class ServiceFixture : IDisposable
 	{
-		public const string ServiceUrl = "http://127.0.0.1:18766/ReportService";
-
-		public readonly ReportServerListener Server = new ReportServerListener();
-		public readonly ServiceHost Host;
+		public readonly ReportServerListener Server = ReportServerListener.Start();
+		public readonly string ServiceUrl;
 		public readonly IReportService Client;
+		private readonly Process _service;
 
 		public ServiceFixture()
 		{
-			DocumentEx document = new DocumentEx("Sales", 816f, 1056f);
-			document.Pages[1] = new PageInfoEx { DocumentId = document.DocumentId, PageNumber = 1, XamlPage = new byte[] { 60, 47, 62 } };
-			document.Pages[2] = new PageInfoEx { DocumentId = document.DocumentId, PageNumber = 2, XamlPage = new byte[] { 60, 47, 62 } };
-			document.ToggleDictionary["toggle1"] = 2;
-			Server.Document = document;
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			ServiceUrl = string.Format("http://127.0.0.1:{0}/ReportService.svc", ((IPEndPoint)probe.LocalEndpoint).Port);
+			probe.Stop();
 
-			// Without a licence key the service's constructor leaves the thumbnail size unset: the host sets it.
-			SelfHostedReportService service = new SelfHostedReportService();
-			service.ThumbnailSize = new ThumbnailSize(90, 120);
-			Host = new ServiceHost(service, new Uri(ServiceUrl));
-			Host.AddServiceEndpoint(typeof(IReportService), new BasicHttpBinding { MaxReceivedMessageSize = 1 << 24 }, "");
-			ChannelFactory<IReportService> factory = new ChannelFactory<IReportService>(new BasicHttpBinding { MaxReceivedMessageSize = 1 << 24 }, ServiceUrl);
-			Host.Open();
-			Client = factory.CreateChannel();
+			// This assembly's configuration is the example's.
+			XmlDocument config = new XmlDocument();
+			config.Load(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile);
+			((XmlElement)config.SelectSingleNode("//MsReportingServer")).SetAttribute("Url", Server.Url);
+			((XmlElement)config.SelectSingleNode("//ReportServiceResourcesURL")).SetAttribute("value", ServiceUrl);
+			((XmlElement)config.SelectSingleNode("//baseAddresses/add")).SetAttribute("baseAddress", ServiceUrl);
+			string folder = AppDomain.CurrentDomain.BaseDirectory;
+			config.Save(Path.Combine(folder, "ReportingServicesViewerService.Example.exe.config"));
+
+			_service = Process.Start(new ProcessStartInfo("mono", "ReportingServicesViewerService.Example.exe") { WorkingDirectory = folder, UseShellExecute = false, RedirectStandardOutput = true });
+			Assert.StartsWith("Report service listening at " + ServiceUrl, _service.StandardOutput.ReadLine());
+			Client = new ChannelFactory<IReportService>(new BasicHttpBinding { MaxReceivedMessageSize = 1 << 24 }, ServiceUrl + "/soap").CreateChannel();
 		}
 
 		public void Dispose()
 		{
-			Host.Close();
+			_service.Kill();
+			_service.WaitForExit();
 			Server.Dispose();
 		}
 	}
 
 	public class ReportServiceRemoteTests : IClassFixture<ServiceFixture>
 	{
-		private readonly ReportServerListener _server;
+		private readonly ServiceFixture _fixture;
 		private readonly IReportService _service;
 
 		public ReportServiceRemoteTests(ServiceFixture fixture)
 		{
-			_server = fixture.Server;
+			_fixture = fixture;
 			_service = fixture.Client;
-			lock (_server.Requests)
-			{
-				_server.Requests.Clear();
-			}
-			_server.ExpiredExecutions.Clear();
 		}
 
-		[Fact]
-		public void LoadReportStartsAnExecutionOnTheReportServer()
+		private string Load()
 		{
 			ExceptionDetailBase error;
 			ReportExecutionInfo info = _service.LoadReport("/Sales/Summary", null, "en-US", out error);
-
 			Assert.Null(error);
-			Assert.StartsWith("exec-", info.ExecutionID);
-			Assert.Equal("/Sales/Summary", info.ReportName);
-			Assert.Equal(1, _server.Count("LoadReport"));
+			return info.ExecutionID;
+		}
+
+		private string Page(string id, int page)
+		{
+			ExceptionDetailBase error;
+			PageInfo info = _service.GetPageInfo(id, "en-US", page, out error);
+			Assert.Null(error);
+			Assert.Equal(page, info.PageNumber);
+			return Packaging.UnpackErrorPackage(new MemoryStream(info.CompresedXamlPage));
 		}
 
 		[Fact]
-		public void DocumentIsRenderedOnceThroughTheViewerExtensionAndServedByPage()
+		public void ReportIsRenderedWithTheParameterSetAndServedByPage()
 		{
 			ExceptionDetailBase error;
-			string id = _service.LoadReport("/Sales/Summary", null, "en-US", out error).ExecutionID;
-
-			DocumentInfo info = _service.GetDocumentInfo(id, "en-US", out error);
+			ReportExecutionInfo info = _service.LoadReport("/Sales/Summary", null, "en-US", out error);
 			Assert.Null(error);
-			Assert.Equal("Sales", info.Title);
-			Assert.Equal(2, info.PagesSizes.Length);
-			Assert.Equal(1056f, info.PagesSizes[1].Height);
+			Assert.Equal(new[] { "Title", "Year" }, info.Parameters.Select(p => p.Name).ToArray());
+			Assert.Equal(ParameterTypeEnum.Integer, info.Parameters[1].Type);
+			string id = info.ExecutionID;
 
-			PageInfo page = _service.GetPageInfo(id, "en-US", 2, out error);
+			info = _service.SetParameters(id, "en-US", new[] { new ReportParameterValue { Name = "Title", Value = "Quarterly figures" } }, "en-US", out error);
 			Assert.Null(error);
-			Assert.Equal(2, page.PageNumber);
-			Assert.NotEmpty(page.CompresedXamlPage);
-			Assert.Equal(2, _service.ToggleItemPageNumber(id, "en-US", "toggle1", out error));
+			Assert.Equal("Quarterly figures", info.Parameters[0].DefaultValues[0]);
+			Assert.Equal(id, _service.Render(id, "en-US", out error));
 
-			// Pages and the document info come from the cached document: one render for all.
-			Assert.Equal(1, _server.Count("Render"));
-			XmlDocument render = _server.Requests.First(r => r.Key == "Render").Value;
-			Assert.Equal("XAML", render.GetElementsByTagName("Format")[0].InnerText);
-			Assert.Equal(id, render.GetElementsByTagName("ExecutionID")[0].InnerText);
+			DocumentInfo document = _service.GetDocumentInfo(id, "en-US", out error);
+			Assert.Null(error);
+			Assert.Equal("Summary", document.Title);
+			Assert.Equal(2, document.PagesSizes.Length);
+			Assert.Equal(new SizeF(816, 1056), document.PagesSizes[0]);
+			Assert.Equal(96, document.MarginLeft, 3);
+
+			string first = Page(id, 0);
+			Assert.Contains(">Quarterly figures 2024</Run>", first);
+			Assert.Contains("local:ActionInfo.Value=\"toggle:DetailsToggle\"", first);
+			// Without a licence key the service runs as a trial: the extension marks every page.
+			Assert.Contains(">Unregistered</TextBlock>", first);
+			Assert.Contains(">Regional notes: new stores opened in the North.</Run>", Page(id, 1));
+			Assert.DoesNotContain("North grew", first);
+
+			// A toggle shows the hidden text box on the next render.
+			Assert.True(_service.ToggleItem(id, "DetailsToggle", out error));
+			Assert.Contains(">North grew by 12 percent, South by 4 percent.</Run>", Page(id, 0));
+			Assert.Equal(0, _service.ToggleItemPageNumber(id, "en-US", "DetailsToggle", out error));
 		}
 
 		[Fact]
-		public void ThumbnailIsThePageImageScaledToTheThumbnailSize()
+		public void PageImagesComeFromTheRestAddressTheXamlNames()
 		{
-			ExceptionDetailBase error;
-			string id = _service.LoadReport("/Sales/Summary", null, "en-US", out error).ExecutionID;
-			ThumbnailInfo thumbnail = _service.GetPageThumbnail(2, "en-US", id, out error);
+			string id = Load();
+			string source = Regex.Match(Page(id, 0), "<Image [^>]*Source=\"([^\"]+)\"").Groups[1].Value.Replace("&amp;", "&");
 
-			Assert.Null(error);
-			Assert.Equal(2, thumbnail.PageNumber);
-			using (System.Drawing.Image image = System.Drawing.Image.FromStream(new System.IO.MemoryStream(thumbnail.ThumbnailImage)))
+			Assert.StartsWith(_fixture.ServiceUrl + "/rest/GetImageStream?id=" + id + "&resourceId=Logo&guid=", source);
+			using (Image logo = Image.FromStream(new MemoryStream(new WebClient().DownloadData(source))))
 			{
-				Assert.Equal(90, image.Width);
-				Assert.Equal(120, image.Height);
+				Assert.Equal(new Size(24, 24), logo.Size);
 			}
-			XmlDocument deviceInfo = new XmlDocument();
-			deviceInfo.LoadXml(_server.Requests.First(r => r.Key == "Render").Value.GetElementsByTagName("DeviceInfo")[0].InnerText);
-			Assert.Equal("2", deviceInfo.DocumentElement["StartPage"].InnerText);
+		}
+
+		/// <summary>
+		/// Whether the thumbnail has a pixel of the report's steel blue (the title and the logo are on the first page only).
+		/// </summary>
+		private static bool HasBlue(byte[] png, Size size)
+		{
+			using (Bitmap image = new Bitmap(new MemoryStream(png)))
+			{
+				Assert.Equal(size, image.Size);
+				for (int x = 0; x < image.Width; x++)
+				{
+					for (int y = 0; y < image.Height / 4; y++)
+					{
+						Color color = image.GetPixel(x, y);
+						if (color.B > 150 && color.R < 120)
+						{
+							return true;
+						}
+					}
+				}
+				return false;
+			}
 		}
 
 		[Fact]
-		public void ExportIsRenderedByTheServerAndNamedAfterTheReport()
+		public void ThumbnailIsThePageTheReportServerDrawsAtTheThumbnailSize()
 		{
+			string id = Load();
 			ExceptionDetailBase error;
-			string id = _service.LoadReport("/Sales/Summary", null, "en-US", out error).ExecutionID;
+			ThumbnailInfo first = _service.GetPageThumbnail(0, "en-US", id, out error);
+			Assert.Null(error);
+			Assert.Equal(0, first.PageNumber);
+			Assert.True(HasBlue(first.ThumbnailImage, new Size(360, 480)));
+
+			ThumbnailInfo second = _service.GetPageThumbnail(1, "en-US", id, out error);
+			Assert.Null(error);
+			Assert.False(HasBlue(second.ThumbnailImage, new Size(360, 480)));
+		}
+
+		[Fact]
+		public void SearchGivesTheZeroBasedPageOfTheText()
+		{
+			string id = Load();
+			ExceptionDetailBase error;
+			SearchResult result = _service.Find(id, "en-US", new FindOptions { FindText = "regional notes", FromBegining = true }, out error);
+
+			Assert.Null(error);
+			Assert.True(result.TextFound);
+			Assert.Equal(1, result.PageIndex);
+			Assert.False(_service.Find(id, "en-US", new FindOptions { FindText = "not in the report", FromBegining = true }, out error).TextFound);
+		}
+
+		[Fact]
+		public void ExportIsRenderedByTheReportServerThroughSoapAndRest()
+		{
+			string id = Load();
+			ExceptionDetailBase error;
+			Assert.Equal(new[] { ExportsEnum.Image }, _service.ListExportsFormats(out error));
+
 			string fileName, mimeType;
-			byte[] result = _service.ExportToStream(id, "/Sales/Summary", "PDF", out error, out fileName, out mimeType);
-
+			byte[] result = _service.ExportToStream(id, "/Sales/Summary", "IMAGE", out error, out fileName, out mimeType);
 			Assert.Null(error);
-			Assert.Equal("PDF", System.Text.Encoding.ASCII.GetString(result));
-			Assert.Equal("Summary.pdf", fileName);
-			Assert.Equal("application/pdf", mimeType);
+			Assert.Equal("Summary.png", fileName);
+			Assert.Equal("image/png", mimeType);
+			using (Image page = Image.FromStream(new MemoryStream(result)))
+			{
+				Assert.Equal(new Size(816, 1056), page.Size);
+			}
+			byte[] rest = new WebClient().DownloadData(_fixture.ServiceUrl + "/rest/Export?id=" + id + "&documentName=%2FSales%2FSummary&format=IMAGE");
+			Assert.Equal(result.Length, rest.Length);
 		}
 
 		[Fact]
-		public void RenderingWithoutALicenceKeyAsksForTheTrialMark()
+		public void ReportServerErrorsComeBackAsTheServicesErrorDetails()
 		{
 			ExceptionDetailBase error;
-			string id = _service.LoadReport("/Sales/Summary", null, "en-US", out error).ExecutionID;
-			_service.GetDocumentInfo(id, "en-US", out error);
+			Assert.Null(_service.LoadReport("/Sales/Missing", null, "en-US", out error));
+			Assert.Equal("The item '/Sales/Missing' cannot be found.", error.Message);
 
-			XmlDocument deviceInfo = new XmlDocument();
-			deviceInfo.LoadXml(_server.Requests.First(r => r.Key == "Render").Value.GetElementsByTagName("DeviceInfo")[0].InnerText);
-			Assert.Equal("True", deviceInfo.DocumentElement["IsTrialLicense"].InnerText);
-			Assert.Equal(ServiceFixture.ServiceUrl, deviceInfo.DocumentElement["WCFServiceUrl"].InnerText);
-		}
-
-		[Fact]
-		public void UnknownAndExpiredExecutionsComeBackAsErrorDetails()
-		{
-			// In process: Mono's WCF does not send the contract's known error details.
-			ReportService service = new SelfHostedReportService();
-			ExceptionDetailBase error;
-			Assert.Null(service.GetDocumentInfo("nobody", "en-US", out error));
-			Assert.IsType<ExecutionOutOfCacheExceptionDetail>(error);
-
-			string id = service.LoadReport("/Sales/Summary", null, "en-US", out error).ExecutionID;
-			_server.ExpiredExecutions.Add(id);
-			Assert.Null(service.SetParameters(id, "en-US", new ReportParameterValue[0], "en-US", out error));
-			Assert.IsType<ExecutionNotFoundExceptionDetail>(error);
-		}
-
-		[Fact]
-		public void ExportFormatsAreTheServersExtensionsTheViewerKnows()
-		{
-			ExceptionDetailBase error;
-			ExportsEnum[] formats = _service.ListExportsFormats(out error);
-
-			Assert.Null(error);
-			Assert.Equal(new[] { ExportsEnum.Pdf, ExportsEnum.Excel, ExportsEnum.Html }, formats);
+			// The service reads the message of a processing error out of the report server's fault.
+			string id = Load();
+			Assert.Null(_service.SetParameters(id, "en-US", new[] { new ReportParameterValue { Name = "Year", Value = "soon" } }, "en-US", out error));
+			Assert.Equal("The value provided for the report parameter 'Year' is not valid for its type", error.Message);
 		}
 	}
 }

@@ -38,7 +38,7 @@ namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
             ActionInfoWithDynamicImageMapCollection maps = null;
             // The image is rendered only to obtain the image map collection; the stream itself is
             // discarded unread.
-            using (Stream stream = _mapInstance.GetImage(DynamicImageInstance.ImageType.Image, out maps))
+            using (Stream stream = _mapInstance.GetImage(DynamicImageInstance.ImageType.PNG, out maps))
             {
             }
             if (maps != null)
@@ -204,7 +204,7 @@ namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
 
         protected override ResourceEx GetResourceObject()
         {
-            using (Stream stream = _mapInstance.GetImage(DynamicImageInstance.ImageType.Image))
+            using (Stream stream = _mapInstance.GetImage(DynamicImageInstance.ImageType.PNG))
             {
                 // The rendered image is always labelled PNG.
                 string mimeType = "image/png";

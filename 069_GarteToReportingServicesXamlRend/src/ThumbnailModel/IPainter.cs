@@ -1,5 +1,6 @@
 using GarteTo.ReportingServices.XamlRendering.ThumbnailModel.Text;
 using Microsoft.ReportingServices.OnDemandReportRendering;
+using TextRun = GarteTo.ReportingServices.XamlRendering.ThumbnailModel.Text.TextRun;
 
 namespace GarteTo.ReportingServices.XamlRendering.ThumbnailModel
 {

@@ -37,7 +37,7 @@ namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
             ActionInfoWithDynamicImageMapCollection actions = null;
             // The image stream is opened only for its out parameter and disposed at once; the PNG
             // bytes for display come from GetResourceObject, which renders the image again.
-            using (_gaugePanelInstance.GetImage(DynamicImageInstance.ImageType.Png, out actions)) { }
+            using (_gaugePanelInstance.GetImage(DynamicImageInstance.ImageType.PNG, out actions)) { }
             if (actions != null)
             {
                 // The Grid is given the gauge's pixel size so that the percentage-based shapes
@@ -248,7 +248,7 @@ namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
         /// with proper data and information</returns>
         protected override ResourceEx GetResourceObject()
         {
-            using (var stream = _gaugePanelInstance.GetImage(DynamicImageInstance.ImageType.Png))
+            using (var stream = _gaugePanelInstance.GetImage(DynamicImageInstance.ImageType.PNG))
             {
                 // The MIME type has to match the PNG type requested from GetImage.
                 var mimeType = "image/png";

@@ -1,0 +1,464 @@
+// Stand-in for the Reporting Services report server, which can not be had here: its execution web service
+// (ReportServer/ReportExecution2005.asmx), written from the SOAP calls the viewers make (LoadReport,
+// SetExecutionParameters, SetExecutionCredentials, GetExecutionInfo, Render, RenderStream,
+// ListRenderingExtensions, FindString, ToggleItem). It holds report definitions (RDL) by path, processes
+// them (ReportProcessor) into the report object model stand-in and renders them through the XAML rendering
+// extension (XamlRenderer), as the server does with the extension the installer registers. Its other
+// rendering extension, IMAGE, draws a page as PNG from the extension's page model (its thumbnail at the
+// page's size). Other operations are answered with a SOAP fault.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.IO;
+using System.IO.Compression;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Security;
+using System.Text;
+using System.Threading;
+using System.Xml;
+using System.Xml.Serialization;
+using GarteTo.ReportingServices.Viewer.ExtensionLink;
+using GarteTo.ReportingServices.XamlRendering;
+using Microsoft.ReportingServices.OnDemandReportRendering;
+
+namespace ReportServer
+{
+	/// <summary>
+	/// The report server on 127.0.0.1. <see cref="Start()"/> takes a free port; <see cref="Url"/> is the address
+	/// of its execution service, which the viewers' MsReportingServer@Url setting names.
+	/// </summary>
+	public class ReportServerListener : IDisposable
+	{
+		private const string Ns = "http://schemas.microsoft.com/sqlserver/2005/06/30/reporting/reportingservices";
+
+		private readonly HttpListener _listener = new HttpListener();
+		private readonly Dictionary<string, Execution> _executions = new Dictionary<string, Execution>();
+
+		/// <summary>
+		/// Report definitions (RDL) by path; the server starts with /Sales/Summary.
+		/// </summary>
+		public readonly Dictionary<string, string> Reports = new Dictionary<string, string>();
+
+		/// <summary>
+		/// Every request: operation name and the SOAP envelope.
+		/// </summary>
+		public readonly List<KeyValuePair<string, XmlDocument>> Requests = new List<KeyValuePair<string, XmlDocument>>();
+
+		private class Execution
+		{
+			public string Id;
+			public string Path;
+			public XmlDocument Definition;
+			public Dictionary<string, string> Parameters = new Dictionary<string, string>();
+			public List<string> Toggled = new List<string>();
+		}
+
+		private ReportServerListener(int port)
+		{
+			Url = string.Format("http://127.0.0.1:{0}/ReportServer/ReportExecution2005.asmx", port);
+			using (StreamReader reader = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream("ReportServer.Reports.Sales.rdl")))
+			{
+				Reports["/Sales/Summary"] = reader.ReadToEnd();
+			}
+			_listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/ReportServer/", port));
+			_listener.Start();
+			Thread thread = new Thread(Serve) { IsBackground = true };
+			thread.Start();
+		}
+
+		/// <summary>
+		/// Starts the server on a free port.
+		/// </summary>
+		public static ReportServerListener Start()
+		{
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			return new ReportServerListener(port);
+		}
+
+		public static ReportServerListener Start(int port)
+		{
+			return new ReportServerListener(port);
+		}
+
+		/// <summary>
+		/// The execution service's address.
+		/// </summary>
+		public string Url { get; private set; }
+
+		public int Count(string operation)
+		{
+			lock (Requests)
+			{
+				return Requests.FindAll(r => r.Key == operation).Count;
+			}
+		}
+
+		private void Serve()
+		{
+			while (_listener.IsListening)
+			{
+				HttpListenerContext context;
+				try
+				{
+					context = _listener.GetContext();
+				}
+				catch (Exception)
+				{
+					return;
+				}
+				string header = null;
+				string body;
+				int status = 200;
+				try
+				{
+					XmlDocument request = new XmlDocument();
+					request.Load(context.Request.InputStream);
+					XmlNamespaceManager ns = new XmlNamespaceManager(request.NameTable);
+					ns.AddNamespace("s", "http://schemas.xmlsoap.org/soap/envelope/");
+					ns.AddNamespace("r", Ns);
+					XmlElement operation = (XmlElement)request.SelectSingleNode("/s:Envelope/s:Body/*", ns);
+					XmlNode executionId = request.SelectSingleNode("/s:Envelope/s:Header/r:ExecutionHeader/r:ExecutionID", ns);
+					lock (Requests)
+					{
+						Requests.Add(new KeyValuePair<string, XmlDocument>(operation.LocalName, request));
+					}
+					body = Answer(operation, executionId == null ? null : executionId.InnerText, ref header);
+				}
+				catch (ServerException e)
+				{
+					status = 500;
+					body = Fault(e.Code, e.Message);
+				}
+				catch (Exception e)
+				{
+					status = 500;
+					body = Fault("rsInternalError", e.ToString());
+				}
+				byte[] bytes = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\">"
+					+ (header == null ? string.Empty : "<soap:Header>" + header + "</soap:Header>") + "<soap:Body>" + body + "</soap:Body></soap:Envelope>");
+				context.Response.StatusCode = status;
+				context.Response.ContentType = "text/xml; charset=utf-8";
+				context.Response.ContentLength64 = bytes.Length;
+				context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+				context.Response.Close();
+			}
+		}
+
+		private class ServerException : Exception
+		{
+			public ServerException(string code, string message)
+				: base(message)
+			{
+				Code = code;
+			}
+
+			public string Code { get; private set; }
+		}
+
+		private static string Fault(string code, string message)
+		{
+			return "<soap:Fault><faultcode>soap:Server</faultcode><faultstring>" + SecurityElement.Escape(message) + "</faultstring><detail><ErrorCode xmlns=\""
+				+ Ns + "\">" + code + "</ErrorCode></detail></soap:Fault>";
+		}
+
+		private static string Element(string name, object value)
+		{
+			return value == null ? string.Empty : string.Format("<{0}>{1}</{0}>", name, SecurityElement.Escape(Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture)));
+		}
+
+		private static string Argument(XmlElement operation, string name)
+		{
+			foreach (XmlNode node in operation.ChildNodes)
+			{
+				if (node.LocalName == name)
+				{
+					return node.InnerText;
+				}
+			}
+			return null;
+		}
+
+		private Execution GetExecution(string id)
+		{
+			lock (_executions)
+			{
+				Execution execution;
+				if (id == null || !_executions.TryGetValue(id, out execution))
+				{
+					throw new ServerException("rsExecutionNotFound", "Microsoft.ReportingServices.Diagnostics.Utilities.ExecutionNotFoundException: Execution '"
+						+ id + "' cannot be found");
+				}
+				return execution;
+			}
+		}
+
+		private string Answer(XmlElement operation, string executionId, ref string header)
+		{
+			string name = operation.LocalName;
+			switch (name)
+			{
+				case "LoadReport":
+					return Respond(name, "executionInfo", ExecutionInfo(LoadReport(Argument(operation, "Report")), ref header));
+				case "GetExecutionInfo":
+					return Respond(name, "executionInfo", ExecutionInfo(GetExecution(executionId), ref header));
+				case "SetExecutionCredentials":
+					return Respond(name, "executionInfo", ExecutionInfo(GetExecution(executionId), ref header));
+				case "SetExecutionParameters":
+					Execution execution = GetExecution(executionId);
+					SetParameters(execution, operation);
+					return Respond(name, "executionInfo", ExecutionInfo(execution, ref header));
+				case "Render":
+					string format = Argument(operation, "Format");
+					string extension, mimeType;
+					byte[] result = Render(GetExecution(executionId), format, ReadDeviceInfo(Argument(operation, "DeviceInfo")), out extension, out mimeType);
+					return "<RenderResponse xmlns=\"" + Ns + "\">" + Element("Result", Convert.ToBase64String(result)) + Element("Extension", extension)
+						+ Element("MimeType", mimeType) + Element("Encoding", string.Empty) + "</RenderResponse>";
+				case "RenderStream":
+					byte[] stream = RenderStream(GetExecution(executionId), Argument(operation, "Format"), Argument(operation, "StreamID"), ReadDeviceInfo(Argument(operation, "DeviceInfo")));
+					return "<RenderStreamResponse xmlns=\"" + Ns + "\">" + Element("Result", Convert.ToBase64String(stream)) + Element("Encoding", string.Empty)
+						+ Element("MimeType", "image/png") + "</RenderStreamResponse>";
+				case "ListRenderingExtensions":
+					return "<ListRenderingExtensionsResponse xmlns=\"" + Ns + "\"><Extensions>" + Extension("XAML", false) + Extension("IMAGE", true)
+						+ "</Extensions></ListRenderingExtensionsResponse>";
+				case "FindString":
+					int page = FindString(GetExecution(executionId), int.Parse(Argument(operation, "StartPage")), int.Parse(Argument(operation, "EndPage")), Argument(operation, "FindValue"));
+					return Respond(name, "PageNumber", page.ToString());
+				case "ToggleItem":
+					return Respond(name, "Found", ToggleItem(GetExecution(executionId), Argument(operation, "ToggleID")) ? "true" : "false");
+				default:
+					throw new ServerException("rsOperationNotSupported", "The operation " + name + " is not supported by this report server.");
+			}
+		}
+
+		private static string Respond(string operation, string resultName, string result)
+		{
+			return string.Format("<{0}Response xmlns=\"{1}\"><{2}>{3}</{2}></{0}Response>", operation, Ns, resultName, result);
+		}
+
+		private static string Extension(string name, bool visible)
+		{
+			return "<Extension>" + Element("ExtensionType", "Render") + Element("Name", name) + Element("LocalizedName", name) + Element("Visible", visible ? "true" : "false") + "</Extension>";
+		}
+
+		private Execution LoadReport(string path)
+		{
+			string definition;
+			if (path == null || !Reports.TryGetValue(path, out definition))
+			{
+				throw new ServerException("rsItemNotFound", string.Format("The item '{0}' cannot be found.", path));
+			}
+			Execution execution = new Execution { Id = Guid.NewGuid().ToString("N"), Path = path, Definition = new XmlDocument() };
+			execution.Definition.LoadXml(definition);
+			foreach (ParameterDefinition parameter in ReportProcessor.GetParameters(execution.Definition))
+			{
+				execution.Parameters[parameter.Name] = parameter.DefaultValue;
+			}
+			lock (_executions)
+			{
+				_executions[execution.Id] = execution;
+			}
+			return execution;
+		}
+
+		private static void SetParameters(Execution execution, XmlElement operation)
+		{
+			List<ParameterDefinition> definitions = ReportProcessor.GetParameters(execution.Definition);
+			foreach (XmlNode node in operation.GetElementsByTagName("ParameterValue", Ns))
+			{
+				string name = Argument((XmlElement)node, "Name");
+				string value = Argument((XmlElement)node, "Value");
+				ParameterDefinition definition = definitions.Find(p => p.Name == name);
+				if (definition == null)
+				{
+					throw new ServerException("rsUnknownReportParameter", string.Format("The report parameter '{0}' is not declared in the report.", name));
+				}
+				int number;
+				if (definition.DataType == "Integer" && !int.TryParse(value, out number))
+				{
+					throw new ServerException("rsReportParameterTypeMismatch", string.Format("Microsoft.ReportingServices.Diagnostics.Utilities.ReportParameterTypeMismatchException: "
+						+ "The value provided for the report parameter '{0}' is not valid for its type. --- ", name));
+				}
+				execution.Parameters[name] = value;
+			}
+		}
+
+		private string ExecutionInfo(Execution execution, ref string header)
+		{
+			header = "<ExecutionHeader xmlns=\"" + Ns + "\">" + Element("ExecutionID", execution.Id) + "</ExecutionHeader>";
+			StringBuilder parameters = new StringBuilder();
+			bool required = false;
+			foreach (ParameterDefinition parameter in ReportProcessor.GetParameters(execution.Definition))
+			{
+				string value = execution.Parameters[parameter.Name];
+				required |= value == null;
+				parameters.Append("<ReportParameter>" + Element("Name", parameter.Name) + Element("Type", parameter.DataType) + Element("Nullable", "false")
+					+ Element("AllowBlank", "false") + Element("MultiValue", "false") + Element("QueryParameter", "false") + Element("Prompt", parameter.Prompt)
+					+ Element("PromptUser", "true") + Element("ValidValuesQueryBased", "false") + Element("DefaultValuesQueryBased", "false")
+					+ (value == null ? string.Empty : "<DefaultValues>" + Element("Value", value) + "</DefaultValues>")
+					+ Element("State", value == null ? "MissingValidValue" : "HasValidValue") + "</ReportParameter>");
+			}
+			string now = XmlConvert.ToString(DateTime.Now, XmlDateTimeSerializationMode.Local);
+			return Element("HasSnapshot", "false") + Element("NeedsProcessing", "true") + Element("AllowQueryExecution", "true") + Element("CredentialsRequired", "false")
+				+ Element("ParametersRequired", required ? "true" : "false") + Element("ExpirationDateTime", now) + Element("ExecutionDateTime", now) + Element("NumPages", 0)
+				+ "<Parameters>" + parameters + "</Parameters>" + Element("HasDocumentMap", "false") + Element("ExecutionID", execution.Id) + Element("ReportPath", execution.Path);
+		}
+
+		/// <summary>
+		/// The DeviceInfo element of a request as the server hands it to an extension.
+		/// </summary>
+		private static NameValueCollection ReadDeviceInfo(string deviceInfo)
+		{
+			NameValueCollection result = new NameValueCollection();
+			if (!string.IsNullOrEmpty(deviceInfo))
+			{
+				XmlDocument document = new XmlDocument();
+				document.LoadXml(deviceInfo);
+				foreach (XmlNode node in document.DocumentElement.ChildNodes)
+				{
+					if (node is XmlElement)
+					{
+						result[node.LocalName] = node.InnerText;
+					}
+				}
+			}
+			return result;
+		}
+
+		private static Report Process(Execution execution)
+		{
+			string name = execution.Path.Substring(execution.Path.LastIndexOf('/') + 1);
+			return new ReportProcessor(execution.Definition, name, execution.Parameters, execution.Toggled).Process();
+		}
+
+		private static byte[] Render(Execution execution, string format, NameValueCollection deviceInfo, out string extension, out string mimeType)
+		{
+			if (format == "XAML")
+			{
+				extension = "zip";
+				mimeType = "application/zip";
+				return RenderXaml(execution, deviceInfo);
+			}
+			if (format == "IMAGE")
+			{
+				extension = "png";
+				mimeType = "image/png";
+				int page;
+				int.TryParse(deviceInfo["StartPage"], out page);
+				return RenderImage(execution, Math.Max(page, 1), deviceInfo);
+			}
+			throw new ServerException("rsRenderingExtensionNotFound", string.Format("The rendering extension '{0}' is not installed.", format));
+		}
+
+		private static byte[] RenderXaml(Execution execution, NameValueCollection deviceInfo)
+		{
+			MemoryStream result = new MemoryStream();
+			Hashtable properties = new Hashtable();
+			new XamlRenderer().Render(Process(execution), new NameValueCollection(), deviceInfo, new NameValueCollection(), ref properties,
+				(name, extension, encoding, mimeType, willSeek, operation) => result);
+			return result.ToArray();
+		}
+
+		/// <summary>
+		/// The document the extension renders for the server's own use: without the trial mark, with thumbnails
+		/// of the given size.
+		/// </summary>
+		private static DocumentEx RenderDocument(Execution execution, int thumbnailWidth, int thumbnailHeight)
+		{
+			NameValueCollection deviceInfo = new NameValueCollection();
+			deviceInfo["IsTrialLicense"] = "False";
+			deviceInfo["GenerateThumbnails"] = "true";
+			deviceInfo["ThumbnailWidth"] = thumbnailWidth.ToString();
+			deviceInfo["ThumbnailHeight"] = thumbnailHeight.ToString();
+			using (GZipStream zip = new GZipStream(new MemoryStream(RenderXaml(execution, deviceInfo)), CompressionMode.Decompress))
+			{
+				return (DocumentEx)new XmlSerializer(typeof(DocumentEx)).Deserialize(zip);
+			}
+		}
+
+		/// <summary>
+		/// A page (from 1) as PNG at the page's size in the resolution asked for (96 dpi by default).
+		/// </summary>
+		private static byte[] RenderImage(Execution execution, int page, NameValueCollection deviceInfo)
+		{
+			Report report = Process(execution);
+			int dpiX, dpiY;
+			if (!int.TryParse(deviceInfo["DpiX"], out dpiX))
+			{
+				dpiX = 96;
+			}
+			if (!int.TryParse(deviceInfo["DpiY"], out dpiY))
+			{
+				dpiY = 96;
+			}
+			DocumentEx document = RenderDocument(execution, (int)Math.Round(report.Page.PageWidth.ToMillimeters() / 25.4 * dpiX), (int)Math.Round(report.Page.PageHeight.ToMillimeters() / 25.4 * dpiY));
+			if (document.DocumentType == DocumentExTypeEnum.Error)
+			{
+				throw new ServerException("rsProcessingAborted", Encoding.UTF8.GetString(document.Pages[0].XamlPage));
+			}
+			if (page > document.Pages.Count)
+			{
+				throw new ServerException("rsInvalidPageNumber", string.Format("The page {0} is not in the report.", page));
+			}
+			return document.Pages[page - 1].Thumbnail;
+		}
+
+		private static byte[] RenderStream(Execution execution, string format, string streamId, NameValueCollection deviceInfo)
+		{
+			if (format != "XAML")
+			{
+				throw new ServerException("rsRenderingExtensionNotFound", string.Format("The rendering extension '{0}' has no streams.", format));
+			}
+			MemoryStream result = new MemoryStream();
+			Hashtable properties = new Hashtable();
+			new XamlRenderer().RenderStream(streamId, Process(execution), new NameValueCollection(), deviceInfo, new NameValueCollection(), ref properties,
+				(name, extension, encoding, mimeType, willSeek, operation) => result);
+			return result.ToArray();
+		}
+
+		/// <summary>
+		/// The first page from StartPage to EndPage (from 1) whose text holds the value, ignoring case; 0 when none does.
+		/// </summary>
+		private static int FindString(Execution execution, int startPage, int endPage, string value)
+		{
+			DocumentEx document = RenderDocument(execution, 1, 1);
+			for (int page = Math.Max(startPage, 1); page <= Math.Min(endPage, document.Pages.Count); page++)
+			{
+				XmlDocument xaml = new XmlDocument();
+				xaml.LoadXml("<Page xmlns:local=\"clr-namespace:Extenders\">" + Encoding.UTF8.GetString(document.Pages[page - 1].XamlPage) + "</Page>");
+				if (xaml.DocumentElement.InnerText.IndexOf(value, StringComparison.OrdinalIgnoreCase) >= 0)
+				{
+					return page;
+				}
+			}
+			return 0;
+		}
+
+		/// <summary>
+		/// Shows or hides the items of a text box that is a toggle item.
+		/// </summary>
+		private static bool ToggleItem(Execution execution, string toggleId)
+		{
+			bool found = false;
+			foreach (XmlElement item in execution.Definition.GetElementsByTagName("ToggleItem"))
+			{
+				found |= item.InnerText.Trim() == toggleId;
+			}
+			if (found && !execution.Toggled.Remove(toggleId))
+			{
+				execution.Toggled.Add(toggleId);
+			}
+			return found;
+		}
+
+		public void Dispose()
+		{
+			_listener.Close();
+		}
+	}
+}
