@@ -112,6 +112,11 @@ namespace Microsoft.ReportingServices.OnDemandReportRendering
 		/// Other items name this text box as their toggle item.
 		/// </summary>
 		public bool IsToggleParent { get; set; }
+
+		/// <summary>
+		/// What a click on the text box does; null when it does nothing.
+		/// </summary>
+		public Action Action { get; set; }
 	}
 
 	public class Paragraph : ReportElement

@@ -1,6 +1,7 @@
 // Part of the stand-in report server (see ReportServerListener): the server's report processing, for the small
 // part of the report definition language (RDL 2008) that its reports use: parameters, page layout, text boxes,
-// rectangles, lines, embedded images, styles, page breaks, visibility with toggle items, and expressions
+// rectangles, lines, embedded images, styles, page breaks, visibility with toggle items, drill-through actions
+// of text boxes, and expressions
 // that join string constants, parameters and Globals!ReportName with "&". It turns a definition and an
 // execution's parameter values into the report object model that the rendering extension writes.
 using System;
@@ -8,6 +9,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Xml;
 using Microsoft.ReportingServices.OnDemandReportRendering;
+using Action = Microsoft.ReportingServices.OnDemandReportRendering.Action;
 using Image = Microsoft.ReportingServices.OnDemandReportRendering.Image;
 
 namespace ReportServer
@@ -34,6 +36,7 @@ namespace ReportServer
 		private readonly ICollection<string> _toggled;
 		private readonly List<TextBox> _textBoxes = new List<TextBox>();
 		private readonly List<ReportItem> _toggledItems = new List<ReportItem>();
+		private readonly Dictionary<string, string> _drillthroughTargets = new Dictionary<string, string>();
 
 		/// <param name="name">The report's name (the last part of its path).</param>
 		/// <param name="parameters">The execution's parameter values.</param>
@@ -44,6 +47,14 @@ namespace ReportServer
 			_name = name;
 			_parameters = parameters;
 			_toggled = toggled;
+		}
+
+		/// <summary>
+		/// The report that each drill-through of the processed report opens, by the drill-through's id.
+		/// </summary>
+		public IDictionary<string, string> DrillthroughTargets
+		{
+			get { return _drillthroughTargets; }
 		}
 
 		private static XmlElement Child(XmlElement element, string name)
@@ -202,6 +213,13 @@ namespace ReportServer
 					paragraph.TextRuns.Add(run);
 				}
 				textBox.Paragraphs.Add(paragraph);
+			}
+			XmlElement drillthrough = Child(Child(Child(Child(element, "ActionInfo"), "Actions"), "Action"), "Drillthrough");
+			if (drillthrough != null)
+			{
+				// The drill-through takes its text box's name as its id.
+				textBox.Action = new Action { DrillthroughID = name };
+				_drillthroughTargets[name] = Evaluate(Text(drillthrough, "ReportName", string.Empty));
 			}
 			_textBoxes.Add(textBox);
 			return textBox;

@@ -1,25 +1,29 @@
 // Stand-in for the Reporting Services report server, which can not be had here: its execution web service
 // (ReportServer/ReportExecution2005.asmx), written from the SOAP calls the viewers make (LoadReport,
 // SetExecutionParameters, SetExecutionCredentials, GetExecutionInfo, Render, RenderStream,
-// ListRenderingExtensions, FindString, ToggleItem). It holds report definitions (RDL) by path, processes
-// them (ReportProcessor) into the report object model stand-in and renders them through the XAML rendering
-// extension (XamlRenderer), as the server does with the extension the installer registers. Its other
-// rendering extension, IMAGE, draws a page as PNG from the extension's page model (its thumbnail at the
-// page's size). Other operations are answered with a SOAP fault.
+// ListRenderingExtensions, FindString, ToggleItem, LoadDrillthroughTarget2). It holds report definitions (RDL)
+// by path, processes them (ReportProcessor) into the report object model stand-in and renders them through the
+// XAML rendering extension (XamlRenderer), as the server does with the extension the installer registers. Its
+// other rendering extension, IMAGE, draws pages from the extension's page model (its thumbnails at the page's
+// size): a page as PNG, or pages as a TIFF with a frame a page. Other operations are answered with a SOAP fault.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.IO.Compression;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Security;
 using System.Text;
 using System.Threading;
 using System.Xml;
 using System.Xml.Serialization;
+using BitMiracle.LibTiff.Classic;
 using GarteTo.ReportingServices.Viewer.ExtensionLink;
 using GarteTo.ReportingServices.XamlRendering;
 using Microsoft.ReportingServices.OnDemandReportRendering;
@@ -38,7 +42,8 @@ namespace ReportServer
 		private readonly Dictionary<string, Execution> _executions = new Dictionary<string, Execution>();
 
 		/// <summary>
-		/// Report definitions (RDL) by path; the server starts with /Sales/Summary.
+		/// Report definitions (RDL) by path; the server starts with /Sales/Summary and the report it drills
+		/// through to, /Sales/Details.
 		/// </summary>
 		public readonly Dictionary<string, string> Reports = new Dictionary<string, string>();
 
@@ -59,9 +64,12 @@ namespace ReportServer
 		private ReportServerListener(int port)
 		{
 			Url = string.Format("http://127.0.0.1:{0}/ReportServer/ReportExecution2005.asmx", port);
-			using (StreamReader reader = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream("ReportServer.Reports.Sales.rdl")))
+			foreach (string report in new[] { "Summary", "Details" })
 			{
-				Reports["/Sales/Summary"] = reader.ReadToEnd();
+				using (StreamReader reader = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream("ReportServer.Reports." + report + ".rdl")))
+				{
+					Reports["/Sales/" + report] = reader.ReadToEnd();
+				}
 			}
 			_listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/ReportServer/", port));
 			_listener.Start();
@@ -184,6 +192,17 @@ namespace ReportServer
 			return null;
 		}
 
+		/// <summary>
+		/// Forgets an execution, as the server does once its session has timed out.
+		/// </summary>
+		public void ExpireExecution(string id)
+		{
+			lock (_executions)
+			{
+				_executions.Remove(id);
+			}
+		}
+
 		private Execution GetExecution(string id)
 		{
 			lock (_executions)
@@ -231,6 +250,8 @@ namespace ReportServer
 					return Respond(name, "PageNumber", page.ToString());
 				case "ToggleItem":
 					return Respond(name, "Found", ToggleItem(GetExecution(executionId), Argument(operation, "ToggleID")) ? "true" : "false");
+				case "LoadDrillthroughTarget2":
+					return Respond(name, "ExecutionInfo", ExecutionInfo(LoadDrillthroughTarget(GetExecution(executionId), Argument(operation, "DrillthroughID")), ref header));
 				default:
 					throw new ServerException("rsOperationNotSupported", "The operation " + name + " is not supported by this report server.");
 			}
@@ -264,6 +285,22 @@ namespace ReportServer
 				_executions[execution.Id] = execution;
 			}
 			return execution;
+		}
+
+		/// <summary>
+		/// Opens the report that a drill-through of the execution's report leads to in a new execution; a name
+		/// without a folder is in the folder of the execution's report.
+		/// </summary>
+		private Execution LoadDrillthroughTarget(Execution execution, string drillthroughId)
+		{
+			ReportProcessor processor = CreateProcessor(execution);
+			processor.Process();
+			string target;
+			if (drillthroughId == null || !processor.DrillthroughTargets.TryGetValue(drillthroughId, out target))
+			{
+				throw new ServerException("rsItemNotFound", string.Format("The drill-through '{0}' cannot be found in the report.", drillthroughId));
+			}
+			return LoadReport(target.StartsWith("/") ? target : execution.Path.Substring(0, execution.Path.LastIndexOf('/') + 1) + target);
 		}
 
 		private static void SetParameters(Execution execution, XmlElement operation)
@@ -330,10 +367,30 @@ namespace ReportServer
 			return result;
 		}
 
-		private static Report Process(Execution execution)
+		private static ReportProcessor CreateProcessor(Execution execution)
 		{
 			string name = execution.Path.Substring(execution.Path.LastIndexOf('/') + 1);
-			return new ReportProcessor(execution.Definition, name, execution.Parameters, execution.Toggled).Process();
+			return new ReportProcessor(execution.Definition, name, execution.Parameters, execution.Toggled);
+		}
+
+		/// <summary>
+		/// The processed report, laid out on the page size and margins the device info gives (the report's by default).
+		/// </summary>
+		private static Report Process(Execution execution, NameValueCollection deviceInfo)
+		{
+			Report report = CreateProcessor(execution).Process();
+			report.Page.PageWidth = PageSetting(deviceInfo, "PageWidth", report.Page.PageWidth);
+			report.Page.PageHeight = PageSetting(deviceInfo, "PageHeight", report.Page.PageHeight);
+			report.Page.LeftMargin = PageSetting(deviceInfo, "MarginLeft", report.Page.LeftMargin);
+			report.Page.TopMargin = PageSetting(deviceInfo, "MarginTop", report.Page.TopMargin);
+			report.Page.RightMargin = PageSetting(deviceInfo, "MarginRight", report.Page.RightMargin);
+			report.Page.BottomMargin = PageSetting(deviceInfo, "MarginBottom", report.Page.BottomMargin);
+			return report;
+		}
+
+		private static ReportSize PageSetting(NameValueCollection deviceInfo, string name, ReportSize value)
+		{
+			return string.IsNullOrEmpty(deviceInfo[name]) ? value : new ReportSize(deviceInfo[name]);
 		}
 
 		private static byte[] Render(Execution execution, string format, NameValueCollection deviceInfo, out string extension, out string mimeType)
@@ -346,11 +403,7 @@ namespace ReportServer
 			}
 			if (format == "IMAGE")
 			{
-				extension = "png";
-				mimeType = "image/png";
-				int page;
-				int.TryParse(deviceInfo["StartPage"], out page);
-				return RenderImage(execution, Math.Max(page, 1), deviceInfo);
+				return RenderImage(execution, deviceInfo, out extension, out mimeType);
 			}
 			throw new ServerException("rsRenderingExtensionNotFound", string.Format("The rendering extension '{0}' is not installed.", format));
 		}
@@ -359,18 +412,18 @@ namespace ReportServer
 		{
 			MemoryStream result = new MemoryStream();
 			Hashtable properties = new Hashtable();
-			new XamlRenderer().Render(Process(execution), new NameValueCollection(), deviceInfo, new NameValueCollection(), ref properties,
+			new XamlRenderer().Render(Process(execution, deviceInfo), new NameValueCollection(), deviceInfo, new NameValueCollection(), ref properties,
 				(name, extension, encoding, mimeType, willSeek, operation) => result);
 			return result.ToArray();
 		}
 
 		/// <summary>
-		/// The document the extension renders for the server's own use: without the trial mark, with thumbnails
-		/// of the given size.
+		/// The document the extension renders for the server's own use, on the page the device info gives: without
+		/// the trial mark, with thumbnails of the given size.
 		/// </summary>
-		private static DocumentEx RenderDocument(Execution execution, int thumbnailWidth, int thumbnailHeight)
+		private static DocumentEx RenderDocument(Execution execution, NameValueCollection pageSettings, int thumbnailWidth, int thumbnailHeight)
 		{
-			NameValueCollection deviceInfo = new NameValueCollection();
+			NameValueCollection deviceInfo = new NameValueCollection(pageSettings);
 			deviceInfo["IsTrialLicense"] = "False";
 			deviceInfo["GenerateThumbnails"] = "true";
 			deviceInfo["ThumbnailWidth"] = thumbnailWidth.ToString();
@@ -382,11 +435,12 @@ namespace ReportServer
 		}
 
 		/// <summary>
-		/// A page (from 1) as PNG at the page's size in the resolution asked for (96 dpi by default).
+		/// The pages from StartPage to EndPage (from 1; every page without StartPage) in the resolution asked for
+		/// (96 dpi by default): a TIFF with a frame a page when the OutputFormat is TIFF, else the first as PNG.
 		/// </summary>
-		private static byte[] RenderImage(Execution execution, int page, NameValueCollection deviceInfo)
+		private static byte[] RenderImage(Execution execution, NameValueCollection deviceInfo, out string extension, out string mimeType)
 		{
-			Report report = Process(execution);
+			Report report = Process(execution, deviceInfo);
 			int dpiX, dpiY;
 			if (!int.TryParse(deviceInfo["DpiX"], out dpiX))
 			{
@@ -396,16 +450,89 @@ namespace ReportServer
 			{
 				dpiY = 96;
 			}
-			DocumentEx document = RenderDocument(execution, (int)Math.Round(report.Page.PageWidth.ToMillimeters() / 25.4 * dpiX), (int)Math.Round(report.Page.PageHeight.ToMillimeters() / 25.4 * dpiY));
+			DocumentEx document = RenderDocument(execution, deviceInfo, (int)Math.Round(report.Page.PageWidth.ToMillimeters() / 25.4 * dpiX),
+				(int)Math.Round(report.Page.PageHeight.ToMillimeters() / 25.4 * dpiY));
 			if (document.DocumentType == DocumentExTypeEnum.Error)
 			{
 				throw new ServerException("rsProcessingAborted", Encoding.UTF8.GetString(document.Pages[0].XamlPage));
 			}
-			if (page > document.Pages.Count)
+			int first, last;
+			if (!int.TryParse(deviceInfo["StartPage"], out first) || first < 1)
 			{
-				throw new ServerException("rsInvalidPageNumber", string.Format("The page {0} is not in the report.", page));
+				first = 1;
+				last = document.Pages.Count;
 			}
-			return document.Pages[page - 1].Thumbnail;
+			else if (!int.TryParse(deviceInfo["EndPage"], out last) || last < first)
+			{
+				last = first;
+			}
+			if (last > document.Pages.Count)
+			{
+				throw new ServerException("rsInvalidPageNumber", string.Format("The page {0} is not in the report.", last));
+			}
+			if (!string.Equals(deviceInfo["OutputFormat"], "TIFF", StringComparison.OrdinalIgnoreCase))
+			{
+				extension = "png";
+				mimeType = "image/png";
+				return document.Pages[first - 1].Thumbnail;
+			}
+
+			extension = "tif";
+			mimeType = "image/tiff";
+			MemoryStream result = new MemoryStream();
+			using (Tiff tiff = Tiff.ClientOpen("pages", "w", result, new TiffStream()))
+			{
+				for (int page = first; page <= last; page++)
+				{
+					using (Bitmap image = new Bitmap(new MemoryStream(document.Pages[page - 1].Thumbnail)))
+					{
+						WriteTiffPage(tiff, image, page - first, last - first + 1, dpiX, dpiY);
+					}
+				}
+			}
+			return result.ToArray();
+		}
+
+		/// <summary>
+		/// A page as a frame of the TIFF: RGB, deflated, at its resolution.
+		/// </summary>
+		private static void WriteTiffPage(Tiff tiff, Bitmap image, int page, int pages, int dpiX, int dpiY)
+		{
+			tiff.SetField(TiffTag.IMAGEWIDTH, image.Width);
+			tiff.SetField(TiffTag.IMAGELENGTH, image.Height);
+			tiff.SetField(TiffTag.SAMPLESPERPIXEL, 3);
+			tiff.SetField(TiffTag.BITSPERSAMPLE, 8);
+			tiff.SetField(TiffTag.PHOTOMETRIC, Photometric.RGB);
+			tiff.SetField(TiffTag.PLANARCONFIG, PlanarConfig.CONTIG);
+			tiff.SetField(TiffTag.COMPRESSION, Compression.DEFLATE);
+			tiff.SetField(TiffTag.ROWSPERSTRIP, image.Height);
+			tiff.SetField(TiffTag.XRESOLUTION, (double)dpiX);
+			tiff.SetField(TiffTag.YRESOLUTION, (double)dpiY);
+			tiff.SetField(TiffTag.RESOLUTIONUNIT, ResUnit.INCH);
+			tiff.SetField(TiffTag.SUBFILETYPE, FileType.PAGE);
+			tiff.SetField(TiffTag.PAGENUMBER, page, pages);
+			BitmapData data = image.LockBits(new System.Drawing.Rectangle(0, 0, image.Width, image.Height), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
+			try
+			{
+				byte[] row = new byte[image.Width * 3];
+				for (int y = 0; y < image.Height; y++)
+				{
+					Marshal.Copy(new IntPtr(data.Scan0.ToInt64() + (long)y * data.Stride), row, 0, row.Length);
+					for (int x = 0; x < row.Length; x += 3)
+					{
+						// GDI+ keeps blue first.
+						byte blue = row[x];
+						row[x] = row[x + 2];
+						row[x + 2] = blue;
+					}
+					tiff.WriteScanline(row, y);
+				}
+			}
+			finally
+			{
+				image.UnlockBits(data);
+			}
+			tiff.WriteDirectory();
 		}
 
 		private static byte[] RenderStream(Execution execution, string format, string streamId, NameValueCollection deviceInfo)
@@ -416,7 +543,7 @@ namespace ReportServer
 			}
 			MemoryStream result = new MemoryStream();
 			Hashtable properties = new Hashtable();
-			new XamlRenderer().RenderStream(streamId, Process(execution), new NameValueCollection(), deviceInfo, new NameValueCollection(), ref properties,
+			new XamlRenderer().RenderStream(streamId, Process(execution, deviceInfo), new NameValueCollection(), deviceInfo, new NameValueCollection(), ref properties,
 				(name, extension, encoding, mimeType, willSeek, operation) => result);
 			return result.ToArray();
 		}
@@ -426,7 +553,7 @@ namespace ReportServer
 		/// </summary>
 		private static int FindString(Execution execution, int startPage, int endPage, string value)
 		{
-			DocumentEx document = RenderDocument(execution, 1, 1);
+			DocumentEx document = RenderDocument(execution, new NameValueCollection(), 1, 1);
 			for (int page = Math.Max(startPage, 1); page <= Math.Min(endPage, document.Pages.Count); page++)
 			{
 				XmlDocument xaml = new XmlDocument();

@@ -180,6 +180,8 @@ namespace GarteTo.ReportingServices.Viewer.Server.Tests
 			Assert.True(result.TextFound);
 			Assert.Equal(1, result.PageIndex);
 			Assert.False(_service.Find(id, "en-US", new FindOptions { FindText = "not in the report", FromBegining = true }, out error).TextFound);
+			// A backward step searches the start location's page alone.
+			Assert.False(_service.Find(id, "en-US", new FindOptions { FindText = "regional notes", StartLocation = new SearchResult { PageIndex = 0, EndPageIndex = 0 } }, out error).TextFound);
 		}
 
 		[Fact]

@@ -12,7 +12,8 @@ namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
 {
 	/// <summary>
 	/// Writes a text box as a Border holding a TextBlock of Runs for each paragraph. A text box that shows
-	/// or hides other items carries "toggle:" and its unique name for the viewers' click.
+	/// or hides other items carries "toggle:" and its unique name for the viewers' click, one with an action
+	/// (a drill-through, bookmark or hyperlink) that action.
 	/// </summary>
 	public class TextBoxAdapter : ReportItemAdapter
 	{
@@ -31,6 +32,10 @@ namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
 			{
 				writer.WriteAttributeString("local:ActionInfo.Value", "toggle:" + textBox.Instance.UniqueName);
 				writer.Document.ToggleDictionary[textBox.Instance.UniqueName] = context.PageInfo.PageIndex;
+			}
+			else if (textBox.Action != null)
+			{
+				StyleHelper.WriteAction(writer, textBox.Action);
 			}
 			writer.WriteStartElement("StackPanel");
 			writer.WriteAttributeString("VerticalAlignment", style.VerticalAlign == VerticalAlignments.Middle ? "Center" : style.VerticalAlign.ToString());
