@@ -216,5 +216,19 @@ namespace GarteTo.ReportingServices.Viewer.Server.Tests
 			Assert.Null(_service.SetParameters(id, "en-US", new[] { new ReportParameterValue { Name = "Year", Value = "soon" } }, "en-US", out error));
 			Assert.Equal("The value provided for the report parameter 'Year' is not valid for its type", error.Message);
 		}
+
+		[Fact]
+		public void UnknownAndExpiredExecutionsComeBackAsErrorDetails()
+		{
+			// Over SOAP: the details travel as known types of ExceptionDetailBase.
+			ExceptionDetailBase error;
+			Assert.Null(_service.GetDocumentInfo("nobody", "en-US", out error));
+			Assert.IsType<ExecutionOutOfCacheExceptionDetail>(error);
+
+			string id = Load();
+			_fixture.Server.ExpireExecution(id);
+			Assert.Null(_service.SetParameters(id, "en-US", new ReportParameterValue[0], "en-US", out error));
+			Assert.IsType<ExecutionNotFoundExceptionDetail>(error);
+		}
 	}
 }

@@ -104,6 +104,22 @@ namespace SecurityInterfacer.Tests
 		}
 
 		[Fact]
+		public void ANewWindowClosesWithoutAskingToSave()
+		{
+			ApplicationData.CurrentElevator = new ElevatorFile();
+			ApplicationData.CurrentJob = new JobFile.JobFile();
+			using (MainForm form = new MainForm(new string[0]))
+			{
+				// Load binds the grids, whose list reset marked the new elevator file modified.
+				Call(form, "MainForm_Load", form, EventArgs.Empty);
+				ApplicationData.CurrentElevatorChanged -= (EventHandler<OldNewEventArgs<ElevatorFile>>)Delegate.CreateDelegate(typeof(EventHandler<OldNewEventArgs<ElevatorFile>>), form, "ApplicationData_CurrentElevatorChanged");
+				ApplicationData.CurrentJobChanged -= (EventHandler<OldNewEventArgs<JobFile.JobFile>>)Delegate.CreateDelegate(typeof(EventHandler<OldNewEventArgs<JobFile.JobFile>>), form, "ApplicationData_CurrentJobChanged");
+				Assert.False(ApplicationData.CurrentElevator.IsDirty);
+				Assert.True((bool)Call(form, "SaveAndClose"));
+			}
+		}
+
+		[Fact]
 		public void BatchModeConvertsEveryJobFileOfTheFolder()
 		{
 			string folder = NewFolder("Job Files");
@@ -224,6 +240,34 @@ namespace SecurityInterfacer.Tests
 			BinaryDataHelper.ParseJobBinaryData(read, BinaryDataHelper.GetJobData(job, false), true);
 			Assert.Equal("17, 32", read.TimerFreeUpper);
 			Assert.Equal(7, read.RelayTimeout);
+		}
+
+		[Fact]
+		public void BoardSettingsWriteTheTypedTimerModeFreeRelaysOfANewJob()
+		{
+			// Serial ports cannot be opened here: the dialog is answered and the job's header is read.
+			ApplicationData.CurrentElevator = new ElevatorFile();
+			ApplicationData.CurrentJob = Job();
+			using (MainForm form = new MainForm(new string[0]))
+			using (Timer timer = new Timer())
+			{
+				timer.Interval = 100;
+				timer.Tick += delegate
+				{
+					foreach (Form open in Application.OpenForms)
+						if (open is AdvancedSettings)
+						{
+							timer.Stop();
+							((TextBox)typeof(AdvancedSettings).GetField("txtRelayBFree", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(open)).Text = "5-6";
+							Call(open, "btnOK_Click", open, EventArgs.Empty);
+							return;
+						}
+				};
+				timer.Start();
+				Call(form, "RetrieveSettings", false, (byte)0, false);
+			}
+			// Timer mode: all relays secure, 5 and 6 free; setting the secure relays last had cleared the free ones.
+			Assert.Equal(new byte[] { 0xFF, 0x00, 0xFF, 0x30 }, Slice(BinaryDataHelper.GetJobData(ApplicationData.CurrentJob, true), 12, 4));
 		}
 
 		[Fact]
