@@ -89,7 +89,7 @@ namespace GarteTo.Charts.Web
 		internal WebChartViewer(Type type)
 		{
 			new FlashWriter(null);
-			new SVGWriter(null);
+			new SvgWriter(null);
 
 			try
 			{

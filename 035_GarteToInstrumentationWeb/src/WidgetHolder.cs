@@ -170,7 +170,7 @@ namespace GarteTo.Instrumentation.Web
                 writer.Write(svg.ToString());
             }
 
-            else if (pictureFormat == PictureFormat.SwfFlash)
+            else if (pictureFormat == PictureFormat.Flash)
             {
                 StringBuilder flash = new StringBuilder("<object classid=clsid:D27CDB6E-AE6D-11cf-96B8-444553540000");
                 flash.Append(

@@ -355,7 +355,7 @@ namespace GarteTo.Instrumentation.Web
                 }
                 else if (format == "flash")
                 {
-                    Instrument.SaveAsImage(stream, PictureFormat.SwfFlash);
+                    Instrument.SaveAsImage(stream, PictureFormat.Flash);
                     Page.Response.ContentType = "application/x-shockwave-flash";
                 }
                 else

@@ -16,16 +16,12 @@ namespace GarteTo.Reporting.WebViewer.Server.Export.Html
              if (!registered)
              {
                  HtmlExportFilter.RegisterAdapter(typeof (Shape), typeof (PictureHtmlAdapter));
-#if EXTRA_CONTROLS
                  HtmlExportFilter.RegisterAdapter(typeof (Widget), typeof (PictureHtmlAdapter));
                  HtmlExportFilter.RegisterAdapter(typeof (ZipCode), typeof (PictureHtmlAdapter));
-#endif
                  HtmlExportFilter.RegisterAdapter(typeof (BarCode), typeof (PictureHtmlAdapter));
                  HtmlExportFilter.RegisterAdapter(typeof (RichText), typeof (PictureHtmlAdapter));
                  HtmlExportFilter.RegisterAdapter(typeof (WinFormsControl), typeof (PictureHtmlAdapter));
-#if EXTRA_CONTROLS
                  HtmlExportFilter.RegisterAdapter(typeof (ChartControl), typeof (PictureHtmlAdapter));
-#endif
                  HtmlExportFilter.RegisterAdapter(typeof (Picture), typeof (PictureHtmlAdapter));
 
              }
