@@ -3,8 +3,17 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
+#if !SILVERLIGHT
+using GarteTo.Reporting.WPF.Controls;
+using GarteTo.Reporting.WPF.Managing;
+using GarteTo.Reporting.WPF.Model;
+#endif
 
+#if SILVERLIGHT
 namespace GarteTo.Reporting.Silverlight.Client
+#else
+namespace GarteTo.Reporting.WPF
+#endif
 {
     /// <summary>
     /// Places the rendering progress indicator, centred over the content layer, using the style the

@@ -6,8 +6,16 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
+#if !SILVERLIGHT
+using GarteTo.Reporting.WPF.Model;
+using GarteTo.Reporting.WPF.Utils;
+#endif
 
+#if SILVERLIGHT
 namespace GarteTo.Reporting.Silverlight.Client
+#else
+namespace GarteTo.Reporting.WPF.Controls
+#endif
 {
     /// <summary>
     /// Page-thumbnail panel. Thumbnails are requested lazily: only items on screen plus a window
@@ -39,7 +47,11 @@ namespace GarteTo.Reporting.Silverlight.Client
             this.DataContext = ThumbnailCollection;
         }
 
+#if SILVERLIGHT
         public void SetLocalization(Localization.LocalizationManager localizationManager)
+#else
+        internal void SetLocalization(Localization.LocalizationManager localizationManager)
+#endif
         {
             var title = new Binding("DocumentElementPagesTitle") { Source = localizationManager };
             SetBinding(TitleProperty, title);
@@ -133,7 +145,11 @@ namespace GarteTo.Reporting.Silverlight.Client
         /// </summary>
         private void DetermVisualListBoxItem()
         {
+#if SILVERLIGHT
             var items = VisualTreeHelper.FindElementsInHostCoordinates(new Rect() { X = 0, Y = 0, Width = listBox.ActualWidth, Height = listBox.ActualHeight }, listBox);
+#else
+            var items = VisualTreeHelperUtils.HitTestTree(listBox, new Rect() { X = 0, Y = 0, Width = listBox.ActualWidth, Height = listBox.ActualHeight });
+#endif
 
             var UIElements = items.Where(u => u is ListBoxItem).Select(u => u as ListBoxItem);
             int endIndex = 0;
@@ -186,6 +202,21 @@ namespace GarteTo.Reporting.Silverlight.Client
             {
                 ThumbnailCollection[pageNumber].Loaded = true;
                 ThumbnailCollection[pageNumber]._Source = source;
+            }
+        }
+
+        /// <summary>
+        /// Selects the thumbnail of the page (numbered from 1) and scrolls it into view; other
+        /// numbers leave the selection as it is. The change is not raised as SelectedItemChanged.
+        /// </summary>
+        public void SetSelection(int pageNumber)
+        {
+            if (listBox != null && pageNumber >= 1 && pageNumber <= ThumbnailCollection.Count && listBox.SelectedIndex != pageNumber - 1)
+            {
+                listBox.SelectionChanged -= listBox_SelectionChanged;
+                listBox.SelectedIndex = pageNumber - 1;
+                listBox.SelectionChanged += listBox_SelectionChanged;
+                listBox.ScrollIntoView(listBox.SelectedItem);
             }
         }
         #endregion

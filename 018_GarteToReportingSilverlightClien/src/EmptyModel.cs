@@ -3,7 +3,14 @@ using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using System.Windows.Data;
+#if SILVERLIGHT
 namespace GarteTo.Reporting.Silverlight.Client
+#else
+using GarteTo.Reporting.WPF.Managing;
+using GarteTo.Reporting.WPF.Model;
+using GarteTo.Reporting.WPF.Presentation;
+namespace GarteTo.Reporting.WPF
+#endif
 {
 	/// <summary>
 	/// Shows the "no report" message, styled by the viewer's NoReportStyle.

@@ -2,7 +2,11 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+#if SILVERLIGHT
 namespace GarteTo.Reporting.Silverlight.Client
+#else
+namespace GarteTo.Reporting.WPF.Controls
+#endif
 {
     public class myListBox : ListBox
     {

@@ -316,7 +316,9 @@ namespace GarteTo.Reporting.WPF
             // Round trip: load the current template into the slot, let the user edit it, then
             // write the slot's result back through the same holder.
             _reportSlot.DocumentStream = LoadDocument();
+#if DESIGNER
             _reportSlot.DesignTemplate(showSplashScreen);
+#endif
             SaveDocument(_reportSlot.DocumentStream);
             
             // Building the designer lists adds data sources and slots to the shared manager;
@@ -344,7 +346,9 @@ namespace GarteTo.Reporting.WPF
             // sub-report's key.
             InlineReportSlot reportSlot = GetSubReportSlot(source);
             
+#if DESIGNER
             reportSlot.DesignTemplate(showSplashScreen);
+#endif
             source.SaveDocument(reportSlot.DocumentStream);
             
             ResetReportManager();

@@ -1007,6 +1007,8 @@ namespace GarteTo.Reporting.WPF
 
         public ExcelOpenXMLExportOptions ExcelOpenXMLExportOptions { get; set; }
 
+        public ExcelOpenXMLExportOtions ExcelOpenXMLExportOtion { get; set; }
+
         public PdfExportOptions PdfExportOption { get; set; }
 
         public int CurrentPageNumber

@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using GarteTo.Reporting.WPF.Localization;
 using GarteTo.Reporting.WPF.Managing;
 using GarteTo.Reporting.WPF.Model;
+using GarteTo.ReportingServices.Viewer.WPF;
 
 namespace GarteTo.Reporting.WPF.Controls
 {

@@ -10,6 +10,7 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using GarteTo.Reporting.WPF.Model;
 using Document = GarteTo.Reporting.DOM.Document;
+using Page = GarteTo.Reporting.DOM.Page;
 using GarteTo.Reporting.WPF.Utils;
 
 namespace GarteTo.Reporting.WPF.DocumentProcessing

@@ -14,6 +14,7 @@ using GarteTo.Reporting.Export.Tracing;
 using GarteTo.Reporting.WPF.Export;
 using ExcelExportFilter = GarteTo.Reporting.Export.Excel.ExcelExportFilter;
 using OpenXMLExportFilter = GarteTo.Reporting.Export.OpenXML.ExcelExportFilter;
+using ExportMode = GarteTo.Reporting.Export.Excel.ExportMode;
 
 namespace GarteTo.Reporting.WPF.Export
 {

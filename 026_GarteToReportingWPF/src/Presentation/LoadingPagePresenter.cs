@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using GarteTo.Reporting.WPF.Controls;
+using GarteTo.ReportingServices.Viewer.WPF;
 
 namespace GarteTo.Reporting.WPF.Presentation
 {

@@ -20,6 +20,12 @@ namespace GarteTo.Reporting.Components
 		/// <summary>Called when the document has been rendered.</summary>
 		void OnRenderCompleted();
 
+		/// <summary>Occurs when the rendering was canceled.</summary>
+		event EventHandler RenderCanceled;
+
+		/// <summary>Occurs when the rendering met an error.</summary>
+		event EventHandler<RenderingErrorEventArgs> RenderingError;
+
 		/// <summary>Called when the rendering was canceled.</summary>
 		void OnRenderCanceled(EventArgs e);
 

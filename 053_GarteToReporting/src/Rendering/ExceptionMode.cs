@@ -18,7 +18,12 @@ namespace GarteTo.Reporting.Rendering
         /// <summary>
         /// Игнорировать ошибки в коде.
         /// </summary>
-		Ignore
+		Ignore,
+
+		/// <summary>
+		/// Passes the error on to the caller of the rendering.
+		/// </summary>
+		Throw
 	}
 
     /// <summary>

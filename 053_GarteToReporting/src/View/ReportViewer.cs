@@ -883,6 +883,18 @@ namespace GarteTo.Reporting.View
 			{
 			}
 
+			public event EventHandler RenderCanceled
+			{
+				add { }
+				remove { }
+			}
+
+			public event EventHandler<RenderingErrorEventArgs> RenderingError
+			{
+				add { }
+				remove { }
+			}
+
 			public void OnRenderCanceled(EventArgs e)
 			{
 			}
