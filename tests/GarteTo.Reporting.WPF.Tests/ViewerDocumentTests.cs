@@ -1,18 +1,30 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.IO;
+using System.IO.Packaging;
+using System.Linq;
+using System.Text;
 using System.Xml;
+using System.Xml.Linq;
 using GarteTo.Framework.Drawing;
 using GarteTo.Reporting.Components;
 using GarteTo.Reporting.DOM;
+using GarteTo.Reporting.Export.Pdf;
+using GarteTo.Reporting.Export.Tracing;
 using GarteTo.Reporting.WPF.DocumentProcessing;
+using GarteTo.Reporting.WPF.Export;
+using GarteTo.Reporting.WPF.Managing;
+using GarteTo.Reporting.WPF.Model;
 using Xunit;
 
 namespace GarteTo.Reporting.WPF.Tests
 {
 	/// <summary>
-	/// The viewer's document job that runs without WPF's runtime: the document map's XML, made
-	/// from a document rendered by the report engine. (The page queues deliver through WPF's
-	/// Dispatcher.BeginInvoke, which Mono's WindowsBase does not implement.)
+	/// The viewer's document jobs that run without WPF's runtime, on documents rendered by the
+	/// report engine: the document map, the document manager's page sizes and search, and the
+	/// export filters made from the viewer's options. (Under Mono the report source, the page
+	/// model and the page queue cannot load: they name WPF's controls, which Mono does not have.)
 	/// </summary>
 	public class ViewerDocumentTests
 	{
@@ -37,6 +49,7 @@ namespace GarteTo.Reporting.WPF.Tests
 			box.Location = new Vector(300, 0);
 			box.Size = new Vector(600, 100);
 			box.Bookmark = "Order";
+			box.Font = new FontDescriptor("Arial", 10);
 			box.DataBindings.Add(new ReportDataBinding("Value", "GetData(\"Orders.Id\")"));
 			detail.Controls.Add(box);
 			band.Controls.Add(detail);
@@ -75,6 +88,84 @@ namespace GarteTo.Reporting.WPF.Tests
 			Assert.Equal("96.00", marks[0].Attributes["X"].Value);
 			Assert.True(double.Parse(marks[1].Attributes["Y"].Value, System.Globalization.CultureInfo.InvariantCulture)
 				> double.Parse(marks[0].Attributes["Y"].Value, System.Globalization.CultureInfo.InvariantCulture));
+		}
+
+		[Fact]
+		public void DocumentInfoGivesThePagesInPixelsTheTitleAndTheMap()
+		{
+			GarteTo.Reporting.DOM.Document document = Render(40);
+
+			DocumentInfo info = DocumentManager.GetDocumentInfo(document);
+
+			Assert.True(document.Pages.Count > 1);
+			Assert.Equal(document.Pages.Count, info.PagesSizes.Length);
+			Assert.Equal(document.Pages[1].Size.Width * 96 / 300, info.PagesSizes[1].Width, 2);
+			Assert.Equal(document.Pages[1].Size.Height * 96 / 300, info.PagesSizes[1].Height, 2);
+			Assert.Equal("Orders", info.Title);
+			Assert.Equal(new DocumentTree().GetXMLDocument(document), info.Tree);
+		}
+
+		[Fact]
+		public void FindGoesFromHitToHitBothWaysAndTellsWhenThereIsNone()
+		{
+			GarteTo.Reporting.DOM.Document document = Render(40);
+			SearchOptions next = new SearchOptions { Text = "3", Direction = SearchDirection.Forward };
+			SearchOptions back = new SearchOptions { Text = "3", Direction = SearchDirection.Backward };
+
+			List<SearchResult> hits = new List<SearchResult>();
+			SearchResult hit = DocumentManager.Find(document, new SearchOptions { Text = "3", FromBeginning = true }, null);
+			while (hit.TextFound && hits.Count < 40)
+			{
+				hits.Add(hit);
+				hit = DocumentManager.Find(document, next, hit);
+			}
+
+			// 3, 13, 23 and 30 to 39, on both pages, each further down than the one before.
+			Assert.Equal(13, hits.Count);
+			Assert.True(hits.Last().PageIndex > hits.First().PageIndex);
+			for (int i = 1; i < hits.Count; i++)
+				Assert.True(hits[i].PageIndex > hits[i - 1].PageIndex || hits[i].Y > hits[i - 1].Y);
+			SearchResult before = DocumentManager.Find(document, back, hits[5]);
+			Assert.Equal(hits[4].PageIndex, before.PageIndex);
+			Assert.Equal(hits[4].ControlIndex, before.ControlIndex);
+			SearchResult last = DocumentManager.Find(document, new SearchOptions { Text = "3", Direction = SearchDirection.Backward, FromBeginning = true }, hits[5]);
+			Assert.Equal(hits.Last().ControlIndex, last.ControlIndex);
+			Assert.Equal(hits.Last().PageIndex, last.PageIndex);
+			Assert.False(DocumentManager.Find(document, new SearchOptions { Text = "x" }, null).TextFound);
+		}
+
+		[Fact]
+		public void ExportFiltersTakeTheViewersOptions()
+		{
+			GarteTo.Reporting.DOM.Document document = Render(40);
+
+			PdfExportOptions pdfOptions = new PdfExportOptions();
+			pdfOptions.SecurityLevel = GarteTo.Reporting.WPF.Export.SecurityLevel.High128RC4;
+			pdfOptions.UserPassword = "secret";
+			MemoryStream pdf = new MemoryStream();
+			ExportFiltersFactory.CreateExportFilter(pdfOptions).Export(document, pdf);
+			string text = Encoding.ASCII.GetString(pdf.ToArray());
+			Assert.StartsWith("%PDF", text);
+			Assert.Contains("/Encrypt", text);
+			Assert.Contains("/Length 128", text);
+
+			GarteTo.Reporting.Export.Excel.ExcelExportFilter excel = (GarteTo.Reporting.Export.Excel.ExcelExportFilter)
+				ExportFiltersFactory.CreateExportFilter(new ExcelExportOptions { DocumentOnSheet = false, PagesRange = "2" });
+			Assert.Equal(GarteTo.Reporting.Export.Excel.ExportMode.SheetPerPage, excel.ExportMode);
+			Assert.Equal("2", excel.PagesRange);
+
+			ExcelOpenXMLExportOptions xlsxOptions = new ExcelOpenXMLExportOptions();
+			xlsxOptions.SheetSplittingOptions = SheetSplittingOptions.ByPages;
+			xlsxOptions.Resolution = 96;
+			xlsxOptions.PictureQuality = 80;
+			MemoryStream xlsx = new MemoryStream();
+			ExportFiltersFactory.CreateExportFilter(xlsxOptions).Export(document, xlsx);
+			using (Package package = Package.Open(new MemoryStream(xlsx.ToArray()), FileMode.Open, FileAccess.Read))
+			{
+				XDocument book = XDocument.Load(package.GetPart(new Uri("/xl/workbook.xml", UriKind.Relative)).GetStream());
+				Assert.Equal(document.Pages.Count, book.Descendants(XName.Get("sheet", "http://schemas.openxmlformats.org/spreadsheetml/2006/main")).Count());
+			}
+			Assert.Null(ExportFiltersFactory.CreateExportFilter("doc"));
 		}
 	}
 }
