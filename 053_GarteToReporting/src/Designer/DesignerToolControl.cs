@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
@@ -50,6 +51,41 @@ namespace GarteTo.Reporting.Designer
 		/// </summary>
 		public virtual void UpdateTool(DesignerToolArgs args)
 		{
+		}
+
+		/// <summary>
+		/// Records the edits made in a property grid for undo, where the grid's tab does not:
+		/// Mono's grid keeps its own properties tab beside the designer's
+		/// (<see cref="DOM.Design.ReportPropertyTab"/>), and gives the new value as the old one,
+		/// so the value of the property chosen in the grid is kept until it is changed.
+		/// </summary>
+		protected void TrackPropertyEdits(PropertyGrid grid)
+		{
+			Dictionary<object, object> oldValues = new Dictionary<object, object>();
+			grid.SelectedGridItemChanged += delegate(object sender, SelectedGridItemChangedEventArgs e)
+			{
+				oldValues.Clear();
+				PropertyDescriptor property = e.NewSelection != null ? e.NewSelection.PropertyDescriptor : null;
+				if (property != null)
+					foreach (object component in grid.SelectedObjects)
+						oldValues[component] = property.GetValue(component);
+			};
+			grid.PropertyValueChanged += delegate(object sender, PropertyValueChangedEventArgs e)
+			{
+				PropertyDescriptor property = e.ChangedItem.PropertyDescriptor;
+				if (designer == null || property == null || property is DOM.Design.LocalizablePropertyDescriptor ||
+					e.ChangedItem.Parent == null || e.ChangedItem.Parent.GridItemType == GridItemType.Property)
+					return;
+				foreach (object component in grid.SelectedObjects)
+				{
+					object oldValue;
+					if (!oldValues.TryGetValue(component, out oldValue))
+						continue;
+					object newValue = property.GetValue(component);
+					((IReportDesignerService)designer).ObjectPropertyChanged(component, property.Name, oldValue, newValue);
+					oldValues[component] = property.GetValue(component);
+				}
+			};
 		}
 
 		/// <summary>

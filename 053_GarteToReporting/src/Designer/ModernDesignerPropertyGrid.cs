@@ -19,6 +19,7 @@ namespace GarteTo.Reporting.Designer
 		{
 			InitializeComponent();
 			Init();
+			TrackPropertyEdits(propertyGrid);
 		}
 
 		protected override void Dispose(bool disposing)

@@ -223,6 +223,9 @@ namespace GarteTo.Reporting.Designer
 					{
 						form.WindowState = ParentForm.WindowState;
 						form.ReportViewer.Source = reportSource;
+						// The unlicensed designer's preview is the unlicensed viewer's.
+						if (IsUnlicensed)
+							form.ReportViewer.DoValidateLicense();
 						form.ShowDialog(ParentForm);
 					}
                 }

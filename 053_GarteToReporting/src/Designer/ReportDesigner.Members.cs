@@ -119,7 +119,8 @@ namespace GarteTo.Reporting.Designer
 				designerLicense = license;
 				licenseChecked = true;
 			}
-			paintBox.Invalidate();
+			paintBox.Mark = IsUnlicensed ?
+				Language.CurrentLanguage.GetString("Reporting.View.ReportViewer", "Unlicensed", "Unlicensed version") : null;
 		}
 
 		/// <summary>
@@ -128,20 +129,6 @@ namespace GarteTo.Reporting.Designer
 		internal bool IsUnlicensed
 		{
 			get { return licenseChecked && designerLicense == null; }
-		}
-
-		/// <summary>
-		/// Marks the design area of the unlicensed version.
-		/// </summary>
-		private void PaintUnlicensedMark(Graphics g)
-		{
-			string text = Language.CurrentLanguage.GetString("Reporting.View.ReportViewer", "Unlicensed", "Unlicensed version");
-			using (Font font = new Font(FontFamily.GenericSansSerif, 14, FontStyle.Bold))
-			using (Brush brush = new SolidBrush(Color.FromArgb(160, Color.Red)))
-			{
-				SizeF size = g.MeasureString(text, font);
-				g.DrawString(text, font, brush, paintBox.ClientSize.Width - size.Width - 8, 8);
-			}
 		}
 
 		#endregion
@@ -177,6 +164,9 @@ namespace GarteTo.Reporting.Designer
 				if (ViewController == null || ViewController.PageNumber == value)
 					return;
 				ViewController.PageNumber = value;
+				// A selection left on another page gives way to the page now shown.
+				if (Selection.Main != null && Selection.Main.Page != CurrentPage)
+					Selection.SelectedObject = CurrentPage;
 				toolsArgs.SelectionChange = true;
 				UpdateView();
 			}
@@ -670,10 +660,15 @@ namespace GarteTo.Reporting.Designer
 					dialog.Filter = "Images (*.bmp;*.gif;*.jpg;*.jpeg;*.png;*.tif;*.tiff)|*.bmp;*.gif;*.jpg;*.jpeg;*.png;*.tif;*.tiff|All files (*.*)|*.*";
 					return dialog;
 				}));
+			AddReportAction(new ShowDialogAction("EditChart", "Edit", "Edit chart", this, dialogService, assignerService,
+				"Instrument", typeof(Instrumentation.Model.Instrument), "Chart", typeof(Charts.Chart),
+				SameValue, delegate(object oldValue) { return oldValue != null ? Framework.Serialization.XSerializationManager.Clone(oldValue) : null; },
+				delegate(object args) { return Charts.Chart.CreateChartDesignerForm(); }));
+			AddReportAction(new InstrumentEditAction(this, dialogService, assignerService));
 			// The editors of these controls come with their own issues: the text, formatted-text
-			// and rich-text editor forms (issue 24), the pivot table (issue 25), the chart and
-			// the widget (issue 32). Until then their commands apply to no control.
-			foreach (string name in new string[] { "EditTextBox", "EditAdvancedText", "EditBarcode", "EditRichText", "EditChart", "EditPivotTable", "EditInstrument" })
+			// and rich-text editor forms (issue 24) and the pivot table (issue 25). Until then
+			// their commands apply to no control.
+			foreach (string name in new string[] { "EditTextBox", "EditAdvancedText", "EditBarcode", "EditRichText", "EditPivotTable" })
 				AddReportAction(new ShowDialogAction(name, "Edit", "Edit", this, dialogService, assignerService,
 					null, null, null, null, SameValue, SameValue, null) { AllowedTypes = new Type[0] });
 		}

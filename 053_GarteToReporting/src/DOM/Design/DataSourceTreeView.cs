@@ -27,6 +27,7 @@ namespace GarteTo.Reporting.DOM.Design
 		public DataSourceTreeView()
 		{
 			HideSelection = false;
+			PathSeparator = ".";
 		}
 
 		/// <summary>
@@ -61,12 +62,18 @@ namespace GarteTo.Reporting.DOM.Design
 		}
 
 		/// <summary>
-		/// Gets the path of the selected node, such as "Orders.Lines".
+		/// Gets the path of the selected node, such as "Orders.Lines", or the text of the node
+		/// that stands for no data source.
 		/// </summary>
 		[Browsable(false)]
 		public string CurrentPath
 		{
-			get { return SelectedNode != null && SelectedNode.Tag != null ? GetPath(SelectedNode) : string.Empty; }
+			get
+			{
+				if (SelectedNode == null)
+					return string.Empty;
+				return SelectedNode.Tag != null ? GetPath(SelectedNode) : SelectedNode.Text;
+			}
 		}
 
 		/// <summary>

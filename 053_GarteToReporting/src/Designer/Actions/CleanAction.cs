@@ -28,16 +28,12 @@ namespace GarteTo.Reporting.Designer.Actions
 		                                         	typeof (TextBox),
 		                                         	typeof (AdvancedText),
 		                                         	typeof(Picture),
-#if EXTRA_CONTROLS
 		                                         	typeof(ZipCode),
-#endif
 		                                         	typeof(BarCode),
 		                                         	typeof(RichText),
 		                                         	typeof (WinFormsControl),
-#if EXTRA_CONTROLS
 		                                         	typeof (ChartControl),
 		                                         	typeof (Widget)
-#endif
 		                                         };
 
 		#region Ctors
@@ -81,12 +77,10 @@ namespace GarteTo.Reporting.Designer.Actions
 					new List<Type>(new Type[] { typeof(System.Drawing.Image) }),
 					new List<object>(new object[] { null })));
 
-#if EXTRA_CONTROLS
 			this.cleanerInfoByType.Add(typeof(ZipCode),
 				new CleanerInfo(new List<string>(new string[] { "Code" }),
 					new List<Type>(new Type[] { typeof(string) }),
 					new List<object>(new object[] { "" })));
-#endif
 
 			this.cleanerInfoByType.Add(typeof(BarCode),
 				new CleanerInfo(new List<string>(new string[] { "Code" }),
@@ -104,7 +98,6 @@ namespace GarteTo.Reporting.Designer.Actions
 					new List<Type>(new Type[] {typeof (string)}),
 					new List<object>(new object[] {""})));
 
-#if EXTRA_CONTROLS
 			this.cleanerInfoByType.Add(typeof (ChartControl),
 									   new CleanerInfo(new List<string>(new string[] {"Chart"}),
 					new List<Type>(new Type[] {typeof (GarteTo.Charts.Chart)}),
@@ -114,7 +107,6 @@ namespace GarteTo.Reporting.Designer.Actions
 									   new CleanerInfo(new List<string>(new string[] {"Instrument"}),
 					new List<Type>(new Type[] {typeof (GarteTo.Instrumentation.Model.Instrument)}),
 					new List<object>(new object[] {new GarteTo.Instrumentation.Model.Instrument()})));
-#endif
 		}
 		#endregion Private members
 

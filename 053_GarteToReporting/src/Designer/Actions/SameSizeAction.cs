@@ -19,16 +19,12 @@ namespace GarteTo.Reporting.Designer.Actions
             typeof(DOM.AdvancedText),
             typeof(DOM.Picture),
             typeof(DOM.Shape),
-#if EXTRA_CONTROLS
             typeof(DOM.ZipCode), 
-#endif
             typeof(DOM.BarCode),
             typeof(DOM.RichText),            
             typeof(DOM.WinFormsControl),
-#if EXTRA_CONTROLS
             typeof(DOM.ChartControl),
             typeof(DOM.Widget)
-#endif
         };
 
         public SameSizeAction(GarteTo.Reporting.Designer.Services.ArrangeService service, ReportDesigner designer,

@@ -36,8 +36,8 @@ namespace GarteTo.Reporting.Windows.Forms
 		{
 			get
 			{
-				string path = treeView.CurrentPath;
-				return path.Length > 0 ? string.Format("GetData(\"{0}\")", path) : string.Empty;
+				TreeNode node = treeView.SelectedNode;
+				return node != null && node.Tag != null ? string.Format("GetData(\"{0}\")", treeView.CurrentPath) : string.Empty;
 			}
 		}
 	}

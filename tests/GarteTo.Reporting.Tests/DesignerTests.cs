@@ -1,0 +1,231 @@
+using System.ComponentModel;
+using System.IO;
+using System.Windows.Forms;
+using GarteTo.Framework.Drawing;
+using GarteTo.Framework.Serialization;
+using GarteTo.Reporting.Designer;
+using GarteTo.Reporting.DOM;
+using GarteTo.Reporting.DOM.Design;
+using Xunit;
+using TextBox = GarteTo.Reporting.DOM.TextBox;
+
+namespace GarteTo.Reporting.Tests
+{
+	/// <summary>
+	/// The report designer's commands on a template, each undone and redone through its undo
+	/// history: pages, deleting, aligning, names, the clipboard, the property grid and saving.
+	/// </summary>
+	public class DesignerTests
+	{
+		/// <summary>
+		/// A designer on a template whose page holds a detail band with two text boxes.
+		/// </summary>
+		private static ReportDesigner NewDesigner(out Detail detail)
+		{
+			Page page;
+			Document template = RenderTests.NewTemplate(out page);
+			detail = RenderTests.NewBand<Detail>("detail1", 100, 400);
+			TextBox first = RenderTests.NewTextBox("textBox1", 100, 300, 100, null);
+			TextBox second = RenderTests.NewTextBox("textBox2", 700, 400, 100, null);
+			second.Location = new Vector(700, 200);
+			detail.Controls.Add(first);
+			detail.Controls.Add(second);
+			page.Controls.Add(detail);
+			ReportDesigner designer = new ReportDesigner();
+			designer.Document = template;
+			return designer;
+		}
+
+		private static T Find<T>(Control parent, string name) where T : Control
+		{
+			Control[] found = parent.Controls.Find(name, true);
+			return found.Length > 0 ? found[0] as T : null;
+		}
+
+		[Fact]
+		public void PagesAreAddedAndDeletedAndBothAreUndone()
+		{
+			Detail detail;
+			using (ReportDesigner designer = NewDesigner(out detail))
+			{
+				designer.Selection.Select(detail.Controls[0]);
+				designer.Actions["AddPage"].ExecuteAction();
+				Assert.Equal(2, designer.Document.Pages.Count);
+				Assert.Equal("page2", designer.CurrentPage.Name);
+				Assert.Same(designer.CurrentPage, designer.Selection.SelectedObject);
+
+				designer.Actions["DeletePage"].ExecuteAction();
+				Assert.Equal(1, designer.Document.Pages.Count);
+				designer.Undo();
+				Assert.Equal(2, designer.Document.Pages.Count);
+				designer.Undo();
+				Assert.Equal(1, designer.Document.Pages.Count);
+				Assert.Equal(0, designer.PageNumber);
+				designer.Redo();
+				Assert.Equal("page2", designer.Document.Pages[1].Name);
+				Assert.True(designer.IsModified);
+			}
+		}
+
+		[Fact]
+		public void DeletingTheSelectedControlIsUndoneToItsPlace()
+		{
+			Detail detail;
+			using (ReportDesigner designer = NewDesigner(out detail))
+			{
+				ReportControl first = detail.Controls[0];
+				designer.Selection.Select(first);
+				Assert.True(designer.Actions["DeleteObjects"].Enabled);
+				designer.Actions["DeleteObjects"].ExecuteAction();
+				Assert.Equal(1, detail.Controls.Count);
+				Assert.Equal("textBox2", detail.Controls[0].Name);
+
+				designer.Actions["Undo"].ExecuteAction();
+				Assert.Equal(2, detail.Controls.Count);
+				Assert.Same(first, detail.Controls[0]);
+				Assert.Same(detail, first.Parent);
+				designer.Actions["Redo"].ExecuteAction();
+				Assert.False(detail.Controls.Contains(first));
+			}
+		}
+
+		[Fact]
+		public void TheAlignFormLinesTheSelectionUpAndOneUndoPutsItBack()
+		{
+			Detail detail;
+			using (Form host = new Form())
+			using (ReportDesigner designer = NewDesigner(out detail))
+			{
+				host.Controls.Add(designer);
+				host.Show();
+				ReportControl first = detail.Controls[0], second = detail.Controls[1];
+				designer.Selection.Select(new ReportControl[] { first, second });
+				designer.Actions["ShowAlignForm"].ExecuteAction();
+				Form alignForm = null;
+				foreach (Form form in Application.OpenForms)
+					if (form is ModernAlignForm)
+						alignForm = form;
+				Assert.NotNull(alignForm);
+
+				Find<RadioButton>(alignForm, "selectionRadioButton").Checked = true;
+				Find<RadioButton>(alignForm, "hAlignLeftRadioButton").Checked = true;
+				Find<Button>(alignForm, "applyButton").PerformClick();
+				Assert.Equal(100, second.Location.X, 6);
+				Assert.Equal(100, first.Location.X, 6);
+				Assert.Equal(200, second.Location.Y, 6);
+
+				designer.Undo();
+				Assert.Equal(700, second.Location.X, 6);
+				Assert.Equal(100, first.Location.X, 6);
+			}
+		}
+
+		[Fact]
+		public void NamesAreCheckedAndNewOnesCountUpFromTheKind()
+		{
+			Detail detail;
+			using (ReportDesigner designer = NewDesigner(out detail))
+			{
+				Assert.Equal("textBox3", designer.GetUniqueName("TextBox"));
+				Assert.Equal("picture1", designer.GetUniqueName("Picture"));
+				Assert.False(designer.IsUnique("textBox2"));
+				Assert.True(designer.IsUnique("textBox3"));
+				Assert.Equal("detail12", designer.GetUniqueName("detail1", new string[] { "detail11" }));
+				Assert.True(designer.CheckName("_total1"));
+				Assert.False(designer.CheckName("1total"));
+				Assert.False(designer.CheckName("total sum"));
+			}
+		}
+
+		[Fact]
+		public void CopyAndPasteAddsACopyUnderAFreshNameAndUndoTakesItAway()
+		{
+			Detail detail;
+			using (ReportDesigner designer = NewDesigner(out detail))
+			{
+				TextBox first = (TextBox)detail.Controls[0];
+				first.Text = "Total";
+				designer.Selection.Select(first);
+				designer.Actions["CopyObjects"].ExecuteAction();
+				designer.Selection.Select(detail);
+				designer.Actions["PasteObjects"].ExecuteAction();
+
+				Assert.Equal(3, detail.Controls.Count);
+				TextBox copy = (TextBox)detail.Controls[2];
+				Assert.NotSame(first, copy);
+				Assert.Equal("Total", copy.Text);
+				Assert.Equal("textBox3", copy.Name);
+				Assert.Same(copy, designer.Selection.Main);
+
+				designer.Undo();
+				Assert.Equal(2, detail.Controls.Count);
+			}
+		}
+
+		[Fact]
+		public void AnEditInThePropertyGridIsRecordedForUndo()
+		{
+			Detail detail;
+			using (ReportDesigner designer = NewDesigner(out detail))
+			{
+				TextBox first = (TextBox)detail.Controls[0];
+				GridContext context = new GridContext(designer);
+				PropertyDescriptor text = new ReportPropertyTab().GetProperties(context, first, null)["Text"];
+				text.SetValue(first, "Amount");
+				designer.UpdateView();
+				Assert.Equal("Amount", first.Text);
+
+				designer.Undo();
+				Assert.Equal(string.Empty, first.Text);
+				designer.Redo();
+				Assert.Equal("Amount", first.Text);
+			}
+		}
+
+		/// <summary>
+		/// The context a property grid gives its tabs: it finds the designer's services.
+		/// </summary>
+		private class GridContext : ITypeDescriptorContext
+		{
+			private System.IServiceProvider provider;
+
+			public GridContext(System.IServiceProvider provider)
+			{
+				this.provider = provider;
+			}
+
+			public IContainer Container { get { return null; } }
+			public object Instance { get { return null; } }
+			public PropertyDescriptor PropertyDescriptor { get { return null; } }
+			public void OnComponentChanged() { }
+			public bool OnComponentChanging() { return true; }
+			public object GetService(System.Type serviceType) { return provider.GetService(serviceType); }
+		}
+
+		[Fact]
+		public void SavingWritesTheTemplateInTheCurrentFormatAndClearsTheChangedMark()
+		{
+			Detail detail;
+			string file = Path.Combine(Path.GetTempPath(), "designer-" + System.Guid.NewGuid() + ".rst");
+			try
+			{
+				using (ReportDesigner designer = NewDesigner(out detail))
+				{
+					designer.AttachDocument(file, designer.Document);
+					designer.Actions["AddPage"].ExecuteAction();
+					Assert.True(designer.IsModified);
+					designer.Actions["Save"].ExecuteAction();
+					Assert.False(designer.IsModified);
+				}
+				Assert.Contains("version=\"" + XSerializationManager.FormatVersion + "\"", File.ReadAllText(file));
+				Document saved = (Document)XSerializationManager.Read(file);
+				Assert.Equal(2, saved.Pages.Count);
+				Assert.Equal("textBox2", ((DOM.IContainerControl)saved.Pages[0].Controls[0]).Controls[1].Name);
+			}
+			finally
+			{
+				File.Delete(file);
+			}
+		}
+	}
+}
