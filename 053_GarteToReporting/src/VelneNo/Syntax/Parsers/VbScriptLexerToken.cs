@@ -1,6 +1,5 @@
 namespace GarteTo.Reporting.VelneNo.Syntax.Parsers
 {
-    using GarteTo.Reporting.VelneNo.Syntax.Library;
     using System.CodeDom.Compiler;
 
     /// <summary>

@@ -1,7 +1,5 @@
 using System;
 using GarteTo.Reporting.VelneNo.Syntax.Lexer;
-using GarteTo.Reporting.VelneNo.Syntax.LexPatterns;
-using GarteTo.Reporting.VelneNo.Syntax.LexIntellisense;
 using GarteTo.Reporting.VelneNo.Syntax.Parsers;
 using System.ComponentModel;
 using SM = System.Resources;
