@@ -3,13 +3,10 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using GarteTo.Framework;
 using GarteTo.Framework.Drawing;
-using GarteTo.Framework.Tree;
 using GarteTo.Framework.Windows.Forms;
 using GarteTo.Reporting.VelneNo;
 using GarteTo.Reporting.VelneNo.Common;
-using GarteTo.Reporting.VelneNo.Expressions;
 using GarteTo.Reporting.VelneNo.Syntax;
-using GarteTo.Reporting.VelneNo.Syntax.Collections;
 using GarteTo.Reporting.Rendering;
 
 namespace GarteTo.Reporting.DOM.Design
