@@ -70,8 +70,7 @@ namespace GarteTo.Reporting.VelneNo.Editor
 		SearchOptions SearchOptions { get; set; }
 
 		/// <summary>
-		/// Gets or sets whether the next search starts afresh at the caret rather than after the
-		/// occurrence found last.
+		/// Gets or sets whether a search is still to find its first occurrence.
 		/// </summary>
 		bool FirstSearch { get; set; }
 

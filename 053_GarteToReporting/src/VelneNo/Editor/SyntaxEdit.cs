@@ -653,11 +653,15 @@ namespace GarteTo.Reporting.VelneNo.Editor
 
 		private void ReplaceSelection(string text, UpdateReason reason)
 		{
+			if (selection.IsEmpty)
+			{
+				source.InsertText(text, reason);
+				return;
+			}
 			source.BeginUpdate();
 			try
 			{
-				if (!selection.IsEmpty)
-					source.DeleteText(selection.Start, selection.End, UpdateReason.Other);
+				source.DeleteText(selection.Start, selection.End, UpdateReason.Other);
 				source.InsertText(text, reason);
 			}
 			finally
@@ -748,8 +752,8 @@ namespace GarteTo.Reporting.VelneNo.Editor
 		}
 
 		/// <summary>
-		/// Gets or sets whether the next search starts afresh at the caret rather than after the
-		/// occurrence found last; it is set again when a search finds nothing.
+		/// Gets or sets whether a search is still to find its first occurrence: a search that finds
+		/// nothing sets it, one that finds an occurrence clears it.
 		/// </summary>
 		[Browsable(false)]
 		public bool FirstSearch
@@ -822,8 +826,8 @@ namespace GarteTo.Reporting.VelneNo.Editor
 			if (searchExpression == null && string.IsNullOrEmpty(searchText))
 				return false;
 			bool backward = (options & SearchOptions.BackwardSearch) != 0;
-			// After an occurrence the search goes on beyond it; a first search starts at the caret.
-			Point position = firstSearch ? source.Position : backward ? selection.Start : selection.End;
+			// The search goes on beyond the selected occurrence, forwards or backwards.
+			Point position = backward ? selection.Start : selection.End;
 			int len;
 			Match match;
 			bool found = source.Find(searchText, options, searchExpression, ref position, out len, out match);
