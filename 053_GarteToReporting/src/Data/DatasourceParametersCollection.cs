@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using GarteTo.Reporting.DOM;
 
 
 namespace GarteTo.Reporting.Data

@@ -10,8 +10,8 @@ namespace GarteTo.Reporting.Data
 {
 	internal static class OracleUtils
 	{
-		private const string OracleAssemblyName = "Oracle.DataAccess";
-		private const string MicrosoftAssemblyName = "System.Data.OracleClient";
+		public const string OracleAssemblyName = "Oracle.DataAccess";
+		public const string MicrosoftAssemblyName = "System.Data.OracleClient";
 
 		public const string MicrosoftConnectionStringBuilderTypeName = "System.Data.OracleClient.OracleConnectionStringBuilder";
 		public const string OracleConnectionStringBuilderTypeName = "Oracle.DataAccess.Client.OracleConnectionStringBuilder";

@@ -1,0 +1,27 @@
+using System;
+
+namespace GarteTo.Reporting.Data
+{
+	/// <summary>
+	/// Names on a data source type the <see cref="IAccessibilityManager"/> that tells whether the
+	/// type can be used on this machine.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Class)]
+	public class AccessibilityManagerAttribute : Attribute
+	{
+		private Type managerType;
+
+		public AccessibilityManagerAttribute(Type managerType)
+		{
+			this.managerType = managerType;
+		}
+
+		/// <summary>
+		/// Creates the manager named by the attribute.
+		/// </summary>
+		public IAccessibilityManager CreateManager()
+		{
+			return (IAccessibilityManager)Activator.CreateInstance(managerType);
+		}
+	}
+}
