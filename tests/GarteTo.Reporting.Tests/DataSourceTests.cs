@@ -5,13 +5,17 @@ using System.Data.Common;
 using GarteTo.Reporting.Components;
 using GarteTo.Reporting.Data;
 using GarteTo.Reporting.DOM;
+using GarteTo.Reporting.Krug;
+using GarteTo.Reporting.Krug.Data;
+using GarteTo.Reporting.Ralvatix;
 using Xunit;
 
 namespace GarteTo.Reporting.Tests
 {
 	/// <summary>
-	/// The SQL data sources of a template, read by the render engine: the MySQL source against the
-	/// MariaDB database that App.config names (.ci/run sets it up).
+	/// The data sources of a template or a report manager, read by the render engine: the MySQL
+	/// source against the MariaDB database that App.config names (.ci/run sets it up), the SCADA
+	/// sources against the stand-in of the plant's data server.
 	/// </summary>
 	public class DataSourceTests
 	{
@@ -77,6 +81,79 @@ namespace GarteTo.Reporting.Tests
 			InlineReportSlot slot = ItemsReport(new ReportManager(), builder.ConnectionString);
 			Exception error = Assert.ThrowsAny<Exception>(() => slot.RenderDocument());
 			Assert.Contains("Access denied", error.Message);
+		}
+
+		private static DataBand ListBand(string source, double y, params string[] fields)
+		{
+			DataBand band = RenderTests.NewBand<DataBand>(source, y, 100);
+			band.DataSource = source;
+			Detail detail = RenderTests.NewBand<Detail>(source + "Detail", 0, 50);
+			for (int i = 0; i < fields.Length; i++)
+				detail.Controls.Add(RenderTests.NewTextBox(source + i, i * 700, 650, 50, "GetData(\"" + source + "." + fields[i] + "\")"));
+			band.Controls.Add(detail);
+			return band;
+		}
+
+		[Fact]
+		public void DefaultInlineSlotRendersItsFivePlantTablesFromTheServer()
+		{
+			// The program that renders the reports sets RenderingData; the designer reads only the
+			// structure of the tables.
+			RalvatixGlobal.RenderingData = true;
+			try
+			{
+				InlineReportSlot slot = DefaultInlineSlot.GetSlot();
+				Page page;
+				Document template = RenderTests.NewTemplate(out page);
+				string[] values = { "Значение", "Значение", "Состояние", "Состояние", "Значение" };
+				for (int i = 0; i < 5; i++)
+					page.Controls.Add(ListBand(((DocumentDataSource)slot.Manager.DataSources[i]).Name, i * 100, "Тег", values[i]));
+				slot.SaveReport(template);
+				List<string> texts = RenderTests.Texts(slot.RenderDocument().Pages[0]);
+				Assert.Equal(new List<string> { "TI101", "412.5", "PI102", "3.8", "FI103", "56.2", "TV101", "42", "FV103", "18.5",
+					"HS201", "1", "HS202", "0", "LS203", "0", "XV301", "1", "XV302", "0",
+					"RV_DATE1", texts[21], "RV_TIME1", "8", "RV_DATE2", texts[21], "RV_TIME2", "20", "RV_PLAN", "120" }, texts);
+				Assert.Equal(DateTime.Today.AddDays(-1).ToString("yyMMdd").TrimStart('0'), texts[21]);
+			}
+			finally
+			{
+				RalvatixGlobal.RenderingData = false;
+			}
+		}
+
+		[Fact]
+		public void KrugTrendTableOverTheLinkedShiftTimesRendersTheArchiveOfItsPens()
+		{
+			Page page;
+			Document template = RenderTests.NewTemplate(out page);
+			KrugTrendTableDataSource trend = new KrugTrendTableDataSource();
+			trend.Name = "trend";
+			trend.PenIds = new uint[] { 1, 3 };
+			trend.FromDateRecordId = 1;
+			trend.FromTimeRecordId = 2;
+			trend.ToDateRecordId = 3;
+			trend.ToTimeRecordId = 4;
+			template.DataSources.Add(trend);
+			page.Controls.Add(ListBand("trend", 0, "Time", "Самописец_1_Перо_1_Значение", "Самописец_2_Перо_1_Качество"));
+			KrugGlobal.RenderingData = true;
+			try
+			{
+				InlineReportSlot slot = RenderTests.NewSlot(new ReportManager(), "trend", template);
+				Document document = slot.RenderDocument();
+				List<string> texts = new List<string>();
+				foreach (Page rendered in document.Pages)
+					texts.AddRange(RenderTests.Texts(rendered));
+				// A sample every ten minutes from 08:00 to 20:00 of the shift's day (times in UTC).
+				DateTime from = DateTime.Today.AddDays(-1).AddHours(8).ToUniversalTime();
+				Assert.Equal(73 * 3, texts.Count);
+				Assert.Equal(from.ToString(), texts[0]);
+				Assert.Equal(from.AddHours(12).ToString(), texts[72 * 3]);
+				Assert.Equal("192", texts[2]);
+			}
+			finally
+			{
+				KrugGlobal.RenderingData = false;
+			}
 		}
 	}
 }

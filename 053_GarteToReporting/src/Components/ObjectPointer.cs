@@ -134,13 +134,14 @@ namespace GarteTo.Reporting.Components
 		/// <returns><b>true</b> if the name is valid; otherwise, <b>false</b>.</returns>
         private bool CorrectName(string name)
         {
-            // Every character must be a letter, a digit or an underscore; one bad character makes
-            // the whole name invalid, so dotted paths are rejected as keys.
+            // Every character must be a letter, a digit, an underscore or a space (the names of
+            // the plant tables in DefaultInlineSlot hold spaces); one bad character makes the whole
+            // name invalid, so dotted paths are rejected as keys.
             bool correct = true;
 
             foreach (char c in name)
             {
-                correct = correct && (Char.IsLetterOrDigit(c) || c == '_');
+                correct = correct && (Char.IsLetterOrDigit(c) || c == '_' || c == ' ');
             }
 
             return correct;

@@ -21,6 +21,14 @@ namespace GarteTo.Reporting.Data
 		}
 
 		/// <summary>
+		/// Initializes a navigator over the rows of a table, through its default view.
+		/// </summary>
+		public DataTableDataNavigator(DataTable table)
+			: this(table.DefaultView)
+		{
+		}
+
+		/// <summary>
 		/// Gets the view walked.
 		/// </summary>
 		public DataView DataView

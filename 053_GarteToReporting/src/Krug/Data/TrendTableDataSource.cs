@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using GarteTo.Framework;
 using GarteTo.Framework.Windows.Forms.Design;
 using GarteTo.Reporting.Data;
+using GarteTo.Reporting.Ralvatix;
 using Enum = System.Enum;
 
 namespace GarteTo.Reporting.Krug.Data

@@ -1,5 +1,4 @@
 using GarteTo.Reporting.Data;
-using GarteTo.Reporting.Processing;
 
 namespace GarteTo.Reporting.Ralvatix.Data
 {

@@ -2,13 +2,12 @@ using System;
 using System.ComponentModel;
 using GarteTo.Framework.Serialization;
 using GarteTo.Reporting.Data;
-using GarteTo.Reporting.Objects;
 using GarteTo.Framework;
 using GarteTo.Framework.Localization;
 using GarteTo.Framework.Windows.Forms.Design;
-using GarteTo.Reporting.Processing;
 using System.Drawing.Design;
 using System.Windows.Forms.Design;
+using RalvatixRecordEditorForm = GarteTo.Reporting.Krug.Data.KrugRecordEditorForm;
 
 namespace GarteTo.Reporting.Ralvatix.Data
 {
