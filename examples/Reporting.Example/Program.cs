@@ -1,10 +1,13 @@
 using System;
 using System.Data;
+using System.Data.Common;
 using System.Windows.Forms;
 using GarteTo.Framework.Drawing;
 using GarteTo.Reporting.Components;
+using GarteTo.Reporting.Data;
 using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.Export.Graph;
+using GarteTo.Reporting.Ralvatix;
 using GarteTo.Reporting.View;
 using GarteTo.Reporting.View.V6;
 using GarteTo.Reporting.Windows.Forms.FrameworkForms;
@@ -16,12 +19,30 @@ namespace Reporting.Example
 	/// Builds a small orders template with the DOM, renders it over a DataTable and shows it in
 	/// the preview form. "Reporting.Example.exe export DIR" writes the pages as PNG files instead;
 	/// "Reporting.Example.exe modern" shows the modern preview with the modern dialogs.
+	/// "plant [DIR]" lists the five plant tables of DefaultInlineSlot (the SCADA server's
+	/// stand-in); "mysql CONNECTIONSTRING [DIR]" creates the table example_items in that MySQL
+	/// database and lists the items of more than one piece through the MySQL data source.
 	/// </summary>
 	internal static class Program
 	{
 		[STAThread]
 		private static void Main(string[] args)
 		{
+			if (args.Length > 0 && (args[0] == "plant" || args[0] == "mysql") && args.Length <= 3)
+			{
+				InlineReportSlot sourceSlot = args[0] == "plant" ? PlantSlot() : ItemsSlot(args[1]);
+				sourceSlot.RenderDocument();
+				string folder = args[0] == "plant" ? (args.Length == 2 ? args[1] : null) : (args.Length == 3 ? args[2] : null);
+				if (folder != null)
+				{
+					System.IO.Directory.CreateDirectory(folder);
+					new PngExportFilter().Export(sourceSlot.Document, System.IO.Path.Combine(folder, args[0] + ".png"));
+					Console.WriteLine("{0} pages exported to {1}", sourceSlot.Document.Pages.Count, folder);
+					return;
+				}
+				Application.Run(new GarteTo.Reporting.View.PreviewForm(sourceSlot));
+				return;
+			}
 			ReportManager manager = new ReportManager();
 			manager.DataSources.Add("Orders", CreateOrders());
 			InlineReportSlot slot = new InlineReportSlot();
@@ -57,6 +78,81 @@ namespace Reporting.Example
 			{
 				RegisterFormFactory(typeof(ModernPreviewForm), new ModernFrameworkFormFactory());
 			}
+		}
+
+		/// <summary>
+		/// DefaultInlineSlot with a template listing its five tables; the data are read as for a
+		/// rendering.
+		/// </summary>
+		private static InlineReportSlot PlantSlot()
+		{
+			RalvatixGlobal.RenderingData = true;
+			InlineReportSlot slot = DefaultInlineSlot.GetSlot();
+			Document template = new Document();
+			template.Name = "plant";
+			Page page = new Page();
+			page.Name = "page1";
+			template.Pages.Add(page);
+			for (int i = 0; i < slot.Manager.DataSources.Count; i++)
+			{
+				string name = ((DocumentDataSource)slot.Manager.DataSources[i]).Name;
+				string value = i == 2 || i == 3 ? "Состояние" : "Значение";
+				DataBand band = Band<DataBand>("table" + i, i * 300, 300);
+				band.DataSource = name;
+				Header header = Band<Header>("header" + i, 0, 90);
+				header.Controls.Add(Text("title" + i, 0, 1500, "\"" + name + "\"", true));
+				band.Controls.Add(header);
+				Detail detail = Band<Detail>("detail" + i, 100, 70);
+				detail.Controls.Add(Text("tag" + i, 100, 300, "GetData(\"" + name + ".Тег\")", false));
+				detail.Controls.Add(Text("name" + i, 450, 1200, "GetData(\"" + name + ".Наименование\")", false));
+				detail.Controls.Add(Text("value" + i, 1700, 400, "GetData(\"" + name + "." + value + "\")", false));
+				band.Controls.Add(detail);
+				page.Controls.Add(band);
+			}
+			slot.SaveReport(template);
+			return slot;
+		}
+
+		/// <summary>
+		/// Creates example_items with two rows and lists those above the parameter minQty.
+		/// </summary>
+		private static InlineReportSlot ItemsSlot(string connectionString)
+		{
+			MySQLDataSource source = new MySQLDataSource();
+			source.Name = "Items";
+			source.ConnectionString = connectionString;
+			using (DbConnection connection = source.CreateConnection())
+			{
+				connection.ConnectionString = connectionString;
+				connection.Open();
+				DbCommand command = connection.CreateCommand();
+				command.CommandText = "DROP TABLE IF EXISTS example_items; CREATE TABLE example_items (name VARCHAR(40), qty INT); " +
+					"INSERT INTO example_items VALUES ('Bolt', 5), ('Nut', 7)";
+				command.ExecuteNonQuery();
+			}
+			source.SqlText = "SELECT name, qty FROM example_items WHERE qty > ?minQty ORDER BY name";
+			Parameter minQty = new Parameter();
+			minQty.Name = "minQty";
+			minQty.Value = 1;
+			source.Parameters.Add(minQty);
+			Document template = new Document();
+			template.Name = "items";
+			template.DataSources.Add(source);
+			Page page = new Page();
+			page.Name = "page1";
+			template.Pages.Add(page);
+			DataBand band = Band<DataBand>("items", 0, 300);
+			band.DataSource = "Items";
+			Detail detail = Band<Detail>("detail", 0, 70);
+			detail.Controls.Add(Text("name", 100, 900, "GetData(\"Items.name\")", false));
+			detail.Controls.Add(Text("qty", 1100, 400, "GetData(\"Items.qty\")", false));
+			band.Controls.Add(detail);
+			page.Controls.Add(band);
+			InlineReportSlot slot = new InlineReportSlot();
+			slot.ReportName = "items";
+			new ReportManager().Reports.Add(slot);
+			slot.SaveReport(template);
+			return slot;
 		}
 
 		private static DataTable CreateOrders()

@@ -41,6 +41,11 @@ namespace GarteTo.Framework.Utilities
 				catch (Exception exception)
 				{
 					loadError = exception;
+					// A framework assembly (System.Data.OracleClient) is found in the GAC by its
+					// simple name only this way.
+#pragma warning disable 618
+					assembly = Assembly.LoadWithPartialName(assemblyName);
+#pragma warning restore 618
 				}
 			}
 			return assembly != null;

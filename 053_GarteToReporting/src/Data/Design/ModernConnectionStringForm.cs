@@ -137,6 +137,7 @@ namespace GarteTo.Reporting.Data.Design
 		#region Windows Form Designer generated code
 
 		private TableLayoutPanel fieldsPanel;
+		private FlowLayoutPanel buttonsPanel;
 		private KryptonTextBox connectionStringTextBox;
 		private KryptonButton advancedButton;
 		private KryptonButton testConnectionButton;
@@ -146,6 +147,7 @@ namespace GarteTo.Reporting.Data.Design
 		private void InitializeComponent()
 		{
 			this.fieldsPanel = new TableLayoutPanel();
+			this.buttonsPanel = new FlowLayoutPanel();
 			this.connectionStringTextBox = new KryptonTextBox();
 			this.advancedButton = new KryptonButton();
 			this.testConnectionButton = new KryptonButton();
@@ -195,14 +197,14 @@ namespace GarteTo.Reporting.Data.Design
 			this.advancedButton.Click += new EventHandler(this.advancedButton_Click);
 			this.testConnectionButton.AutoSize = true;
 			this.testConnectionButton.MinimumSize = new Size(120, 28);
-			this.testConnectionButton.Anchor = AnchorStyles.Right;
+			this.testConnectionButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 			this.testConnectionButton.Name = "testConnectionButton";
 			this.testConnectionButton.Values.Text = Language.CurrentLanguage.GetString(SectionName, "TestConnection", "Test Connection");
 			this.testConnectionButton.Click += new EventHandler(this.testConnectionButton_Click);
 			this.fieldsPanel.Controls.Add(this.advancedButton, 0, _keys.Length + 1);
 			this.fieldsPanel.Controls.Add(this.testConnectionButton, 1, _keys.Length + 1);
 			// 
-			// okButton, cancelButton
+			// buttonsPanel: OK and Cancel at the bottom right
 			// 
 			this.okButton.DialogResult = DialogResult.OK;
 			this.okButton.MinimumSize = new Size(90, 28);
@@ -210,18 +212,22 @@ namespace GarteTo.Reporting.Data.Design
 			this.okButton.Values.Text = Language.CurrentLanguage.GetString("Common.Dialogs", "OK", "OK");
 			this.cancelButton.DialogResult = DialogResult.Cancel;
 			this.cancelButton.MinimumSize = new Size(90, 28);
-			this.cancelButton.Anchor = AnchorStyles.Right;
 			this.cancelButton.Name = "cancelButton";
 			this.cancelButton.Values.Text = Language.CurrentLanguage.GetString("Common.Dialogs", "Cancel", "Cancel");
-			this.fieldsPanel.Controls.Add(this.okButton, 0, _keys.Length + 2);
-			this.fieldsPanel.Controls.Add(this.cancelButton, 1, _keys.Length + 2);
+			this.buttonsPanel.Dock = DockStyle.Bottom;
+			this.buttonsPanel.FlowDirection = FlowDirection.RightToLeft;
+			this.buttonsPanel.Height = 40;
+			this.buttonsPanel.Padding = new Padding(0, 0, 7, 0);
+			this.buttonsPanel.Controls.Add(this.cancelButton);
+			this.buttonsPanel.Controls.Add(this.okButton);
 			// 
 			// ModernConnectionStringForm
 			// 
 			this.AcceptButton = this.okButton;
 			this.CancelButton = this.cancelButton;
-			this.ClientSize = new Size(460, 36 * (_keys.Length + 3) + 20);
+			this.ClientSize = new Size(460, 32 * (_keys.Length + 2) + 60);
 			this.Controls.Add(this.fieldsPanel);
+			this.Controls.Add(this.buttonsPanel);
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
