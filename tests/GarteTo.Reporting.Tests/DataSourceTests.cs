@@ -83,6 +83,20 @@ namespace GarteTo.Reporting.Tests
 			Assert.Contains("Access denied", error.Message);
 		}
 
+		[Fact]
+		public void PrepareHandlerOfAManagersSourceSetsTheParameterOfTheQuery()
+		{
+			CreateItems();
+			ReportManager manager = new ReportManager();
+			InlineReportSlot slot = ItemsReport(manager, ConnectionString);
+			// The manager's source of the same name is found before the template's.
+			Document template = slot.LoadReport();
+			MySQLDataSource source = (MySQLDataSource)template.DataSources["Items"];
+			source.Prepare += delegate(object sender, ParametrizedDatasourcePrepareEventArgs e) { e.Parameters["minQty"].Value = 6; };
+			manager.DataSources.Add("Items", source);
+			Assert.Equal(new List<string> { "Nut", "7" }, RenderTests.Texts(slot.RenderDocument().Pages[0]));
+		}
+
 		private static DataBand ListBand(string source, double y, params string[] fields)
 		{
 			DataBand band = RenderTests.NewBand<DataBand>(source, y, 100);
