@@ -265,6 +265,10 @@ namespace GarteTo.ReportingServices.Viewer.Server
 
         #region Interactivity
 
+        /// <summary>
+        /// Searches the execution's pages from the start location (or the first page) to its end page or the last;
+        /// pages are indexed from 0, as the viewers index them, and the report server counts them from 1.
+        /// </summary>
         public override SearchResult Find(string id, string userLanguage, FindOptions findOptions, out ExceptionDetailBase reportError)
         {
             ExecutionCacheObject obj = GetExecutionCacheObject(id, out reportError);
@@ -276,15 +280,20 @@ namespace GarteTo.ReportingServices.Viewer.Server
             {
                 int pages = ServiceProcessor.GetDocumentInfo(id, GetAcceptLanguage(userLanguage), obj).PagesSizes.Length;
                 int start = findOptions.FromBegining || findOptions.StartLocation == null ? 1 : findOptions.StartLocation.PageIndex + 1;
+                if (findOptions.StartLocation != null && findOptions.StartLocation.EndPageIndex >= 0)
+                {
+                    pages = Math.Min(pages, findOptions.StartLocation.EndPageIndex + 1);
+                }
                 using (ServiceConnection connection = Connect(id))
                 {
-                    int page = connection.FindString(start, pages, findOptions.FindText);
+                    int page = start > pages ? 0 : connection.FindString(start, pages, findOptions.FindText);
                     return new SearchResult
                     {
                         FindText = findOptions.FindText,
                         Direction = findOptions.Direction,
                         FromBegining = findOptions.FromBegining,
-                        PageIndex = page,
+                        PageIndex = page > 0 ? page - 1 : start - 1,
+                        EndPageIndex = -1,
                         TextFound = page > 0
                     };
                 }

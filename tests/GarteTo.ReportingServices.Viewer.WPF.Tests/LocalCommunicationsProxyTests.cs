@@ -1,55 +1,38 @@
 using System;
 using System.Collections.ObjectModel;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.Serialization;
-using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Xml;
 using GarteTo.ReportingServices.Viewer.Core;
 using GarteTo.ReportingServices.Viewer.ExtensionLink;
-using GarteTo.ReportingServices.Viewer.Server.Tests;
 using GarteTo.ReportingServices.Viewer.WPF.Communications;
 using GarteTo.ReportingServices.Viewer.WPF.Utils;
+using ReportServer;
 using Xunit;
 
 namespace GarteTo.ReportingServices.Viewer.WPF.Tests
 {
 	/// <summary>
-	/// The viewer's requests as its document manager makes them, through the proxy to the stand-in report server.
+	/// The viewer's requests as its document manager makes them, through the proxy to the stand-in report server
+	/// and its report /Sales/Summary.
 	/// </summary>
 	public class LocalCommunicationsProxyTests : IDisposable
 	{
-		private const string FirstPage = "<TextBlock Text='Sales' />";
-
-		private readonly ReportServerListener _server;
+		private readonly ReportServerListener _server = ReportServerListener.Start();
 		private readonly LocalCommunicationsProxy _proxy;
 
 		public LocalCommunicationsProxyTests()
 		{
-			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
-			string prefix = "http://127.0.0.1:" + port + "/ReportServer/";
-			_server = new ReportServerListener(prefix);
-
-			DocumentEx document = new DocumentEx("Sales", 816f, 1056f);
-			document.Pages[0] = new PageInfoEx { DocumentId = document.DocumentId, PageNumber = 0, XamlPage = Encoding.UTF8.GetBytes(FirstPage) };
-			document.Pages[1] = new PageInfoEx { DocumentId = document.DocumentId, PageNumber = 1, XamlPage = Encoding.UTF8.GetBytes("<TextBlock Text='Total' />") };
-			document.FindDictionary[0] = new SerializeableDictionary<string, int>();
-			document.FindDictionary[0]["SALES"] = 1;
-			document.FindDictionary[1] = new SerializeableDictionary<string, int>();
-			document.FindDictionary[1]["TOTAL"] = 1;
-			_server.Document = document;
-			_server.DrillthroughTargets["dt1"] = "/Sales/Details";
-
 			// WPF does not load under Mono, and the proxy's constructor reads the licence state from the WPF
 			// viewer control's class: the proxy gets the processor that constructor makes, unlicensed.
 			LocalServiceProcessor processor = new LocalServiceProcessor(true);
-			processor.ConnectionSettings.SerivceUrl = prefix + "ReportExecution2005.asmx";
+			processor.ConnectionSettings.SerivceUrl = _server.Url;
 			processor.ConnectionSettings.Timeout = 20000;
 			processor.ThumbnailSize = new ThumbnailSize(90, 120);
 			_proxy = (LocalCommunicationsProxy)FormatterServices.GetUninitializedObject(typeof(LocalCommunicationsProxy));
@@ -88,8 +71,8 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Tests
 
 		private RequestCommonInfo Open()
 		{
-			ReportExecutionInfo execution = Call<ReportExecutionInfo>(callBack => _proxy.LoadReportAsync("/Sales", null, "en-US", null, callBack));
-			RequestCommonInfo info = new RequestCommonInfo { ExecutionID = execution.ExecutionID, ReportName = "/Sales", UserLanguage = "en-US", Culture = "en-US", XDpi = 96, YDpi = 96 };
+			ReportExecutionInfo execution = Call<ReportExecutionInfo>(callBack => _proxy.LoadReportAsync("/Sales/Summary", null, "en-US", null, callBack));
+			RequestCommonInfo info = new RequestCommonInfo { ExecutionID = execution.ExecutionID, ReportName = "/Sales/Summary", UserLanguage = "en-US", Culture = "en-US", XDpi = 96, YDpi = 96 };
 			Call<object>(callBack => _proxy.RenderWithCultureInfoAsync(info, exception => callBack(null, exception)));
 			return info;
 		}
@@ -104,16 +87,16 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Tests
 		[Fact]
 		public void ReportIsLoadedGivenItsParametersRenderedOnceAndServedByUnzippedPages()
 		{
-			ReportExecutionInfo execution = Call<ReportExecutionInfo>(callBack => _proxy.LoadReportAsync("/Sales", null, "en-US", null, callBack));
+			ReportExecutionInfo execution = Call<ReportExecutionInfo>(callBack => _proxy.LoadReportAsync("/Sales/Summary", null, "en-US", null, callBack));
 			RequestCommonInfo info = new RequestCommonInfo
 			{
 				ExecutionID = execution.ExecutionID,
-				ReportName = "/Sales",
+				ReportName = "/Sales/Summary",
 				UserLanguage = "en-US",
 				Culture = "de-DE",
 				XDpi = 120,
 				YDpi = 120,
-				Parameters = new ObservableCollection<ReportParameterValue> { new ReportParameterValue { Name = "Year", Value = "2024" } }
+				Parameters = new ObservableCollection<ReportParameterValue> { new ReportParameterValue { Name = "Year", Value = "2023" } }
 			};
 			Assert.Equal(execution.ExecutionID, Call<ReportExecutionInfo>(callBack => _proxy.SetParametersAsync(info, callBack)).ExecutionID);
 			Call<object>(callBack => _proxy.RenderWithCultureInfoAsync(info, exception => callBack(null, exception)));
@@ -121,21 +104,21 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Tests
 			PageInfo page = Call<PageInfo>(callBack => _proxy.GetPageInfoAsync(info, 0, callBack));
 
 			XmlDocument parameters = _server.Requests.Single(r => r.Key == "SetExecutionParameters").Value;
-			Assert.Equal("2024", parameters.GetElementsByTagName("Value")[0].InnerText);
+			Assert.Equal("2023", parameters.GetElementsByTagName("Value")[0].InnerText);
 			Assert.Equal("WPF", DeviceInfo("XamlExportType"));
 			Assert.Equal("120", DeviceInfo("XDpi"));
 			Assert.Equal(1, _server.Count("Render"));
-			Assert.Equal("Sales", document.Title);
+			Assert.Equal("Summary", document.Title);
 			Assert.Equal(2, document.PagesSizes.Length);
-			Assert.Equal(FirstPage, page.UncompressedXamlPage);
+			Assert.Contains(">Sales Summary 2023</Run>", page.UncompressedXamlPage);
 		}
 
 		[Fact]
 		public void FindCountsPagesFromZeroAndStopsAtTheStartLocationsEndPage()
 		{
 			RequestCommonInfo info = Open();
-			FindOptions fromStart = new FindOptions { FindText = "total", Direction = SearchDirectionEnum.Forward, FromBegining = true, StartLocation = new SearchResult { EndPageIndex = -1 } };
-			FindOptions firstPageOnly = new FindOptions { FindText = "total", Direction = SearchDirectionEnum.Backward, StartLocation = new SearchResult { PageIndex = 0, EndPageIndex = 0 } };
+			FindOptions fromStart = new FindOptions { FindText = "regional notes", Direction = SearchDirectionEnum.Forward, FromBegining = true, StartLocation = new SearchResult { EndPageIndex = -1 } };
+			FindOptions firstPageOnly = new FindOptions { FindText = "regional notes", Direction = SearchDirectionEnum.Backward, StartLocation = new SearchResult { PageIndex = 0, EndPageIndex = 0 } };
 
 			ExtendedSearchResult found = Call<ExtendedSearchResult>(callBack => _proxy.FindAsync(info, fromStart, callBack));
 			ExtendedSearchResult missed = Call<ExtendedSearchResult>(callBack => _proxy.FindAsync(info, firstPageOnly, callBack));
@@ -146,12 +129,22 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Tests
 			Assert.False(missed.TextFound);
 		}
 
+		/// <summary>
+		/// The drill-through that the first page's XAML gives the viewer's click.
+		/// </summary>
+		private string DrillthroughId(RequestCommonInfo info)
+		{
+			PageInfo page = Call<PageInfo>(callBack => _proxy.GetPageInfoAsync(info, 0, callBack));
+			return Regex.Match(page.UncompressedXamlPage, "local:ActionInfo.Value=\"report:([^\"]+)\"").Groups[1].Value;
+		}
+
 		[Fact]
 		public void DrillthroughOpensTheTargetReportInANewExecution()
 		{
 			RequestCommonInfo info = Open();
+			string drillthroughId = DrillthroughId(info);
 
-			ReportExecutionInfo target = Call<ReportExecutionInfo>(callBack => _proxy.LoadDrillthroughTargetAsync(info, "dt1", callBack));
+			ReportExecutionInfo target = Call<ReportExecutionInfo>(callBack => _proxy.LoadDrillthroughTargetAsync(info, drillthroughId, callBack));
 
 			Assert.Equal("/Sales/Details", target.ReportName);
 			Assert.NotEqual(info.ExecutionID, target.ExecutionID);
@@ -162,11 +155,12 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Tests
 		public void ALostExecutionIsRebuiltFromTheFullRequestAndTheNewOneAnnounced()
 		{
 			RequestCommonInfo info = Open();
-			_server.ExpiredExecutions.Add(info.ExecutionID);
+			string drillthroughId = DrillthroughId(info);
+			_server.ExpireExecution(info.ExecutionID);
 			ExecutinChangedEventArgs changed = null;
 			_proxy.ExecutionChanged += (sender, e) => changed = e;
 
-			ReportExecutionInfo target = Call<ReportExecutionInfo>(callBack => _proxy.LoadDrillthroughTargetAsync(info, "dt1", callBack));
+			ReportExecutionInfo target = Call<ReportExecutionInfo>(callBack => _proxy.LoadDrillthroughTargetAsync(info, drillthroughId, callBack));
 
 			Assert.Equal("/Sales/Details", target.ReportName);
 			Assert.Equal(info.ExecutionID, changed.OldExecution);
@@ -184,7 +178,12 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Tests
 
 			byte[] image = Call<byte[]>(callBack => _proxy.GetPrintableImageSetAsync(info, settings, callBack));
 
-			Assert.NotEmpty(image);
+			using (Image pages = Image.FromStream(new MemoryStream(image)))
+			{
+				Assert.Equal(ImageFormat.Tiff, pages.RawFormat);
+				Assert.Equal(2, pages.GetFrameCount(FrameDimension.Page));
+				Assert.Equal(new Size(2400, 3000), pages.Size);
+			}
 			Assert.Equal("TIFF", DeviceInfo("OutputFormat"));
 			Assert.Equal("300", DeviceInfo("DpiX"));
 			Assert.Equal("8in", DeviceInfo("PageWidth"));
