@@ -665,10 +665,10 @@ namespace GarteTo.Reporting.Designer
 				SameValue, delegate(object oldValue) { return oldValue != null ? Framework.Serialization.XSerializationManager.Clone(oldValue) : null; },
 				delegate(object args) { return Charts.Chart.CreateChartDesignerForm(); }));
 			AddReportAction(new InstrumentEditAction(this, dialogService, assignerService));
-			// The editors of these controls come with their own issues: the text, formatted-text
-			// and rich-text editor forms (issue 24) and the pivot table (issue 25). Until then
-			// their commands apply to no control.
-			foreach (string name in new string[] { "EditTextBox", "EditAdvancedText", "EditBarcode", "EditRichText", "EditPivotTable" })
+			AddReportAction(new RichTextEditAction(this, dialogService, assignerService));
+			// No part holds the text and formatted-text editor forms these commands open, and the
+			// pivot table comes with issue 25; until then the commands apply to no control.
+			foreach (string name in new string[] { "EditTextBox", "EditAdvancedText", "EditBarcode", "EditPivotTable" })
 				AddReportAction(new ShowDialogAction(name, "Edit", "Edit", this, dialogService, assignerService,
 					null, null, null, null, SameValue, SameValue, null) { AllowedTypes = new Type[0] });
 		}

@@ -6,6 +6,7 @@ using GarteTo.Reporting.Components;
 using GarteTo.Reporting.Components.Design;
 using GarteTo.Reporting.Data.Design;
 using GarteTo.Reporting.Designer;
+using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.DOM.Design;
 using GarteTo.Reporting.Designer.RibbonUI.Forms;
 using GarteTo.Reporting.Export;
@@ -132,6 +133,23 @@ namespace GarteTo.Reporting.Windows.Forms
 		}
 
 		#endregion
+
+		internal virtual IScriptEditorForm CreateScriptEditorForm(IReportDesignerService designer)
+		{
+			return new ScriptEditorForm();
+		}
+
+		internal virtual IRichTextEditorForm CreateRichTextEditorForm()
+		{
+			return new RichTextEditorForm();
+		}
+
+		internal virtual IStyleSheetEditorForm CreateStyleSheetEditorForm(StyleSheet styleSheet, IReportDesignerService designer)
+		{
+			IStyleSheetEditorForm form = new StyleSheetEditorForm();
+			form.StyleSheet = styleSheet;
+			return form;
+		}
 
 		private static bool IsModern
 		{
