@@ -55,5 +55,12 @@ namespace GarteTo.Instrumentation.Windows.Forms.Design.Ribbon
 		{
 			UpdateAll();
 		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				contextTabs.Dispose();
+			base.Dispose(disposing);
+		}
 	}
 }

@@ -10,7 +10,7 @@ namespace GarteTo.Instrumentation.Windows.Forms.Design.Ribbon.ContextTabs
 	/// Shows on the ribbon the context tab of the selected element's type, and hands the tabs'
 	/// sub-groups the selected element and the designer's services.
 	/// </summary>
-	internal class ContextTabManager : IServiceProvider
+	internal class ContextTabManager : IServiceProvider, IDisposable
 	{
 		private TabControl ribbon;
 		private IServiceProvider serviceProvider;
@@ -93,6 +93,16 @@ namespace GarteTo.Instrumentation.Windows.Forms.Design.Ribbon.ContextTabs
 		public object GetService(Type serviceType)
 		{
 			return serviceProvider.GetService(serviceType);
+		}
+
+		/// <summary>
+		/// Disposes the tabs, also those that are not on the ribbon, which the window does not
+		/// dispose with its controls.
+		/// </summary>
+		public void Dispose()
+		{
+			foreach (BaseTab tab in tabs.Values)
+				tab.Dispose();
 		}
 	}
 }
