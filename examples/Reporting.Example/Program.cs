@@ -3,10 +3,14 @@ using System.Data;
 using System.Windows.Forms;
 using GarteTo.Framework.Drawing;
 using GarteTo.Reporting.Components;
+using GarteTo.Reporting.Data.Olap;
 using GarteTo.Reporting.DOM;
+using GarteTo.Reporting.DOM.Olap;
 using GarteTo.Reporting.Export.Graph;
 using GarteTo.Reporting.View;
 using GarteTo.Reporting.View.V6;
+using GarteTo.Reporting.Wizards;
+using GarteTo.Reporting.Wizards.PivotTableWizard;
 using GarteTo.Reporting.Windows.Forms.FrameworkForms;
 using TextBox = GarteTo.Reporting.DOM.TextBox;
 
@@ -15,7 +19,8 @@ namespace Reporting.Example
 	/// <summary>
 	/// Builds a small orders template with the DOM, renders it over a DataTable and shows it in
 	/// the preview form. "Reporting.Example.exe export DIR" writes the pages as PNG files instead;
-	/// "Reporting.Example.exe modern" shows the modern preview with the modern dialogs.
+	/// "Reporting.Example.exe modern" shows the modern preview with the modern dialogs;
+	/// "Reporting.Example.exe wizards DIR" writes the reports of the standard and pivot wizards.
 	/// </summary>
 	internal static class Program
 	{
@@ -30,6 +35,11 @@ namespace Reporting.Example
 			slot.SaveReport(CreateTemplate());
 			slot.RenderDocument();
 
+			if (args.Length == 2 && args[0] == "wizards")
+			{
+				ExportWizardReports(manager, args[1]);
+				return;
+			}
 			if (args.Length == 2 && args[0] == "export")
 			{
 				System.IO.Directory.CreateDirectory(args[1]);
@@ -56,6 +66,48 @@ namespace Reporting.Example
 			public static void Register()
 			{
 				RegisterFormFactory(typeof(ModernPreviewForm), new ModernFrameworkFormFactory());
+			}
+		}
+
+		/// <summary>
+		/// Renders what the standard and the pivot table wizards build over the orders and writes
+		/// the pages as PNG files.
+		/// </summary>
+		private static void ExportWizardReports(ReportManager manager, string folder)
+		{
+			StandardWizard standard = new StandardWizard();
+			standard.ReportTitle = "Orders by region";
+			DataWizardInfo section = standard.DataSections.Add(new DataWizardInfo());
+			section.DataSource = "Orders";
+			section.Groups.Add(new GroupWizardInfo()).DataMember = "Orders.Region";
+			foreach (string name in new string[] { "Id", "Customer", "Amount" })
+			{
+				FieldWizardInfo field = section.Fields.Add(new FieldWizardInfo());
+				field.DataMember = "Orders." + name;
+				field.Title = name;
+			}
+			section.Fields[2].AggregateType = WizardAggregateType.Sum;
+
+			PivotTableWizard pivot = new PivotTableWizard();
+			pivot.ReportTitle = "Orders by customer and region";
+			pivot.PivotTableDataSource = "Orders";
+			pivot.TableCaption = "Amount";
+			pivot.AutoColumnWidth = true;
+			pivot.AutoRowHeight = PivotTable.AutoRowHeightMode.GrowAndShrink;
+			pivot.Layout.YDimensions.Add(new Field("Customer", "GetData(\"Orders.Customer\")"));
+			pivot.Layout.XDimensions.Add(new Field("Region", "GetData(\"Orders.Region\")"));
+			pivot.Layout.Facts.Add(new Field("Amount", "GetData(\"Orders.Amount\")"));
+
+			System.IO.Directory.CreateDirectory(folder);
+			foreach (CommonWizard wizard in new CommonWizard[] { standard, pivot })
+			{
+				InlineReportSlot slot = new InlineReportSlot();
+				slot.ReportName = wizard is StandardWizard ? "standard" : "pivot";
+				manager.Reports.Add(slot);
+				slot.SaveReport(wizard.BuildTemplate());
+				slot.RenderDocument();
+				new PngExportFilter().Export(slot.Document, System.IO.Path.Combine(folder, slot.ReportName + ".png"));
+				Console.WriteLine("{0}: {1} pages exported to {2}", slot.ReportName, slot.Document.Pages.Count, folder);
 			}
 		}
 

@@ -14,7 +14,7 @@ namespace GarteTo.Framework.Utilities
 		/// Gives the dialog the icon of the application's main form; the form keeps its own icon
 		/// when there is none.
 		/// </summary>
-		public static void TrySetDesignerIcon(Form form)
+		public static void TrySetDesignerIcon(this Form form)
 		{
 			if (form == null)
 				return;

@@ -212,6 +212,23 @@ namespace GarteTo.Reporting.DOM
 		}
 
 		/// <summary>
+		/// Measures the width of the display text on one line in the internal unit (1/300 inch).
+		/// </summary>
+		public double MeasureTextWidth()
+		{
+			string s = GetDisplayText();
+			if (string.IsNullOrEmpty(s))
+				return 0;
+			using (Bitmap bitmap = new Bitmap(1, 1))
+			using (Graphics g = Graphics.FromImage(bitmap))
+			using (Font f = CreatePaintFont(Font))
+			{
+				g.ScaleTransform(g.DpiX / 300f, g.DpiY / 300f);
+				return g.MeasureString(s, f, new PointF(0, 0), CreateFormat()).Width;
+			}
+		}
+
+		/// <summary>
 		/// Creates the font in world units of 1/300 inch, the internal unit pages are painted in.
 		/// </summary>
 		protected static Font CreatePaintFont(FontDescriptor descriptor)

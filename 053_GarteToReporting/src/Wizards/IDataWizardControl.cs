@@ -5,10 +5,8 @@ using GarteTo.Reporting.DOM;
 using System.Drawing.Design;
 using GarteTo.Framework.ComponentModel;
 using System.Drawing.Text;
-using GarteTo.Reporting.Rendering.DI;
 using GarteTo.Reporting.Components;
 using GarteTo.Reporting.Designer;
-using GarteTo.Reporting.Dialogs;
 
 namespace GarteTo.Reporting.Wizards
 {

@@ -404,11 +404,11 @@ namespace GarteTo.Reporting.Wizards
 			}
 		}
 
-		private void AddSection(DataBandBase band, Section section, double height)
+		private void AddSection(DataBandBase band, RegularBandBase section, double height)
 		{
 			band.Controls.Add(section);
 			section.Bounds = new VectorRectangle(0, Gap + band.Size.Y, Page.Size.Width, height);
-			section.Size += new Vector(0, height + Gap);
+			band.Size += new Vector(0, height + Gap);
 		}
 
         private void AddDetail(DataBandBase band, DetailBase detail, double height)

@@ -1,4 +1,3 @@
-using GarteTo.Reporting.DOM.Rendering.DataSources;
 using Wrappers = GarteTo.Reporting.DOM.Wrappers;
 
 namespace GarteTo.Reporting.DOM.Olap

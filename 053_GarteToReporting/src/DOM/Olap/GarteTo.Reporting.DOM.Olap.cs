@@ -7,7 +7,6 @@ namespace GarteTo.Reporting.DOM.Olap
     using GarteTo.Framework.Serialization;
     using GarteTo.Framework.Windows.Forms.Design;
     using GarteTo.Framework.Design;
-    using GarteTo.Framework.Design.Editors;
     using GarteTo.Reporting.DOM;
     using GarteTo.Reporting.DOM.Design;
     using GarteTo.Reporting.DOM.Olap.Design;
@@ -21,7 +20,7 @@ namespace GarteTo.Reporting.DOM.Olap
     /// Holds one style name per kind of pivot cell. Every name starts empty, and the setters store
     /// null or unknown names without checking them.
     /// </summary>
-    [System.ComponentModel.EditorAttribute(typeof(GarteTo.Reporting.DOM.Olap.Design.PivotStylesEditor), typeof(System.Drawing.Design.UITypeEditor))]
+    [System.ComponentModel.EditorAttribute("GarteTo.Reporting.DOM.Olap.Design.PivotStylesEditor, GarteTo.Reporting", typeof(System.Drawing.Design.UITypeEditor))]
     [GarteTo.Framework.Windows.Forms.Design.DisableAutomaticPropertySettingAttribute()]
     public class PivotTableStyles
     {
@@ -50,7 +49,7 @@ namespace GarteTo.Reporting.DOM.Olap
         
         [GarteTo.Framework.Serialization.XSerializableAttribute()]
         [GarteTo.Framework.Localization.LocalizableDescriptionAttribute("Reporting.Descriptions", "PivotTableStyles.XDimensionStyle", "Determines the style for X dimension cells.")]
-        [System.ComponentModel.EditorAttribute(typeof(GarteTo.Reporting.DOM.Design.StyleEditor), typeof(System.Drawing.Design.UITypeEditor))]
+        [System.ComponentModel.EditorAttribute("GarteTo.Reporting.DOM.Design.StyleEditor, GarteTo.Reporting", typeof(System.Drawing.Design.UITypeEditor))]
         public string XDimensionStyle
         {
             get
@@ -65,7 +64,7 @@ namespace GarteTo.Reporting.DOM.Olap
         
         [GarteTo.Framework.Serialization.XSerializableAttribute()]
         [GarteTo.Framework.Localization.LocalizableDescriptionAttribute("Reporting.Descriptions", "PivotTableStyles.YDimensionStyle", "Determines the style for Y dimension cells.")]
-        [System.ComponentModel.EditorAttribute(typeof(GarteTo.Reporting.DOM.Design.StyleEditor), typeof(System.Drawing.Design.UITypeEditor))]
+        [System.ComponentModel.EditorAttribute("GarteTo.Reporting.DOM.Design.StyleEditor, GarteTo.Reporting", typeof(System.Drawing.Design.UITypeEditor))]
         public string YDimensionStyle
         {
             get
@@ -84,7 +83,7 @@ namespace GarteTo.Reporting.DOM.Olap
         /// </summary>
         [GarteTo.Framework.Serialization.XSerializableAttribute()]
         [GarteTo.Framework.Localization.LocalizableDescriptionAttribute("Reporting.Descriptions", "PivotTableStyles.EvenRowFactStyle", "Determines the style for fact cells included in even row.")]
-        [System.ComponentModel.EditorAttribute(typeof(GarteTo.Reporting.DOM.Design.StyleEditor), typeof(System.Drawing.Design.UITypeEditor))]
+        [System.ComponentModel.EditorAttribute("GarteTo.Reporting.DOM.Design.StyleEditor, GarteTo.Reporting", typeof(System.Drawing.Design.UITypeEditor))]
         public string EvenRowFactStyle
         {
             get
@@ -99,7 +98,7 @@ namespace GarteTo.Reporting.DOM.Olap
 
         [GarteTo.Framework.Serialization.XSerializableAttribute()]
         [GarteTo.Framework.Localization.LocalizableDescriptionAttribute("Reporting.Descriptions", "PivotTableStyles.OddRowFactStyle", "Determines the style for fact cells included in odd row.")]
-        [System.ComponentModel.EditorAttribute(typeof(GarteTo.Reporting.DOM.Design.StyleEditor), typeof(System.Drawing.Design.UITypeEditor))]
+        [System.ComponentModel.EditorAttribute("GarteTo.Reporting.DOM.Design.StyleEditor, GarteTo.Reporting", typeof(System.Drawing.Design.UITypeEditor))]
         public string OddRowFactStyle
         {
             get
@@ -114,7 +113,7 @@ namespace GarteTo.Reporting.DOM.Olap
         
         [GarteTo.Framework.Serialization.XSerializableAttribute()]
         [GarteTo.Framework.Localization.LocalizableDescriptionAttribute("Reporting.Descriptions", "PivotTableStyles.GroupTotalStyle", "Determines the style for fact cells containing group total.")]
-        [System.ComponentModel.EditorAttribute(typeof(GarteTo.Reporting.DOM.Design.StyleEditor), typeof(System.Drawing.Design.UITypeEditor))]
+        [System.ComponentModel.EditorAttribute("GarteTo.Reporting.DOM.Design.StyleEditor, GarteTo.Reporting", typeof(System.Drawing.Design.UITypeEditor))]
         public string GroupTotalStyle
         {
             get
@@ -133,7 +132,7 @@ namespace GarteTo.Reporting.DOM.Olap
         /// </summary>
         [GarteTo.Framework.Serialization.XSerializableAttribute()]
         [GarteTo.Framework.Localization.LocalizableDescriptionAttribute("Reporting.Descriptions", "PivotTableStyles.TotalStyle", "Determines the style for fact cells containing total by row or column.")]
-        [System.ComponentModel.EditorAttribute(typeof(GarteTo.Reporting.DOM.Design.StyleEditor), typeof(System.Drawing.Design.UITypeEditor))]
+        [System.ComponentModel.EditorAttribute("GarteTo.Reporting.DOM.Design.StyleEditor, GarteTo.Reporting", typeof(System.Drawing.Design.UITypeEditor))]
         public string TotalStyle
         {
             get
@@ -148,7 +147,7 @@ namespace GarteTo.Reporting.DOM.Olap
 
         [GarteTo.Framework.Serialization.XSerializableAttribute()]
         [GarteTo.Framework.Localization.LocalizableDescriptionAttribute("Reporting.Descriptions", "PivotTableStyles.MainTotalStyle", "Determines the style for fact cells containing pivot table total.")]
-        [System.ComponentModel.EditorAttribute(typeof(GarteTo.Reporting.DOM.Design.StyleEditor), typeof(System.Drawing.Design.UITypeEditor))]
+        [System.ComponentModel.EditorAttribute("GarteTo.Reporting.DOM.Design.StyleEditor, GarteTo.Reporting", typeof(System.Drawing.Design.UITypeEditor))]
         public string MainTotalStyle
         {
             get
@@ -163,7 +162,7 @@ namespace GarteTo.Reporting.DOM.Olap
         
         [GarteTo.Framework.Serialization.XSerializableAttribute()]
         [GarteTo.Framework.Localization.LocalizableDescriptionAttribute("Reporting.Descriptions", "PivotTableStyles.FieldCaptionStyle", "Determines the style for cells representing field caption.")]
-        [System.ComponentModel.EditorAttribute(typeof(GarteTo.Reporting.DOM.Design.StyleEditor), typeof(System.Drawing.Design.UITypeEditor))]
+        [System.ComponentModel.EditorAttribute("GarteTo.Reporting.DOM.Design.StyleEditor, GarteTo.Reporting", typeof(System.Drawing.Design.UITypeEditor))]
         public string FieldCaptionStyle
         {
             get
@@ -178,7 +177,7 @@ namespace GarteTo.Reporting.DOM.Olap
         
         [GarteTo.Framework.Serialization.XSerializableAttribute()]
         [GarteTo.Framework.Localization.LocalizableDescriptionAttribute("Reporting.Descriptions", "PivotTableStyles.TableCaptionStyle", "Determines the style for cells representing table caption.")]
-        [System.ComponentModel.EditorAttribute(typeof(GarteTo.Reporting.DOM.Design.StyleEditor), typeof(System.Drawing.Design.UITypeEditor))]
+        [System.ComponentModel.EditorAttribute("GarteTo.Reporting.DOM.Design.StyleEditor, GarteTo.Reporting", typeof(System.Drawing.Design.UITypeEditor))]
         public string TableCaptionStyle
         {
             get

@@ -98,6 +98,13 @@ namespace GarteTo.Reporting.Data.Olap
 			// Sewing links each node to the node that advances after it is exhausted, turning the
 			// tree into an odometer.
 			SewTree(workingNode) ;
+			// Every node but the working one stands on its first record; the working node starts
+			// before its first, so the first MoveNext reads the first joint record.
+			if( workingNode != root )
+			{
+				root.Navigator.MoveNext() ;
+				workingNode.Navigator.Reset() ;
+			}
 		}
 
 		/// <summary>
@@ -160,7 +167,7 @@ namespace GarteTo.Reporting.Data.Olap
 		}
 		/// <summary>
 		/// Works like an odometer: the first node with items left advances, each exhausted node on
-		/// the way is reset and the carry moves to its Neighbor.
+		/// the way goes back to its first record and the carry moves to its Neighbor.
 		/// </summary>
 		private void MoveNext( JointPassTreeNode node )
 		{
@@ -173,6 +180,7 @@ namespace GarteTo.Reporting.Data.Olap
 					break ;
 				}
 				temp.Navigator.Reset() ;
+				temp.Navigator.MoveNext() ;
 			}
 			// Once an outer record has moved, the nested navigators below it hold rows of the old
 			// record, so they are ended and rebuilt for the new one and the chain is sewn again.
@@ -234,6 +242,7 @@ namespace GarteTo.Reporting.Data.Olap
 				{
 					JointPassTreeNode node = new JointPassTreeNode(manager.StartNavigator(path), root) ;
 					root.ChildNodes.Add(node) ;
+					node.Navigator.MoveNext() ;
 					BuildTree(node) ;
 				}
 			}

@@ -157,7 +157,7 @@ namespace GarteTo.Reporting.Data.Olap
 		/// of the given field.
 		/// </summary>
 		[ XSerializable ]
-		[ Editor( typeof(ScriptEditor), typeof(System.Drawing.Design.UITypeEditor) ) ]
+		[ Editor( "GarteTo.Reporting.DOM.Design.ScriptEditor, GarteTo.Reporting", typeof(System.Drawing.Design.UITypeEditor) ) ]
 		[ LocalizableDescription("Olap.Descriptions", "Field.Expression", "Determines the expression for calculating data of the given field.") ]
 		[ Category("Data") ]
 		public string Expression
@@ -171,7 +171,7 @@ namespace GarteTo.Reporting.Data.Olap
 		/// of the given field.
 		/// </summary>
 		[ XSerializable ]
-		[ Editor( typeof(ScriptEditor), typeof(System.Drawing.Design.UITypeEditor) ) ]
+		[ Editor( "GarteTo.Reporting.DOM.Design.ScriptEditor, GarteTo.Reporting", typeof(System.Drawing.Design.UITypeEditor) ) ]
 		[ LocalizableDescription("Olap.Descriptions", "Field.DisplayExpression", "Determines the expression for displaying data of the given field.") ]
 		[ Category("Data") ]
 		public string DisplayExpression

@@ -1,9 +1,13 @@
+using System;
 using GarteTo.Framework.Windows.Forms;
 using GarteTo.Reporting.Components;
+using GarteTo.Reporting.Designer;
 using GarteTo.Reporting.Designer.RibbonUI.Forms;
 using GarteTo.Reporting.Export;
 using GarteTo.Reporting.View;
 using GarteTo.Reporting.View.V6;
+using GarteTo.Reporting.Wizards;
+using GarteTo.Reporting.Wizards.PivotTableWizard;
 using GarteTo.Reporting.Windows.Forms.FrameworkForms;
 
 namespace GarteTo.Reporting.Windows.Forms
@@ -64,6 +68,21 @@ namespace GarteTo.Reporting.Windows.Forms
 		internal virtual IZoomForm CreateZoomForm()
 		{
 			return new ZoomForm();
+		}
+
+		internal virtual IStandardWizardForm CreateStandardWizardForm(StandardWizard wizard, IReportDesignerService rds)
+		{
+			return new ModernStandardWizardForm(wizard, rds);
+		}
+
+		/// <summary>
+		/// The pivot table wizard's form previews the template in the ribbon designer form, so it
+		/// is built with the designer; it is found by name.
+		/// </summary>
+		internal virtual IPivotTableWizardForm CreatePivotTableWizardForm(PivotTableWizard wizard, IReportDesignerService rds)
+		{
+			Type type = typeof(ReportingFormFactory).Assembly.GetType("GarteTo.Reporting.Wizards.PivotTableWizard.ModernPivotTableWizardForm", true);
+			return (IPivotTableWizardForm)Activator.CreateInstance(type, wizard, rds);
 		}
 
 		private static bool IsModern

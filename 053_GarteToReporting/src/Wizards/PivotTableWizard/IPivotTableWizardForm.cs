@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using GarteTo.Reporting.Wizards;
-using GarteTo.Reporting.Dialogs;
-using GarteTo.Reporting.Rendering.DI;
 using GarteTo.Reporting.DOM;
 using System.Resources;
 using GarteTo.Reporting.Components;

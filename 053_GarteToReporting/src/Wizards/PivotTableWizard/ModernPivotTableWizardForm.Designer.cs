@@ -39,7 +39,7 @@ namespace GarteTo.Reporting.Wizards.PivotTableWizard
 			this.toolStripContainer1 = new System.Windows.Forms.ToolStripContainer();
 			this.tabControl1 = new ComponentFactory.Krypton.Navigator.KryptonNavigator();
 			this.tabPage1 = new ComponentFactory.Krypton.Navigator.KryptonPage();
-			this.commonWizardControl = new GarteTo.Reporting.Wizards.PivotTableWizard.ModernCommonWizardControl();
+			this.commonWizardControl = new GarteTo.Reporting.Wizards.ModernCommonWizardControl();
 			this.tabPage2 = new ComponentFactory.Krypton.Navigator.KryptonPage();
 			this.tableLayoutPanel2 = new System.Windows.Forms.TableLayoutPanel();
 			this.layoutGroupBox = new ComponentFactory.Krypton.Toolkit.KryptonGroupBox();

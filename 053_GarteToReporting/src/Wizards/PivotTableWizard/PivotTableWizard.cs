@@ -9,7 +9,6 @@ using GarteTo.Reporting.Windows.Forms;
 using GarteTo.Reporting.Designer;
 using GarteTo.Framework.Drawing;
 using GarteTo.Framework.Windows.Forms;
-using GarteTo.Reporting.Wizards.StyleWizard;
 using GarteTo.Reporting.DOM.Olap;
 using GarteTo.Framework.Serialization;
 

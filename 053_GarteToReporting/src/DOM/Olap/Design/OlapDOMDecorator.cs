@@ -7,10 +7,7 @@ using System.ComponentModel;
 using GarteTo.Framework.ComponentModel;
 using GarteTo.Reporting.Components;
 using GarteTo.Reporting.DOM;
-using GarteTo.Reporting.Globalization;
 using GarteTo.Reporting.DOM.Design;
-using GarteTo.Reporting.Tools;
-using GarteTo.Reporting.Windows.Forms.Design;
 
 
 namespace GarteTo.Reporting.DOM.Olap.Design

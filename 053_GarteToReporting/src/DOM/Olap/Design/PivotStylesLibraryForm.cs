@@ -1,15 +1,11 @@
 using System;
 using System.Windows.Forms;
-using GarteTo.Reporting.Services.UI;
 using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.DOM.Design;
 using GarteTo.Framework;
 using GarteTo.Framework.Localization;
-using GarteTo.Framework.Windows.Forms.Host;
 using GarteTo.Framework.Utilities;
 using GarteTo.Framework.Windows.Forms;
-using GarteTo.Instrumentation.Components;
-using GarteTo.Instrumentation.Components.DesignerApps;
 
 namespace GarteTo.Reporting.DOM.Olap.Design
 {

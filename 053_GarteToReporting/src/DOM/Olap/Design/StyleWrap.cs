@@ -1,9 +1,6 @@
 using System.ComponentModel;
 using GarteTo.Framework.Drawing;
 using GarteTo.Framework.Localization;
-using GarteTo.Framework.Services;
-using GarteTo.Framework.Services.UserInterface;
-using GarteTo.Instrumentation.Components;
 using System.Drawing;
 using GarteTo.Reporting.DOM.Design;
 

@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using GarteTo.Reporting.Components;
+using GarteTo.Reporting.DOM;
+using GarteTo.Reporting.Wizards;
+using Xunit;
+
+namespace GarteTo.Reporting.Tests
+{
+	/// <summary>
+	/// Wizards build templates from their settings, which are rendered over a DataTable.
+	/// </summary>
+	public class WizardTests
+	{
+		private static StandardWizard NewStandardWizard(DataLayoutType layout, params string[] fields)
+		{
+			StandardWizard wizard = new StandardWizard();
+			wizard.ReportTitle = "Sales";
+			DataWizardInfo section = wizard.DataSections.Add(new DataWizardInfo());
+			section.DataSource = "Sales";
+			section.LayoutType = layout;
+			foreach (string name in fields)
+			{
+				FieldWizardInfo field = section.Fields.Add(new FieldWizardInfo());
+				field.DataMember = "Sales." + name;
+				field.Title = name;
+			}
+			return wizard;
+		}
+
+		private static List<string[]> Render(Document template)
+		{
+			ReportManager manager = ReportManager.CreateUnlicensedReportManager();
+			manager.DataSources.Add("Sales", PivotTableTests.Sales());
+			Document document = RenderTests.NewSlot(manager, "standard", template).RenderDocument();
+			return document.Pages.Cast<Page>().SelectMany(page => PivotTableTests.Rows(page)).ToList();
+		}
+
+		[Fact]
+		public void StandardWizardListsTheRecordsByGroupWithTotals()
+		{
+			StandardWizard wizard = NewStandardWizard(DataLayoutType.List, "Region", "Product", "Amount");
+			DataWizardInfo section = wizard.DataSections[0];
+			section.Fields[2].AggregateType = WizardAggregateType.Sum;
+			section.Groups.Add(new GroupWizardInfo()).DataMember = "Sales.Region";
+
+			Document template = wizard.BuildTemplate();
+			List<string[]> rows = Render(template);
+
+			// The sections of the data band are placed one below the other, in the band.
+			DataBand band = template.Pages[0].Controls.OfType<DataBand>().Single();
+			double top = -1;
+			foreach (ReportControl child in band.Controls)
+			{
+				Assert.True(child.Location.Y > top);
+				top = child.Location.Y;
+			}
+			Assert.True(band.Size.Height > top);
+			Assert.Equal(new[] { "Sales" }, rows[0]);
+			Assert.Equal(new[] { "Region", "Product", "Amount" }, rows[1]);
+			Assert.Equal(new[] { "East" }, rows[2]);
+			Assert.Equal(new[] { "East", "Apples", "3" }, rows[3]);
+			int east = rows.FindIndex(row => row.SequenceEqual(new[] { "630" }));
+			Assert.Equal(new[] { "North" }, rows[east + 1]);
+			Assert.Equal(23, east);
+			Assert.Contains(rows, row => row.SequenceEqual(new[] { "590" }));
+			Assert.Contains(rows, row => row.SequenceEqual(new[] { "610" }));
+			Assert.Equal(new[] { "1830" }, rows[rows.Count - 2]);
+			Assert.Equal(new[] { "Page 2" }, rows[rows.Count - 1]);
+		}
+
+		[Fact]
+		public void StandardWizardCardsShowEachFieldBesideItsTitle()
+		{
+			StandardWizard wizard = NewStandardWizard(DataLayoutType.Card, "Region", "Amount");
+			wizard.DataSections[0].Fields[1].AggregateType = WizardAggregateType.Count;
+			wizard.InsertTitle = false;
+			wizard.PageNumberPosition = PageNumberPosition.None;
+
+			List<string[]> rows = Render(wizard.BuildTemplate());
+
+			Assert.Equal(new[] { "Region", "North" }, rows[0]);
+			Assert.Equal(new[] { "Amount", "1" }, rows[1]);
+			Assert.Equal(new[] { "Region", "South" }, rows[2]);
+			Assert.Equal(121, rows.Count);
+			Assert.Equal(new[] { "60" }, rows[120]);
+		}
+
+		[Fact]
+		public void RegisteredWizardsAreNamedAndBuildTheirTemplates()
+		{
+			WizardBase.Register();
+			WizardBase.Register();
+
+			Assert.Equal(new[] { "Blank C# Report", "Blank VB.NET Report", "Standard Report", "Pivot Table Report" },
+				WizardBase.WizardTypes.Cast<Type>().Select(type => ((WizardNameAttribute)Attribute.GetCustomAttribute(type, typeof(WizardNameAttribute))).Name));
+			Document blank = WizardBase.CreateWizard(typeof(BlankVBReportWizard)).BuildTemplate();
+			Assert.Equal(ScriptLanguage.VisualBasicNET, blank.ScriptLanguage);
+			Assert.Single(blank.Pages.Cast<Page>());
+			foreach (string name in CommonWizard.BuildInStyleSheet)
+				Assert.Equal(name, CommonWizard.LoadBuiltInStyleSheet(name).Title);
+		}
+	}
+}
