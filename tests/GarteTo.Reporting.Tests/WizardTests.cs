@@ -2,7 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Windows.Forms;
+using GarteTo.Framework.Drawing;
+using GarteTo.Framework.Model.CommandsModel;
 using GarteTo.Reporting.Components;
+using GarteTo.Reporting.Data;
+using GarteTo.Reporting.Designer;
 using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.Wizards;
 using Xunit;
@@ -86,6 +91,76 @@ namespace GarteTo.Reporting.Tests
 			Assert.Equal(new[] { "Region", "South" }, rows[2]);
 			Assert.Equal(121, rows.Count);
 			Assert.Equal(new[] { "60" }, rows[120]);
+		}
+
+		/// <summary>
+		/// The designer as the wizard's dialog sees it: the data sources it offers.
+		/// </summary>
+		private class DesignerService : IReportDesignerService
+		{
+			private ObjectPointerCollection dataSources = new ObjectPointerCollection();
+
+			public IDataSourceManager DataSourceManager { get { return dataSources; } set { } }
+			public Document Document { get { return null; } }
+			public IEditableTemplateSource ReportSource { get { return null; } }
+			public ReportControl ReportControl { get { return null; } }
+			public Page CurrentPage { get { return null; } }
+			public Unit MeasureUnit { get { return Unit.Centimeter; } }
+			public object GetService(Type serviceType) { return null; }
+			public void ObjectBindingChanged(object component, string name, string oldValue, string newValue) { }
+			public void ObjectPropertyChanged(object component, string name, object oldValue, object newValue) { }
+			public void AddCommand(Command command) { }
+		}
+
+		private static T Find<T>(Control parent) where T : Control
+		{
+			foreach (Control child in parent.Controls)
+			{
+				T found = child as T ?? Find<T>(child);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		[Fact]
+		public void StandardWizardDialogTakesTheFieldsAndGroupsChosen()
+		{
+			DesignerService designer = new DesignerService();
+			((ObjectPointerCollection)designer.DataSourceManager).Add("Sales", PivotTableTests.Sales());
+			StandardWizard wizard = new StandardWizard();
+			using (Timer timer = new Timer())
+			{
+				timer.Interval = 100;
+				timer.Tick += delegate
+				{
+					foreach (Form open in Application.OpenForms)
+					{
+						if (open.GetType().Name != "ModernStandardWizardForm")
+							continue;
+						timer.Stop();
+						Find<ComboBox>(Find<TabControl>(open).TabPages[1]).SelectedItem = "Sales";
+						DataGridView fields = Find<DataGridView>(open);
+						fields.Rows[0].Cells[0].Value = true;
+						fields.Rows[3].Cells[0].Value = true;
+						fields.Rows[3].Cells[2].Value = "Sum";
+						fields.Rows[3].Cells[4].Value = WizardAggregateType.Sum;
+						Find<CheckedListBox>(open).SetItemChecked(0, true);
+						((IButtonControl)open.AcceptButton).PerformClick();
+						return;
+					}
+				};
+				timer.Start();
+				Assert.Equal(DialogResult.OK, wizard.ShowDialog(null, designer));
+			}
+
+			DataWizardInfo section = wizard.DataSections[0];
+			Assert.Equal("Sales", section.DataSource);
+			Assert.Equal(new[] { "Sales.Region", "Sales.Amount" }, section.Fields.Cast<FieldWizardInfo>().Select(field => field.DataMember));
+			Assert.Equal("Sum", section.Fields[1].Title);
+			Assert.Equal(WizardAggregateType.Sum, section.Fields[1].AggregateType);
+			Assert.Equal("Sales.Region", section.Groups[0].DataMember);
+			Assert.Equal(PaperKind.A4, wizard.PaperKind);
 		}
 
 		[Fact]

@@ -35,8 +35,12 @@ namespace GarteTo.Reporting.DOM.Olap.Design
 			propertyGrid.SelectedObject = preview.WrappedStyle;
 		}
 
+		/// <summary>
+		/// The change may have given the region a style of its own, whose name the grid shows.
+		/// </summary>
 		private void propertyGrid_PropertyValueChanged(object s, PropertyValueChangedEventArgs e)
 		{
+			propertyGrid.Refresh();
 			preview.Invalidate();
 		}
 
