@@ -49,7 +49,7 @@ namespace GarteTo.Reporting.DOM.Olap
         
         [GarteTo.Framework.Serialization.XSerializableAttribute()]
         [GarteTo.Framework.Localization.LocalizableDescriptionAttribute("Reporting.Descriptions", "PivotTableStyles.XDimensionStyle", "Determines the style for X dimension cells.")]
-        [System.ComponentModel.EditorAttribute("GarteTo.Reporting.DOM.Design.StyleEditor, GarteTo.Reporting", typeof(System.Drawing.Design.UITypeEditor))]
+        [System.ComponentModel.EditorAttribute(typeof(GarteTo.Reporting.DOM.Design.StyleEditor), typeof(System.Drawing.Design.UITypeEditor))]
         public string XDimensionStyle
         {
             get
@@ -64,7 +64,7 @@ namespace GarteTo.Reporting.DOM.Olap
         
         [GarteTo.Framework.Serialization.XSerializableAttribute()]
         [GarteTo.Framework.Localization.LocalizableDescriptionAttribute("Reporting.Descriptions", "PivotTableStyles.YDimensionStyle", "Determines the style for Y dimension cells.")]
-        [System.ComponentModel.EditorAttribute("GarteTo.Reporting.DOM.Design.StyleEditor, GarteTo.Reporting", typeof(System.Drawing.Design.UITypeEditor))]
+        [System.ComponentModel.EditorAttribute(typeof(GarteTo.Reporting.DOM.Design.StyleEditor), typeof(System.Drawing.Design.UITypeEditor))]
         public string YDimensionStyle
         {
             get
@@ -83,7 +83,7 @@ namespace GarteTo.Reporting.DOM.Olap
         /// </summary>
         [GarteTo.Framework.Serialization.XSerializableAttribute()]
         [GarteTo.Framework.Localization.LocalizableDescriptionAttribute("Reporting.Descriptions", "PivotTableStyles.EvenRowFactStyle", "Determines the style for fact cells included in even row.")]
-        [System.ComponentModel.EditorAttribute("GarteTo.Reporting.DOM.Design.StyleEditor, GarteTo.Reporting", typeof(System.Drawing.Design.UITypeEditor))]
+        [System.ComponentModel.EditorAttribute(typeof(GarteTo.Reporting.DOM.Design.StyleEditor), typeof(System.Drawing.Design.UITypeEditor))]
         public string EvenRowFactStyle
         {
             get
@@ -98,7 +98,7 @@ namespace GarteTo.Reporting.DOM.Olap
 
         [GarteTo.Framework.Serialization.XSerializableAttribute()]
         [GarteTo.Framework.Localization.LocalizableDescriptionAttribute("Reporting.Descriptions", "PivotTableStyles.OddRowFactStyle", "Determines the style for fact cells included in odd row.")]
-        [System.ComponentModel.EditorAttribute("GarteTo.Reporting.DOM.Design.StyleEditor, GarteTo.Reporting", typeof(System.Drawing.Design.UITypeEditor))]
+        [System.ComponentModel.EditorAttribute(typeof(GarteTo.Reporting.DOM.Design.StyleEditor), typeof(System.Drawing.Design.UITypeEditor))]
         public string OddRowFactStyle
         {
             get
@@ -113,7 +113,7 @@ namespace GarteTo.Reporting.DOM.Olap
         
         [GarteTo.Framework.Serialization.XSerializableAttribute()]
         [GarteTo.Framework.Localization.LocalizableDescriptionAttribute("Reporting.Descriptions", "PivotTableStyles.GroupTotalStyle", "Determines the style for fact cells containing group total.")]
-        [System.ComponentModel.EditorAttribute("GarteTo.Reporting.DOM.Design.StyleEditor, GarteTo.Reporting", typeof(System.Drawing.Design.UITypeEditor))]
+        [System.ComponentModel.EditorAttribute(typeof(GarteTo.Reporting.DOM.Design.StyleEditor), typeof(System.Drawing.Design.UITypeEditor))]
         public string GroupTotalStyle
         {
             get
@@ -132,7 +132,7 @@ namespace GarteTo.Reporting.DOM.Olap
         /// </summary>
         [GarteTo.Framework.Serialization.XSerializableAttribute()]
         [GarteTo.Framework.Localization.LocalizableDescriptionAttribute("Reporting.Descriptions", "PivotTableStyles.TotalStyle", "Determines the style for fact cells containing total by row or column.")]
-        [System.ComponentModel.EditorAttribute("GarteTo.Reporting.DOM.Design.StyleEditor, GarteTo.Reporting", typeof(System.Drawing.Design.UITypeEditor))]
+        [System.ComponentModel.EditorAttribute(typeof(GarteTo.Reporting.DOM.Design.StyleEditor), typeof(System.Drawing.Design.UITypeEditor))]
         public string TotalStyle
         {
             get
@@ -147,7 +147,7 @@ namespace GarteTo.Reporting.DOM.Olap
 
         [GarteTo.Framework.Serialization.XSerializableAttribute()]
         [GarteTo.Framework.Localization.LocalizableDescriptionAttribute("Reporting.Descriptions", "PivotTableStyles.MainTotalStyle", "Determines the style for fact cells containing pivot table total.")]
-        [System.ComponentModel.EditorAttribute("GarteTo.Reporting.DOM.Design.StyleEditor, GarteTo.Reporting", typeof(System.Drawing.Design.UITypeEditor))]
+        [System.ComponentModel.EditorAttribute(typeof(GarteTo.Reporting.DOM.Design.StyleEditor), typeof(System.Drawing.Design.UITypeEditor))]
         public string MainTotalStyle
         {
             get
@@ -162,7 +162,7 @@ namespace GarteTo.Reporting.DOM.Olap
         
         [GarteTo.Framework.Serialization.XSerializableAttribute()]
         [GarteTo.Framework.Localization.LocalizableDescriptionAttribute("Reporting.Descriptions", "PivotTableStyles.FieldCaptionStyle", "Determines the style for cells representing field caption.")]
-        [System.ComponentModel.EditorAttribute("GarteTo.Reporting.DOM.Design.StyleEditor, GarteTo.Reporting", typeof(System.Drawing.Design.UITypeEditor))]
+        [System.ComponentModel.EditorAttribute(typeof(GarteTo.Reporting.DOM.Design.StyleEditor), typeof(System.Drawing.Design.UITypeEditor))]
         public string FieldCaptionStyle
         {
             get
@@ -177,7 +177,7 @@ namespace GarteTo.Reporting.DOM.Olap
         
         [GarteTo.Framework.Serialization.XSerializableAttribute()]
         [GarteTo.Framework.Localization.LocalizableDescriptionAttribute("Reporting.Descriptions", "PivotTableStyles.TableCaptionStyle", "Determines the style for cells representing table caption.")]
-        [System.ComponentModel.EditorAttribute("GarteTo.Reporting.DOM.Design.StyleEditor, GarteTo.Reporting", typeof(System.Drawing.Design.UITypeEditor))]
+        [System.ComponentModel.EditorAttribute(typeof(GarteTo.Reporting.DOM.Design.StyleEditor), typeof(System.Drawing.Design.UITypeEditor))]
         public string TableCaptionStyle
         {
             get

@@ -2,6 +2,8 @@ using System;
 using GarteTo.Framework.Windows.Forms;
 using GarteTo.Reporting.Components;
 using GarteTo.Reporting.Designer;
+using GarteTo.Reporting.DOM;
+using GarteTo.Reporting.DOM.Design;
 using GarteTo.Reporting.Designer.RibbonUI.Forms;
 using GarteTo.Reporting.Export;
 using GarteTo.Reporting.View;
@@ -68,6 +70,23 @@ namespace GarteTo.Reporting.Windows.Forms
 		internal virtual IZoomForm CreateZoomForm()
 		{
 			return new ZoomForm();
+		}
+
+		internal virtual IScriptEditorForm CreateScriptEditorForm(IReportDesignerService designer)
+		{
+			return new ScriptEditorForm();
+		}
+
+		internal virtual IRichTextEditorForm CreateRichTextEditorForm()
+		{
+			return new RichTextEditorForm();
+		}
+
+		internal virtual IStyleSheetEditorForm CreateStyleSheetEditorForm(StyleSheet styleSheet, IReportDesignerService designer)
+		{
+			IStyleSheetEditorForm form = new StyleSheetEditorForm();
+			form.StyleSheet = styleSheet;
+			return form;
 		}
 
 		internal virtual IStandardWizardForm CreateStandardWizardForm(StandardWizard wizard, IReportDesignerService rds)
