@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.Design;
@@ -12,8 +13,9 @@ using GarteTo.Reporting.Designer.RibbonUI.Forms;
 using GarteTo.Reporting.Export;
 using GarteTo.Reporting.View;
 using GarteTo.Reporting.View.V6;
-using GarteTo.Reporting.Windows.Forms.FrameworkForms;
 using GarteTo.Reporting.Wizards;
+using GarteTo.Reporting.Wizards.PivotTableWizard;
+using GarteTo.Reporting.Windows.Forms.FrameworkForms;
 
 namespace GarteTo.Reporting.Windows.Forms
 {
@@ -149,6 +151,21 @@ namespace GarteTo.Reporting.Windows.Forms
 			IStyleSheetEditorForm form = new StyleSheetEditorForm();
 			form.StyleSheet = styleSheet;
 			return form;
+		}
+
+		internal virtual IStandardWizardForm CreateStandardWizardForm(StandardWizard wizard, IReportDesignerService rds)
+		{
+			return new ModernStandardWizardForm(wizard, rds);
+		}
+
+		/// <summary>
+		/// The pivot table wizard's form previews the template in the ribbon designer form, so it
+		/// is built with the designer; it is found by name.
+		/// </summary>
+		internal virtual IPivotTableWizardForm CreatePivotTableWizardForm(PivotTableWizard wizard, IReportDesignerService rds)
+		{
+			Type type = typeof(ReportingFormFactory).Assembly.GetType("GarteTo.Reporting.Wizards.PivotTableWizard.ModernPivotTableWizardForm", true);
+			return (IPivotTableWizardForm)Activator.CreateInstance(type, wizard, rds);
 		}
 
 		private static bool IsModern
