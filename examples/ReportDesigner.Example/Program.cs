@@ -42,10 +42,11 @@ namespace ReportDesigner.Example
 		{
 			DataTable orders = new DataTable("Orders");
 			orders.Columns.Add("Customer", typeof(string));
+			orders.Columns.Add("Region", typeof(string));
 			orders.Columns.Add("Amount", typeof(decimal));
-			orders.Rows.Add("Alpha Trading", 120.5m);
-			orders.Rows.Add("Bravo Foods", 80m);
-			orders.Rows.Add("Charlie Tools", 42.25m);
+			orders.Rows.Add("Alpha Trading", "North", 120.5m);
+			orders.Rows.Add("Bravo Foods", "South", 80m);
+			orders.Rows.Add("Charlie Tools", "North", 42.25m);
 			return orders;
 		}
 	}

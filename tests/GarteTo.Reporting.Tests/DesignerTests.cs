@@ -1,11 +1,19 @@
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Data;
+using System.Linq;
+using System.Reflection;
 using System.IO;
 using System.Windows.Forms;
 using GarteTo.Framework.Drawing;
 using GarteTo.Framework.Serialization;
+using GarteTo.Reporting.Components;
+using GarteTo.Reporting.Data.Olap;
 using GarteTo.Reporting.Designer;
+using GarteTo.Reporting.Designer.Actions;
 using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.DOM.Design;
+using GarteTo.Reporting.DOM.Olap;
 using Xunit;
 using TextBox = GarteTo.Reporting.DOM.TextBox;
 
@@ -34,6 +42,16 @@ namespace GarteTo.Reporting.Tests
 			ReportDesigner designer = new ReportDesigner();
 			designer.Document = template;
 			return designer;
+		}
+
+		/// <summary>
+		/// The commands on the selection (Edit, Align, ...) that the context menu and the hot keys
+		/// run; the designer keeps them by name in an internal table.
+		/// </summary>
+		private static ReportAction ActionByItem(ReportDesigner designer, string name)
+		{
+			PropertyInfo property = typeof(ReportDesigner).GetProperty("ActionByItem", BindingFlags.Instance | BindingFlags.NonPublic);
+			return ((Dictionary<string, ReportAction>)property.GetValue(designer, null))[name];
 		}
 
 		private static T Find<T>(Control parent, string name) where T : Control
@@ -225,6 +243,74 @@ namespace GarteTo.Reporting.Tests
 			finally
 			{
 				File.Delete(file);
+			}
+		}
+			[Fact]
+		public void ThePivotLayoutEditorPutsTheDataFieldsIntoRowsAndValuesAsOneUndoStep()
+		{
+			Page page;
+			Document template = RenderTests.NewTemplate(out page);
+			PivotTable pivot = new PivotTable();
+			pivot.Name = "pivot";
+			pivot.DataSource = "Sales";
+			page.Controls.Add(pivot);
+			DataTable sales = PivotTableTests.Sales();
+			ObjectPointerCollection dataSources = new ObjectPointerCollection();
+			dataSources.Add("Sales", sales);
+			using (ReportDesigner designer = new ReportDesigner())
+			using (Timer timer = new Timer())
+			{
+				designer.Document = template;
+				designer.DataSourceManager = dataSources;
+				designer.Selection.Select(pivot);
+				Assert.True(ActionByItem(designer, "ReportControlEdit").Enabled);
+				string[] offered = null;
+				timer.Interval = 100;
+				timer.Tick += delegate
+				{
+					foreach (Form open in Application.OpenForms)
+					{
+						if (open.GetType().Name != "LayoutEditorForm")
+							continue;
+						timer.Stop();
+						ListBox fields = Find<ListBox>(open, "fieldsListBox");
+						offered = fields.Items.Cast<object>().Select(item => item.ToString()).ToArray();
+						fields.SelectedItem = "Region";
+						Find<Button>(open, "toRowsButton").PerformClick();
+						fields.SelectedItem = "Amount";
+						Find<Button>(open, "toValuesButton").PerformClick();
+						// The same column twice gets a caption of its own: the cube finds values by caption.
+						fields.SelectedIndex = -1;
+						fields.SelectedItem = "Amount";
+						Find<Button>(open, "toValuesButton").PerformClick();
+						ListBox values = Find<ListBox>(open, "valuesListBox");
+						values.SelectedIndex = 1;
+						Find<Button>(open, "toInactiveButton").PerformClick();
+						((IButtonControl)open.AcceptButton).PerformClick();
+						return;
+					}
+				};
+				timer.Start();
+				ActionByItem(designer, "ReportControlEdit").ExecuteAction();
+
+				Assert.Equal(new[] { "Region", "Product", "Year", "Amount" }, offered);
+				Assert.Equal("Region", pivot.Layout.YDimensions[0].Caption);
+				Assert.Equal("GetData(\"Sales.Region\")", pivot.Layout.YDimensions[0].Expression);
+				Assert.Equal(new[] { "Amount" }, pivot.Layout.Facts.Cast<Field>().Select(field => field.Caption));
+				Assert.Equal(new[] { "Amount1" }, pivot.Layout.InactiveFields.Cast<Field>().Select(field => field.Caption));
+
+				ReportManager manager = ReportManager.CreateUnlicensedReportManager();
+				manager.DataSources.Add("Sales", sales);
+				Document rendered = RenderTests.NewSlot(manager, "pivot", template).RenderDocument();
+				List<string[]> rows = PivotTableTests.Rows(rendered.Pages[0]);
+				Assert.Contains(rows, row => row.SequenceEqual(new[] { "North", sales.Rows.Cast<DataRow>()
+					.Where(row2 => (string)row2["Region"] == "North").Sum(row2 => (double)row2["Amount"]).ToString() }));
+
+				designer.Undo();
+				Assert.Equal(0, pivot.Layout.YDimensions.Count);
+				Assert.Equal(0, pivot.Layout.Facts.Count);
+				designer.Redo();
+				Assert.Equal("Region", pivot.Layout.YDimensions[0].Caption);
 			}
 		}
 	}

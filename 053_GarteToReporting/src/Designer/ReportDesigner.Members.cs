@@ -666,9 +666,10 @@ namespace GarteTo.Reporting.Designer
 				delegate(object args) { return Charts.Chart.CreateChartDesignerForm(); }));
 			AddReportAction(new InstrumentEditAction(this, dialogService, assignerService));
 			AddReportAction(new RichTextEditAction(this, dialogService, assignerService));
-			// No part holds the text and formatted-text editor forms these commands open, and the
-			// pivot table comes with issue 25; until then the commands apply to no control.
-			foreach (string name in new string[] { "EditTextBox", "EditAdvancedText", "EditBarcode", "EditPivotTable" })
+			AddReportAction(new PivotTableEditAction(this, dialogService, assignerService));
+			// No part holds the text and formatted-text editor forms these commands open; they
+			// apply to no control.
+			foreach (string name in new string[] { "EditTextBox", "EditAdvancedText", "EditBarcode" })
 				AddReportAction(new ShowDialogAction(name, "Edit", "Edit", this, dialogService, assignerService,
 					null, null, null, null, SameValue, SameValue, null) { AllowedTypes = new Type[0] });
 		}

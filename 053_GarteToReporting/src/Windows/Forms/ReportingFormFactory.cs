@@ -9,6 +9,7 @@ using GarteTo.Reporting.Data.Design;
 using GarteTo.Reporting.Designer;
 using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.DOM.Design;
+using GarteTo.Reporting.DOM.Olap.Design;
 using GarteTo.Reporting.Designer.RibbonUI.Forms;
 using GarteTo.Reporting.Export;
 using GarteTo.Reporting.View;
@@ -114,6 +115,16 @@ namespace GarteTo.Reporting.Windows.Forms
 			return new NameEditorForm();
 		}
 
+		internal virtual ILayoutEditorForm CreateLayoutEditorForm(IReportDesignerService designer)
+		{
+			return new LayoutEditorForm(designer);
+		}
+
+		internal virtual ILayoutEditorForm CreateLayoutEditorForm(IReportDesignerService designer, IServiceProvider provider)
+		{
+			return new LayoutEditorForm(designer);
+		}
+
 		internal virtual IDataFieldTreeViewForm CreateDataFieldTreeViewForm()
 		{
 			return new DataFieldTreeViewForm();
@@ -166,6 +177,18 @@ namespace GarteTo.Reporting.Windows.Forms
 		{
 			Type type = typeof(ReportingFormFactory).Assembly.GetType("GarteTo.Reporting.Wizards.PivotTableWizard.ModernPivotTableWizardForm", true);
 			return (IPivotTableWizardForm)Activator.CreateInstance(type, wizard, rds);
+		}
+
+		internal virtual IPivotAppearanceForm CreatePivotAppearanceForm()
+		{
+			if (IsModern)
+				return new ModernPivotAppearanceForm();
+			return new PivotAppearanceForm();
+		}
+
+		internal virtual IPivotStylesLibraryForm CreatePivotStylesLibraryForm()
+		{
+			return new PivotStylesLibraryForm();
 		}
 
 		private static bool IsModern

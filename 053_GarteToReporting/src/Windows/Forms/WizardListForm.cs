@@ -24,7 +24,10 @@ namespace GarteTo.Reporting.Windows.Forms
 
 			public override string ToString()
 			{
-				return Language.CurrentLanguage.GetString("Reporting.Wizards", WizardType.Name, WizardType.Name);
+				// The wizard's WizardName attribute gives the name shown when no language names it.
+				WizardNameAttribute attribute = (WizardNameAttribute)Attribute.GetCustomAttribute(WizardType, typeof(WizardNameAttribute));
+				string name = attribute != null ? attribute.Name : WizardType.Name;
+				return Language.CurrentLanguage.GetString("Reporting.Wizards", WizardType.Name, name);
 			}
 		}
 
