@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using GarteTo.ReportingServices.Proxy;
 
 namespace GarteTo.ReportingServices.Viewer.Client
 {

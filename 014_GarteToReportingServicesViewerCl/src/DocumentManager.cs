@@ -610,7 +610,9 @@ namespace GarteTo.ReportingServices.Viewer.Client
                 ms.Position = 0;
 
                 var bmp = new BitmapImage();
-                bmp.SetSource(ms);
+                bmp.BeginInit();
+                bmp.StreamSource = ms;
+                bmp.EndInit();
                 var args = new ThumbnailLoadedEventArgs();
                 args.ImageSource = bmp;
                 args.PageNumber = e.Result.PageNumber;
@@ -1356,13 +1358,12 @@ namespace GarteTo.ReportingServices.Viewer.Client
         /// <param name="pageInfo">Информация о метриках страницы.</param>
         private void ReceivePageInfo(PageInfo pageInfo, Document targetDocument)
         {
-            // CompresedXamlPage must be a zip package. Application.GetResourceStream pulls the
-            // part named "Data" out of it, and that part's text becomes the page XAML.
+            // CompresedXamlPage must be a zip package. WPF's packaging pulls the part named "Data"
+            // out of it, and that part's text becomes the page XAML.
             using (var reader = new MemoryStream(pageInfo.CompresedXamlPage))
+            using (var package = System.IO.Packaging.Package.Open(reader))
             {
-                StreamResourceInfo lStreamResourceInfo = new StreamResourceInfo(reader, null);
-                StreamResourceInfo streamInfo = Application.GetResourceStream(lStreamResourceInfo, new Uri("Data", UriKind.Relative));
-                using (StreamReader readerP = new StreamReader(streamInfo.Stream))
+                using (StreamReader readerP = new StreamReader(package.GetPart(new Uri("/Data", UriKind.Relative)).GetStream()))
                 {
                     // Print pages go into PrintPages and view pages into Pages. Both are indexed
                     // directly by pageInfo.PageNumber, so the server's number must match the index
@@ -2068,7 +2069,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
             if (this.Document != null && pageNumber < this.Document.Pages.Count && this.Document.Pages[pageNumber].IsLoaded)
             {
                 list.AddRange(
-                    VisualTreeHelper.FindElementsInHostCoordinates(
+                    VisualTreeHelperUtils.FindElementsInHostCoordinates(
                         point,
                         this.Document.Pages[pageNumber].PageContent));
             }
@@ -2093,6 +2094,14 @@ namespace GarteTo.ReportingServices.Viewer.Client
             // Parameters come from the current execution and use that execution's language.
             return CurrentExecutionInfo.Parameters.Select(
                 x => new StoredReportParameter(x, CurrentExecutionInfo.AcceptLanguage)).ToList();
+        }
+
+        /// <summary>
+        /// An execution's parameters with their values parsed in the given culture.
+        /// </summary>
+        internal List<StoredReportParameter> GetStoredReportParametersList(IEnumerable<ReportParameter> parameters, string culture)
+        {
+            return parameters.Select(x => new StoredReportParameter(x, culture)).ToList();
         }
     }
 }

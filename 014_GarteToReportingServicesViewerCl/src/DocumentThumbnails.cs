@@ -6,10 +6,10 @@ using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
-using GarteTo.ReportingServices.Viewer.ReportGenerationProgress;
 using System.Windows.Media.Imaging;
 using System.Windows.Controls.Primitives;
 using System.Windows.Data;
+using GarteTo.ReportingServices.Viewer.Client.Utils;
 
 namespace GarteTo.ReportingServices.Viewer.Client
 {
@@ -235,11 +235,11 @@ namespace GarteTo.ReportingServices.Viewer.Client
 			Rect r = new Rect();
 			r.Width = listBox.ActualWidth;
 			r.Height = listBox.ActualHeight;
-			GeneralTransform gt = listBox.TransformToVisual(System.Windows.Application.Current.RootVisual);
+			GeneralTransform gt = listBox.TransformToVisual(System.Windows.Application.Current.MainWindow);
 			Point p = gt.Transform(new Point(0, 0));
 			r.X = p.X;
 			r.Y = p.Y;
-			IEnumerable<UIElement> lstElem = VisualTreeHelper.FindElementsInHostCoordinates(r, listBox).Where(u => u is ListBoxItem);
+			IEnumerable<UIElement> lstElem = VisualTreeHelperUtils.FindElementsInHostCoordinates(r, listBox).Where(u => u is ListBoxItem);
 			IEnumerable<ListBoxItem> e = lstElem.Select(u => u as ListBoxItem);
 			// Highest _Index among the visible items. It stays 0 when nothing is visible.
 			int myMax = 0;

@@ -1,4 +1,6 @@
 #if SILVERLIGHT
+using GarteTo.ReportingServices.Viewer.Client.Utils;
+
 namespace GarteTo.ReportingServices.Viewer.Client
 #else
 using GarteTo.ReportingServices.Viewer.WPF.Utils;
@@ -66,7 +68,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
 			// Hit-tested elements come topmost first, so the innermost listener is offered the
 			// event before its ancestors.
 #if SILVERLIGHT
-			var elems = VisualTreeHelper.FindElementsInHostCoordinates(wheelArgs.Location, _rootVisual);
+			var elems = VisualTreeHelperUtils.FindElementsInHostCoordinates(wheelArgs.Location, _rootVisual);
 #else
 			var elems = VisualTreeHelperUtils.HitTestTree(_rootVisual, wheelArgs.Location);
 #endif

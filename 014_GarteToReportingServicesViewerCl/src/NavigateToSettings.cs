@@ -55,7 +55,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
             // HtmlPage.Window is only usable inside a browser page, so the screen size is read
             // only there.
-            if (!System.Windows.Application.Current.IsRunningOutOfBrowser)
+            if (System.Windows.Interop.BrowserInteropHelper.IsBrowserHosted)
             {
                 // Eval returns an object, so it is converted to text before parsing. int.Parse
                 // throws if that text is not a whole number.

@@ -672,7 +672,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
                     // still added to the returned list below.
                     if (parameter.Prompt != string.Empty)
                     {
-                        BaseParameterControl control = null;
+                        ReportParameterControl control = null;
                         if (parameter.MultiValue)
                         {
                             if (parameter.ValidValues != null)

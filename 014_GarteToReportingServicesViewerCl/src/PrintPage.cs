@@ -127,7 +127,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
                 {
                     if (pageContent == null)
                     {
-                        pageContent = XamlReader.Load(
+                        pageContent = XamlReader.Parse(
                             "<Grid xmlns='http://schemas.microsoft.com/winfx/2006/xaml/presentation' xmlns:x='http://schemas.microsoft.com/winfx/2006/xaml' xmlns:sys='clr-namespace:System;assembly=mscorlib' xmlns:local='clr-namespace:GarteTo.ReportingServices.Viewer.Client.Extenders;assembly=GarteTo.ReportingServices.Viewer.Client'>"
                             + this.XamlContent + "</Grid>") as Panel;
                         // Fonts are applied only when the panel is first built; later reads return

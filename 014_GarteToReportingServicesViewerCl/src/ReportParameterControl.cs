@@ -439,7 +439,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
         void _valueTextBox_LostFocus(object sender, RoutedEventArgs e)
         {
-            var focusedElement = FocusManager.GetFocusedElement();
+            var focusedElement = Keyboard.FocusedElement;
             // Leaving the box for the panel's accept or cancel button raises no change here. With
             // no panel, no change is raised at all.
             if (ParametersPanel == null || ReferenceEquals(focusedElement, ParametersPanel.AcceptButton) || ReferenceEquals(focusedElement, ParametersPanel.CancelButton))

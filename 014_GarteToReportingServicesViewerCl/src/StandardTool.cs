@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows;
 using System.Windows.Browser;
 using System.Windows.Controls;
@@ -71,7 +72,8 @@ namespace GarteTo.ReportingServices.Viewer.Client
                     ViewManager.ViewModel.HScrollBarPosition += ViewManager.ViewModel.HScrollBarLarge;
                     args.Handled = true;
                     break;
-                case Key.Ctrl:
+                case Key.LeftCtrl:
+                case Key.RightCtrl:
                     ctrlPressed = true;
                     break;
                 // Ctrl with numpad plus or minus zooms; without Ctrl the key is ignored and left
@@ -100,7 +102,8 @@ namespace GarteTo.ReportingServices.Viewer.Client
         {
             switch (args.Key)
             {
-                case Key.Ctrl:
+                case Key.LeftCtrl:
+                case Key.RightCtrl:
                     ctrlPressed = false;
                     break;
             }
@@ -147,7 +150,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
                 var inlines = textBlock.Inlines;
                 for (int i1 = 0; i1 < inlines.Count; i1++)
                 {
-                    hyperlink = inlines[i1].GetValue(ActionInfo.ValueProperty);
+                    hyperlink = inlines.ElementAt(i1).GetValue(ActionInfo.ValueProperty);
                     if (hyperlink != null)
                         break;
                 }
@@ -238,7 +241,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
                     var inlines = textBlock.Inlines;
                     for (int i1 = 0; i1 < inlines.Count; i1++)
                     {
-                        hyperlink = inlines[i1].GetValue(ActionInfo.ValueProperty);
+                        hyperlink = inlines.ElementAt(i1).GetValue(ActionInfo.ValueProperty);
                         if (hyperlink != null)
                             break;
                     }

@@ -177,7 +177,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
         private void _valueTextBox_LostFocus(object sender, RoutedEventArgs e)
 		{
-			var focused = FocusManager.GetFocusedElement();
+			var focused = Keyboard.FocusedElement;
 			if (this.ParametersPanel == null || 
 				focused == this.ParametersPanel.AcceptButton || 
 				focused == this.ParametersPanel.CancelButton)

@@ -143,7 +143,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
 		/// Gets system cursor.
 		/// </summary>
 		/// <returns>System cursor.</returns>
-		protected virtual Cursor GetSystemCursor()
+		protected virtual System.Windows.Input.Cursor GetSystemCursor()
 		{
 			throw new NotImplementedException();
 		}

@@ -8,7 +8,7 @@ using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Media;
 
-namespace GarteTo.Reporting.Silverlight.MsReporting.Client
+namespace GarteTo.ReportingServices.Viewer.Client
 {
 	/// <summary>
 	/// Every part is optional; each handler checks its part for null before use.
@@ -73,7 +73,10 @@ namespace GarteTo.Reporting.Silverlight.MsReporting.Client
 
 			cursorsLayer = GetTemplateChild(CursorsLayerName) as CursorLayer;
 			if (cursorsLayer != null)
+			{
 				cursorsLayer.ViewManager = ViewManager;
+				cursorsLayer.CustomCursorsUsing = customCursorsUsing;
+			}
 
 		}
 
@@ -213,6 +216,22 @@ namespace GarteTo.Reporting.Silverlight.MsReporting.Client
 		#endregion
 
 		public ViewManager ViewManager { get; set; }
+
+		private bool customCursorsUsing = true;
+
+		/// <summary>
+		/// Whether the cursor layer draws the tools' cursors; kept until the layer exists.
+		/// </summary>
+		public bool CustomCursorsUsing
+		{
+			get { return customCursorsUsing; }
+			set
+			{
+				customCursorsUsing = value;
+				if (cursorsLayer != null)
+					cursorsLayer.CustomCursorsUsing = value;
+			}
+		}
 
 		public Size ClientSize
 		{

@@ -14,7 +14,7 @@ using System.Windows.Markup;
 using System.Windows.Media;
 using System.Windows.Automation.Text;
 
-namespace GarteTo.Reporting.Silverlight.MsReporting.Client
+namespace GarteTo.ReportingServices.Viewer.Client
 {
     [TemplatePart(Name = ContentPresenterElementName, Type = typeof(ContentPresenter))]
     [TemplatePart(Name = ToggleButtonElementName, Type = typeof(ToggleButton))]
@@ -185,7 +185,7 @@ namespace GarteTo.Reporting.Silverlight.MsReporting.Client
                 if (SelectedToolButtonProperty != changedProperty)
                     SelectedToolButton = newItem;
 
-                OnSelectionChanged(new SelectionChangedEventArgs(removed, added));
+                OnSelectionChanged(new SelectionChangedEventArgs(Selector.SelectionChangedEvent, removed, added));
             }
             finally
             {
@@ -613,7 +613,7 @@ namespace GarteTo.Reporting.Silverlight.MsReporting.Client
             {
                 // Placement uses the plug-in's content area as the page; positions below are in
                 // that space.
-                Content htmlPage = Application.Current.Host.Content;
+                FrameworkElement htmlPage = Application.Current.MainWindow;
 
                 double pageWidth = htmlPage.ActualWidth;
                 double pageHeight = htmlPage.ActualHeight;
@@ -874,7 +874,7 @@ namespace GarteTo.Reporting.Silverlight.MsReporting.Client
             // Focus counts as inside the control if the focused element or any ancestor is this
             // control; the logical parent is used when the visual parent is null, which covers
             // elements hosted in the popup.
-            DependencyObject element = FocusManager.GetFocusedElement() as DependencyObject;
+            DependencyObject element = Keyboard.FocusedElement as DependencyObject;
 
             while (element != null)
             {

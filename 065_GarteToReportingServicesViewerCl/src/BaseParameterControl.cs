@@ -20,6 +20,14 @@ namespace GarteTo.ReportingServices.Viewer.Client
         public ParametersPanel ParametersPanel { get; set; }
 
         /// <summary>
+        /// Whether the entered value may be sent; a control without a check of its own accepts it.
+        /// </summary>
+        public virtual bool IsValid
+        {
+            get { return true; }
+        }
+
+        /// <summary>
         /// Переводит фокус на код параметра
         /// </summary>
         public abstract void SetFocus();

@@ -5,18 +5,6 @@ using System.Windows.Media;
 namespace GarteTo.ReportingServices.Viewer.Client
 {
     /// <summary>
-    /// Rubber-band rectangle shown by RegionZoomTool during a drag. Its look comes from the default
-    /// style or the viewer's SelectStyle.
-    /// </summary>
-    public class Select : Control
-    {
-        public Select()
-        {
-            this.DefaultStyleKey = typeof(Select);
-        }
-    }
-
-    /// <summary>
     /// Control drawn in place of the system cursor. All visuals come from the style keyed on this
     /// type.
     /// </summary>

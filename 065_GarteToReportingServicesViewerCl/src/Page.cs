@@ -73,7 +73,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
                         "assembly=GarteTo.ReportingServices.Viewer.ClientSL3");
 
                     // The result is null when the markup's root element is not a Panel.
-                    pageContent = XamlReader.Load( xamlDecoratedContent ) as Panel;
+                    pageContent = XamlReader.Parse( xamlDecoratedContent ) as Panel;
 
                     viewManager.DocumentManager.FontsManager.SetFontSource(pageContent);
                 }

@@ -2,7 +2,8 @@ using System;
 using System.Collections.Generic;
 
 #if SILVERLIGHT
-using GarteTo.ReportingServices.Viewer.Client.ReportService;
+// The Silverlight viewer's parameters panel shows the parameters parsed in the report's culture.
+using ReportParameter = GarteTo.ReportingServices.Viewer.Client.Model.StoredReportParameter;
 
 namespace GarteTo.ReportingServices.Viewer.Client
 #else

@@ -14,6 +14,7 @@ using System.Windows.Media.Imaging;
 using GarteTo.ReportingServices.Viewer.Client.Localization;
 using GarteTo.ReportingServices.Viewer.Client.ReportService;
 using GarteTo.ReportingServices.Viewer.Client.Utils;
+using GarteTo.ReportingServices.Viewer.Client.Model;
 using DebugModeEnum=GarteTo.ReportingServices.Viewer.Client.Utils.DebugModeEnum;
 
 namespace GarteTo.ReportingServices.Viewer.Client
@@ -157,7 +158,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
     private List<Parameter> _parameterList;
     private List<Credential> _credentialsList;
-    private List<ReportParameterValue> parameterValues = new List<ReportParameterValue>();
+    private List<StoredReportParameterValue> parameterValues = new List<StoredReportParameterValue>();
     private List<ReportDataSourceCredential> dataSourceCredential = new List<ReportDataSourceCredential>();
     private static MouseWheelManager mouseWheelManager = null;
     // By default, every export format except TIFF's own entry name is listed, with Image standing
@@ -362,7 +363,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
       {
         // Outside the browser with the HTML bridge disabled, the control is taken to be running in
         // a designer. The service URL callback then skips loading resources.
-        return !Application.Current.IsRunningOutOfBrowser && !HtmlPage.IsEnabled;
+        return System.Windows.Interop.BrowserInteropHelper.IsBrowserHosted && !HtmlPage.IsEnabled;
       }
     } 
 
@@ -876,7 +877,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
     public void Export(string format)
     {
-      if (DocumentManager != null) DocumentManager.Export(format);
+      if (DocumentManager != null) DocumentManager.Export(format, NewWindowSettings);
     }
 
     public void Print()
@@ -1112,7 +1113,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
         if (DocumentManager != null && DocumentManager.CurrentExecutionInfo != null &&
           DocumentManager.CurrentExecutionInfo.Parameters.Count > 0)
         {
-          parameterValues = parametersArea.FillParameterValues(new List<ReportParameter>(DocumentManager.CurrentExecutionInfo.Parameters), ViewManager.LocalizationManager);
+          parameterValues = parametersArea.FillParameterValues(DocumentManager.GetParameters(), ViewManager.LocalizationManager);
           parametersArea.IsHidden = true;
 
           UpdateParametersControls();
@@ -1173,14 +1174,14 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
     private void AcceptParametersMathod()
     {
-      parameterValues = parametersArea.GetParameterValues();
+      parameterValues = ReportParameterValueList.CreateFromList(parametersArea.GetParameterValues());
       parametersArea.IsHidden = true;
 
       // Subscribers can inspect the values and cancel the render. They can also ask for the panel
       // to be reopened with the same values, for example after validation fails.
       ParametersProcessingEventArgs args = new ParametersProcessingEventArgs()
       {
-        Collection = parameterValues,
+        Collection = (ReportParameterValueList)parameterValues,
         CancelRender = false,
         ShowParametersPanel = false
       };
@@ -1209,7 +1210,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
       // If the live parameter updates made the current execution differ from the committed one,
       // the panel is refilled from the committed parameters without being shown.
       if (DocumentManager.CurrentExecutionInfo != DocumentManager.ExecutionInfo)
-        ((IReportViewer)this).SetParameters(new List<ReportParameter>(DocumentManager.ExecutionInfo.Parameters), false);
+        ((IReportViewer)this).SetParameters(DocumentManager.GetStoredReportParametersList(DocumentManager.ExecutionInfo.Parameters, DocumentManager.ExecutionInfo.AcceptLanguage), false);
     } 
     #endregion
 
@@ -2051,7 +2052,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
       }
     }
 
-    void IReportViewer.SetParameters(List<ReportParameter> parameters, bool showPanel)
+    void IReportViewer.SetParameters(List<StoredReportParameter> parameters, bool showPanel)
     {
       if (parametersArea != null)
       {
@@ -2107,7 +2108,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
         if (DocumentManager != null && DocumentManager.CurrentExecutionInfo != null &&
           DocumentManager.CurrentExecutionInfo.Parameters.Count > 0)
         {
-          parameterValues = parametersArea.FillParameterValues(new List<ReportParameter>(DocumentManager.CurrentExecutionInfo.Parameters), ViewManager.LocalizationManager);
+          parameterValues = parametersArea.FillParameterValues(DocumentManager.GetParameters(), ViewManager.LocalizationManager);
 
           parametersArea.IsHidden = false;
           UpdateParametersControls();
@@ -2115,7 +2116,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
       }
     }
 
-    private void ShowParametersPanel(List<ReportParameterValue> reportParameters)
+    private void ShowParametersPanel(List<StoredReportParameterValue> reportParameters)
     {
       if (parametersArea != null)
       {
@@ -2284,7 +2285,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
       {
         if (DocumentThumbnailsElement != null)
         {
-          DocumentThumbnailsElement.SetThumbnailsInfo(DocumentManager.Document.Pages.Count, DocumentManager.ThumbnailSize);
+          DocumentThumbnailsElement.SetThumbnailsInfo(DocumentManager.ThumbnailCollection, DocumentManager.ThumbnailSize);
         }
         // The column must fit one thumbnail plus 56 pixels of chrome. For example, a 120-pixel
         // thumbnail gives a minimum column width of 176. The minimum is applied to the column now
@@ -2787,6 +2788,12 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
     #region Exports
     #region CommonExportButtons
+    // An export or the print view opens in a new browser window.
+    private static NavigateToSettings NewWindowSettings
+    {
+      get { return new NavigateToSettings("_blank", NavigateToSettings.CreateDefaultHtmlPopupWindowOptions()); }
+    }
+
     private void pdfExportButton_Click(object sender, RoutedEventArgs e)
     {
       ExportToPdf();
@@ -2796,7 +2803,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
     {
       if (DocumentManager != null)
       {
-        DocumentManager.Export("pdf");
+        DocumentManager.Export("pdf", NewWindowSettings);
       }
 
     }
@@ -2810,7 +2817,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
     {
       if (DocumentManager != null)
       {
-        DocumentManager.Export("xps");
+        DocumentManager.Export("xps", NewWindowSettings);
       }
     }
 
@@ -2823,7 +2830,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
     {
       if (DocumentManager != null)
       {
-        DocumentManager.Export("rtf");
+        DocumentManager.Export("rtf", NewWindowSettings);
       }
     }
     #endregion
@@ -2838,7 +2845,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
     {
       if (DocumentManager != null)
       {
-        DocumentManager.Export("excel");
+        DocumentManager.Export("excel", NewWindowSettings);
       }
     }
 
@@ -2851,7 +2858,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
     {
       if (DocumentManager != null)
       {
-        DocumentManager.Export("html4.0");
+        DocumentManager.Export("html4.0", NewWindowSettings);
       }
     }
 
@@ -2864,7 +2871,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
     {
       if (DocumentManager != null)
       {
-        DocumentManager.Export("xml");
+        DocumentManager.Export("xml", NewWindowSettings);
       }
     }
 
@@ -2877,7 +2884,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
     {
       if (DocumentManager != null)
       {
-        DocumentManager.Export("csv");
+        DocumentManager.Export("csv", NewWindowSettings);
       }
     }
 
@@ -2890,7 +2897,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
     {
       if (DocumentManager != null)
       {
-        DocumentManager.Export("image");
+        DocumentManager.Export("image", NewWindowSettings);
       }
     }
 
@@ -2903,7 +2910,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
     {
       if (DocumentManager != null)
       {
-        DocumentManager.Export("mhtml");
+        DocumentManager.Export("mhtml", NewWindowSettings);
       }
     }
 
@@ -2916,7 +2923,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
     {
       if (DocumentManager != null)
       {
-        DocumentManager.Export("word");
+        DocumentManager.Export("word", NewWindowSettings);
       }
     }
     #endregion
@@ -2931,7 +2938,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
     {
       if (DocumentManager != null)
       {
-        DocumentManager.Print();
+        DocumentManager.Print(NewWindowSettings);
       }
     }
 
@@ -3035,7 +3042,9 @@ namespace GarteTo.ReportingServices.Viewer.Client
             ms.Position = 0;
 
             BitmapImage image = new BitmapImage();
-            image.SetSource(ms);
+            image.BeginInit();
+            image.StreamSource = ms;
+            image.EndInit();
 
             var img = new Image();
             img.Source = image;
@@ -3060,7 +3069,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
               ToolButton btn = senders as ToolButton;
 
               if (btn != null)
-                DocumentManager.Export(btn.Tag as string);
+                DocumentManager.Export(btn.Tag as string, NewWindowSettings);
             };
 
             exportList.Add(tb.Name, tb);
@@ -3092,7 +3101,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
       // The wheel manager is static and attached to the application's root visual. It is created
       // once, by the first viewer to load, and shared by every viewer after that.
       if (mouseWheelManager == null)
-        mouseWheelManager = new MouseWheelManager(Application.Current.RootVisual);
+        mouseWheelManager = new MouseWheelManager(Application.Current.MainWindow);
     }
 
     private void DocumentManager_HandlingError(object sender, ServerExceptionEventArgs e)

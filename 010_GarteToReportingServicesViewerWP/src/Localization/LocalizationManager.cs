@@ -6,7 +6,15 @@ using System.Reflection;
 using System.Windows;
 using System.Xml;
 
+#if SILVERLIGHT
+using System.Net;
+using System.ServiceModel;
+using System.Threading;
+
+namespace GarteTo.ReportingServices.Viewer.Client.Localization
+#else
 namespace GarteTo.ReportingServices.Viewer.WPF.Localization
+#endif
 {
     /// <summary>
     /// Exposes every interface text as a read-only property for data binding. Each getter looks up
@@ -197,6 +205,51 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Localization
             }
         }
 
+#if SILVERLIGHT
+        /// <summary>
+        /// The Silverlight viewer's texts come from its resource service: the address the report
+        /// service's Init names, or the report service's own.
+        /// </summary>
+        private string _resourceServiceUrl;
+
+        /// <summary>
+        /// Asks the report service for its resource service, then loads the texts of the UI culture.
+        /// </summary>
+        internal void LoadResources(System.ServiceModel.Channels.Binding binding)
+        {
+            var client = new ReportService.ReportServiceClient(binding, new EndpointAddress(_viewManager.GetService<IReportViewer>().ServiceUrl));
+            client.InitCompleted += (sender, e) =>
+            {
+                _resourceServiceUrl = e.Error == null && !string.IsNullOrEmpty(e.Result.ResourceServiceURL) ? e.Result.ResourceServiceURL : null;
+                LoadDictionary(Thread.CurrentThread.CurrentUICulture.Name);
+            };
+            client.InitAsync();
+        }
+
+        /// <summary>
+        /// Loads the texts of a culture from the resource service ("{url}/Rest/GetResource?culture=de-DE");
+        /// a failed request keeps the texts there are.
+        /// </summary>
+        public void LoadDictionary(string culture)
+        {
+            string url = _resourceServiceUrl ?? _viewManager.GetService<IReportViewer>().ServiceUrl;
+            var request = WebRequest.Create(new Uri(url + "/Rest/GetResource?culture=" + Uri.EscapeDataString(culture)));
+            request.BeginGetResponse(result =>
+            {
+                try
+                {
+                    using (WebResponse response = request.EndGetResponse(result))
+                    {
+                        LoadLocalization(response.GetResponseStream());
+                    }
+                }
+                catch (WebException)
+                {
+                }
+            }, null);
+        }
+
+#endif
         /// <summary>
         /// Gets localized string of the ProgressInitializing field.
         /// </summary>

@@ -7,8 +7,6 @@ namespace GarteTo.ReportingServices.Viewer.Client.Extenders
     using System.Windows.Ink;
     using System.Windows.Media.Animation;
     using System.Windows.Controls.Primitives;
-    using GarteTo.ReportingServices.Primitives;
-    using GarteTo.ReportingServices.Parameters;
 
     /// <summary>
     /// Attached string properties DocumentID and ResourceID that any DependencyObject can carry. No

@@ -46,7 +46,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Extenders
             IsTabStop = false;
 #if SILVERLIGHT
             string xaml = @"<ControlTemplate xmlns='http://schemas.microsoft.com/client/2007' xmlns:x='http://schemas.microsoft.com/winfx/2006/xaml' xmlns:extender='clr-namespace:GarteTo.ReportingServices.Viewer.Client.Extenders;assembly=GarteTo.ReportingServices.Viewer.Client'><Grid x:Name='LayoutRoot' extender:RotatableContainer.IsRotatableControl=""True""><Grid.RenderTransform><RotateTransform x:Name='RotateTransform'/></Grid.RenderTransform></Grid></ControlTemplate>";
-            Template = (ControlTemplate)XamlReader.Load(xaml);
+            Template = (ControlTemplate)XamlReader.Parse(xaml);
 #else
             string xaml = @"<ControlTemplate xmlns='http://schemas.microsoft.com/winfx/2006/xaml/presentation' xmlns:x='http://schemas.microsoft.com/winfx/2006/xaml' xmlns:extender='clr-namespace:GarteTo.ReportingServices.Viewer.WPF.Extenders;assembly=GarteTo.ReportingServices.Viewer.WPF'><Grid x:Name='LayoutRoot' extender:RotatableContainer.IsRotatableControl=""True""><Grid.RenderTransform><RotateTransform x:Name='RotateTransform'/></Grid.RenderTransform></Grid></ControlTemplate>";
             Template = (ControlTemplate)XamlReader.Parse(xaml);

@@ -76,7 +76,7 @@ namespace GarteTo.ReportingServices.Viewer.Client.Extenders
         private void ImageOnImageFailed(object sender, ExceptionRoutedEventArgs exceptionRoutedEventArgs)
         {
             var image = (Image)sender;
-            image.ImageOpened -= ImageOnImageOpened;
+            image.Loaded -= ImageOnImageOpened;
             image.ImageFailed -= ImageOnImageFailed;
 
             Children.Add(new TextBlock()
@@ -89,7 +89,7 @@ namespace GarteTo.ReportingServices.Viewer.Client.Extenders
         private void ImageOnImageOpened(object sender, RoutedEventArgs routedEventArgs)
         {
             var image = (Image)sender;
-            image.ImageOpened -= ImageOnImageOpened;
+            image.Loaded -= ImageOnImageOpened;
             image.ImageFailed -= ImageOnImageFailed;
 
             Rebuild();
@@ -209,7 +209,7 @@ namespace GarteTo.ReportingServices.Viewer.Client.Extenders
                     Source = source
                 };
 
-                image.ImageOpened += contoller.ImageOnImageOpened;
+                image.Loaded += contoller.ImageOnImageOpened;
                 image.ImageFailed += contoller.ImageOnImageFailed;
 
                 contoller.Children.Add(image);
@@ -221,15 +221,5 @@ namespace GarteTo.ReportingServices.Viewer.Client.Extenders
             var contoller = (TileCanvas)o;
             contoller.Rebuild();
         }
-    }
-
-    public enum BackgroundRepeatTypes
-    {
-        Default,
-        Repeat,
-        RepeatX,
-        RepeatY,
-        Fit,
-        Clip
     }
 }

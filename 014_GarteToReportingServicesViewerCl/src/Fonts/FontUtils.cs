@@ -57,13 +57,13 @@ namespace GarteTo.ReportingServices.Viewer.Client.Fonts
             // their children are still visited.
             if (control is TextBlock)
             {
-                (control as TextBlock).FontSource = fontSource;
+                (control as TextBlock).FontFamily = fontSource.GetFontFamily((control as TextBlock).FontFamily);
                 return;
             }
 
             if (control is TextBox)
             {
-                (control as TextBox).FontSource = fontSource;
+                (control as TextBox).FontFamily = fontSource.GetFontFamily((control as TextBox).FontFamily);
                 return;
             }
         }

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Media;
-using GarteTo.Core;
 
 namespace GarteTo.ReportingServices.Viewer.Client.Fonts
 {

@@ -264,7 +264,7 @@ namespace GarteTo.ReportingServices.Viewer.Client.Printing
                 this.items[i] = null;
                 // The wrapping Grid declares the XAML namespaces and the local prefix the page
                 // markup relies on.
-                this.items[i] = XamlReader.Load("<Grid xmlns='http://schemas.microsoft.com/winfx/2006/xaml/presentation' xmlns:x='http://schemas.microsoft.com/winfx/2006/xaml' xmlns:sys='clr-namespace:System;assembly=mscorlib' xmlns:local='clr-namespace:GarteTo.ReportingServices.Viewer.Client.Extenders;assembly=GarteTo.ReportingServices.Viewer.Client'>" + documentManager.PrintDocument.PrintPages[i].XamlContent + "</Grid>") as Panel;
+                this.items[i] = XamlReader.Parse("<Grid xmlns='http://schemas.microsoft.com/winfx/2006/xaml/presentation' xmlns:x='http://schemas.microsoft.com/winfx/2006/xaml' xmlns:sys='clr-namespace:System;assembly=mscorlib' xmlns:local='clr-namespace:GarteTo.ReportingServices.Viewer.Client.Extenders;assembly=GarteTo.ReportingServices.Viewer.Client'>" + documentManager.PrintDocument.PrintPages[i].XamlContent + "</Grid>") as Panel;
                 // MinHeight and MinWidth come from the viewer document's pages, which are matched
                 // to print pages by index.
                 this.items[i].MinHeight = listPages[i].Height;

@@ -108,6 +108,9 @@ namespace GarteTo.ReportingServices.Viewer.Client.ReportService {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Shooter = 1,
+        
+        // The viewer's name for Reporting: the server finds the page, the viewer the text on it.
+        ClientSideNoChecking = Reporting,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -119,6 +122,9 @@ namespace GarteTo.ReportingServices.Viewer.Client.ReportService {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         Backward = 1,
+        
+        // The viewer's name for Forward.
+        Down = Forward,
     }
 
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName="ReportService.IReportService")]

@@ -5,9 +5,9 @@ using System.Windows.Browser;
 using System.Windows.Media;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using GarteTo.Reporting.Silverlight.MsReporting.Client;
+using GarteTo.ReportingServices.Viewer.Client;
 
-namespace GarteTo.Reporting.Silverlight.MsReporting.Client.Printing
+namespace GarteTo.ReportingServices.Viewer.Client.Printing
 {
     public partial class PrintingDialog : ChildWindow
     {

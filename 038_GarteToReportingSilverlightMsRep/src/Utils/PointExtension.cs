@@ -1,6 +1,6 @@
 using System.Windows;
 
-namespace GarteTo.Reporting.Silverlight.MsReporting.Client.Utils
+namespace GarteTo.ReportingServices.Viewer.Client.Utils
 {
     /// <summary>
     /// Component-wise Point arithmetic that returns new Point values, since Point is a struct.

@@ -1,12 +1,17 @@
+// The Silverlight viewer (014) compiles these contracts too: the ones its own ReportService.cs lacks.
+#if SILVERLIGHT
+namespace GarteTo.ReportingServices.Viewer.Client.ReportService {
+#else
 namespace GarteTo.ReportingServices.Viewer.WinRT.ReportService {
+#endif
     // Data contracts of the viewer's report service (its client is ReportService.cs).
     
     [System.Runtime.Serialization.DataContractAttribute(Name="ExceptionDetailBase", Namespace="http://schemas.datacontract.org/2004/07/GarteTo.ReportingServices.Viewer.Server")]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(GarteTo.ReportingServices.Viewer.WinRT.ReportService.ExecutionNotFoundExceptionDetail))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(GarteTo.ReportingServices.Viewer.WinRT.ReportService.ExecutionOutOfCacheExceptionDetail))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(GarteTo.ReportingServices.Viewer.WinRT.ReportService.NoCachedDocumentExceptionDetail))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(GarteTo.ReportingServices.Viewer.WinRT.ReportService.ProcessingExceptionDetail))]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(GarteTo.ReportingServices.Viewer.WinRT.ReportService.ServiceTypeNotFoundExceptionDetail))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(ExecutionNotFoundExceptionDetail))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(ExecutionOutOfCacheExceptionDetail))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(NoCachedDocumentExceptionDetail))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(ProcessingExceptionDetail))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(ServiceTypeNotFoundExceptionDetail))]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     public partial class ExceptionDetailBase : object {
         
@@ -22,10 +27,12 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.ReportService {
     public partial class ExecutionNotFoundExceptionDetail : ExceptionDetailBase {
     }
     
+#if !SILVERLIGHT
     [System.Runtime.Serialization.DataContractAttribute(Name="ExecutionOutOfCacheExceptionDetail", Namespace="http://schemas.datacontract.org/2004/07/GarteTo.ReportingServices.Viewer.Server")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     public partial class ExecutionOutOfCacheExceptionDetail : ExceptionDetailBase {
     }
+#endif
     
     [System.Runtime.Serialization.DataContractAttribute(Name="NoCachedDocumentExceptionDetail", Namespace="http://schemas.datacontract.org/2004/07/GarteTo.ReportingServices.Viewer.Server")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -157,6 +164,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.ReportService {
         public string Value { get; set; }
     }
     
+#if !SILVERLIGHT
     [System.Runtime.Serialization.DataContractAttribute(Name="ReportDataSourceCredential", Namespace="http://schemas.datacontract.org/2004/07/GarteTo.ReportingServices.Viewer.Core")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     public partial class ReportDataSourceCredential : object {
@@ -252,6 +260,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.ReportService {
         [System.Runtime.Serialization.DataMemberAttribute()]
         public int PageNumber { get; set; }
     }
+#endif
     
     [System.Runtime.Serialization.DataContractAttribute(Name="ThumbnailInfo", Namespace="http://schemas.datacontract.org/2004/07/GarteTo.ReportingServices.Viewer.Core")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -264,6 +273,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.ReportService {
         public byte[] ThumbnailImage { get; set; }
     }
     
+#if !SILVERLIGHT
     [System.Runtime.Serialization.DataContractAttribute(Name="SearchResult", Namespace="http://schemas.datacontract.org/2004/07/GarteTo.ReportingServices.Viewer.Server")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     public partial class SearchResult : object {
@@ -310,6 +320,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.ReportService {
         [System.Runtime.Serialization.DataMemberAttribute()]
         public double Y { get; set; }
     }
+#endif
     
     [System.Runtime.Serialization.DataContractAttribute(Name="FindOptions", Namespace="http://schemas.datacontract.org/2004/07/GarteTo.ReportingServices.Viewer.Core")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -328,6 +339,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.ReportService {
         public SearchResult StartLocation { get; set; }
     }
     
+#if !SILVERLIGHT
     [System.Runtime.Serialization.DataContractAttribute(Name="FullRequestParameters", Namespace="http://schemas.datacontract.org/2004/07/GarteTo.ReportingServices.Viewer.Core")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     public partial class FullRequestParameters : object {
@@ -428,4 +440,5 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.ReportService {
         [System.Runtime.Serialization.EnumMemberAttribute()]
         OpenXMLWord = 12,
     }
+#endif
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Data;
-using GarteTo.ReportingServices.Parameters;
 
 namespace GarteTo.ReportingServices.Viewer.Client.Controls.ReportParameterControls.ValueProcessors
 {

@@ -8,7 +8,6 @@ namespace GarteTo.ReportingServices.Viewer.Client.Controls.ReportParameterContro
     using System.Windows.Ink;
     using System.Windows.Media.Animation;
     using System.Windows.Shapes;
-    using GarteTo.ReportingServices.Parameters;
     using System.ComponentModel;
     using System.Windows.Data;
 
