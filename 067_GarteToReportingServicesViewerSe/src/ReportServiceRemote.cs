@@ -284,7 +284,8 @@ namespace GarteTo.ReportingServices.Viewer.Server
                         FindText = findOptions.FindText,
                         Direction = findOptions.Direction,
                         FromBegining = findOptions.FromBegining,
-                        PageIndex = page,
+                        // The viewers index pages from 0; the report server counts them from 1.
+                        PageIndex = page > 0 ? page - 1 : start - 1,
                         TextFound = page > 0
                     };
                 }

@@ -49,7 +49,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.ReportService {
     public partial class ServiceTypeNotFoundExceptionDetail : ExceptionDetailBase {
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="ReportExecutionInfo", Namespace="http://schemas.datacontract.org/2004/07/GarteTo.ReportingServices.Viewer.Server")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ReportExecutionInfo", Namespace="http://schemas.datacontract.org/2004/07/GarteTo.ReportingServices.Viewer.Core")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     public partial class ReportExecutionInfo : object {
         
@@ -84,7 +84,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.ReportService {
         public string ReportName { get; set; }
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="ReportDataSource", Namespace="http://schemas.datacontract.org/2004/07/GarteTo.ReportingServices.Viewer.Server")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ReportDataSource", Namespace="http://schemas.datacontract.org/2004/07/GarteTo.ReportingServices.Viewer.Core")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     public partial class ReportDataSource : object {
         
@@ -139,7 +139,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.ReportService {
         public bool Visibility { get; set; }
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="ValidValue", Namespace="http://schemas.datacontract.org/2004/07/GarteTo.ReportingServices.Viewer.Server")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ValidValue", Namespace="http://schemas.datacontract.org/2004/07/GarteTo.ReportingServices.Viewer.Core")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     public partial class ValidValue : object {
         
@@ -150,7 +150,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.ReportService {
         public string Value { get; set; }
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="ReportParameterValue", Namespace="http://schemas.datacontract.org/2004/07/GarteTo.ReportingServices.Viewer.Server")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ReportParameterValue", Namespace="http://schemas.datacontract.org/2004/07/GarteTo.ReportingServices.Viewer.Core")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     public partial class ReportParameterValue : object {
         
@@ -247,7 +247,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.ReportService {
         public string Tree { get; set; }
     }
     
-    [System.Runtime.Serialization.DataContractAttribute(Name="PageInfo", Namespace="http://schemas.datacontract.org/2004/07/GarteTo.ReportingServices.Viewer.Server")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="PageInfo", Namespace="http://schemas.datacontract.org/2004/07/GarteTo.ReportingServices.Viewer.Core")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     public partial class PageInfo : object {
         
@@ -274,7 +274,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.ReportService {
     }
     
 #if !SILVERLIGHT
-    [System.Runtime.Serialization.DataContractAttribute(Name="SearchResult", Namespace="http://schemas.datacontract.org/2004/07/GarteTo.ReportingServices.Viewer.Server")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="SearchResult", Namespace="http://schemas.datacontract.org/2004/07/GarteTo.ReportingServices.Viewer.Core")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     public partial class SearchResult : object {
         
