@@ -1,5 +1,5 @@
 // Stand-in for Silverlight's System.Windows.Browser.BrowserInformation (System.Windows.Browser.dll): what the
-// hosting browser says of itself. HtmlPage hands none out here (no page hosts the plug-in).
+// hosting browser says of itself; here no browser hosts the plug-in, so it says nothing.
 namespace System.Windows.Browser
 {
 	/// <summary>
@@ -7,16 +7,16 @@ namespace System.Windows.Browser
 	/// </summary>
 	public sealed class BrowserInformation
 	{
-		private BrowserInformation()
+		internal BrowserInformation()
 		{
 		}
 
 		/// <summary>
-		/// The browser's user-agent string.
+		/// The browser's user-agent string: empty without a browser.
 		/// </summary>
 		public string UserAgent
 		{
-			get { return null; }
+			get { return string.Empty; }
 		}
 	}
 }

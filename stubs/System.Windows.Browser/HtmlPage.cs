@@ -1,6 +1,7 @@
 // Stand-in for Silverlight's System.Windows.Browser.HtmlPage (System.Windows.Browser.dll): the HTML page that
 // hosts the plug-in. No browser page hosts the viewer here, so the HTML bridge is off, as it is for a
-// Silverlight application out of the browser: IsEnabled is false and the page's members refuse.
+// Silverlight application out of the browser: IsEnabled is false, the page's members refuse and no browser
+// gives a user agent.
 using System;
 
 namespace System.Windows.Browser
@@ -35,11 +36,11 @@ namespace System.Windows.Browser
 		}
 
 		/// <summary>
-		/// The browser's name, version and user agent.
+		/// What the hosting browser says of itself: nothing, no browser hosts the plug-in.
 		/// </summary>
 		public static BrowserInformation BrowserInformation
 		{
-			get { throw NoBridge(); }
+			get { return new BrowserInformation(); }
 		}
 
 		/// <summary>

@@ -37,7 +37,7 @@ namespace GarteTo.ReportingServices.Viewer.Client.Extenders
             set
             {
                 // The flag is set only through the CLR setter; a binding or style writes the
-                // property without it and relies on the size change or ImageOpened instead.
+                // property without it and relies on the size change or the probe image's Loaded instead.
                 _imageSourceChanged = true;
                 SetValue(SourceProperty, value);
             }
@@ -105,7 +105,7 @@ namespace GarteTo.ReportingServices.Viewer.Client.Extenders
 
             BitmapSource image = Source as BitmapSource;
             // PixelWidth is known only for a BitmapSource that has loaded; before that it is 0,
-            // and the method returns until ImageOpened triggers another rebuild.
+            // and the method returns until the probe image's Loaded triggers another rebuild.
             if (image == null)
                 return;
 
@@ -195,8 +195,8 @@ namespace GarteTo.ReportingServices.Viewer.Client.Extenders
         }
 
         /// <summary>
-        /// A probe Image is added so the bitmap actually loads; its ImageOpened handler then
-        /// rebuilds with real pixel sizes.
+        /// A probe Image is added so the bitmap actually loads; once it is loaded (WPF has no
+        /// ImageOpened) its handler rebuilds with real pixel sizes.
         /// </summary>
         private static void ImageSourceChanged(DependencyObject o, DependencyPropertyChangedEventArgs args)
         {
