@@ -1,11 +1,20 @@
+using GarteTo.Framework.Windows.Forms;
 using GarteTo.Reporting.Components;
+using GarteTo.Reporting.Designer;
+using GarteTo.Reporting.DOM;
+using GarteTo.Reporting.DOM.Design;
+using GarteTo.Reporting.Designer.RibbonUI.Forms;
 using GarteTo.Reporting.Export;
 using GarteTo.Reporting.View;
+using GarteTo.Reporting.View.V6;
+using GarteTo.Reporting.Windows.Forms.FrameworkForms;
 
 namespace GarteTo.Reporting.Windows.Forms
 {
 	/// <summary>
-	/// Creates the dialogs of the reporting library.
+	/// Creates the dialogs of the reporting library. Where a main form has registered the
+	/// <see cref="ModernFrameworkFormFactory"/>, the preview and the export options are the
+	/// modern ones too.
 	/// </summary>
 	public class ReportingFormFactory
 	{
@@ -36,17 +45,50 @@ namespace GarteTo.Reporting.Windows.Forms
 
 		internal virtual IPreviewForm CreatePreviewForm(IReportSource report)
 		{
-			return new PreviewForm(report);
+			if (IsModern)
+				return new ModernPreviewForm(report);
+			return new View.PreviewForm(report);
 		}
 
 		internal virtual IPreviewForm CreateUnlicensePreviewForm(IReportSource report)
 		{
-			return PreviewForm.CreateUnlicensePreviewForm(report);
+			if (IsModern)
+				return ModernPreviewForm.CreateUnlicensePreviewForm(report);
+			return View.PreviewForm.CreateUnlicensePreviewForm(report);
 		}
 
 		internal virtual IDefaultOptionDialog CreateDefaultOptionDialog(ExportFilter filter)
 		{
+			if (IsModern)
+				return new ModernDefaultOptionDialog(filter);
 			return new DefaultOptionDialog(filter);
+		}
+
+		internal virtual IZoomForm CreateZoomForm()
+		{
+			return new ZoomForm();
+		}
+
+		internal virtual IScriptEditorForm CreateScriptEditorForm(IReportDesignerService designer)
+		{
+			return new ScriptEditorForm();
+		}
+
+		internal virtual IRichTextEditorForm CreateRichTextEditorForm()
+		{
+			return new RichTextEditorForm();
+		}
+
+		internal virtual IStyleSheetEditorForm CreateStyleSheetEditorForm(StyleSheet styleSheet, IReportDesignerService designer)
+		{
+			IStyleSheetEditorForm form = new StyleSheetEditorForm();
+			form.StyleSheet = styleSheet;
+			return form;
+		}
+
+		private static bool IsModern
+		{
+			get { return FrameworkFormFactory.Factory is ModernFrameworkFormFactory; }
 		}
 	}
 }

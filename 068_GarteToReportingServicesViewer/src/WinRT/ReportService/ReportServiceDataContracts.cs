@@ -152,16 +152,10 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.ReportService {
     
     [System.Runtime.Serialization.DataContractAttribute(Name="ReportParameterValue", Namespace="http://schemas.datacontract.org/2004/07/GarteTo.ReportingServices.Viewer.Core")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
-    public partial class ReportParameterValue : object {
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string Label { get; set; }
+    public partial class ReportParameterValue : ValidValue {
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string Name { get; set; }
-        
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public string Value { get; set; }
     }
     
 #if !SILVERLIGHT
