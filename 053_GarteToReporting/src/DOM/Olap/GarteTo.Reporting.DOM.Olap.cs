@@ -7,7 +7,6 @@ namespace GarteTo.Reporting.DOM.Olap
     using GarteTo.Framework.Serialization;
     using GarteTo.Framework.Windows.Forms.Design;
     using GarteTo.Framework.Design;
-    using GarteTo.Framework.Design.Editors;
     using GarteTo.Reporting.DOM;
     using GarteTo.Reporting.DOM.Design;
     using GarteTo.Reporting.DOM.Olap.Design;
@@ -21,7 +20,7 @@ namespace GarteTo.Reporting.DOM.Olap
     /// Holds one style name per kind of pivot cell. Every name starts empty, and the setters store
     /// null or unknown names without checking them.
     /// </summary>
-    [System.ComponentModel.EditorAttribute(typeof(GarteTo.Reporting.DOM.Olap.Design.PivotStylesEditor), typeof(System.Drawing.Design.UITypeEditor))]
+    [System.ComponentModel.EditorAttribute("GarteTo.Reporting.DOM.Olap.Design.PivotStylesEditor, GarteTo.Reporting", typeof(System.Drawing.Design.UITypeEditor))]
     [GarteTo.Framework.Windows.Forms.Design.DisableAutomaticPropertySettingAttribute()]
     public class PivotTableStyles
     {
