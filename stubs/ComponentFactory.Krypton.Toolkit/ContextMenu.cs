@@ -6,7 +6,10 @@ using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+
+[assembly: InternalsVisibleTo("ComponentFactory.Krypton.Ribbon")]
 
 namespace ComponentFactory.Krypton.Toolkit
 {
@@ -94,15 +97,26 @@ namespace ComponentFactory.Krypton.Toolkit
 		/// </summary>
 		public void Show(Control control, Point location)
 		{
+			ContextMenuStrip strip = new ContextMenuStrip();
+			if (!AddItemsTo(strip.Items))
+				return;
+			strip.Closed += delegate { control.BeginInvoke(new MethodInvoker(strip.Dispose)); };
+			strip.Show(control, location);
+		}
+
+		/// <summary>
+		/// Raises <see cref="Opening"/> and, unless a handler cancels, adds the menu items that
+		/// show the menu (a ribbon button's drop-down shows them too).
+		/// </summary>
+		internal bool AddItemsTo(ToolStripItemCollection target)
+		{
 			CancelEventArgs e = new CancelEventArgs();
 			if (Opening != null)
 				Opening(this, e);
 			if (e.Cancel)
-				return;
-			ContextMenuStrip strip = new ContextMenuStrip();
-			items.AddTo(strip.Items);
-			strip.Closed += delegate { control.BeginInvoke(new MethodInvoker(strip.Dispose)); };
-			strip.Show(control, location);
+				return false;
+			items.AddTo(target);
+			return true;
 		}
 	}
 

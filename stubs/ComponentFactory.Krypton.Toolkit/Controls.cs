@@ -240,6 +240,14 @@ namespace ComponentFactory.Krypton.Toolkit
 
 	public class KryptonComboBox : ComboBox, ISupportInitialize
 	{
+		/// <summary>
+		/// Gets the combo box itself.
+		/// </summary>
+		public ComboBox ComboBox
+		{
+			get { return this; }
+		}
+
 		void ISupportInitialize.BeginInit()
 		{
 			SuspendLayout();
