@@ -106,31 +106,15 @@ namespace ComponentFactory.Krypton.Docking
 	}
 
 	/// <summary>
-	/// The pages at an edge of a managed control.
+	/// A place that shows pages in a navigator.
 	/// </summary>
-	public class KryptonDockingDockspace : KryptonDockingElement
+	public abstract class KryptonDockingPageHolder : KryptonDockingElement
 	{
 		private KryptonNavigator navigator = new KryptonNavigator();
-		private Splitter splitter = new Splitter();
 
-		internal KryptonDockingDockspace(string name, Control control, DockingEdge edge)
+		protected KryptonDockingPageHolder(string name)
 			: base(name)
 		{
-			DockStyle dock = edge == DockingEdge.Top ? DockStyle.Top : edge == DockingEdge.Bottom ? DockStyle.Bottom :
-				edge == DockingEdge.Left ? DockStyle.Left : DockStyle.Right;
-			navigator.Dock = dock;
-			splitter.Dock = dock;
-			if (edge == DockingEdge.Left || edge == DockingEdge.Right)
-				navigator.Width = Math.Max(200, control.Width / 4);
-			else
-				navigator.Height = Math.Max(120, control.Height / 4);
-			// Docked controls take their edge in reverse order of addition: the splitter goes
-			// between the navigator and the fill.
-			control.Controls.Add(splitter);
-			control.Controls.Add(navigator);
-			foreach (Control child in control.Controls)
-				if (child.Dock == DockStyle.Fill)
-					child.BringToFront();
 		}
 
 		public KryptonNavigator Navigator
@@ -138,11 +122,87 @@ namespace ComponentFactory.Krypton.Docking
 			get { return navigator; }
 		}
 
-		internal void UpdateVisible()
+		/// <summary>
+		/// Shows the place while it holds a page.
+		/// </summary>
+		internal abstract void UpdateVisible();
+	}
+
+	/// <summary>
+	/// The pages at an edge of a managed control.
+	/// </summary>
+	public class KryptonDockingDockspace : KryptonDockingPageHolder
+	{
+		private Splitter splitter = new Splitter();
+
+		internal KryptonDockingDockspace(string name, Control control, DockingEdge edge)
+			: base(name)
 		{
-			bool visible = navigator.Pages.Count > 0;
-			navigator.Visible = visible;
+			DockStyle dock = edge == DockingEdge.Top ? DockStyle.Top : edge == DockingEdge.Bottom ? DockStyle.Bottom :
+				edge == DockingEdge.Left ? DockStyle.Left : DockStyle.Right;
+			Navigator.Dock = dock;
+			splitter.Dock = dock;
+			if (edge == DockingEdge.Left || edge == DockingEdge.Right)
+				Navigator.Width = Math.Max(200, control.Width / 4);
+			else
+				Navigator.Height = Math.Max(120, control.Height / 4);
+			// Docked controls take their edge in reverse order of addition: the splitter goes
+			// between the navigator and the fill.
+			control.Controls.Add(splitter);
+			control.Controls.Add(Navigator);
+			foreach (Control child in control.Controls)
+				if (child.Dock == DockStyle.Fill)
+					child.BringToFront();
+		}
+
+		internal override void UpdateVisible()
+		{
+			bool visible = Navigator.Pages.Count > 0;
+			Navigator.Visible = visible;
 			splitter.Visible = visible;
+		}
+	}
+
+	/// <summary>
+	/// Pages in a tool window of their own over the managed form; closing the window hides its
+	/// pages.
+	/// </summary>
+	public class KryptonDockingFloatingWindow : KryptonDockingPageHolder
+	{
+		private Form window = new Form();
+		private Form owner;
+
+		internal KryptonDockingFloatingWindow(string name, Form owner)
+			: base(name)
+		{
+			this.owner = owner;
+			window.FormBorderStyle = FormBorderStyle.SizableToolWindow;
+			window.ShowInTaskbar = false;
+			window.StartPosition = FormStartPosition.CenterParent;
+			window.ClientSize = new System.Drawing.Size(360, 260);
+			Navigator.Dock = DockStyle.Fill;
+			window.Controls.Add(Navigator);
+			window.FormClosing += delegate(object sender, FormClosingEventArgs e)
+			{
+				if (e.CloseReason != CloseReason.UserClosing)
+					return;
+				e.Cancel = true;
+				Navigator.Pages.Clear();
+				UpdateVisible();
+			};
+			owner.FormClosed += delegate { window.Dispose(); };
+		}
+
+		internal override void UpdateVisible()
+		{
+			if (Navigator.Pages.Count == 0)
+			{
+				window.Hide();
+				return;
+			}
+			window.Text = Navigator.SelectedPage != null ? Navigator.SelectedPage.Text : Navigator.Pages[0].Text;
+			if (!window.Visible)
+				window.Show(owner);
 		}
 	}
 
@@ -152,7 +212,7 @@ namespace ComponentFactory.Krypton.Docking
 	public class KryptonDockingManager : Component
 	{
 		private Dictionary<string, KryptonDockingElement> elements = new Dictionary<string, KryptonDockingElement>();
-		private Dictionary<KryptonPage, KryptonDockingDockspace> pages = new Dictionary<KryptonPage, KryptonDockingDockspace>();
+		private Dictionary<KryptonPage, KryptonDockingPageHolder> pages = new Dictionary<KryptonPage, KryptonDockingPageHolder>();
 		private int dockspaces;
 
 		public KryptonDockingWorkspace ManageWorkspace(string name, KryptonDockableWorkspace workspace)
@@ -192,6 +252,32 @@ namespace ComponentFactory.Krypton.Docking
 		}
 
 		/// <summary>
+		/// Lets floating windows be added over a form.
+		/// </summary>
+		public void ManageFloating(string name, Form owner)
+		{
+			elements[name] = new KryptonDockingFloatingWindow(name, owner);
+		}
+
+		/// <summary>
+		/// Puts the pages into the floating window named by the path.
+		/// </summary>
+		public KryptonDockingFloatingWindow AddFloatingWindow(string path, KryptonPage[] floatingPages)
+		{
+			KryptonDockingElement element;
+			if (!elements.TryGetValue(path, out element) || !(element is KryptonDockingFloatingWindow))
+				throw new ArgumentException("No floating windows are managed as '" + path + "'.", "path");
+			KryptonDockingFloatingWindow window = (KryptonDockingFloatingWindow)element;
+			foreach (KryptonPage page in floatingPages)
+			{
+				pages[page] = window;
+				window.Navigator.Pages.Add(page);
+			}
+			window.UpdateVisible();
+			return window;
+		}
+
+		/// <summary>
 		/// Gets every page the manager holds, shown or hidden.
 		/// </summary>
 		public KryptonPage[] Pages
@@ -206,7 +292,7 @@ namespace ComponentFactory.Krypton.Docking
 
 		public bool IsPageShowing(KryptonPage page)
 		{
-			KryptonDockingDockspace dockspace;
+			KryptonDockingPageHolder dockspace;
 			return page != null && pages.TryGetValue(page, out dockspace) && dockspace.Navigator.Pages.Contains(page);
 		}
 
@@ -215,7 +301,7 @@ namespace ComponentFactory.Krypton.Docking
 		/// </summary>
 		public void ShowPage(KryptonPage page)
 		{
-			KryptonDockingDockspace dockspace;
+			KryptonDockingPageHolder dockspace;
 			if (page == null || !pages.TryGetValue(page, out dockspace))
 				return;
 			if (!dockspace.Navigator.Pages.Contains(page))
@@ -229,7 +315,7 @@ namespace ComponentFactory.Krypton.Docking
 		/// </summary>
 		public void HidePage(KryptonPage page)
 		{
-			KryptonDockingDockspace dockspace;
+			KryptonDockingPageHolder dockspace;
 			if (page == null || !pages.TryGetValue(page, out dockspace))
 				return;
 			dockspace.Navigator.Pages.Remove(page);
@@ -241,7 +327,7 @@ namespace ComponentFactory.Krypton.Docking
 			if (disposing)
 			{
 				// Hidden pages belong to no control, so they are disposed here.
-				foreach (KeyValuePair<KryptonPage, KryptonDockingDockspace> pair in pages)
+				foreach (KeyValuePair<KryptonPage, KryptonDockingPageHolder> pair in pages)
 					if (!pair.Value.Navigator.Pages.Contains(pair.Key))
 						pair.Key.Dispose();
 				pages.Clear();

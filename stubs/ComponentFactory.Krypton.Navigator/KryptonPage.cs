@@ -23,6 +23,9 @@ namespace ComponentFactory.Krypton.Navigator
 	{
 		private string uniqueName = Guid.NewGuid().ToString("N").ToUpperInvariant();
 		private string toolTipTitle = string.Empty;
+		private string textTitle = string.Empty;
+		private string textDescription = string.Empty;
+		private Image imageSmall;
 		private string toolTipBody = string.Empty;
 		private int flags = (int)KryptonPageFlags.All;
 		private bool lastVisibleSet = true;
@@ -35,6 +38,30 @@ namespace ComponentFactory.Krypton.Navigator
 		{
 			get { return uniqueName; }
 			set { uniqueName = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets the title shown above the page where it is docked.
+		/// </summary>
+		public string TextTitle
+		{
+			get { return textTitle; }
+			set { textTitle = value; }
+		}
+
+		public string TextDescription
+		{
+			get { return textDescription; }
+			set { textDescription = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets the small image of the page; kept for the hosts.
+		/// </summary>
+		public Image ImageSmall
+		{
+			get { return imageSmall; }
+			set { imageSmall = value; }
 		}
 
 		public string ToolTipTitle

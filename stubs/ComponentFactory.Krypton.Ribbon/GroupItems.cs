@@ -331,6 +331,11 @@ namespace ComponentFactory.Krypton.Ribbon
 				// An empty drop-down is not shown, so it holds a place until the menu is built.
 				dropDownItem.DropDownItems.Add(new ToolStripSeparator());
 				dropDownItem.DropDownOpening += delegate { FillDropDown(dropDownItem); };
+				dropDownItem.DropDown.Closed += delegate(object sender, ToolStripDropDownClosedEventArgs e)
+				{
+					if (contextMenu != null)
+						contextMenu.OnClosed(e);
+				};
 				item = dropDownItem;
 			}
 			else

@@ -100,8 +100,23 @@ namespace ComponentFactory.Krypton.Toolkit
 			ContextMenuStrip strip = new ContextMenuStrip();
 			if (!AddItemsTo(strip.Items))
 				return;
-			strip.Closed += delegate { control.BeginInvoke(new MethodInvoker(strip.Dispose)); };
+			strip.Closed += delegate(object sender, ToolStripDropDownClosedEventArgs e)
+			{
+				OnClosed(e);
+				control.BeginInvoke(new MethodInvoker(strip.Dispose));
+			};
 			strip.Show(control, location);
+		}
+
+		/// <summary>
+		/// Occurs when the menu has closed.
+		/// </summary>
+		public event ToolStripDropDownClosedEventHandler Closed;
+
+		internal void OnClosed(ToolStripDropDownClosedEventArgs e)
+		{
+			if (Closed != null)
+				Closed(this, e);
 		}
 
 		/// <summary>
@@ -166,6 +181,7 @@ namespace ComponentFactory.Krypton.Toolkit
 		private string extraText = string.Empty;
 		private Image image;
 		private bool checkOnClick;
+		private bool enabled = true;
 		private CheckState checkState = CheckState.Unchecked;
 
 		public string Text
@@ -187,6 +203,12 @@ namespace ComponentFactory.Krypton.Toolkit
 		{
 			get { return image; }
 			set { image = value; }
+		}
+
+		public bool Enabled
+		{
+			get { return enabled; }
+			set { enabled = value; }
 		}
 
 		public bool CheckOnClick
@@ -213,6 +235,7 @@ namespace ComponentFactory.Krypton.Toolkit
 		{
 			ToolStripMenuItem item = new ToolStripMenuItem(string.IsNullOrEmpty(extraText) ? text : text + " " + extraText, image);
 			item.CheckState = checkState;
+			item.Enabled = enabled;
 			item.Click += delegate
 			{
 				if (checkOnClick)
@@ -379,6 +402,11 @@ namespace ComponentFactory.Krypton.Toolkit
 	{
 		private Color[][] colors;
 		private Color selectedColor = Color.Empty;
+
+		public KryptonContextMenuColorColumns()
+			: this(ColorScheme.OfficeThemes)
+		{
+		}
 
 		public KryptonContextMenuColorColumns(ColorScheme scheme)
 		{

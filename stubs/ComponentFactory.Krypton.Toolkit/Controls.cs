@@ -370,14 +370,40 @@ namespace ComponentFactory.Krypton.Toolkit
 		}
 	}
 
+	/// <summary>
+	/// A panel of a split container: a Krypton panel filling the split container's own panel.
+	/// </summary>
+	public class KryptonSplitterPanel : KryptonPanel
+	{
+	}
+
 	public class KryptonSplitContainer : SplitContainer
 	{
 		private PaletteSplitContainer stateCommon;
 		private SeparatorStyle separatorStyle = SeparatorStyle.LowProfile;
+		private KryptonSplitterPanel panel1 = new KryptonSplitterPanel();
+		private KryptonSplitterPanel panel2 = new KryptonSplitterPanel();
 
 		public KryptonSplitContainer()
 		{
 			stateCommon = new PaletteSplitContainer(this);
+			panel1.Dock = DockStyle.Fill;
+			panel2.Dock = DockStyle.Fill;
+			base.Panel1.Controls.Add(panel1);
+			base.Panel2.Controls.Add(panel2);
+		}
+
+		/// <summary>
+		/// Gets the first panel, to which the controls of that side are added.
+		/// </summary>
+		public new KryptonSplitterPanel Panel1
+		{
+			get { return panel1; }
+		}
+
+		public new KryptonSplitterPanel Panel2
+		{
+			get { return panel2; }
 		}
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]

@@ -45,6 +45,17 @@ namespace GarteTo.Framework.Utilities
 		}
 
 		/// <summary>
+		/// Determines whether no other open form is of the form's type.
+		/// </summary>
+		public static bool IsOnlyFormOfType(Form form)
+		{
+			foreach (Form openForm in Application.OpenForms)
+				if (openForm != form && openForm.GetType() == form.GetType())
+					return false;
+			return true;
+		}
+
+		/// <summary>
 		/// Runs the method on the thread of the control, directly when already on it or when there
 		/// is no control.
 		/// </summary>

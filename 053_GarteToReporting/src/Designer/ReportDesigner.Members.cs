@@ -43,7 +43,16 @@ namespace GarteTo.Reporting.Designer
 		private string docFileName = string.Empty;
 		private Hashtable nameList = new Hashtable();
 		private ArrayList badNames = new ArrayList();
-		private Dictionary<string, CommonProperty> commonProperties = new Dictionary<string, CommonProperty>();
+		/// <summary>
+		/// The settings that the ribbon's border and fill buttons share: the border line and side
+		/// last chosen, the fill colour and the text colour.
+		/// </summary>
+		private Dictionary<string, CommonProperty> commonProperties = new Dictionary<string, CommonProperty>
+		{
+			{ "Border", new CommonBorder() },
+			{ "Fill", new CommonFill(Color.Yellow) },
+			{ "TextFill", new CommonFill(Color.Red) }
+		};
 		private bool showRulers = true;
 		private License designerLicense;
 		private bool licenseChecked;

@@ -352,6 +352,16 @@ namespace GarteTo.Reporting.Rendering
 			public int Column { get { return column; } }
 			/// <summary>Gets the message of the compiler.</summary>
 			public string ErrorText { get { return errorText; } }
+			/// <summary>
+			/// Gets whether the error lies in a script of the document that the place names, not
+			/// in the code the generator wrote around the scripts.
+			/// </summary>
+			public bool DefineSource { get { return objectName.Length > 0 && propertyName.Length > 0; } }
+			/// <summary>
+			/// Gets the template of another report that holds the script; the generator compiles
+			/// the document's own scripts only, so it is empty.
+			/// </summary>
+			public string TemplateName { get { return string.Empty; } }
 		}
 	}
 }

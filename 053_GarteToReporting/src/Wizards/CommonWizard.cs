@@ -219,7 +219,7 @@ namespace GarteTo.Reporting.Wizards
 		/// <summary>
 		/// Gets the size of a paper in the internal unit, portrait.
 		/// </summary>
-		private static Vector GetPaperSize(PaperKind kind)
+		internal static Vector GetPaperSize(PaperKind kind)
 		{
 			switch (kind)
 			{

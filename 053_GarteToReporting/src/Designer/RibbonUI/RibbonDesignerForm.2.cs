@@ -1,18 +1,12 @@
 namespace GarteTo.Reporting.Designer.RibbonUI
 {
-    using Drawing;
     using Settings;
     using Settings.CustomXMLSettings;
     using DOM;
-    using DOM.Json;
     using DOM.Olap.Design;
-    using DOM.Serialization.Json;
     using Localization;
-    using Serialization;
     using Controls;
-    using Framework.Design.Shapes;
     using Framework.Utilities;
-    using Characteristics;
     using Microsoft.Win32;
     using GarteTo.Framework.Model;
     using System;
@@ -26,35 +20,12 @@ namespace GarteTo.Reporting.Designer.RibbonUI
     using ComponentFactory.Krypton.Ribbon;
     using ComponentFactory.Krypton.Toolkit;
     using ContextTabs;
-    using Ado;
     using DOM.Olap;
-    using DOM.Render;
-    using Framework.Model.Serialization;
-    using Framework.Security;
     using Licensing;
-    using RichTextEditor.Dialogs;
-    using GarteTo.Reporting.Providers.Excel;
-    using Primitives = GarteTo.Reporting.Primitives;
-    using Controls.Ado;
-    using DOM.Charging;
-    using DOM.Database;
     using Charts;
     using Framework.Localization;
     using Framework.Logging;
-    using Framework.Reporting.Scripting;
-    using Imaging;
-    using Its.Licensing;
-    using RichTextEditor.Backstage;
-    using Charts.Toolbar;
-    using Charts.StyleDesigner;
-    using Charts.RibbonTabs.HomeTab.Gauge;
-    using Charts.RibbonTabs;
-    using Localization.Dialogs;
-    using Localization.Dialogs.Settings;
-    using ComponentFactory.Krypton.Toolkit.Localization;
     using System.Windows.Forms.VisualStyles;
-    using Export = DOM.Serialization.Export;
-    using Framework.UI.Controls;
     using Framework;
 
     public partial class RibbonDesignerForm : KryptonForm, IDesignerTool, IMessageFilter

@@ -2,19 +2,14 @@ namespace GarteTo.Reporting.Designer.RibbonUI
 {
     #region Using
     using System.Windows.Forms;
-    using ComponentModel;
-    using ConrtolResources;
     using Controls;
     using Framework.Localization;
-    using RibbonResources;
     using ComponentFactory.Krypton.Docking;
     using ComponentFactory.Krypton.Ribbon;
     using ComponentFactory.Krypton.Toolkit;
     using ComponentFactory.Krypton.Workspace;
     using System.Drawing;
     using GarteTo.Reporting.Properties;
-    using GarteTo.Reporting.Designer.Forms.Containers;
-    using ReportDesigner;
     #endregion
     public partial class RibbonDesignerForm
     {
@@ -256,7 +251,7 @@ namespace GarteTo.Reporting.Designer.RibbonUI
             _dockableWorkspace = new KryptonDockableWorkspace();
             _splitContainerMain = new KryptonSplitContainer();
             _ribbonBindingPanel = new RibbonBindingPanel();
-            _reportDesigner = new UnlicensedReportDesigner();
+            _reportDesigner = new ReportDesigner.UnlicensedReportDesigner();
             kryptonContextMenuItem2 = new KryptonContextMenuItem();
             kryptonContextMenuImageSelect1 = new KryptonContextMenuImageSelect();
             kryptonContextMenuItem3 = new KryptonContextMenuItem();

@@ -186,6 +186,11 @@ namespace GarteTo.Reporting.Windows.Forms
 			return new PivotAppearanceForm();
 		}
 
+		internal virtual IReportManagerEditorForm CreateReportManagerEditorForm()
+		{
+			return new ReportManagerEditorForm();
+		}
+
 		internal virtual IPivotStylesLibraryForm CreatePivotStylesLibraryForm()
 		{
 			return new PivotStylesLibraryForm();

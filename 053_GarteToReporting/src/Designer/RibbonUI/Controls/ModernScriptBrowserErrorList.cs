@@ -309,7 +309,7 @@ namespace GarteTo.Reporting.Designer.RibbonUI.Controls
 			warningListBox.EndUpdate();
 		}
 
-		private int GetPosition(TextBox tb, ErrorInfo err)
+		private int GetPosition(System.Windows.Forms.TextBox tb, ErrorInfo err)
 		{
 			int line = Math.Min(err.Line - 1, tb.Lines.Length - 1);
 			int position = 0;

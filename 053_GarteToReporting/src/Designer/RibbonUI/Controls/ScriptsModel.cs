@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using GarteTo.Reporting.Designer.UserControls.Views.UserControlsContainerView.ExpandPanel.ExpandScriptUserControl;
 using System.Drawing;
 using GarteTo.Reporting.DOM;
 
