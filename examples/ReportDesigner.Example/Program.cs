@@ -12,7 +12,9 @@ namespace ReportDesigner.Example
 	/// Opens the report designer's window on the template file given on the command line
 	/// ("ReportDesigner.Example.exe orders.rst"), or on a new document with one page. The
 	/// designer gets an "Orders" table as its data source, for the data source window and the
-	/// preview.
+	/// preview. "ReportDesigner.Example.exe ribbon orders.rst" designs the template of a file
+	/// report slot in the ribbon designer (ReportSlot.DesignTemplate), which saves it back to
+	/// the file.
 	/// </summary>
 	internal static class Program
 	{
@@ -20,6 +22,17 @@ namespace ReportDesigner.Example
 		private static void Main(string[] args)
 		{
 			Application.EnableVisualStyles();
+			if (args.Length == 2 && args[0] == "ribbon")
+			{
+				ReportManager manager = new ReportManager();
+				manager.DataSources.Add("Orders", CreateOrders());
+				FileReportSlot slot = new FileReportSlot();
+				slot.ReportName = "orders";
+				slot.FilePath = args[1];
+				manager.Reports.Add(slot);
+				slot.DesignTemplate();
+				return;
+			}
 			DesignerForm form = new DesignerForm();
 			ObjectPointerCollection dataSources = new ObjectPointerCollection();
 			dataSources.Add("Orders", CreateOrders());

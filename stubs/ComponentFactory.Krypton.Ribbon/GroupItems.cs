@@ -209,8 +209,9 @@ namespace ComponentFactory.Krypton.Ribbon
 	{
 		private GroupButtonType buttonType = GroupButtonType.Push;
 		private bool isChecked;
-		private Image imageSmall;
-		private Image imageLarge;
+		// A button has images of its own until it is given others.
+		private Image imageSmall = new Bitmap(16, 16);
+		private Image imageLarge = new Bitmap(32, 32);
 		private string textLine1 = string.Empty;
 		private string textLine2 = string.Empty;
 		private string toolTipBody = string.Empty;
@@ -266,13 +267,13 @@ namespace ComponentFactory.Krypton.Ribbon
 		public string TextLine1
 		{
 			get { return textLine1; }
-			set { textLine1 = value ?? string.Empty; UpdateView(); }
+			set { textLine1 = value ?? string.Empty; UpdateView(); RequestLayout(); }
 		}
 
 		public string TextLine2
 		{
 			get { return textLine2; }
-			set { textLine2 = value ?? string.Empty; UpdateView(); }
+			set { textLine2 = value ?? string.Empty; UpdateView(); RequestLayout(); }
 		}
 
 		public string ToolTipBody
@@ -376,9 +377,9 @@ namespace ComponentFactory.Krypton.Ribbon
 			if (!HasView)
 				return;
 			ToolStripItem item = View;
-			string text = textLine2.Length > 0 ? textLine1 + (size == GroupItemSize.Large ? "\n" : " ") + textLine2 : textLine1;
+			string text = textLine2.Length > 0 ? textLine1 + " " + textLine2 : textLine1;
 			item.Text = text;
-			item.ToolTipText = toolTipBody.Length > 0 ? toolTipBody : text.Replace("\n", " ");
+			item.ToolTipText = toolTipBody.Length > 0 ? toolTipBody : text;
 			item.Image = size == GroupItemSize.Large ? (imageLarge ?? imageSmall) : (imageSmall ?? imageLarge);
 			item.ImageScaling = ToolStripItemImageScaling.None;
 			if (size == GroupItemSize.Large)
@@ -388,8 +389,12 @@ namespace ComponentFactory.Krypton.Ribbon
 			}
 			else
 			{
-				item.DisplayStyle = size == GroupItemSize.Small && item.Image != null || text.Length == 0
-					? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.ImageAndText;
+				// There is no theme to draw a small button's image with, and an image may be a
+				// blank placeholder, so a small button shows its text too, or its tool tip when it
+				// has no text.
+				if (size == GroupItemSize.Small && text.Length == 0)
+					item.Text = toolTipBody;
+				item.DisplayStyle = item.Text.Length == 0 ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.ImageAndText;
 				item.TextImageRelation = TextImageRelation.ImageBeforeText;
 			}
 			ToolStripButton button = item as ToolStripButton;
@@ -443,13 +448,13 @@ namespace ComponentFactory.Krypton.Ribbon
 		public string TextLine1
 		{
 			get { return textLine1; }
-			set { textLine1 = value ?? string.Empty; UpdateView(); }
+			set { textLine1 = value ?? string.Empty; UpdateView(); RequestLayout(); }
 		}
 
 		public string TextLine2
 		{
 			get { return textLine2; }
-			set { textLine2 = value ?? string.Empty; UpdateView(); }
+			set { textLine2 = value ?? string.Empty; UpdateView(); RequestLayout(); }
 		}
 
 		public string ToolTipBody
@@ -477,7 +482,6 @@ namespace ComponentFactory.Krypton.Ribbon
 		internal override ToolStripItem CreateView()
 		{
 			CheckBox box = new CheckBox();
-			box.AutoSize = true;
 			box.AutoCheck = false;
 			box.BackColor = Color.Transparent;
 			box.Click += delegate
@@ -496,6 +500,11 @@ namespace ComponentFactory.Krypton.Ribbon
 			CheckBox box = (CheckBox)((ToolStripControlHost)View).Control;
 			updating = true;
 			box.Text = textLine2.Length > 0 ? textLine1 + " " + textLine2 : textLine1;
+			// The box takes the tool strip's font when it is shown.
+			box.Font = View.Font;
+			box.Size = new Size(TextRenderer.MeasureText(box.Text, View.Font).Width + 24, box.PreferredSize.Height);
+			View.AutoSize = false;
+			View.Size = box.Size;
 			box.CheckState = checkState;
 			updating = false;
 			View.ToolTipText = toolTipBody;
@@ -514,13 +523,13 @@ namespace ComponentFactory.Krypton.Ribbon
 		public string TextLine1
 		{
 			get { return textLine1; }
-			set { textLine1 = value ?? string.Empty; UpdateView(); }
+			set { textLine1 = value ?? string.Empty; UpdateView(); RequestLayout(); }
 		}
 
 		public string TextLine2
 		{
 			get { return textLine2; }
-			set { textLine2 = value ?? string.Empty; UpdateView(); }
+			set { textLine2 = value ?? string.Empty; UpdateView(); RequestLayout(); }
 		}
 
 		public string ToolTipBody

@@ -691,10 +691,25 @@ namespace ComponentFactory.Krypton.Ribbon
 			return false;
 		}
 
+		/// <summary>
+		/// The ribbon is as high as its strips and its groups, and the scroll bar under the
+		/// groups when they are wider than the ribbon.
+		/// </summary>
 		private void UpdateHeight()
 		{
-			Height = topStrip.PreferredSize.Height + tabStrip.PreferredSize.Height + (minimizedMode ? 0 : RibbonRows.Height + 28);
+			int groupsWidth = 0;
+			foreach (Control group in body.Controls)
+				groupsWidth = Math.Max(groupsWidth, group.Right);
+			int scrollBar = groupsWidth > Width ? SystemInformation.HorizontalScrollBarHeight : 0;
+			Height = topStrip.PreferredSize.Height + tabStrip.PreferredSize.Height + (minimizedMode ? 0 : RibbonRows.Height + 30 + scrollBar);
 			body.Visible = !minimizedMode;
+		}
+
+		protected override void OnSizeChanged(EventArgs e)
+		{
+			base.OnSizeChanged(e);
+			if (body != null)
+				UpdateHeight();
 		}
 
 		/// <summary>

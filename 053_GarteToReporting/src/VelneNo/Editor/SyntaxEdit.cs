@@ -28,6 +28,7 @@ namespace GarteTo.Reporting.VelneNo.Editor
 
 		private ITextSource source;
 		private Selection selection;
+		private bool scrollBarsShown = true;
 		private VScrollBar vScrollBar = new VScrollBar();
 		private HScrollBar hScrollBar = new HScrollBar();
 		private Dictionary<FontStyle, Font> fonts = new Dictionary<FontStyle, Font>();
@@ -162,12 +163,12 @@ namespace GarteTo.Reporting.VelneNo.Editor
 
 		private int VisibleLines
 		{
-			get { return Math.Max(1, (ClientSize.Height - hScrollBar.Height) / lineHeight); }
+			get { return Math.Max(1, (ClientSize.Height - (scrollBarsShown ? hScrollBar.Height : 0)) / lineHeight); }
 		}
 
 		private int VisibleColumns
 		{
-			get { return Math.Max(1, (ClientSize.Width - vScrollBar.Width - TextLeft) / charWidth); }
+			get { return Math.Max(1, (ClientSize.Width - (scrollBarsShown ? vScrollBar.Width : 0) - TextLeft) / charWidth); }
 		}
 
 		#endregion
@@ -204,8 +205,15 @@ namespace GarteTo.Reporting.VelneNo.Editor
 			base.OnFontChanged(e);
 		}
 
+		/// <summary>
+		/// An editor too low for a line and the scroll bars, such as the one-line expression box
+		/// of a tool bar, shows no scroll bars.
+		/// </summary>
 		protected override void OnResize(EventArgs e)
 		{
+			scrollBarsShown = ClientSize.Height >= 3 * lineHeight;
+			vScrollBar.Visible = scrollBarsShown;
+			hScrollBar.Visible = scrollBarsShown;
 			UpdateScrollBars();
 			base.OnResize(e);
 		}

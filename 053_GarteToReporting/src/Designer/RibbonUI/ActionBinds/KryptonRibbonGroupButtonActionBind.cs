@@ -42,8 +42,8 @@ namespace GarteTo.Reporting.Designer.RibbonUI.ActionBinds
         }
 
         /// <summary>
-        /// The button's text comes from the form's localization; the action gives its state and
-        /// its tool tip.
+        /// The button's text and visibility come from the form; the action gives its state, its
+        /// tool tip, and the text of a button made without one.
         /// </summary>
         public override void Update()
         {
@@ -51,7 +51,10 @@ namespace GarteTo.Reporting.Designer.RibbonUI.ActionBinds
             {
                 var item = Item;
                 item.Enabled = Action.Enabled;
-                item.Visible = Action.Visible;
+                if (item.TextLine1.Length == 0)
+                {
+                    item.TextLine1 = Action.Text.Replace("&", "");
+                }
                 // A check button shows the action's checked state, so a mode button stays down
                 // while its mode is on.
                 if (item.ButtonType == GroupButtonType.Check)

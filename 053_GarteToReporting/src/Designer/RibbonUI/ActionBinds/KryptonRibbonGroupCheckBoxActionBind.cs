@@ -49,7 +49,6 @@ namespace GarteTo.Reporting.Designer.RibbonUI.ActionBinds
             {
                 var item = Item;
                 item.Enabled = Action.Enabled;
-                item.Visible = Action.Visible;
                 item.Checked = Action.Checked;
                 if (Action.ToolTip.Length > 0)
                 {
