@@ -13,6 +13,8 @@ namespace GarteTo.Reporting.Components
 	/// A component holding one template and its data sources: Prepare renders it into Document.
 	/// </summary>
 	[ToolboxItem(true)]
+	[Designer("GarteTo.Reporting.Components.Design.ReportGeneratorDesigner, GarteTo.Reporting")]
+	[Designer("GarteTo.Reporting.Components.Design.ReportGeneratorRootDesigner, GarteTo.Reporting", typeof(System.ComponentModel.Design.IRootDesigner))]
 	public class ReportGenerator : Component, IReportSource, IResolveSubReport
 	{
 		private Document template = new Document();

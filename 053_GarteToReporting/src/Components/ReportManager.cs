@@ -14,6 +14,7 @@ namespace GarteTo.Reporting.Components
 	/// </summary>
 	[LicenseProvider(typeof(ReportLicenseProvider))]
 	[ToolboxItem(true)]
+	[Designer("GarteTo.Reporting.Components.Design.ReportManagerDesigner, GarteTo.Reporting")]
 	public class ReportManager : Component, IResolveSubReport, IResolveDataSource
 	{
 		private ObjectPointerCollection dataSources = new ObjectPointerCollection();
