@@ -436,7 +436,10 @@ namespace ComponentFactory.Krypton.Ribbon
 			more.DropDownOpening += delegate { FillDropDown(more); };
 			strip.Items.Add(more);
 			UpdateView();
-			strip.Size = strip.PreferredSize;
+			// The strip is as high as the images; a tool strip does not grow for them by itself.
+			int imageHeight = imageList != null ? imageList.ImageSize.Height : 16;
+			strip.AutoSize = false;
+			strip.Size = new Size(strip.PreferredSize.Width, Math.Min(RibbonRows.Height, imageHeight + 10));
 			return strip;
 		}
 
