@@ -231,18 +231,25 @@ namespace ComponentFactory.Krypton.Toolkit
 
 		public event EventHandler Click;
 
+		/// <summary>
+		/// Clicks the item: a check-on-click item changes its state, then Click is raised.
+		/// </summary>
+		public void PerformClick()
+		{
+			if (!enabled)
+				return;
+			if (checkOnClick)
+				Checked = !Checked;
+			if (Click != null)
+				Click(this, EventArgs.Empty);
+		}
+
 		internal override void AddTo(ToolStripItemCollection target)
 		{
 			ToolStripMenuItem item = new ToolStripMenuItem(string.IsNullOrEmpty(extraText) ? text : text + " " + extraText, image);
 			item.CheckState = checkState;
 			item.Enabled = enabled;
-			item.Click += delegate
-			{
-				if (checkOnClick)
-					Checked = !Checked;
-				if (Click != null)
-					Click(this, EventArgs.Empty);
-			};
+			item.Click += delegate { PerformClick(); };
 			target.Add(item);
 		}
 	}

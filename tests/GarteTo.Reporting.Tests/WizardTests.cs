@@ -10,6 +10,7 @@ using GarteTo.Reporting.Data;
 using GarteTo.Reporting.Designer;
 using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.Wizards;
+using GarteTo.Reporting.Wizards.PivotTableWizard;
 using Xunit;
 
 namespace GarteTo.Reporting.Tests
@@ -161,6 +162,32 @@ namespace GarteTo.Reporting.Tests
 			Assert.Equal(WizardAggregateType.Sum, section.Fields[1].AggregateType);
 			Assert.Equal("Sales.Region", section.Groups[0].DataMember);
 			Assert.Equal(PaperKind.A4, wizard.PaperKind);
+		}
+
+		[Fact]
+		public void ThePivotTableWizardsDialogTakesItsDataSourceAndCaption()
+		{
+			DesignerService designer = new DesignerService();
+			((ObjectPointerCollection)designer.DataSourceManager).Add("Sales", PivotTableTests.Sales());
+			PivotTableWizard wizard = new PivotTableWizard();
+			using (Timer timer = new Timer())
+			{
+				timer.Interval = 100;
+				timer.Tick += delegate
+				{
+					Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(open => open.GetType().Name == "ModernPivotTableWizardForm");
+					if (form == null)
+						return;
+					timer.Stop();
+					form.Controls.Find("dataSourceTextBox", true)[0].Text = "Sales";
+					form.Controls.Find("tableCaptionTextBox", true)[0].Text = "Amount by region";
+					form.Controls.Find("okButton", true).Cast<Button>().Single().PerformClick();
+				};
+				timer.Start();
+				Assert.Equal(DialogResult.OK, wizard.ShowDialog(null, designer));
+			}
+			Assert.Equal("Sales", wizard.PivotTableDataSource);
+			Assert.Equal("Amount by region", wizard.TableCaption);
 		}
 
 		[Fact]

@@ -118,12 +118,21 @@ namespace GarteTo.Reporting.Designer.RibbonUI.Controls
         }
 
         /// <summary>
-        /// Writes every edited script into the report; the headings lose their marks.
+        /// Writes every edited script into the report, as one change the designer undoes; the
+        /// headings lose their marks.
         /// </summary>
         public void OnSaveAll()
         {
-            foreach (ExpandHeadingModel headingModel in _model.HeadingModels)
-                headingModel.Save();
+            _designer.BeginCommand();
+            try
+            {
+                foreach (ExpandHeadingModel headingModel in _model.HeadingModels)
+                    headingModel.Save();
+            }
+            finally
+            {
+                _designer.EndCommand();
+            }
             for (int i = 0; i < _stackControls.Count; i++)
                 ((ModernExpandHeading)_stackControls[i]).ShowScript(_model.HeadingModels[i].Script, false);
             _designer.UpdateView(new DesignerToolArgs { DocumentChanged = true });
