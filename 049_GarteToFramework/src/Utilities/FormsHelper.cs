@@ -36,12 +36,19 @@ namespace GarteTo.Framework.Utilities
 		}
 
 		/// <summary>
-		/// Brings the application's main form to the front.
+		/// Brings the application's main form to the front: the first open form of this thread, so
+		/// that a splash shown by another thread is passed over.
 		/// </summary>
 		public static void ActivateApplication()
 		{
-			if (Application.OpenForms.Count > 0)
-				Application.OpenForms[0].Activate();
+			foreach (Form form in Application.OpenForms)
+			{
+				if (!form.InvokeRequired)
+				{
+					form.Activate();
+					return;
+				}
+			}
 		}
 
 		/// <summary>
