@@ -593,7 +593,24 @@ namespace ComponentFactory.Krypton.Ribbon
 			control.LostFocus += delegate(object sender, EventArgs e) { if (LostFocus != null) LostFocus(this, e); };
 			control.KeyDown += delegate(object sender, KeyEventArgs e) { if (KeyDown != null) KeyDown(this, e); };
 			control.KeyUp += delegate(object sender, KeyEventArgs e) { if (KeyUp != null) KeyUp(this, e); };
-			return new ToolStripControlHost(HostedControl);
+			return new FixedSizeHost(HostedControl);
+		}
+
+		/// <summary>
+		/// A host that keeps the size it is given; a tool strip would size it to the control's
+		/// preferred size, which is next to nothing for a text box.
+		/// </summary>
+		private class FixedSizeHost : ToolStripControlHost
+		{
+			public FixedSizeHost(Control control)
+				: base(control)
+			{
+			}
+
+			public override Size GetPreferredSize(Size constrainingSize)
+			{
+				return AutoSize ? base.GetPreferredSize(constrainingSize) : Size;
+			}
 		}
 
 		internal override ToolStripItem CreateView()
@@ -609,7 +626,9 @@ namespace ComponentFactory.Krypton.Ribbon
 			int width = minimumSize.Width > 0 ? minimumSize.Width : HostedControl.Width;
 			if (maximumSize.Width > 0 && width > maximumSize.Width)
 				width = maximumSize.Width;
-			View.Size = new Size(width, View.Size.Height);
+			// The strip would size the control to its own liking otherwise.
+			View.AutoSize = false;
+			View.Size = new Size(width, HostedControl.Height);
 			HostedControl.Width = width;
 		}
 	}
