@@ -92,6 +92,23 @@ namespace GarteTo.Reporting.Tests
 		}
 
 		[Fact]
+		public void APivotTableAsPlacedFromTheToolboxGivesEachCellRoomForItsText()
+		{
+			Page page;
+			Document template = RenderTests.NewTemplate(out page);
+			NewPivot(page);
+
+			List<TextBox> cells = Render(template, Sales()).Pages[0].Controls.Cast<ReportControl>().OfType<TextBox>().ToList();
+
+			Assert.Equal(10, cells.Count);
+			foreach (TextBox cell in cells)
+			{
+				Assert.True(cell.Size.X >= cell.MeasureTextWidth() + cell.Margins.Left + cell.Margins.Right, cell.Text);
+				Assert.True(cell.Size.Y >= cell.MeasureTextHeight() + cell.Margins.Top + cell.Margins.Bottom, cell.Text);
+			}
+		}
+
+		[Fact]
 		public void SortOrderHiddenTotalsFilterAndCellCreatingShapeTheTable()
 		{
 			Page page;

@@ -39,9 +39,9 @@ namespace GarteTo.Reporting.DOM.Olap
 		private DataCubeLayout layout = new DataCubeLayout();
 		private NestedFieldCollection nestedFields = new NestedFieldCollection();
 		private PivotTableStyles styles = new PivotTableStyles();
-		private AutoRowHeightMode autoRowHeight;
+		private AutoRowHeightMode autoRowHeight = AutoRowHeightMode.Grow;
 		private double rowHeight = 30;
-		private bool autoColumnWidth;
+		private bool autoColumnWidth = true;
 		private bool showRepeatText;
 		private bool showSingleFact;
 		private bool showTableCaption;
@@ -107,7 +107,7 @@ namespace GarteTo.Reporting.DOM.Olap
 		}
 
 		[XSerializable]
-		[DefaultValue(AutoRowHeightMode.None)]
+		[DefaultValue(AutoRowHeightMode.Grow)]
 		[Category("Appearance")]
 		[LocalizableDescription("Reporting.Descriptions", "PivotTable.AutoRowHeight", "Indicates how the height of a row follows its text.")]
 		public AutoRowHeightMode AutoRowHeight
@@ -133,7 +133,7 @@ namespace GarteTo.Reporting.DOM.Olap
 		/// Gets or sets whether a column is as wide as its widest text rather than its field's Width.
 		/// </summary>
 		[XSerializable]
-		[DefaultValue(false)]
+		[DefaultValue(true)]
 		[Category("Appearance")]
 		[LocalizableDescription("Reporting.Descriptions", "PivotTable.AutoColumnWidth", "Indicates whether a column is as wide as its widest text.")]
 		public bool AutoColumnWidth
