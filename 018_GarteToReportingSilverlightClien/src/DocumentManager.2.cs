@@ -18,6 +18,8 @@ using System.Windows.Controls;
 using System.Net;
 using System.Windows.Media.Imaging;
 using System.ServiceModel.Channels;
+using ExportOptions = GarteTo.Reporting.Silverlight.Client.Export.ExportOptions;
+using EncodingProvider = GarteTo.Reporting.Silverlight.Client.Utils.EncodingProvider;
 
 namespace GarteTo.Reporting.Silverlight.Client
 {
@@ -166,7 +168,9 @@ namespace GarteTo.Reporting.Silverlight.Client
                     var ms = new MemoryStream();
                     ms.Write(b, 0, b.Length);
                     BitmapImage image = new BitmapImage();
-                    image.SetSource(ms);
+                    image.BeginInit();
+                    image.StreamSource = ms;
+                    image.EndInit();
 
                     // ThumbnailLoaded is raised without a null check, so a handler must be
                     // attached before GetPageThumbnail is called.
@@ -324,14 +328,12 @@ namespace GarteTo.Reporting.Silverlight.Client
         {
             if (reportError == null)
             {
-                // The page arrives as compressed XAML; wrapping it in a StreamResourceInfo lets
-                // Application.GetResourceStream extract the "Data" entry, which holds the page
+                // The page arrives as compressed XAML, a zip whose entry "Data" holds the page
                 // text.
                 using (MemoryStream ms = new MemoryStream(result.CompresedXamlPage))
+                using (System.IO.Compression.ZipArchive zip = new System.IO.Compression.ZipArchive(ms))
                 {
-                    StreamResourceInfo sri = new StreamResourceInfo(ms, null);
-                    StreamResourceInfo sr = Application.GetResourceStream(sri, new Uri("Data", UriKind.Relative));
-                    using (StreamReader sr2 = new StreamReader(sr.Stream))
+                    using (StreamReader sr2 = new StreamReader(zip.GetEntry("Data").Open()))
                     {
                         // Page numbers from the server index Document.Pages directly, so they must
                         // match the indexes created in GetDocumentInfoCompleted.
@@ -370,10 +372,9 @@ namespace GarteTo.Reporting.Silverlight.Client
             if (reportError == null)
             {
                 using (MemoryStream ms = new MemoryStream(result.CompresedXamlPage))
+                using (System.IO.Compression.ZipArchive zip = new System.IO.Compression.ZipArchive(ms))
                 {
-                    StreamResourceInfo sri = new StreamResourceInfo(ms, null);
-                    StreamResourceInfo sr = Application.GetResourceStream(sri, new Uri("Data", UriKind.Relative));
-                    using (StreamReader sr2 = new StreamReader(sr.Stream))
+                    using (StreamReader sr2 = new StreamReader(zip.GetEntry("Data").Open()))
                     {
                         PrintDocument.Pages[result.PageNumber].XamlContent = sr2.ReadToEnd();
                     }

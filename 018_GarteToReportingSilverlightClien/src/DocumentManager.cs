@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using GarteTo.Reporting.Silverlight.RV;
 
 namespace GarteTo.Reporting.Silverlight.Client
 {
@@ -130,7 +129,7 @@ namespace GarteTo.Reporting.Silverlight.Client
 
                 if (pageContent == null)
                 {
-                    pageContent = System.Windows.Markup.XamlReader.Load(XamlContent) as Panel;
+                    pageContent = System.Windows.Markup.XamlReader.Parse(XamlContent) as Panel;
                     viewManager.DocumentManager.FontsManager.SetFontSource(pageContent);
                 }
 

@@ -96,7 +96,7 @@ namespace GarteTo.Reporting.Silverlight.Client
         /// The wheel zooms only while the standard tool reports Ctrl pressed. Otherwise the event
         /// stays unhandled and goes on to normal scrolling.
         /// </summary>
-        private void contentLayer_MouseWheel(object sender, MouseWheelEventArgs e)
+        private void contentLayer_MouseWheel(object sender, System.Windows.Input.MouseWheelEventArgs e)
         {
             var tool = ViewManager.Tool as StandardTool;
             if (tool!=null && tool.CtrlPressed)

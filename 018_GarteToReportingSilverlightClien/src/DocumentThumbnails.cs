@@ -9,6 +9,8 @@ using System.Windows.Media.Imaging;
 #if !SILVERLIGHT
 using GarteTo.Reporting.WPF.Model;
 using GarteTo.Reporting.WPF.Utils;
+#else
+using GarteTo.Reporting.Silverlight.Client.Utils;
 #endif
 
 #if SILVERLIGHT
@@ -146,7 +148,7 @@ namespace GarteTo.Reporting.WPF.Controls
         private void DetermVisualListBoxItem()
         {
 #if SILVERLIGHT
-            var items = VisualTreeHelper.FindElementsInHostCoordinates(new Rect() { X = 0, Y = 0, Width = listBox.ActualWidth, Height = listBox.ActualHeight }, listBox);
+            var items = VisualTreeHelperUtils.FindElementsInHostCoordinates(new Rect() { X = 0, Y = 0, Width = listBox.ActualWidth, Height = listBox.ActualHeight }, listBox);
 #else
             var items = VisualTreeHelperUtils.HitTestTree(listBox, new Rect() { X = 0, Y = 0, Width = listBox.ActualWidth, Height = listBox.ActualHeight });
 #endif

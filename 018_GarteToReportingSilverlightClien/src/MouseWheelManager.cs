@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
+using GarteTo.Reporting.Silverlight.Client.Utils;
 
 namespace GarteTo.Reporting.Silverlight.Client
 {
@@ -35,7 +36,7 @@ namespace GarteTo.Reporting.Silverlight.Client
 		{
 			// Elements under the point are offered in the order returned. The first listener that
 			// sets Handled stops the rest.
-			var elementsInHostCoordinates = VisualTreeHelper.FindElementsInHostCoordinates(wheelArgs.Location, _rootVisual);
+			var elementsInHostCoordinates = VisualTreeHelperUtils.FindElementsInHostCoordinates(wheelArgs.Location, _rootVisual);
 			foreach (var element in elementsInHostCoordinates)
 			{
 				if (element is IMouseWheelListener)

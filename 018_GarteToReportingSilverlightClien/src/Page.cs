@@ -69,7 +69,7 @@ namespace GarteTo.Reporting.Silverlight.Client
 				{
                     // Parsed once and cached; if the root is not a Canvas, the cast yields null
                     // and parsing repeats on each access.
-                    pageContent = XamlReader.Load(XamlContent) as Canvas;
+                    pageContent = XamlReader.Parse(XamlContent) as Canvas;
 					viewManager.DocumentManager.FontsManager.SetFontSource(pageContent);
 				}
 				return pageContent;

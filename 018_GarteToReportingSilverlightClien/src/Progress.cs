@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using GarteTo.ReportingServices.Viewer.WPF;
 
 namespace GarteTo.Reporting.Silverlight.Client
 {

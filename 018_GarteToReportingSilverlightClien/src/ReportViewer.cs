@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Net.Browser;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Windows;
@@ -612,6 +611,12 @@ namespace GarteTo.Reporting.Silverlight.Client
         }
 
         public ExcelOpenXMLExportOptions ExcelOpenXMLExportOptions
+        {
+            get;
+            set;
+        }
+
+        public ExcelOpenXMLExportOtions ExcelOpenXMLExportOtion
         {
             get;
             set;
@@ -2184,7 +2189,7 @@ namespace GarteTo.Reporting.Silverlight.Client
                 var tooltip = ToolTipService.GetToolTip(control) as ToolTip;
                 if(tooltip != null)
                 {
-                    ViewManager.LocalizationManager.SetBinding(tooltip, ToolTip.ContentProperty, localizeManagerProperty);
+                    ViewManager.LocalizationManager.SetBinding(tooltip, ContentControl.ContentProperty, localizeManagerProperty);
                 }
             }
         }
@@ -2256,7 +2261,7 @@ namespace GarteTo.Reporting.Silverlight.Client
         {
             // Silent printing also needs elevated permissions, so in a sandboxed, partial-trust
             // app it stays disabled even with a document loaded.
-            return IsBrowseMode() && Application.Current.HasElevatedPermissions;
+            return IsBrowseMode() && !System.Windows.Interop.BrowserInteropHelper.IsBrowserHosted;
         }
 
         private bool CanPageZoom100()

@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
+using GarteTo.Reporting.Silverlight.Client.Utils;
 
 namespace GarteTo.Reporting.Silverlight.Client
 {
@@ -77,7 +78,8 @@ namespace GarteTo.Reporting.Silverlight.Client
                     args.Handled = true;
                     break;
 
-                case Key.Ctrl:
+                case Key.LeftCtrl:
+                case Key.RightCtrl:
                     ctrlPressed = true;
                     break;
                 // Ctrl with Add/Subtract zooms; these keys are not marked handled.
@@ -102,7 +104,8 @@ namespace GarteTo.Reporting.Silverlight.Client
         {
             switch (args.Key)
             {
-                case Key.Ctrl:
+                case Key.LeftCtrl:
+                case Key.RightCtrl:
                     ctrlPressed = false;
                     break;
             }
@@ -127,7 +130,7 @@ namespace GarteTo.Reporting.Silverlight.Client
             // Null gives coordinates relative to the Silverlight host, which
             // FindElementsInHostCoordinates expects.
             Point pos = args.GetPosition(null);
-            foreach (UIElement element in VisualTreeHelper.FindElementsInHostCoordinates(pos, Application.Current.RootVisual))
+            foreach (UIElement element in VisualTreeHelperUtils.FindElementsInHostCoordinates(pos, Application.Current.MainWindow))
             {
                 RaiseElementClick(element as FrameworkElement, out handled);
                 if (handled)
@@ -200,7 +203,7 @@ namespace GarteTo.Reporting.Silverlight.Client
             var pos = args.GetPosition(null);
             var underHyperlink = false;
 
-            foreach (UIElement element in VisualTreeHelper.FindElementsInHostCoordinates(pos, Application.Current.RootVisual))
+            foreach (UIElement element in VisualTreeHelperUtils.FindElementsInHostCoordinates(pos, Application.Current.MainWindow))
             {
                 FrameworkElement fElement = element as FrameworkElement;
                 var address = fElement != null ? fElement.Tag as string : null;

@@ -143,7 +143,7 @@ namespace GarteTo.Reporting.Silverlight.Client
         /// </summary>
         /// <param name="viewModel">New view model.</param>
         /// <param name="useAnimation">Animation flag.</param>
-        public void SetViewModel(ViewModel viewModel, bool useAnimation)
+        public void SetViewModel(ViewModel viewModel, bool useAnimation = false)
         {
             if (viewModel == null)
                 throw new ArgumentNullException();

@@ -1,6 +1,10 @@
 // Stand-in for the Silverlight SDK's System.Windows.Controls.ChildWindow (System.Windows.Controls.dll): a
 // dialog over the application; over WPF it is the content of a window of its own, owned by the main window.
 using System;
+using System.Windows.Markup;
+
+// The SDK's XAML namespace, as the real assembly declares it.
+[assembly: XmlnsDefinition("http://schemas.microsoft.com/winfx/2006/xaml/presentation/sdk", "System.Windows.Controls")]
 
 namespace System.Windows.Controls
 {
@@ -19,6 +23,19 @@ namespace System.Windows.Controls
 		{
 			get { return GetValue(TitleProperty); }
 			set { SetValue(TitleProperty, value); }
+		}
+
+		private bool? _dialogResult;
+
+		/// <summary>Whether the dialog was accepted; setting it closes the dialog.</summary>
+		public bool? DialogResult
+		{
+			get { return _dialogResult; }
+			set
+			{
+				_dialogResult = value;
+				Close();
+			}
 		}
 
 		/// <summary>Whether the dialog shows a close button.</summary>

@@ -1,5 +1,6 @@
 // Stand-in for Silverlight's System.Windows.Printing.PrintDocument (System.Windows.dll), over WPF's print
-// dialog: Print asks for a printer and prints each page visual that a PrintPage handler gives as one job.
+// dialog: Print asks for a printer (or takes the default one) and prints each page visual that a PrintPage handler
+// gives as one job.
 using System;
 using System.Printing;
 using System.Windows.Controls;
@@ -27,8 +28,17 @@ namespace System.Windows.Printing
 		/// </summary>
 		public void Print(string documentName)
 		{
+			Print(documentName, null, false);
+		}
+
+		/// <summary>
+		/// Prints the pages as Print(string) does; with useFirstPrinterWithoutPrompt on the default printer, without
+		/// the dialog. The fallback settings only tune Silverlight's bitmap printing, which WPF does not use.
+		/// </summary>
+		public void Print(string documentName, PrinterFallbackSettings printerFallbackSettings, bool useFirstPrinterWithoutPrompt)
+		{
 			PrintDialog dialog = new PrintDialog();
-			if (dialog.ShowDialog() != true)
+			if (!useFirstPrinterWithoutPrompt && dialog.ShowDialog() != true)
 			{
 				return;
 			}
@@ -101,6 +111,13 @@ namespace System.Windows.Printing
 
 		/// <summary>Whether another page follows.</summary>
 		public bool HasMorePages { get; set; }
+	}
+
+	/// <summary>
+	/// How Silverlight prints where the printer takes no vector output.
+	/// </summary>
+	public class PrinterFallbackSettings
+	{
 	}
 
 	/// <summary>

@@ -1,18 +1,23 @@
+// The Silverlight viewer (018) compiles these contracts too: all but SearchResult, which its own SearchResult.cs holds.
+#if SILVERLIGHT
+namespace GarteTo.Reporting.Silverlight.Client.ReportService {
+#else
 namespace GarteTo.Reporting.WinRT.Client.ServiceReference {
+#endif
     using System.Runtime.Serialization;
     using System;
     
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="ExceptionDetailBase", Namespace="http://schemas.datacontract.org/2004/07/GarteTo.Reporting.Silverlight.Server")]
-    [System.Runtime.Serialization.KnownTypeAttribute(typeof(GarteTo.Reporting.WinRT.Client.ServiceReference.NoCachedDocumentExceptionDetail))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(NoCachedDocumentExceptionDetail))]
     public partial class ExceptionDetailBase {
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string Details { get; set; }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public GarteTo.Reporting.WinRT.Client.ServiceReference.ExceptionDetailBase InnerException { get; set; }
+        public ExceptionDetailBase InnerException { get; set; }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string Message { get; set; }
@@ -20,7 +25,7 @@ namespace GarteTo.Reporting.WinRT.Client.ServiceReference {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="NoCachedDocumentExceptionDetail", Namespace="http://schemas.datacontract.org/2004/07/GarteTo.Reporting.Silverlight.Server")]
-    public partial class NoCachedDocumentExceptionDetail : GarteTo.Reporting.WinRT.Client.ServiceReference.ExceptionDetailBase {
+    public partial class NoCachedDocumentExceptionDetail : ExceptionDetailBase {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -28,13 +33,13 @@ namespace GarteTo.Reporting.WinRT.Client.ServiceReference {
     public partial class ExportResult {
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public GarteTo.Reporting.WinRT.Client.ServiceReference.ExceptionDetailBase ExceptionDetails { get; set; }
+        public ExceptionDetailBase ExceptionDetails { get; set; }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public byte[] ExportBytes { get; set; }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public GarteTo.Reporting.WinRT.Client.ServiceReference.ExportStatus ExportStatus { get; set; }
+        public ExportStatus ExportStatus { get; set; }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string FileExtension { get; set; }
@@ -48,10 +53,10 @@ namespace GarteTo.Reporting.WinRT.Client.ServiceReference {
     public partial class DocumentInfo {
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.Collections.ObjectModel.ObservableCollection<GarteTo.Reporting.WinRT.Client.ServiceReference.SizeF> PagesSizes { get; set; }
+        public System.Collections.ObjectModel.ObservableCollection<SizeF> PagesSizes { get; set; }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public GarteTo.Reporting.WinRT.Client.ServiceReference.ThumbnailSize ThumbnailSize { get; set; }
+        public ThumbnailSize ThumbnailSize { get; set; }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string Title { get; set; }
@@ -113,6 +118,7 @@ namespace GarteTo.Reporting.WinRT.Client.ServiceReference {
         public byte[] ThumbnailImage { get; set; }
     }
     
+#if !SILVERLIGHT
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="SearchResult", Namespace="http://schemas.datacontract.org/2004/07/GarteTo.Reporting.Silverlight.Server")]
     public partial class SearchResult {
@@ -141,19 +147,20 @@ namespace GarteTo.Reporting.WinRT.Client.ServiceReference {
         [System.Runtime.Serialization.DataMemberAttribute()]
         public double Y { get; set; }
     }
+#endif
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="FindOptions", Namespace="http://schemas.datacontract.org/2004/07/GarteTo.Reporting.Silverlight.Server")]
     public partial class FindOptions {
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public GarteTo.Reporting.WinRT.Client.ServiceReference.SearchDirection Direction { get; set; }
+        public SearchDirection Direction { get; set; }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string FindText { get; set; }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public GarteTo.Reporting.WinRT.Client.ServiceReference.SearchResult StartLocation { get; set; }
+        public SearchResult StartLocation { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -175,7 +182,7 @@ namespace GarteTo.Reporting.WinRT.Client.ServiceReference {
         public bool AllParametersValidatedSuccessfully { get; set; }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.Collections.ObjectModel.ObservableCollection<GarteTo.Reporting.WinRT.Client.ServiceReference.ParameterInfo> Parameters { get; set; }
+        public System.Collections.ObjectModel.ObservableCollection<ParameterInfo> Parameters { get; set; }
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -198,13 +205,13 @@ namespace GarteTo.Reporting.WinRT.Client.ServiceReference {
         public bool ShowOnPanel { get; set; }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public GarteTo.Reporting.WinRT.Client.ServiceReference.ParameterType Type { get; set; }
+        public ParameterType Type { get; set; }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string ValidationErrorMessage { get; set; }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.Collections.ObjectModel.ObservableCollection<GarteTo.Reporting.WinRT.Client.ServiceReference.ParameterValue> Values { get; set; }
+        public System.Collections.ObjectModel.ObservableCollection<ParameterValue> Values { get; set; }
     }
     
     /// <summary>

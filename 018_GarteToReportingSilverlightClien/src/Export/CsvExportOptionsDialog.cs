@@ -188,7 +188,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Export
             base.OnClosed( e );
             // Closing re-enables the root visual on both OK and Cancel, since the dialog's opener
             // disables the page while it is shown.
-            Application.Current.RootVisual.SetValue( Control.IsEnabledProperty, true );
+            Application.Current.MainWindow.SetValue( Control.IsEnabledProperty, true );
         }
         #endregion
     }

@@ -227,7 +227,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Export
         protected override void OnClosed( EventArgs e )
         {
             base.OnClosed( e );
-            Application.Current.RootVisual.SetValue( Control.IsEnabledProperty, true );
+            Application.Current.MainWindow.SetValue( Control.IsEnabledProperty, true );
         }
         #endregion
     }

@@ -254,7 +254,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Export
             base.OnClosed(e);
             // The root visual is enabled again on every close, whether by OK, Cancel or the
             // window's own close button.
-            Application.Current.RootVisual.SetValue(Control.IsEnabledProperty, true);
+            Application.Current.MainWindow.SetValue(Control.IsEnabledProperty, true);
         }
     }
 }

@@ -6,7 +6,6 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Data;
 using System.Windows.Media;
-using GarteTo.Reporting.Services;
 
 namespace GarteTo.Reporting.Silverlight.Client.Export
 {
@@ -292,7 +291,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Export
             keepOriginal.IsChecked = reportViewer.PdfExportOption.KeepOriginalImageResolutionAndQuality;
             // First throws if the stored ImageResolution is not one of the seven values added in
             // the constructor, so any value saved in PdfExportOption must come from that list.
-            customResolutionCBox.SelectedValue = customResolutionCBox.Items.Select(u => (ImageResolutionValue)u).First(u => u.ResolutionValue == reportViewer.PdfExportOption.ImageResolution);
+            customResolutionCBox.SelectedValue = customResolutionCBox.Items.Cast<object>().Select(u => (ImageResolutionValue)u).First(u => u.ResolutionValue == reportViewer.PdfExportOption.ImageResolution);
             imageQualityNUpDown.Value = reportViewer.PdfExportOption.ImageQuality;
             compress.IsChecked = reportViewer.PdfExportOption.Compress;
             embedFonts.IsChecked = reportViewer.PdfExportOption.EmbedFonts;
@@ -529,7 +528,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Export
         protected override void OnClosed(EventArgs e)
         {
             base.OnClosed(e);
-            ((DependencyObject)Application.Current.RootVisual).SetValue(IsEnabledProperty, true);
+            ((DependencyObject)Application.Current.MainWindow).SetValue(IsEnabledProperty, true);
         }
                 
         private bool isLoaded;

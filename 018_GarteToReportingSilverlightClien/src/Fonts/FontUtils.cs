@@ -54,11 +54,11 @@ namespace GarteTo.Reporting.Silverlight.Client.Fonts
 			// Only TextBlock and TextBox receive the font. Other elements are only walked through.
 			if (control is TextBlock)
 			{
-				((TextBlock)control).FontSource = fontSource;
+				((TextBlock)control).FontFamily = fontSource.GetFontFamily(((TextBlock)control).FontFamily);
 			}
 			else if (control is TextBox)
 			{
-				((TextBox)control).FontSource = fontSource;
+				((TextBox)control).FontFamily = fontSource.GetFontFamily(((TextBox)control).FontFamily);
 			}
 		}
 	}

@@ -175,7 +175,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
         {
           // Silent printing with fallback settings needs elevated permissions, so both conditions
           // are required.
-          if (this.SilentMode && Application.Current.HasElevatedPermissions)
+          if (this.SilentMode && !System.Windows.Interop.BrowserInteropHelper.IsBrowserHosted)
           {
             this.printDocument.Print("Report: Silverlight Viewer", new PrinterFallbackSettings(), true);
           }
@@ -301,7 +301,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
 
             for (int i = 0; i < pagesToLoad.Length; i++)
             {                
-                this.items[i] = XamlReader.Load(documentManager.PrintDocument.Pages[i].XamlContent) as Panel;
+                this.items[i] = XamlReader.Parse(documentManager.PrintDocument.Pages[i].XamlContent) as Panel;
             }
 
             this._notLoadedImages.Clear();
@@ -348,7 +348,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
 
             this.printingDialog.ConfirmPrint();
             
-            if (this.SilentMode && Application.Current.HasElevatedPermissions)
+            if (this.SilentMode && !System.Windows.Interop.BrowserInteropHelper.IsBrowserHosted)
             {
                 this.PrintReport();
             }
@@ -373,7 +373,9 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
                     // seekable stream.
                     MemoryStream ms = new MemoryStream();    
                     newStream.CopyTo(ms);
-                    bmp.SetSource(ms);
+                    bmp.BeginInit();
+                    bmp.StreamSource = ms;
+                    bmp.EndInit();
                 }
                 _notLoadedImages.Remove(bmp);
                 lock (_notLoadedImages)
@@ -490,7 +492,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
             {
                 return false;
             }
-            else if (this.AutoRotate == AutoRotateMode.AlwaysPrint)
+            else if (this.AutoRotate == AutoRotateMode.NoRotate)
             {
                 return true;
             }

@@ -495,7 +495,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
             base.OnClosed(e);
             // Runs after the base close logic and re-enables the application's root visual however
             // the dialog was closed, whether by EndPrint or anything else calling Close.
-            Application.Current.RootVisual.SetValue(Control.IsEnabledProperty, true);
+            Application.Current.MainWindow.SetValue(Control.IsEnabledProperty, true);
         }
 
         private void OKButton_Click(object sender, RoutedEventArgs e)

@@ -1,3 +1,5 @@
+// The Silverlight viewer (018) compiles the PDF options of this file, over its own ExportOptions.
+#if !SILVERLIGHT
 using System;
 using System.Linq;
 using GarteTo.Reporting.Export;
@@ -15,9 +17,15 @@ using GarteTo.Reporting.WPF.Export;
 using ExcelExportFilter = GarteTo.Reporting.Export.Excel.ExcelExportFilter;
 using OpenXMLExportFilter = GarteTo.Reporting.Export.OpenXML.ExcelExportFilter;
 using ExportMode = GarteTo.Reporting.Export.Excel.ExportMode;
+#endif
 
+#if SILVERLIGHT
+namespace GarteTo.Reporting.Silverlight.Client.Export
+#else
 namespace GarteTo.Reporting.WPF.Export
+#endif
 {
+#if !SILVERLIGHT
     /// <summary>
     /// Base for the format specific options; the filter factory picks the exporter from the
     /// concrete subclass.
@@ -274,6 +282,7 @@ namespace GarteTo.Reporting.WPF.Export
             return String.Empty;
         }
     }
+#endif
 
     /// <summary>
     /// Contains export options for reports into pdf format.
@@ -382,7 +391,7 @@ namespace GarteTo.Reporting.WPF.Export
             ImageQuality = 75;
             // With SecurityLevel None the Allow flags and passwords below have no effect, as their
             // own comments say.
-            SecurityLevel = GarteTo.Reporting.WPF.Export.SecurityLevel.None;
+            SecurityLevel = SecurityLevel.None;
             AllowPrinting = false;
             AllowCommenting = false;
             AllowCopyingContent = false;

@@ -5,11 +5,21 @@ using System.Linq.Expressions;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
+#if SILVERLIGHT
+using GarteTo.Reporting.Silverlight.Client.Utils;
+using Controls = GarteTo.Reporting.Silverlight.Client;
+#else
 using GarteTo.Reporting.WPF.Utils;
+#endif
 
 #endregion
 
+// The Silverlight viewer (018) compiles this control too, in its export namespace.
+#if SILVERLIGHT
+namespace GarteTo.Reporting.Silverlight.Client.Export
+#else
 namespace GarteTo.Reporting.WPF.Export
+#endif
 {
 	///<summary>
 	///	<para>PagesRangeControl</para>
@@ -140,6 +150,16 @@ namespace GarteTo.Reporting.WPF.Export
         /// </summary>
         public bool IsValid { get; private set; }
 
+#if SILVERLIGHT
+        /// <summary>
+        /// The range's text box, which the Silverlight dialogs colour while the range is invalid.
+        /// </summary>
+        internal TextBox pageRange
+        {
+            get { return _pageRangeTextBox; }
+        }
+
+#endif
         public void SetErrorMark()
         {
             _pageRangeTextBox.Foreground = ErrorForeground;

@@ -2,7 +2,12 @@ using System;
 using System.Linq.Expressions;
 using System.Reflection;
 
+// The Silverlight viewer (018) compiles these too, for the pages range control.
+#if SILVERLIGHT
+namespace GarteTo.Reporting.Silverlight.Client.Utils
+#else
 namespace GarteTo.Reporting.WPF.Utils
+#endif
 {
     internal static class ExpressionOfTExtensions
     {

@@ -7,7 +7,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Media;
 
-namespace GarteTo.Reporting.Silverlight.MsReporting.Client.Fonts
+namespace GarteTo.Reporting.Silverlight.Client.Fonts
 {
     /// <summary>
     /// Single shared instance that loads non-built-in fonts on demand through a supplied async

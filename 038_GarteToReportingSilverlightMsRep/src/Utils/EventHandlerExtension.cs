@@ -1,6 +1,6 @@
 using System;
 
-namespace GarteTo.Reporting.Silverlight.MsReporting.Client.Utils
+namespace GarteTo.Reporting.Silverlight.Client.Utils
 {
     internal static class EventHandlerExtension
     {
