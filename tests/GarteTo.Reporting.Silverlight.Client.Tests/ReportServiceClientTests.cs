@@ -128,6 +128,9 @@ namespace GarteTo.Reporting.Silverlight.Client.Tests
 		public void ReportIsListedRenderedWithItsParameterPagedSearchedAndExported()
 		{
 			Assert.Equal(new[] { "orders" }, Call<GetReportsListCompletedEventArgs>(h => _client.GetReportsListCompleted += h, () => _client.GetReportsListAsync()).Result);
+			// Each document manager asks for the service's text encodings, the CSV export's list.
+			Assert.Contains(Call<GetEncodingsCompletedEventArgs>(h => _client.GetEncodingsCompleted += h, () => _client.GetEncodingsAsync()).Result,
+				encoding => encoding.CodePage == 65001 && encoding.Name == "utf-8");
 			string id = Render("Sales");
 
 			GetDocumentInfoCompletedEventArgs info = Call<GetDocumentInfoCompletedEventArgs>(h => _client.GetDocumentInfoCompleted += h, () => _client.GetDocumentInfoAsync(id));
