@@ -55,8 +55,7 @@ namespace GarteTo.Reporting.Export.Excel.Adapters
                     border = new Border();
                 }
 
-            // A control with no font of its own nor of its style is painted in Arial 10.
-            CellStyle style = new CellStyle(textControl.Font ?? new FontDescriptor("Arial", 10), textControl.TextAlign, border,
+            CellStyle style = new CellStyle(textControl.Font, textControl.TextAlign, border,
                 textControl.Angle,back, fore, textControl.Margins);
             // GetText is supplied by each subclass, so every text kind shares the styling, number
             // and link logic below.
