@@ -9,19 +9,8 @@ namespace GarteTo.Reporting.Data
 	[AttributeUsage(AttributeTargets.Class)]
 	public class AccessibilityManagerAttribute : Attribute
 	{
-		private Type managerType;
-
 		public AccessibilityManagerAttribute(Type managerType)
 		{
-			this.managerType = managerType;
-		}
-
-		/// <summary>
-		/// Creates the manager named by the attribute.
-		/// </summary>
-		public IAccessibilityManager CreateManager()
-		{
-			return (IAccessibilityManager)Activator.CreateInstance(managerType);
 		}
 	}
 }
