@@ -127,7 +127,15 @@ namespace Reporting.Example
 				connection.Open();
 				DbCommand command = connection.CreateCommand();
 				command.CommandText = "DROP TABLE IF EXISTS example_items; CREATE TABLE example_items (name VARCHAR(40), qty INT); " +
-					"INSERT INTO example_items VALUES ('Bolt', 5), ('Nut', 7)";
+					"INSERT INTO example_items VALUES (?p0, ?p1), (?p2, ?p3)";
+				object[] items = { "Bolt", 5, "Nut", 7 };
+				for (int i = 0; i < items.Length; i++)
+				{
+					DbParameter parameter = command.CreateParameter();
+					parameter.ParameterName = "p" + i;
+					parameter.Value = items[i];
+					command.Parameters.Add(parameter);
+				}
 				command.ExecuteNonQuery();
 			}
 			source.SqlText = "SELECT name, qty FROM example_items WHERE qty > ?minQty ORDER BY name";

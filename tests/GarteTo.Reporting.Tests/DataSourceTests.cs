@@ -32,7 +32,15 @@ namespace GarteTo.Reporting.Tests
 				connection.Open();
 				DbCommand command = connection.CreateCommand();
 				command.CommandText = "DROP TABLE IF EXISTS report_items; CREATE TABLE report_items (name VARCHAR(40), qty INT); " +
-					"INSERT INTO report_items VALUES ('Bolt', 5), ('Nut', 7)";
+					"INSERT INTO report_items VALUES (?p0, ?p1), (?p2, ?p3)";
+				object[] items = { "Bolt", 5, "Nut", 7 };
+				for (int i = 0; i < items.Length; i++)
+				{
+					DbParameter parameter = command.CreateParameter();
+					parameter.ParameterName = "p" + i;
+					parameter.Value = items[i];
+					command.Parameters.Add(parameter);
+				}
 				command.ExecuteNonQuery();
 			}
 		}
