@@ -56,18 +56,7 @@ namespace GarteTo.Framework.Model.Viewing
 		/// </summary>
 		protected override Vector ReCalculateOrigin(Vector value)
 		{
-			Vector client = this.Manager.ClientSize;
-			Vector size = this.VisibleAreaSizeToScreen;
-			return new Vector(ClampOrigin(value.X, client.X, size.X), ClampOrigin(value.Y, client.Y, size.Y));
-		}
-
-		private double ClampOrigin(double value, double client, double size)
-		{
-			if(client - 2 * this.minMargin >= size)
-			{
-				return (client - size) / 2;
-			}
-			return Math.Min(this.minMargin, Math.Max(client - this.minMargin - size, value));
+			return SinglePageView.ClampOrigin(value, this.Manager.ClientSize, this.VisibleAreaSizeToScreen, this.minMargin);
 		}
 
 		/// <summary>
@@ -102,26 +91,7 @@ namespace GarteTo.Framework.Model.Viewing
 		/// </summary>
 		public override void EnsureVisible(IElement element)
 		{
-			VectorRectangle bounds = this.GetElementBounds(element);
-			Vector client = this.Manager.ClientSize;
-			Vector shift = Vector.Empty;
-			if(bounds.Right > client.X)
-			{
-				shift.X = client.X - bounds.Right;
-			}
-			if(bounds.Left + shift.X < 0)
-			{
-				shift.X = -bounds.Left;
-			}
-			if(bounds.Bottom > client.Y)
-			{
-				shift.Y = client.Y - bounds.Bottom;
-			}
-			if(bounds.Top + shift.Y < 0)
-			{
-				shift.Y = -bounds.Top;
-			}
-			this.Origin = this.Origin + shift;
+			this.Origin = this.Origin + SinglePageView.GetVisibleShift(this.GetElementBounds(element), this.Manager.ClientSize);
 		}
 
 		/// <summary>

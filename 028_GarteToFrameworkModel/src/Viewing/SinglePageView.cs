@@ -89,18 +89,25 @@ namespace GarteTo.Framework.Model.Viewing
 		/// </summary>
 		protected override Vector ReCalculateOrigin(Vector value)
 		{
-			Vector client = this.Manager.ClientSize;
-			Vector size = this.VisibleAreaSizeToScreen;
-			return new Vector(ClampOrigin(value.X, client.X, size.X), ClampOrigin(value.Y, client.Y, size.Y));
+			return ClampOrigin(value, this.Manager.ClientSize, this.VisibleAreaSizeToScreen, this.minMargin);
 		}
 
-		private double ClampOrigin(double value, double client, double size)
+		/// <summary>
+		/// The origin of an area of the size in a client area of the size, as ReCalculateOrigin
+		/// gives it; <see cref="ElementView"/> places its element the same way.
+		/// </summary>
+		internal static Vector ClampOrigin(Vector value, Vector client, Vector size, double minMargin)
 		{
-			if(client - 2 * this.minMargin >= size)
+			return new Vector(ClampOrigin(value.X, client.X, size.X, minMargin), ClampOrigin(value.Y, client.Y, size.Y, minMargin));
+		}
+
+		private static double ClampOrigin(double value, double client, double size, double minMargin)
+		{
+			if(client - 2 * minMargin >= size)
 			{
 				return (client - size) / 2;
 			}
-			return Math.Min(this.minMargin, Math.Max(client - this.minMargin - size, value));
+			return Math.Min(minMargin, Math.Max(client - minMargin - size, value));
 		}
 
 		public override Vector ToView(IElement element, Vector point)
@@ -140,8 +147,15 @@ namespace GarteTo.Framework.Model.Viewing
 		/// </summary>
 		public override void EnsureVisible(IElement element)
 		{
-			VectorRectangle bounds = this.GetElementBounds(element);
-			Vector client = this.Manager.ClientSize;
+			this.Origin = this.Origin + GetVisibleShift(this.GetElementBounds(element), this.Manager.ClientSize);
+		}
+
+		/// <summary>
+		/// The least move of the origin that brings the bounds into the client area, the top-left
+		/// corner winning; <see cref="ElementView"/> uses it too.
+		/// </summary>
+		internal static Vector GetVisibleShift(VectorRectangle bounds, Vector client)
+		{
 			Vector shift = Vector.Empty;
 			if(bounds.Right > client.X)
 			{
@@ -159,7 +173,7 @@ namespace GarteTo.Framework.Model.Viewing
 			{
 				shift.Y = -bounds.Top;
 			}
-			this.Origin = this.Origin + shift;
+			return shift;
 		}
 
 		/// <summary>
