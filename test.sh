@@ -15,7 +15,16 @@ for project in tests/*/*.csproj; do
 	name=$(basename "$project" .csproj)
 	dll="$(dirname "$project")/bin/Release/net48/$name.dll"
 	[ -f "$dll" ] || continue
-	xvfb-run -a mono "$runner" "$dll" -noshadow -nologo -xml "$results/$name.xml" || status=1
+	# Mono 6.8 at times hangs or crashes while it unloads a test domain that ran timers (after the
+	# tests have finished); a runner that ends by a signal or is stopped after ten minutes runs again once.
+	for attempt in 1 2; do
+		rm -f "$results/$name.xml"
+		xvfb-run -a timeout -k 10 600 mono "$runner" "$dll" -noshadow -nologo -xml "$results/$name.xml"
+		rc=$?
+		[ $rc -le 1 ] && break
+		echo "$name: the runner ended with $rc"
+	done
+	[ $rc -eq 0 ] || status=1
 	[ -f "$results/$name.xml" ] || { echo "$name: the runner wrote no results"; status=1; echo '<assemblies><assembly passed="0" failed="1"/></assemblies>' > "$results/$name.xml"; }
 done
 

@@ -315,9 +315,8 @@ namespace GarteTo.Reporting.Xaml.Export
                 graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
                 graphics.ScaleTransform((float)scale, (float)scale);
 
-                // Paints the control with its own bounds, so what is drawn depends on how Paint
-                // places itself within them.
-                control.Paint(new PaintArguments(graphics, control.Bounds));
+                // The control paints at its place on the page; the offset brings it to the bitmap's origin.
+                control.Paint(new PaintArguments(graphics, control.Bounds) { Offset = -control.VisualBounds.Location });
 
             }
             finally

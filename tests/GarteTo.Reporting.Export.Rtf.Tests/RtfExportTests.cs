@@ -2,10 +2,12 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
+using GarteTo.Reporting.Components;
 using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.Export.Rtf;
 using GarteTo.Reporting.Export.Tests;
 using Xunit;
+using ZXing;
 
 namespace GarteTo.Reporting.Export.Rtf.Tests
 {
@@ -74,6 +76,37 @@ namespace GarteTo.Reporting.Export.Rtf.Tests
 			Assert.Equal("200", pict.Groups[1].Value);
 			Assert.Equal("100", pict.Groups[2].Value);
 			Assert.StartsWith("ffd8", pict.Groups[3].Value);
+		}
+
+		[Fact]
+		public void BarCodeAwayFromThePageCornerIsAPictureThatDecodes()
+		{
+			Document template = new Document();
+			template.Name = "code";
+			Page page = new Page();
+			page.Name = "page1";
+			template.Pages.Add(page);
+			BarCode code = new BarCode();
+			code.Name = "code";
+			code.Location = new GarteTo.Framework.Drawing.Vector(400, 900);
+			code.Size = new GarteTo.Framework.Drawing.Vector(700, 700);
+			code.CodeType = GarteTo.Framework.Drawing.BarCodeType.QRCode;
+			code.Code = "GT-RTF";
+			page.Controls.Add(code);
+			InlineReportSlot slot = new InlineReportSlot();
+			slot.ReportName = "code";
+			ReportManager.CreateUnlicensedReportManager().Reports.Add(slot);
+			slot.SaveReport(template);
+
+			// A bar code has no adapter of its own: it is drawn on a bitmap of its size, at 300 dpi.
+			Match pict = Regex.Match(Export(slot.RenderDocument(), ""), @"\\pict\\jpegblip (?:\\[a-z]+\d+)*(ffd8[0-9a-f]+)\}");
+			Assert.True(pict.Success);
+			byte[] jpeg = Enumerable.Range(0, pict.Groups[1].Value.Length / 2).Select(i => System.Convert.ToByte(pict.Groups[1].Value.Substring(2 * i, 2), 16)).ToArray();
+			using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(new MemoryStream(jpeg)))
+			{
+				Result result = new BarcodeReader().Decode(bitmap);
+				Assert.Equal("GT-RTF", result == null ? null : result.Text);
+			}
 		}
 
 		[Fact]

@@ -321,6 +321,30 @@ namespace GarteTo.Reporting.Xaml.Export.Tests
 		}
 
 		[Fact]
+		public void ControlDrawnAsAnImageIsPaintedInsideTheBitmap()
+		{
+			Page page = new Page();
+			BarCode code = new BarCode();
+			code.Location = new Vector(400, 900);
+			code.Size = new Vector(600, 600);
+			code.CodeType = BarCodeType.QRCode;
+			code.Code = "GT";
+			page.Controls.Add(code);
+
+			// The image the viewers' servers hand out for a bar code, at 96 dpi: 600 units are 192 pixels.
+			using (Bitmap bitmap = new Bitmap(new MemoryStream(new XamlExportFilter().GetImage(code, 96))))
+			{
+				Assert.Equal(192, bitmap.Width);
+				int dark = 0;
+				for (int x = 0; x < bitmap.Width; x++)
+					for (int y = 0; y < bitmap.Height; y++)
+						if (bitmap.GetPixel(x, y).A > 128 && bitmap.GetPixel(x, y).R < 128)
+							dark++;
+				Assert.True(dark > bitmap.Width * bitmap.Height / 5, dark.ToString());
+			}
+		}
+
+		[Fact]
 		public void UnlicensedPagesCarryTheNoticeAboveTheControls()
 		{
 			Document document = Render(1, null);

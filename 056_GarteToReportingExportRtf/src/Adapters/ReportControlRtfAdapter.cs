@@ -129,7 +129,8 @@ namespace GarteTo.Reporting.Export.Rtf.Adapters
                     gr.FillRectangle(Brushes.White, 0, 0, ((RectangleF) control.Bounds).Width + 1,
                         ((RectangleF) control.Bounds).Height + 1);
 
-                    control.Paint(new PaintArguments(gr, control.Bounds));
+                    // The control paints at its place on the page; the offset brings it to the bitmap's origin.
+                    control.Paint(new PaintArguments(gr, control.Bounds) { Offset = -control.VisualBounds.Location });
 
                     image.Image = imageBitmap;
                     image.Location = new GarteTo.Framework.Drawing.Vector(

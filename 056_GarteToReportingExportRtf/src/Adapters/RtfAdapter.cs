@@ -139,11 +139,9 @@ namespace GarteTo.Reporting.Export.Rtf.Adapters
 
                 if (image != null)
                 {
-                    // Scales by the ratio of source to target dpi, so DrawImage draws the source
-                    // at its pixel size rather than its physical size.
-                    G.ScaleTransform(image.HorizontalResolution/bmp.HorizontalResolution,
-                        image.VerticalResolution/bmp.VerticalResolution);
-                    G.DrawImage(image, Point.Empty);
+                    // The source is drawn at its pixel size rather than its physical size
+                    // (libgdiplus would not scale by the ratio of source to target dpi).
+                    G.DrawImage(image, new Rectangle(0, 0, bmp.Width, bmp.Height));
                 }
             }
             return bmp;

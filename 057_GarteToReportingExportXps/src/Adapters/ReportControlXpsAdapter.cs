@@ -55,7 +55,8 @@ namespace GarteTo.Reporting.Export.Xps.Adapters
 					// A white background is filled first, so transparent areas come out white
 					// rather than transparent.
 					graphics.FillRectangle(backgroundBrush, 0, 0, rect.Width, rect.Height);
-					control.Paint(new PaintArguments(graphics, control.Bounds));
+					// The control paints at its place on the page; the offset brings it to the bitmap's origin.
+					control.Paint(new PaintArguments(graphics, control.Bounds) { Offset = -control.VisualBounds.Location });
 				}
 				if (!DocumentOptions.KeepOriginalImageResolution)
 				{
