@@ -31,16 +31,7 @@ namespace GarteTo.Reporting.DOM.Design
 		}
 
 		/// <summary>
-		/// Gets the property this one shows.
-		/// </summary>
-		protected PropertyDescriptor UnderlaingProperty
-		{
-			get { return underlaingProperty; }
-		}
-
-		/// <summary>
-		/// Gets the description of the shown property, in the language the properties tab
-		/// chose for it.
+		/// Gets the description of the shown property.
 		/// </summary>
 		public override string Description
 		{
