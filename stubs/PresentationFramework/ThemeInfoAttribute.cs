@@ -1,5 +1,5 @@
 // Stand-in for WPF's System.Windows.ThemeInfoAttribute and ResourceDictionaryLocation
-// (PresentationFramework), which Mono does not ship. The WPF report viewer (026) carries the
+// (PresentationFramework), which Mono does not ship. The WPF viewers (010, 026) carry the
 // attribute; Mono reads every attribute of an assembly whose internals a test uses.
 namespace System.Windows
 {
