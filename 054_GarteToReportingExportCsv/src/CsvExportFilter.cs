@@ -24,6 +24,7 @@ namespace GarteTo.Reporting.Export.Csv
         private string separator = ",";
         private bool isAlign = true;
         private float accuracy = 10f;
+        private Encoding encoding = Encoding.UTF8;
 
         /// <summary>
         /// Registers the factory and the built-in adapters once per process.
@@ -78,6 +79,16 @@ namespace GarteTo.Reporting.Export.Csv
             set { accuracy = value; }
         }
 
+        /// <summary>
+        /// Gets or sets the encoding of the text written.
+        /// </summary>
+        [Browsable(false)]
+        public Encoding Encoding
+        {
+            get { return encoding; }
+            set { encoding = value; }
+        }
+
         public override ExportFilterFactory GetFactory()
         {
             return CsvExportFilterFactory.Factory;
@@ -108,7 +119,7 @@ namespace GarteTo.Reporting.Export.Csv
 
         protected override void ExportDocument(Document document, Stream stream)
         {
-            StreamWriter writer = new StreamWriter(stream, Encoding.UTF8);
+            StreamWriter writer = new StreamWriter(stream, encoding);
             foreach (Page page in SelectPages(document.Pages))
                 WritePage(writer, page);
             writer.Flush();

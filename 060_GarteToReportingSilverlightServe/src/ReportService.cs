@@ -50,6 +50,20 @@ namespace GarteTo.Reporting.Silverlight.Server
 		/// </summary>
 		private static readonly string[] ExportFormats = { "pdf", "excel", "xlsx", "rtf", "xps", "csv", "html" };
 
+		/// <summary>
+		/// The keys of the clients' option dictionaries (their ExportOptionsConstants) and the
+		/// REST exports' keys of the same options.
+		/// </summary>
+		private static readonly string[,] ExportOptionKeys =
+		{
+			{ "KeepOriginalImageResolutionAndQuality", "ko" }, { "ImageResolution", "cr" }, { "ImageQuality", "iq" },
+			{ "Compress", "co" }, { "EmbedFonts", "ef" }, { "SecurityLevel", "nlh" }, { "PermissionPrint", "apri" },
+			{ "PermissionRemark", "acom" }, { "PermissionChange", "acha" }, { "PermissionCopyContent", "acop" },
+			{ "Password", "dop" }, { "PasswordForChange", "cpp" }, { "ImageReusing", "ri" }, { "Separator", "sep" },
+			{ "ImageResolution", "resolution" }, { "PictureQuality", "pictureQuality" }, { "SplittingOption", "splitSettings" },
+			{ "ExportInLargePage", "exportWithoutPageDelimiters" }, { "ExportAsData", "exportAsData" }
+		};
+
 		#endregion
 
 		#region Fields
@@ -406,7 +420,7 @@ namespace GarteTo.Reporting.Silverlight.Server
 			List<ExportFilterDefinition> filters = new List<ExportFilterDefinition>();
 			foreach (string format in ExportFormats)
 			{
-				BaseExportFilterStrategy strategy = ExportFilterCreatorStrategy.CreateExportFilter(format, null);
+				BaseExportFilterStrategy strategy = ExportFilterCreatorStrategy.CreateExportFilter(format, null, null);
 				filters.Add(new ExportFilterDefinition(format, strategy.Filter.GetFactory().GetFilterName()));
 			}
 			return filters;
@@ -423,22 +437,24 @@ namespace GarteTo.Reporting.Silverlight.Server
 
 		public virtual Stream ExportExcel(string id, string pr, string em, string ac, string pb)
 		{
-			return ExportResource(id, "excel", pr);
+			return ExportResource(id, "excel", Options("pr", pr, "em", em, "ac", ac, "pb", pb));
 		}
 
 		public virtual Stream ExportCsv(string id, string pr, string sep, string enc)
 		{
-			return ExportResource(id, "csv", pr);
+			return ExportResource(id, "csv", Options("pr", pr, "sep", sep, "enc", enc));
 		}
 
 		public virtual Stream ExportXlsx(string id, string pagesRange, string resolution, string pictureQuality, string splitSettings, string exportWithoutPageDelimiters, string exportAsData)
 		{
-			return ExportResource(id, "xlsx", pagesRange);
+			return ExportResource(id, "xlsx", Options("pagesRange", pagesRange, "resolution", resolution, "pictureQuality", pictureQuality,
+				"splitSettings", splitSettings, "exportWithoutPageDelimiters", exportWithoutPageDelimiters, "exportAsData", exportAsData));
 		}
 
 		public virtual Stream ExportPdf(string id, string pr, string ko, string cr, string iq, string co, string ef, string nlh, string apri, string acom, string acha, string acop, string dop, string cpp, string ri)
 		{
-			return ExportResource(id, "pdf", pr);
+			return ExportResource(id, "pdf", Options("pr", pr, "ko", ko, "cr", cr, "iq", iq, "co", co, "ef", ef, "nlh", nlh,
+				"apri", apri, "acom", acom, "acha", acha, "acop", acop, "dop", dop, "cpp", cpp, "ri", ri));
 		}
 
 		/// <summary>
@@ -879,7 +895,7 @@ namespace GarteTo.Reporting.Silverlight.Server
 
 		private ExportResult ExportToResult(Document document, string id, string format, Dictionary<string, object> options)
 		{
-			BaseExportFilterStrategy strategy = ExportFilterCreatorStrategy.CreateExportFilter(format, id);
+			BaseExportFilterStrategy strategy = ExportFilterCreatorStrategy.CreateExportFilter(format, id, ToQueryOptions(options));
 			if (strategy == null)
 				return new ExportResult(null, ExportStatus.Failed, HandleError(new ArgumentException(string.Format("The export format '{0}' is not known.", format))), null, null);
 			try
@@ -900,20 +916,51 @@ namespace GarteTo.Reporting.Silverlight.Server
 		/// Writes the document in the format to the response of a REST request, with its content
 		/// type and file name.
 		/// </summary>
-		private Stream ExportResource(string id, string format, string pagesRange)
+		private Stream ExportResource(string id, string format, Dictionary<string, string> options)
 		{
 			Document document = GetDocumentFromCache(id);
-			BaseExportFilterStrategy strategy = ExportFilterCreatorStrategy.CreateExportFilter(format, id);
+			BaseExportFilterStrategy strategy = ExportFilterCreatorStrategy.CreateExportFilter(format, id, options);
 			if (document == null || strategy == null)
 			{
 				SetResponse(null, HttpStatusCode.NotFound);
 				return null;
 			}
-			if (!string.IsNullOrEmpty(pagesRange))
-				strategy.Filter.PagesRange = pagesRange;
 			MemoryStream stream = new MemoryStream();
 			strategy.Export(document, stream);
 			return stream;
+		}
+
+		/// <summary>
+		/// The options of a REST export, key after value; an option the request does not carry
+		/// is left out, so the filter keeps its default.
+		/// </summary>
+		private static Dictionary<string, string> Options(params string[] keysAndValues)
+		{
+			Dictionary<string, string> options = new Dictionary<string, string>();
+			for (int i = 0; i < keysAndValues.Length; i += 2)
+			{
+				if (keysAndValues[i + 1] != null)
+					options.Add(keysAndValues[i], keysAndValues[i + 1]);
+			}
+			return options;
+		}
+
+		/// <summary>
+		/// The options of ExportToStream under the REST exports' keys, flags as "1" or "0". The
+		/// pages are set on the filter by <see cref="ExportToResult"/> for every format.
+		/// </summary>
+		private static Dictionary<string, string> ToQueryOptions(Dictionary<string, object> options)
+		{
+			if (options == null)
+				return null;
+			Dictionary<string, string> result = new Dictionary<string, string>();
+			for (int i = 0; i < ExportOptionKeys.GetLength(0); i++)
+			{
+				object value;
+				if (options.TryGetValue(ExportOptionKeys[i, 0], out value) && value != null)
+					result[ExportOptionKeys[i, 1]] = value is bool ? ((bool)value ? "1" : "0") : Convert.ToString(value, CultureInfo.InvariantCulture);
+			}
+			return result;
 		}
 
 		private static void SetResponse(string contentType, HttpStatusCode statusCode)

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using GarteTo.Reporting.Export.OpenXML;
+using GarteTo.Reporting.Export.Tracing;
 using System.ServiceModel.Web;
 using System.ServiceModel;
 
@@ -10,9 +12,31 @@ namespace GarteTo.Reporting.Silverlight.Server
     /// </summary>
     internal class XlsxExportFilterStrategy : BaseExportFilterStrategy
     {
-        public XlsxExportFilterStrategy()
+        /// <summary>
+        /// The options are those of the XLSX options dialog: splitSettings 0 one sheet, 1 a sheet
+        /// per page, 2 per group; the two flags as "1" or "0"; the pictures' resolution and quality.
+        /// </summary>
+        public XlsxExportFilterStrategy(Dictionary<string, string> exportOptions)
         {
-            exportFilter = new ExcelExportFilter();
+            ExcelExportFilter filter = new ExcelExportFilter();
+            if (exportOptions != null)
+            {
+                string value;
+                int number;
+                if (exportOptions.TryGetValue("pagesRange", out value))
+                    filter.PagesRange = value;
+                if (exportOptions.TryGetValue("resolution", out value) && int.TryParse(value, out number))
+                    filter.Resolution = number;
+                if (exportOptions.TryGetValue("pictureQuality", out value) && int.TryParse(value, out number))
+                    filter.PictureQuality = number;
+                if (exportOptions.TryGetValue("splitSettings", out value) && int.TryParse(value, out number))
+                    filter.SplitSettings = (SheetSplittingOptions)number;
+                if (exportOptions.TryGetValue("exportWithoutPageDelimiters", out value))
+                    filter.ExportWithoutPageDelimeters = value == "1";
+                if (exportOptions.TryGetValue("exportAsData", out value))
+                    filter.ExportAsData = value == "1";
+            }
+            exportFilter = filter;
             contentType = "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet";
         }
 

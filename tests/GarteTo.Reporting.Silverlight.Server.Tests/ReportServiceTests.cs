@@ -4,6 +4,12 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.ServiceModel;
+using System.ServiceModel.Description;
+using System.ServiceModel.Web;
 using System.Runtime.Serialization;
 using System.Xml;
 using GarteTo.Framework.Drawing;
@@ -11,6 +17,7 @@ using GarteTo.Reporting.Components;
 using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.Silverlight.Server;
 using GarteTo.Reporting.Silverlight.Server.Cache;
+using NPOI.HSSF.UserModel;
 using Xunit;
 
 namespace GarteTo.Reporting.Silverlight.Server.Tests
@@ -21,7 +28,7 @@ namespace GarteTo.Reporting.Silverlight.Server.Tests
 	/// </summary>
 	public class ReportServiceTests
 	{
-		private class OrdersService : ReportService
+		public class OrdersService : ReportService
 		{
 			public OrdersService()
 			{
@@ -90,6 +97,10 @@ namespace GarteTo.Reporting.Silverlight.Server.Tests
 			rows.DataSource = "Orders";
 			Detail detail = Band<Detail>("detail", 0, 100);
 			detail.Controls.Add(Text("row", 0, "\"Row \" + GetData(\"Orders.Id\")"));
+			TextBox id = Text("id", 0, "GetData(\"Orders.Id\")");
+			id.Location = new Vector(1300, 0);
+			id.Size = new Vector(400, 100);
+			detail.Controls.Add(id);
 			rows.Controls.Add(detail);
 			page.Controls.Add(rows);
 			return template;
@@ -247,6 +258,66 @@ namespace GarteTo.Reporting.Silverlight.Server.Tests
 			ExportResult unknown = service.ExportToStream(id, "nope", null);
 			Assert.Equal(ExportStatus.Failed, unknown.ExportStatus);
 			Assert.NotNull(unknown.ExceptionDetails);
+		}
+
+		private static string Latin1(byte[] bytes)
+		{
+			return System.Text.Encoding.GetEncoding("iso-8859-1").GetString(bytes);
+		}
+
+		[Fact]
+		public void RestExportsTakeTheOptionsOfTheDialogs()
+		{
+			string id = Render(new OrdersService(), "ACME");
+			TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+			free.Start();
+			int port = ((IPEndPoint)free.LocalEndpoint).Port;
+			free.Stop();
+			using (WebServiceHost host = new WebServiceHost(typeof(OrdersService), new Uri("http://127.0.0.1:" + port + "/ReportService.svc")))
+			{
+				host.AddServiceEndpoint(typeof(IReportServiceResources), new WebHttpBinding(), "").Behaviors.Add(new WebHttpBehavior());
+				host.Open();
+				WebClient client = new WebClient();
+				string rest = "http://127.0.0.1:" + port + "/ReportService.svc/";
+
+				// The PDF dialog's encryption levels: 1 is 40 bits, 2 is 128 bits.
+				string pdf = Latin1(client.DownloadData(rest + "ExportPdf?id=" + id + "&pr=&ko=0&cr=96&iq=80&co=1&ef=0&nlh=1&apri=1&acom=0&acha=0&acop=0&dop=secret&cpp=&ri=1"));
+				Assert.Contains("/V 1 /R 2", pdf);
+				Assert.Contains("/P " + unchecked((int)0xFFFFFFC0 | 4), pdf);
+				pdf = Latin1(client.DownloadData(rest + "ExportPdf?id=" + id + "&nlh=2&dop=secret"));
+				Assert.Contains("/V 2 /R 3 /Length 128", pdf);
+
+				// The CSV dialog's separator and code page (1200, UTF-16).
+				string csv = System.Text.Encoding.Unicode.GetString(client.DownloadData(rest + "ExportCsv?id=" + id + "&pr=1&sep=;&enc=1200"));
+				Assert.Matches("\nRow 1 *;;1 *\n", csv);
+
+				using (ZipArchive xlsx = new ZipArchive(new MemoryStream(client.DownloadData(rest + "ExportXlsx?id=" + id + "&pagesRange=&resolution=96&pictureQuality=80&splitSettings=1&exportWithoutPageDelimiters=0&exportAsData=0"))))
+					Assert.Equal(2, xlsx.Entries.Count(entry => entry.FullName.StartsWith("xl/worksheets/")));
+
+				// The Excel dialog's em: 0 puts each page on a sheet of its own, 1 the document on one.
+				Assert.Equal(2, new HSSFWorkbook(new MemoryStream(client.DownloadData(rest + "ExportExcel?id=" + id + "&pr=&em=0&ac=10&pb=False"))).NumberOfSheets);
+				Assert.Equal(1, new HSSFWorkbook(new MemoryStream(client.DownloadData(rest + "ExportExcel?id=" + id + "&pr=&em=1&ac=10&pb=False"))).NumberOfSheets);
+			}
+		}
+
+		[Fact]
+		public void ExportToStreamTakesTheOptionsOfTheClientsDictionaries()
+		{
+			OrdersService service = new OrdersService();
+			string id = Render(service, "ACME");
+			Dictionary<string, object> options = new Dictionary<string, object>();
+			options.Add("Pages", "1");
+			options.Add("SecurityLevel", 2);
+			options.Add("Password", "secret");
+			options.Add("PermissionPrint", true);
+			string pdf = Latin1(service.ExportToStream(id, "pdf", options).ExportBytes);
+			Assert.Contains("/V 2 /R 3 /Length 128", pdf);
+			Assert.Contains("/P " + unchecked((int)0xFFFFF0C0 | 4 | 2048), pdf);
+
+			options.Clear();
+			options.Add("SplittingOption", 1);
+			using (ZipArchive xlsx = new ZipArchive(new MemoryStream(service.ExportToStream(id, "xlsx", options).ExportBytes)))
+				Assert.Equal(2, xlsx.Entries.Count(entry => entry.FullName.StartsWith("xl/worksheets/")));
 		}
 
 		[Fact]
