@@ -70,11 +70,11 @@ namespace GarteTo.Reporting.WebViewer.Server
 				}
 				if (exportOptions.ContainsKey("nlh"))
 				{
-					string value = exportOptions["nlh"];
-					// "0" means no encryption and "1" means 128-bit; any other value, including an
-					// empty one, falls back to 40-bit.
-					pdfExportFilter.SecurityLevel = value.Equals("0") ? SecurityLevel.None :
-						value.Equals("1") ? SecurityLevel.Bit128 : SecurityLevel.Bit40;
+					// The level's value ("0" none, "1" 40-bit, "2" 128-bit, as the Silverlight
+					// client sends it) or its name (as the web client formats it); any other value,
+					// including an empty one, falls back to 40-bit.
+					SecurityLevel level;
+					pdfExportFilter.SecurityLevel = Enum.TryParse(exportOptions["nlh"], out level) ? level : SecurityLevel.Bit40;
 				}
 				if (exportOptions.ContainsKey("dop"))
 				{

@@ -122,7 +122,24 @@ namespace GarteTo.Reporting.WebViewer.Client.Tests
 			string link = Window.OpenedLocations[Window.OpenedLocations.Count - 1];
 			Assert.StartsWith(service.Url + "/Export?documentId=", link);
 			Assert.EndsWith("&format=pdf&pr=2&ko=1&cr=96&iq=75&co=1&ef=1&nlh=Low40RC4&apri=1&acom=0&acha=0&acop=0&dop=&cpp=&ri=1", link);
+			Assert.Contains("/V 1 /R 2", System.Text.Encoding.GetEncoding("iso-8859-1").GetString(new WebClient().DownloadData(link)));
 			Assert.Contains("Order 50", html);
+		}
+
+		[Fact]
+		public void ExportWithoutSecurity_GivesAnUnencryptedPdf()
+		{
+			ReportViewer viewer = RenderDocument(service.Url, "orders");
+			PdfExportOptions options = new PdfExportOptions();
+			options.SetAllowPrinting(true);
+
+			viewer.ExportToPdf(options);
+			Assert.True(Window.RunUntilIdle(Timeout));
+
+			string link = Window.OpenedLocations[Window.OpenedLocations.Count - 1];
+			string pdf = System.Text.Encoding.GetEncoding("iso-8859-1").GetString(new WebClient().DownloadData(link));
+			Assert.StartsWith("%PDF", pdf);
+			Assert.DoesNotContain("/Encrypt", pdf);
 		}
 
 		[Fact]

@@ -296,14 +296,15 @@ namespace GarteTo.Reporting.WebViewer.Server.Tests
 				WebClient client = new WebClient();
 				string export = "http://127.0.0.1:" + port + "/ReportService/Export?documentId=" + info.DocumentId;
 
-				// The PDF options as the client sends them: nlh 1 is 128 bits, 2 is 40 bits.
-				byte[] pdf = client.DownloadData(export + "&format=pdf&pr=&ko=1&cr=96&iq=75&co=1&ef=1&nlh=1&apri=1&acom=0&acha=0&acop=0&dop=secret&cpp=&ri=1");
+				// The PDF options as the clients send them: the web client names the level, the
+				// Silverlight client gives its value (1 is 40 bits, 2 is 128 bits).
+				byte[] pdf = client.DownloadData(export + "&format=pdf&pr=&ko=1&cr=96&iq=75&co=1&ef=1&nlh=High128RC4&apri=1&acom=0&acha=0&acop=0&dop=secret&cpp=&ri=1");
 				Assert.Equal("application/pdf", client.ResponseHeaders["Content-Type"]);
 				Assert.Equal("inline; filename=Rows.pdf", client.ResponseHeaders["Content-Disposition"]);
 				string raw = Encoding.GetEncoding("iso-8859-1").GetString(pdf);
 				Assert.Contains("/V 2 /R 3 /Length 128", raw);
 				Assert.Contains("/P " + unchecked((int)0xFFFFF0C0 | 4 | 2048), raw);
-				raw = Encoding.GetEncoding("iso-8859-1").GetString(client.DownloadData(export + "&format=pdf&nlh=2&apri=0&dop=secret&forprint=1"));
+				raw = Encoding.GetEncoding("iso-8859-1").GetString(client.DownloadData(export + "&format=pdf&nlh=1&apri=0&dop=secret&forprint=1"));
 				Assert.Contains("/V 1 /R 2", raw);
 				Assert.Contains("/P " + unchecked((int)0xFFFFFFC0 | 4), raw);
 				Assert.Contains("/S /JavaScript", raw);

@@ -233,7 +233,7 @@ namespace GarteTo.Reporting.WebViewer.Client.Export
         public override string GetRequestParameters()
         {
             // Permission flags become 0 and both passwords empty when security is None, whatever
-            // was set. nlh carries the enum value itself.
+            // was set. nlh carries the level's name, which the server reads as its SecurityLevel.
             return string.Format("pr={0}&ko={1}&cr={2}&iq={3}&co={4}&ef={5}&nlh={6}&apri={7}&acom={8}&acha={9}&acop={10}&dop={11}&cpp={12}&ri={13}",
                 _pagesRange,
                 OneOrZero(_keepOriginalImageResolutionAndQuality),
