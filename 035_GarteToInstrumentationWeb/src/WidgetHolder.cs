@@ -95,12 +95,12 @@ namespace GarteTo.Instrumentation.Web
             set { navigateUrl = value; }
         }
 
-        private string GetFullProducerUrl()
+        private string GetFullProducerUrl(string format)
         {
             string result = ResolveUrl(ProducerUrl);
 
             int i = 0;
-            result += "?format=" + pictureFormat.ToString() + "&quality=" + JpegQuality.ToString();
+            result += "?format=" + format + "&quality=" + JpegQuality.ToString();
             foreach (WidgetParameter wp in Parameters)
             {
                 i++;
@@ -165,7 +165,7 @@ namespace GarteTo.Instrumentation.Web
             {
                 StringBuilder svg = new StringBuilder("<object ");
                 svg.Append("codebase='http://www.adobe.com/svg/viewer/install/' data='");
-                svg.Append(GetFullProducerUrl());
+                svg.Append(GetFullProducerUrl(pictureFormat.ToString()));
                 svg.Append("' width='100%' height='100%' type='image/svg+xml'></object>");
                 writer.Write(svg.ToString());
             }
@@ -176,7 +176,7 @@ namespace GarteTo.Instrumentation.Web
                 flash.Append(
                     "codebase='http://download.macromedia.com/pub/shockwave/cabs/flash/swflash.cab#version=6,0,0,0' width='100%', heigth='100%'>");
                 flash.Append("<param name='movie' value='");
-                flash.Append(GetFullProducerUrl());
+                flash.Append(GetFullProducerUrl(pictureFormat.ToString()));
                 flash.Append("' /></object>");
                 writer.Write(flash.ToString());
             }
@@ -193,7 +193,7 @@ namespace GarteTo.Instrumentation.Web
                         "', event)");
                 }
 
-                writer.AddAttribute(HtmlTextWriterAttribute.Src, GetFullProducerUrl());
+                writer.AddAttribute(HtmlTextWriterAttribute.Src, GetFullProducerUrl(pictureFormat.ToString()));
                 writer.AddAttribute(HtmlTextWriterAttribute.Id, imgId);
                 writer.AddAttribute(HtmlTextWriterAttribute.Border, "none");
                 writer.RenderBeginTag(HtmlTextWriterTag.Img);
@@ -209,17 +209,16 @@ namespace GarteTo.Instrumentation.Web
 
         void IPostBackEventHandler.RaisePostBackEvent(string eventArgument)
         {
+            // The instrument shown: the picture's URL, with its parameters, asked for as XML.
             Uri currentUrl = new Uri(Page.Request.Url.GetLeftPart(UriPartial.Authority) + Page.Request.FilePath);
-            Uri producerAbsoluteUrl = new Uri(currentUrl, ProducerUrl);
+            Uri producerAbsoluteUrl = new Uri(currentUrl, GetFullProducerUrl("xml"));
             string producerUrl = producerAbsoluteUrl.AbsoluteUri;
 
-            WebRequest wr = WebRequest.Create(producerUrl + "?format=xml");
-            WebResponse resp = wr.GetResponse();
-            System.IO.Stream s = resp.GetResponseStream();
-            System.IO.StreamReader sr = new System.IO.StreamReader(s);
-
-
-            Instrument inst = (Instrument) XSerializationManager.Read(sr);
+            WebRequest wr = WebRequest.Create(producerUrl);
+            Instrument inst;
+            using (WebResponse resp = wr.GetResponse())
+            using (System.IO.StreamReader sr = new System.IO.StreamReader(resp.GetResponseStream()))
+                inst = (Instrument) XSerializationManager.Read(sr);
 
             string[] offsetStr = eventArgument.Split(':');
             int x = 0, y = 0;

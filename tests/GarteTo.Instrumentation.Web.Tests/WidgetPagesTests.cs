@@ -94,12 +94,17 @@ namespace GarteTo.Instrumentation.Web.Tests
 			NameValueCollection click = new NameValueCollection();
 			click["__VIEWSTATE"] = viewState;
 			click["__EVENTTARGET"] = "Holder";
-			// 40 pixels from the top in the middle: in the value sector of the gauge as the producer has it.
-			click["__EVENTARGUMENT"] = "96:40";
-			string answer = Encoding.UTF8.GetString(client.UploadValues(site + "Gauge.aspx", click));
 
 			Assert.Contains("src=\"/Widget.aspx?format=Png&amp;quality=75&amp;Value.SweepAngle=120\"", page);
-			Assert.Contains("Clicked Value", answer);
+			// Ten clicks in a row, on the gauge shown: at 120 degrees the value sector covers the left
+			// side (96 pixels down, 30 in), not the top (40 pixels down in the middle).
+			for (int i = 0; i < 5; i++)
+			{
+				click["__EVENTARGUMENT"] = "30:96";
+				Assert.Contains("Clicked Value", Encoding.UTF8.GetString(client.UploadValues(site + "Gauge.aspx?value=120", click)));
+				click["__EVENTARGUMENT"] = "96:40";
+				Assert.Contains("Clicked Dial", Encoding.UTF8.GetString(client.UploadValues(site + "Gauge.aspx?value=120", click)));
+			}
 		}
 	}
 }
