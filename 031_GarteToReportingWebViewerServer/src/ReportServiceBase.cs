@@ -1432,7 +1432,7 @@ namespace GarteTo.Reporting.WebViewer.Server
 				bitmap.SetResolution(dpi, dpi);
 				using (Graphics graphics = Graphics.FromImage(bitmap))
 				{
-					graphics.PageUnit = GraphicsUnit.Document;
+					graphics.ScaleTransform(dpi / 300f, dpi / 300f);
 					Brush brush = Brushes.White;
 					RectangleF boundsF = page.Bounds;
 					graphics.FillRectangle(brush, 0, 0, boundsF.Width, boundsF.Height);

@@ -220,6 +220,9 @@ namespace GarteTo.Reporting.WebViewer.Server.Tests
 			{
 				Assert.True(thumbnail.Width <= 90 && thumbnail.Height == 120);
 				Assert.True(DrawnPixels(thumbnail) > 0);
+				// The rows' text, left of their shapes (44 pixels in), shows too.
+				using (Bitmap text = thumbnail.Clone(new Rectangle(0, 0, 40, thumbnail.Height), thumbnail.PixelFormat))
+					Assert.True(DrawnPixels(text) > 20);
 			}
 			// Control 1 of the first page is the first row's shape, 100 units (32 pixels) wide.
 			using (Bitmap image = new Bitmap(service.GetImage(info.DocumentId, 1, 1)))
