@@ -6,7 +6,7 @@ using welsania.report.server;
 namespace ReportServer.Example
 {
 	/// <summary>
-	/// Hosts the report server on 127.0.0.1:8911 (App.config). Given a request file, it sends the
+	/// Hosts the report server on 127.0.0.1 at the port of its App.config (8911). Given a request file, it sends the
 	/// request as a client does, prints the answer and stops; otherwise it serves until Enter.
 	/// The PDF goes to export/ beside the program.
 	/// </summary>
@@ -18,9 +18,10 @@ namespace ReportServer.Example
 			Directory.CreateDirectory("export");
 			welsania.report.server.ReportServer server = new welsania.report.server.ReportServer();
 			server.Start();
+			string port = Config.GetSection("ReportServer")["port"];
 			if (args.Length > 0)
 			{
-				using (TcpClient client = new TcpClient("127.0.0.1", 8911))
+				using (TcpClient client = new TcpClient("127.0.0.1", int.Parse(port)))
 				{
 					byte[] request = File.ReadAllBytes(args[0]);
 					client.GetStream().Write(request, 0, request.Length);
@@ -30,7 +31,7 @@ namespace ReportServer.Example
 			}
 			else
 			{
-				Console.WriteLine("Report server on 127.0.0.1:8911; Enter stops it.");
+				Console.WriteLine("Report server on 127.0.0.1:{0}; Enter stops it.", port);
 				Console.ReadLine();
 			}
 			server.Stop();
