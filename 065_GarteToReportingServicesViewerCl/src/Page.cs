@@ -72,8 +72,11 @@ namespace GarteTo.ReportingServices.Viewer.Client
                         "assembly=GarteTo.ReportingServices.Viewer.Client",
                         "assembly=GarteTo.ReportingServices.Viewer.ClientSL3");
 
-                    // The result is null when the markup's root element is not a Panel.
-                    pageContent = XamlReader.Parse( xamlDecoratedContent ) as Panel;
+                    // The page's markup is a fragment without namespace declarations: a Grid
+                    // declares them around it, as PrintPage's does.
+                    pageContent = XamlReader.Parse(
+                        "<Grid xmlns='http://schemas.microsoft.com/winfx/2006/xaml/presentation' xmlns:x='http://schemas.microsoft.com/winfx/2006/xaml' xmlns:sys='clr-namespace:System;assembly=mscorlib' xmlns:local='clr-namespace:GarteTo.ReportingServices.Viewer.Client.Extenders;assembly=GarteTo.ReportingServices.Viewer.Client'>"
+                        + xamlDecoratedContent + "</Grid>") as Panel;
 
                     viewManager.DocumentManager.FontsManager.SetFontSource(pageContent);
                 }

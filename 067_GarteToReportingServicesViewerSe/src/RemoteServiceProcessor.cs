@@ -127,7 +127,7 @@ namespace GarteTo.ReportingServices.Viewer.Server
             
             // These names tell the renderer how image links are formed: the rest part, the
             // GetImageStream method and the id and resourceId query keys.
-            deviceInfo["ResServicePart"] = "rest";
+            deviceInfo["ResServicePart"] = "Rest";
             deviceInfo["ResMethodName"] = "GetImageStream";
             deviceInfo["ResExecutionIDName"] = "id";
             deviceInfo["ResResourceIDName"] = "resourceId";
@@ -138,9 +138,9 @@ namespace GarteTo.ReportingServices.Viewer.Server
             base.GetExportDeviceInfo(formatEnumerable, id, deviceInfo);
             if (formatEnumerable == ExportsEnum.Html)
             {
-                // HTML export reads HttpContext directly, so it requires ASP.NET context, unlike
+                // Outside ASP.NET the request's address is the WCF message's To header, as in
                 // GetDeviceInfo.
-                Uri uri = HttpContext.Current.Request.Url;
+                Uri uri = HttpContext.Current != null ? HttpContext.Current.Request.Url : OperationContext.Current.RequestContext.RequestMessage.Headers.To;
                 string resourceUri = uri.ToString();
 
                 if (ServicesConfigurationManager.ServicesConfigurationSection != null &&

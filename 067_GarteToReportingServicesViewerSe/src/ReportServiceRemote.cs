@@ -497,6 +497,14 @@ namespace GarteTo.ReportingServices.Viewer.Server
             return result == null ? null : new MemoryStream(result);
         }
 
+        /// <summary>
+        /// The report as the report server's HTML rendering, which Print hands the browser.
+        /// </summary>
+        protected internal override Stream GetHtmlExport(string id, string documentName)
+        {
+            return Export(id, documentName, "HTML4.0");
+        }
+
         #endregion
 
         #region Images

@@ -98,8 +98,9 @@ namespace SilverlightServer.Example
 	/// <summary>
 	/// Hosts the report service as a web site's .svc would: the SOAP endpoint (basicHttpBinding,
 	/// IReportService) at "soap" and the REST resources (webHttp, IReportServiceResources) at
-	/// "rest" below the address (under Mono a webHttp endpoint below the address takes the
-	/// requests of an endpoint at the address itself). Runs until it is stopped.
+	/// "Rest" below the address, where the viewer asks (under Mono a webHttp endpoint below the
+	/// address takes the requests of an endpoint at the address itself, and paths match in case).
+	/// Runs until it is stopped.
 	/// </summary>
 	internal static class Program
 	{
@@ -113,7 +114,7 @@ namespace SilverlightServer.Example
 				host.AddServiceEndpoint(typeof(IReportService), soap, "soap");
 				WebHttpBinding web = new WebHttpBinding();
 				web.MaxReceivedMessageSize = int.MaxValue;
-				ServiceEndpoint rest = host.AddServiceEndpoint(typeof(IReportServiceResources), web, "rest");
+				ServiceEndpoint rest = host.AddServiceEndpoint(typeof(IReportServiceResources), web, "Rest");
 				rest.Behaviors.Add(new WebHttpBehavior());
 				host.Open();
 				Console.WriteLine("Report service listening at {0}", address);

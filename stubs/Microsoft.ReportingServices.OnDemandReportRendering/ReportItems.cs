@@ -88,6 +88,11 @@ namespace Microsoft.ReportingServices.OnDemandReportRendering
 		public string ToolTip { get; set; }
 
 		public bool Hidden { get; set; }
+
+		/// <summary>
+		/// The item's label in the document map; null when it has none.
+		/// </summary>
+		public string DocumentMapLabel { get; set; }
 	}
 
 	/// <summary>
@@ -96,7 +101,7 @@ namespace Microsoft.ReportingServices.OnDemandReportRendering
 	public class TextBox : ReportItem
 	{
 		public TextBox(string name)
-			: base(name, new ReportItemInstance())
+			: base(name, new TextBoxInstance())
 		{
 			Paragraphs = new List<Paragraph>();
 		}
@@ -117,6 +122,34 @@ namespace Microsoft.ReportingServices.OnDemandReportRendering
 		/// What a click on the text box does; null when it does nothing.
 		/// </summary>
 		public Action Action { get; set; }
+
+		/// <summary>
+		/// The text box has an interactive sort.
+		/// </summary>
+		public bool CanSort { get; set; }
+
+		public new TextBoxInstance Instance
+		{
+			get { return (TextBoxInstance)base.Instance; }
+		}
+	}
+
+	/// <summary>
+	/// The direction of an interactive sort.
+	/// </summary>
+	public enum SortOptions
+	{
+		None,
+		Ascending,
+		Descending
+	}
+
+	public class TextBoxInstance : ReportItemInstance
+	{
+		/// <summary>
+		/// The direction the user sorted the text box's sort in.
+		/// </summary>
+		public SortOptions SortState { get; set; }
 	}
 
 	public class Paragraph : ReportElement

@@ -1,7 +1,8 @@
 // Part of the stand-in report server (see ReportServerListener): the server's report processing, for the small
 // part of the report definition language (RDL 2008) that its reports use: parameters, page layout, text boxes,
 // rectangles, lines, embedded images, styles, page breaks, visibility with toggle items, drill-through actions
-// of text boxes, and expressions
+// of text boxes, document-map labels, interactive sorts of text boxes (without data sets there are no rows to
+// order: processing gives each sortable text box the direction the user sorted it in), and expressions
 // that join string constants, parameters and Globals!ReportName with "&". It turns a definition and an
 // execution's parameter values into the report object model that the rendering extension writes.
 using System;
@@ -34,6 +35,7 @@ namespace ReportServer
 		private readonly string _name;
 		private readonly IDictionary<string, string> _parameters;
 		private readonly ICollection<string> _toggled;
+		private readonly IDictionary<string, SortOptions> _sorts;
 		private readonly List<TextBox> _textBoxes = new List<TextBox>();
 		private readonly List<ReportItem> _toggledItems = new List<ReportItem>();
 		private readonly Dictionary<string, string> _drillthroughTargets = new Dictionary<string, string>();
@@ -41,8 +43,11 @@ namespace ReportServer
 		/// <param name="name">The report's name (the last part of its path).</param>
 		/// <param name="parameters">The execution's parameter values.</param>
 		/// <param name="toggled">The text boxes whose toggle items the user has shown or hidden.</param>
-		public ReportProcessor(XmlDocument definition, string name, IDictionary<string, string> parameters, ICollection<string> toggled)
+		/// <param name="sorts">The directions the user sorted text boxes in, by name.</param>
+		public ReportProcessor(XmlDocument definition, string name, IDictionary<string, string> parameters, ICollection<string> toggled,
+			IDictionary<string, SortOptions> sorts)
 		{
+			_sorts = sorts;
 			_definition = definition.DocumentElement;
 			_name = name;
 			_parameters = parameters;
@@ -185,6 +190,8 @@ namespace ReportServer
 					item.ToolTip = new ReportStringProperty(toolTip, toolTip.StartsWith("="));
 					item.Instance.ToolTip = Evaluate(toolTip);
 				}
+				string documentMapLabel = Text(element, "DocumentMapLabel", null);
+				item.Instance.DocumentMapLabel = documentMapLabel == null ? null : Evaluate(documentMapLabel);
 				XmlElement visibility = Child(element, "Visibility");
 				item.ToggleItem = Text(visibility, "ToggleItem", null);
 				bool hidden = Text(visibility, "Hidden", "false") == "true";
@@ -201,6 +208,9 @@ namespace ReportServer
 		{
 			TextBox textBox = new TextBox(name);
 			textBox.CanGrow = Text(element, "CanGrow", "false") == "true";
+			textBox.CanSort = Child(element, "UserSort") != null;
+			SortOptions sortState;
+			textBox.Instance.SortState = _sorts.TryGetValue(name, out sortState) ? sortState : SortOptions.None;
 			foreach (XmlElement paragraphElement in element.GetElementsByTagName("Paragraph"))
 			{
 				Paragraph paragraph = new Paragraph();

@@ -1,11 +1,12 @@
 // Stand-in for the Reporting Services report server, which can not be had here: its execution web service
 // (ReportServer/ReportExecution2005.asmx), written from the SOAP calls the viewers make (LoadReport,
 // SetExecutionParameters, SetExecutionCredentials, GetExecutionInfo, Render, RenderStream,
-// ListRenderingExtensions, FindString, ToggleItem, LoadDrillthroughTarget2). It holds report definitions (RDL)
+// ListRenderingExtensions, FindString, ToggleItem, Sort, LoadDrillthroughTarget2). It holds report definitions (RDL)
 // by path, processes them (ReportProcessor) into the report object model stand-in and renders them through the
 // XAML rendering extension (XamlRenderer), as the server does with the extension the installer registers. Its
-// other rendering extension, IMAGE, draws pages from the extension's page model (its thumbnails at the page's
-// size): a page as PNG, or pages as a TIFF with a frame a page. Other operations are answered with a SOAP fault.
+// other rendering extensions work from the extension's page model: IMAGE draws the pages (its thumbnails at the
+// page's size) as a TIFF with a frame a page, or a page as PNG; HTML4.0 writes the pages' texts, a paragraph a
+// text block. Extension names match in any case. Other operations are answered with a SOAP fault.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -59,6 +60,7 @@ namespace ReportServer
 			public XmlDocument Definition;
 			public Dictionary<string, string> Parameters = new Dictionary<string, string>();
 			public List<string> Toggled = new List<string>();
+			public Dictionary<string, SortOptions> Sorts = new Dictionary<string, SortOptions>();
 		}
 
 		private ReportServerListener(int port)
@@ -244,12 +246,18 @@ namespace ReportServer
 						+ Element("MimeType", "image/png") + "</RenderStreamResponse>";
 				case "ListRenderingExtensions":
 					return "<ListRenderingExtensionsResponse xmlns=\"" + Ns + "\"><Extensions>" + Extension("XAML", false) + Extension("IMAGE", true)
-						+ "</Extensions></ListRenderingExtensionsResponse>";
+						+ Extension("HTML4.0", true)						+ "</Extensions></ListRenderingExtensionsResponse>";
 				case "FindString":
 					int page = FindString(GetExecution(executionId), int.Parse(Argument(operation, "StartPage")), int.Parse(Argument(operation, "EndPage")), Argument(operation, "FindValue"));
 					return Respond(name, "PageNumber", page.ToString());
 				case "ToggleItem":
 					return Respond(name, "Found", ToggleItem(GetExecution(executionId), Argument(operation, "ToggleID")) ? "true" : "false");
+				case "Sort":
+					string sortItem = Argument(operation, "SortItem");
+					int numPages;
+					int sortPage = Sort(GetExecution(executionId), sortItem, Argument(operation, "Direction"), Argument(operation, "Clear") == "true", out numPages);
+					return "<SortResponse xmlns=\"" + Ns + "\">" + Element("PageNumber", sortPage) + Element("ReportItem", sortItem) + Element("NumPages", numPages)
+						+ "</SortResponse>";
 				case "LoadDrillthroughTarget2":
 					return Respond(name, "ExecutionInfo", ExecutionInfo(LoadDrillthroughTarget(GetExecution(executionId), Argument(operation, "DrillthroughID")), ref header));
 				default:
@@ -343,7 +351,7 @@ namespace ReportServer
 			string now = XmlConvert.ToString(DateTime.Now, XmlDateTimeSerializationMode.Local);
 			return Element("HasSnapshot", "false") + Element("NeedsProcessing", "true") + Element("AllowQueryExecution", "true") + Element("CredentialsRequired", "false")
 				+ Element("ParametersRequired", required ? "true" : "false") + Element("ExpirationDateTime", now) + Element("ExecutionDateTime", now) + Element("NumPages", 0)
-				+ "<Parameters>" + parameters + "</Parameters>" + Element("HasDocumentMap", "false") + Element("ExecutionID", execution.Id) + Element("ReportPath", execution.Path);
+				+ "<Parameters>" + parameters + "</Parameters>" + Element("HasDocumentMap", execution.Definition.GetElementsByTagName("DocumentMapLabel").Count > 0 ? "true" : "false") + Element("ExecutionID", execution.Id) + Element("ReportPath", execution.Path);
 		}
 
 		/// <summary>
@@ -370,7 +378,7 @@ namespace ReportServer
 		private static ReportProcessor CreateProcessor(Execution execution)
 		{
 			string name = execution.Path.Substring(execution.Path.LastIndexOf('/') + 1);
-			return new ReportProcessor(execution.Definition, name, execution.Parameters, execution.Toggled);
+			return new ReportProcessor(execution.Definition, name, execution.Parameters, execution.Toggled, execution.Sorts);
 		}
 
 		/// <summary>
@@ -395,15 +403,21 @@ namespace ReportServer
 
 		private static byte[] Render(Execution execution, string format, NameValueCollection deviceInfo, out string extension, out string mimeType)
 		{
-			if (format == "XAML")
+			if (string.Equals(format, "XAML", StringComparison.OrdinalIgnoreCase))
 			{
 				extension = "zip";
 				mimeType = "application/zip";
 				return RenderXaml(execution, deviceInfo);
 			}
-			if (format == "IMAGE")
+			if (string.Equals(format, "IMAGE", StringComparison.OrdinalIgnoreCase))
 			{
 				return RenderImage(execution, deviceInfo, out extension, out mimeType);
+			}
+			if (string.Equals(format, "HTML4.0", StringComparison.OrdinalIgnoreCase))
+			{
+				extension = "htm";
+				mimeType = "text/html";
+				return RenderHtml(execution, deviceInfo);
 			}
 			throw new ServerException("rsRenderingExtensionNotFound", string.Format("The rendering extension '{0}' is not installed.", format));
 		}
@@ -436,7 +450,8 @@ namespace ReportServer
 
 		/// <summary>
 		/// The pages from StartPage to EndPage (from 1; every page without StartPage) in the resolution asked for
-		/// (96 dpi by default): a TIFF with a frame a page when the OutputFormat is TIFF, else the first as PNG.
+		/// (96 dpi by default): a TIFF with a frame a page, the server's default, or the first as PNG when the
+		/// OutputFormat names another format.
 		/// </summary>
 		private static byte[] RenderImage(Execution execution, NameValueCollection deviceInfo, out string extension, out string mimeType)
 		{
@@ -470,7 +485,7 @@ namespace ReportServer
 			{
 				throw new ServerException("rsInvalidPageNumber", string.Format("The page {0} is not in the report.", last));
 			}
-			if (!string.Equals(deviceInfo["OutputFormat"], "TIFF", StringComparison.OrdinalIgnoreCase))
+			if (!string.IsNullOrEmpty(deviceInfo["OutputFormat"]) && !string.Equals(deviceInfo["OutputFormat"], "TIFF", StringComparison.OrdinalIgnoreCase))
 			{
 				extension = "png";
 				mimeType = "image/png";
@@ -537,7 +552,7 @@ namespace ReportServer
 
 		private static byte[] RenderStream(Execution execution, string format, string streamId, NameValueCollection deviceInfo)
 		{
-			if (format != "XAML")
+			if (!string.Equals(format, "XAML", StringComparison.OrdinalIgnoreCase))
 			{
 				throw new ServerException("rsRenderingExtensionNotFound", string.Format("The rendering extension '{0}' has no streams.", format));
 			}
@@ -556,14 +571,76 @@ namespace ReportServer
 			DocumentEx document = RenderDocument(execution, new NameValueCollection(), 1, 1);
 			for (int page = Math.Max(startPage, 1); page <= Math.Min(endPage, document.Pages.Count); page++)
 			{
-				XmlDocument xaml = new XmlDocument();
-				xaml.LoadXml("<Page xmlns:local=\"clr-namespace:Extenders\">" + Encoding.UTF8.GetString(document.Pages[page - 1].XamlPage) + "</Page>");
-				if (xaml.DocumentElement.InnerText.IndexOf(value, StringComparison.OrdinalIgnoreCase) >= 0)
+				if (LoadPage(document, page).DocumentElement.InnerText.IndexOf(value, StringComparison.OrdinalIgnoreCase) >= 0)
 				{
 					return page;
 				}
 			}
 			return 0;
+		}
+
+		/// <summary>
+		/// The XAML of a page (from 1) under one element that declares the prefix of its attached properties.
+		/// </summary>
+		private static XmlDocument LoadPage(DocumentEx document, int page)
+		{
+			XmlDocument xaml = new XmlDocument();
+			xaml.LoadXml("<Page xmlns:local=\"clr-namespace:Extenders\">" + Encoding.UTF8.GetString(document.Pages[page - 1].XamlPage) + "</Page>");
+			return xaml;
+		}
+
+		/// <summary>
+		/// The report as a whole HTML page: each page's text blocks as paragraphs, a page break after each page.
+		/// </summary>
+		private static byte[] RenderHtml(Execution execution, NameValueCollection deviceInfo)
+		{
+			DocumentEx document = RenderDocument(execution, deviceInfo, 1, 1);
+			StringBuilder html = new StringBuilder("<html><head><title>" + SecurityElement.Escape(document.DocumentInfo.Title) + "</title></head><body>");
+			for (int page = 1; page <= document.Pages.Count; page++)
+			{
+				html.Append("<div style=\"page-break-after: always\">");
+				foreach (XmlElement textBlock in LoadPage(document, page).GetElementsByTagName("TextBlock"))
+				{
+					html.Append("<p>" + SecurityElement.Escape(textBlock.InnerText) + "</p>");
+				}
+				html.Append("</div>");
+			}
+			return Encoding.UTF8.GetBytes(html.Append("</body></html>").ToString());
+		}
+
+		/// <summary>
+		/// Sorts by a text box's interactive sort: the server keeps the direction (None turns the last one round)
+		/// and answers the page that shows the text box and the page count. Clear drops the other sorts.
+		/// </summary>
+		private static int Sort(Execution execution, string sortItem, string direction, bool clear, out int numPages)
+		{
+			bool found = false;
+			foreach (XmlElement textBox in execution.Definition.GetElementsByTagName("Textbox"))
+			{
+				found |= textBox.GetAttribute("Name") == sortItem && textBox.GetElementsByTagName("UserSort").Count > 0;
+			}
+			if (!found)
+			{
+				throw new ServerException("rsInvalidSortItemID", string.Format("The sort item '{0}' is not in the report.", sortItem));
+			}
+			SortOptions current;
+			execution.Sorts.TryGetValue(sortItem, out current);
+			if (clear)
+			{
+				execution.Sorts.Clear();
+			}
+			execution.Sorts[sortItem] = direction == "Ascending" ? SortOptions.Ascending : direction == "Descending" ? SortOptions.Descending
+				: current == SortOptions.Ascending ? SortOptions.Descending : SortOptions.Ascending;
+			DocumentEx document = RenderDocument(execution, new NameValueCollection(), 1, 1);
+			numPages = document.Pages.Count;
+			for (int page = 1; page <= numPages; page++)
+			{
+				if (Encoding.UTF8.GetString(document.Pages[page - 1].XamlPage).Contains("\"sort:" + sortItem + ";"))
+				{
+					return page;
+				}
+			}
+			return 1;
 		}
 
 		/// <summary>

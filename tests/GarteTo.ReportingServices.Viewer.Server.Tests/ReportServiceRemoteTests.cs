@@ -79,7 +79,7 @@ namespace GarteTo.ReportingServices.Viewer.Server.Tests
 			string id = Load();
 			string source = Regex.Match(Page(id, 0), "<Image [^>]*Source=\"([^\"]+)\"").Groups[1].Value.Replace("&amp;", "&");
 
-			Assert.StartsWith(_fixture.ServiceUrl + "/rest/GetImageStream?id=" + id + "&resourceId=Logo&guid=", source);
+			Assert.StartsWith(_fixture.ServiceUrl + "/Rest/GetImageStream?id=" + id + "&resourceId=Logo&guid=", source);
 			using (Image logo = Image.FromStream(new MemoryStream(new WebClient().DownloadData(source))))
 			{
 				Assert.Equal(new Size(24, 24), logo.Size);
@@ -144,19 +144,34 @@ namespace GarteTo.ReportingServices.Viewer.Server.Tests
 		{
 			string id = Load();
 			ExceptionDetailBase error;
-			Assert.Equal(new[] { ExportsEnum.Image }, _service.ListExportsFormats(out error));
+			Assert.Equal(new[] { ExportsEnum.Image, ExportsEnum.Html }, _service.ListExportsFormats(out error));
 
+			// The viewers' buttons send the format in lower case; IMAGE gives every page, as a TIFF by default.
 			string fileName, mimeType;
-			byte[] result = _service.ExportToStream(id, "/Sales/Summary", "IMAGE", out error, out fileName, out mimeType);
+			byte[] result = _service.ExportToStream(id, "/Sales/Summary", "image", out error, out fileName, out mimeType);
 			Assert.Null(error);
-			Assert.Equal("Summary.png", fileName);
-			Assert.Equal("image/png", mimeType);
-			using (Image page = Image.FromStream(new MemoryStream(result)))
+			Assert.Equal("Summary.tif", fileName);
+			Assert.Equal("image/tiff", mimeType);
+			using (Image pages = Image.FromStream(new MemoryStream(result)))
 			{
-				Assert.Equal(new Size(816, 1056), page.Size);
+				Assert.Equal(new Size(816, 1056), pages.Size);
+				Assert.Equal(2, pages.GetFrameCount(System.Drawing.Imaging.FrameDimension.Page));
 			}
-			byte[] rest = new WebClient().DownloadData(_fixture.ServiceUrl + "/rest/Export?id=" + id + "&documentName=%2FSales%2FSummary&format=IMAGE");
+			byte[] rest = new WebClient().DownloadData(_fixture.ServiceUrl + "/Rest/Export?id=" + id + "&documentName=%2FSales%2FSummary&format=image");
 			Assert.Equal(result.Length, rest.Length);
+		}
+
+		[Fact]
+		public void PrintGivesTheReportAsTheReportServersHtmlThatPrintsItself()
+		{
+			string id = Load();
+
+			string html = new WebClient().DownloadString(_fixture.ServiceUrl + "/Rest/Print?id=" + id + "&documentName=%2FSales%2FSummary");
+
+			Assert.Contains("<p>Sales Summary 2024</p>", html);
+			Assert.Contains("<p>Regional notes: new stores opened in the North.</p>", html);
+			Assert.Contains("onload='printPage()'", html);
+			Assert.Equal("HTML4.0", _fixture.Server.Requests.Last(r => r.Key == "Render").Value.GetElementsByTagName("Format")[0].InnerText);
 		}
 
 		[Fact]

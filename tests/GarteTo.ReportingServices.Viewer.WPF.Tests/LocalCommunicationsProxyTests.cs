@@ -170,6 +170,60 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Tests
 		}
 
 		[Fact]
+		public void ExportGivesTheFileTheReportServerRendered()
+		{
+			RequestCommonInfo info = Open();
+			ExportResult result = null;
+			ManualResetEvent done = new ManualResetEvent(false);
+
+			_proxy.ExportToStreamAsync(info, "image", exported =>
+			{
+				result = exported;
+				done.Set();
+			});
+
+			Assert.True(done.WaitOne(30000));
+			Assert.Null(result.Error);
+			Assert.Equal("Summary.tif", result.FileName);
+			using (Image pages = Image.FromStream(new MemoryStream(result.Data)))
+			{
+				Assert.Equal(2, pages.GetFrameCount(FrameDimension.Page));
+			}
+		}
+
+		[Fact]
+		public void DocumentMapHoldsTheLabelledItemsNestedAsTheirContainersOnTheirPages()
+		{
+			RequestCommonInfo info = Open();
+
+			DocumentInfo document = Call<DocumentInfo>(callBack => _proxy.GetDocumentInfoAsync(info, callBack));
+			PageInfo first = Call<PageInfo>(callBack => _proxy.GetPageInfoAsync(info, 0, callBack));
+
+			XmlDocument tree = new XmlDocument();
+			tree.LoadXml(document.Tree);
+			XmlElement root = (XmlElement)tree.DocumentElement.FirstChild;
+			Assert.Equal(new[] { "Totals:0", "Notes 2024:1" }, root.ChildNodes.Cast<XmlElement>().Select(p => p.GetAttribute("Text") + ":" + p.GetAttribute("PageNumber")).ToArray());
+			Assert.Equal(new[] { "North", "South" }, root.FirstChild.ChildNodes.Cast<XmlElement>().Select(p => p.GetAttribute("UniqueId")).ToArray());
+			// The viewer navigates to the page's element that carries the node's id.
+			Assert.Contains("local:ActionInfo.Id=\"South\"", first.UncompressedXamlPage);
+		}
+
+		[Fact]
+		public void SortOfATextBoxIsAnsweredAndTheNextRenderSortsTheOtherWay()
+		{
+			RequestCommonInfo info = Open();
+			string sort = Regex.Match(Call<PageInfo>(callBack => _proxy.GetPageInfoAsync(info, 0, callBack)).UncompressedXamlPage,
+				"local:ActionInfo.Value=\"sort:([^\"]+)\"").Groups[1].Value;
+			Assert.Equal("South;Ascending", sort);
+
+			Call<object>(callBack => _proxy.SortAsync(info, "South", SortDirectionEnum.Ascending, exception => callBack(null, exception)));
+			Call<object>(callBack => _proxy.RenderWithCultureInfoAsync(info, exception => callBack(null, exception)));
+
+			Assert.Equal("Ascending", _server.Requests.Last(r => r.Key == "Sort").Value.GetElementsByTagName("Direction")[0].InnerText);
+			Assert.Contains("\"sort:South;Descending\"", Call<PageInfo>(callBack => _proxy.GetPageInfoAsync(info, 0, callBack)).UncompressedXamlPage);
+		}
+
+		[Fact]
 		public void PrintingRendersTheReportAsTiffOnThePrintableAreaOfTheSheet()
 		{
 			RequestCommonInfo info = Open();

@@ -111,7 +111,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Communications
             ExportsEnum type;
             // The export format type comes back from the processor but is not used by this method.
             MemoryStream result = _serviceProcessor.Export(requestCommonInfo.ExecutionID, requestCommonInfo.ReportName, format, out fileName, out type, out mimeType);
-            return result.GetBuffer();
+            return result.ToArray();
         }
 
         /// <summary>

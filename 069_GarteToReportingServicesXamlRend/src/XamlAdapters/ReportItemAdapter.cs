@@ -54,11 +54,18 @@ namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
 			return XamlWriter.ToPixels(ReportItem.Top) - XamlWriter.ToPixels(context.PageInfo.Offset);
 		}
 
+		/// <summary>
+		/// The position, and for an item of the document map the id that the map's node navigates to.
+		/// </summary>
 		protected void WritePosition(XamlWriter writer, Context context)
 		{
 			writer.WriteAttributeString("Canvas.Left", writer.ConvertToString(GetLeft(context)));
 			writer.WriteAttributeString("Canvas.Top", writer.ConvertToString(GetTop(context)));
 			writer.WriteAttributeString("Width", writer.ConvertToString(XamlWriter.ToPixels(Width)));
+			if (!string.IsNullOrEmpty(ReportItem.Instance.DocumentMapLabel))
+			{
+				writer.WriteAttributeString("local:ActionInfo.Id", ReportItem.Instance.UniqueName);
+			}
 		}
 
 		/// <summary>

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.ReportingServices.OnDemandReportRendering;
+using GarteTo.ReportingServices.Viewer.ExtensionLink;
 using GarteTo.ReportingServices.XamlRendering.ModelWriting;
 
 namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
@@ -100,7 +101,9 @@ namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
 		}
 
 		/// <summary>
-		/// Writes the items of the context's page; a container that can not break writes all of them.
+		/// Writes the items of the context's page; a container that can not break writes all of them. An item
+		/// with a document-map label becomes a node of the map on that page, under the node of its container;
+		/// the nodes of a rectangle's items go under the rectangle's.
 		/// </summary>
 		public void Write(XamlWriter writer, ModelWriter modelWriter, Context context)
 		{
@@ -109,9 +112,24 @@ namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
 			Context itemContext = new Context(context,
 				new PageInfo(context.PageInfo.PageIndex, ReportSize.FromMillimeters(_pageTops[index] / 96 * 25.4), context.PageInfo.CanBreak),
 				context.PositionInContainer);
+			DocumentMapEx documentMap = writer.Document.DocumentMap;
 			foreach (ReportItemAdapter adapter in _pages[index])
 			{
+				string label = adapter.ReportItem.Instance.DocumentMapLabel;
+				bool isContainer = adapter is RectangleAdapter;
+				if (!string.IsNullOrEmpty(label) && isContainer)
+				{
+					documentMap.AddChildSetCurrent(label, adapter.ReportItem.Instance.UniqueName, context.PageInfo.PageIndex);
+				}
+				else if (!string.IsNullOrEmpty(label))
+				{
+					documentMap.AddChild(label, adapter.ReportItem.Instance.UniqueName, context.PageInfo.PageIndex);
+				}
 				adapter.Write(writer, modelWriter, itemContext);
+				if (!string.IsNullOrEmpty(label) && isContainer)
+				{
+					documentMap.UpLevel();
+				}
 			}
 		}
 	}

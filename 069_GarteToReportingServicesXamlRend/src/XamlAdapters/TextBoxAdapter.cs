@@ -12,7 +12,8 @@ namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
 {
 	/// <summary>
 	/// Writes a text box as a Border holding a TextBlock of Runs for each paragraph. A text box that shows
-	/// or hides other items carries "toggle:" and its unique name for the viewers' click, one with an action
+	/// or hides other items carries "toggle:" and its unique name for the viewers' click, one with an
+	/// interactive sort "sort:", its unique name and the direction the click sorts in, one with an action
 	/// (a drill-through, bookmark or hyperlink) that action.
 	/// </summary>
 	public class TextBoxAdapter : ReportItemAdapter
@@ -32,6 +33,11 @@ namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
 			{
 				writer.WriteAttributeString("local:ActionInfo.Value", "toggle:" + textBox.Instance.UniqueName);
 				writer.Document.ToggleDictionary[textBox.Instance.UniqueName] = context.PageInfo.PageIndex;
+			}
+			else if (textBox.CanSort)
+			{
+				writer.WriteAttributeString("local:ActionInfo.Value", "sort:" + textBox.Instance.UniqueName + ";"
+					+ (textBox.Instance.SortState == SortOptions.Ascending ? SortOptions.Descending : SortOptions.Ascending));
 			}
 			else if (textBox.Action != null)
 			{
