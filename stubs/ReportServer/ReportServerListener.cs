@@ -246,7 +246,7 @@ namespace ReportServer
 						+ Element("MimeType", "image/png") + "</RenderStreamResponse>";
 				case "ListRenderingExtensions":
 					return "<ListRenderingExtensionsResponse xmlns=\"" + Ns + "\"><Extensions>" + Extension("XAML", false) + Extension("IMAGE", true)
-						+ Extension("HTML4.0", true)						+ "</Extensions></ListRenderingExtensionsResponse>";
+						+ Extension("HTML4.0", true) + "</Extensions></ListRenderingExtensionsResponse>";
 				case "FindString":
 					int page = FindString(GetExecution(executionId), int.Parse(Argument(operation, "StartPage")), int.Parse(Argument(operation, "EndPage")), Argument(operation, "FindValue"));
 					return Respond(name, "PageNumber", page.ToString());
