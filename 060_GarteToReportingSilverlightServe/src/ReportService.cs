@@ -974,7 +974,7 @@ namespace GarteTo.Reporting.Silverlight.Server
 
 		/// <summary>
 		/// The address of the REST resources (IReportServiceResources): the ReportServiceResourcesURL
-		/// of the GarteToServices section, else the "rest" endpoint beside the service.
+		/// of the GarteToServices section, else the "Rest" endpoint beside the service.
 		/// </summary>
 		internal static string GetResourcesUrl()
 		{
@@ -984,7 +984,7 @@ namespace GarteTo.Reporting.Silverlight.Server
 				return section.ReportServiceResourcesURLConfigurationElement.Value.TrimEnd('/');
 			if (OperationContext.Current != null && OperationContext.Current.Host != null
 				&& OperationContext.Current.Host.BaseAddresses.Count > 0)
-				return OperationContext.Current.Host.BaseAddresses[0].AbsoluteUri.TrimEnd('/') + "/rest";
+				return OperationContext.Current.Host.BaseAddresses[0].AbsoluteUri.TrimEnd('/') + "/Rest";
 			return string.Empty;
 		}
 
