@@ -676,11 +676,9 @@ namespace GarteTo.Reporting.Designer
 			AddReportAction(new InstrumentEditAction(this, dialogService, assignerService));
 			AddReportAction(new RichTextEditAction(this, dialogService, assignerService));
 			AddReportAction(new PivotTableEditAction(this, dialogService, assignerService));
-			// No part holds the text and formatted-text editor forms these commands open; they
-			// apply to no control.
-			foreach (string name in new string[] { "EditTextBox", "EditAdvancedText", "EditBarcode" })
-				AddReportAction(new ShowDialogAction(name, "Edit", "Edit", this, dialogService, assignerService,
-					null, null, null, null, SameValue, SameValue, null) { AllowedTypes = new Type[0] });
+			AddReportAction(new TextBoxEditAction(this, dialogService, assignerService));
+			AddReportAction(new AdvancedTextEditAction(this, dialogService, assignerService));
+			AddReportAction(new BarcodeEditAction(this, dialogService, assignerService));
 		}
 
 		/// <summary>

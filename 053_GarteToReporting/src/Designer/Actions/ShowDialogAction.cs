@@ -74,16 +74,6 @@ namespace GarteTo.Reporting.Designer.Actions
 			set { createFormDelegate = value; }
 		}
 
-		/// <summary>
-		/// Gets or sets the control types the action applies to; null means any control with
-		/// the edited property.
-		/// </summary>
-		public Type[] AllowedTypes
-		{
-			get { return allowedTypes; }
-			set { allowedTypes = value; }
-		}
-
 		public override bool IsLegalControl(ReportControl rc)
 		{
 			if (allowedTypes != null)

@@ -157,6 +157,16 @@ namespace GarteTo.Reporting.Windows.Forms
 			return new RichTextEditorForm();
 		}
 
+		internal virtual ITextEditorForm CreateTextEditorForm()
+		{
+			return new TextEditorForm();
+		}
+
+		internal virtual IFormattedTextEditorForm CreateFormattedTextEditorForm()
+		{
+			return new FormattedTextEditorForm();
+		}
+
 		internal virtual IStyleSheetEditorForm CreateStyleSheetEditorForm(StyleSheet styleSheet, IReportDesignerService designer)
 		{
 			IStyleSheetEditorForm form = new StyleSheetEditorForm();
