@@ -229,6 +229,9 @@ namespace GarteTo.Reporting.Designer
 		public DesignerForm()
 		{
 			InitializeComponent();
+			// Mono's tool strip sizes a text box to its text, which leaves the Name box next to
+			// no width; it keeps at least its designed width.
+			nameToolStripTextBox.Control.MinimumSize = new Size(150, 0);
 			reportDesigner.Tools.Add(this);
 			BindActions();
 			FillPalette();
@@ -626,6 +629,7 @@ namespace GarteTo.Reporting.Designer
 			using (IScriptEditorForm form = ReportingFormFactory.Factory.CreateScriptEditorForm(reportDesigner))
 			{
 				form.Title = control.Name + "." + binding;
+				form.Parser = new ScriptParser(reportDesigner.Document, ScriptParserType.Expression).CreateParser();
 				form.ScriptText = reportDesigner.GetSelectionMergablePropertyBinding(binding);
 				if (form.ShowDialog(this) == DialogResult.OK)
 				{

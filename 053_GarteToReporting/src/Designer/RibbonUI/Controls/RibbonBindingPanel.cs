@@ -37,6 +37,8 @@ namespace GarteTo.Reporting.Designer.RibbonUI.Controls
 			_toolStrip.Dock = DockStyle.Fill;
 			_toolStrip.CanOverflow = false;
 			_nameTextBox.Width = 140;
+			// Mono's tool strip sizes a text box to its text; the box keeps at least its width.
+			_nameTextBox.Control.MinimumSize = new Size(140, 0);
 			_nameTextBox.Leave += delegate { ApplyName(); };
 			_nameTextBox.KeyDown += delegate(object sender, KeyEventArgs e) { if (e.KeyCode == Keys.Enter) ApplyName(); };
 			_bindingsComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -180,6 +182,7 @@ namespace GarteTo.Reporting.Designer.RibbonUI.Controls
 			using (IScriptEditorForm form = ReportingFormFactory.Factory.CreateScriptEditorForm(_designer))
 			{
 				form.Title = control.Name + "." + binding;
+				form.Parser = new ScriptParser(_designer.Document, ScriptParserType.Expression).CreateParser();
 				form.ScriptText = _designer.GetSelectionMergablePropertyBinding(binding);
 				if (form.ShowDialog(FindForm()) == DialogResult.OK)
 				{
