@@ -90,6 +90,9 @@ namespace ComponentFactory.Krypton.Ribbon
 				}
 				row.Location = new Point(x, y);
 				row.Size = size;
+				// A strip given the size it has already does not lay its items out again, and an
+				// item it had no room for before would stay hidden.
+				row.PerformLayout();
 				panel.Controls.Add(row);
 				y += size.Height;
 				columnWidth = Math.Max(columnWidth, size.Width);
