@@ -7,6 +7,7 @@ using GarteTo.Framework.Model;
 using GarteTo.Framework.Model.Design;
 using GarteTo.Framework.Model.Viewing;
 using GarteTo.Framework.Serialization;
+using GarteTo.Framework.Windows.Forms;
 using GarteTo.Instrumentation.Model;
 using GarteTo.Instrumentation.Model.Design;
 using GarteTo.Instrumentation.Styles;
@@ -328,8 +329,15 @@ namespace GarteTo.Instrumentation.Windows.Forms.Design
 				dialog.Filter = GetString("FileFilter", "Instruments (*.xml)|*.xml|All files (*.*)|*.*");
 				if (dialog.ShowDialog(this) != DialogResult.OK)
 					return;
-				Instrument = Instrument.Read(dialog.FileName);
-				fileName = dialog.FileName;
+				try
+				{
+					Instrument = Instrument.Read(dialog.FileName);
+					fileName = dialog.FileName;
+				}
+				catch (Exception exc)
+				{
+					FrameworkFormFactory.Factory.ShowMessage(this, exc.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				}
 			}
 		}
 
