@@ -146,5 +146,61 @@ namespace GarteTo.Instrumentation.Tests
 			}
 			return null;
 		}
+
+		private static T Find<T>(Control parent, Predicate<T> match) where T : Control
+		{
+			foreach (Control control in parent.Controls)
+			{
+				T found = control is T && match((T)control) ? (T)control : Find(control, match);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		[Fact]
+		public void OpenShowsWhyAFileIsNoInstrumentAndKeepsTheDesignedOne()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "report_" + Guid.NewGuid().ToString("N") + ".xml");
+			File.WriteAllText(file, "<report>not an instrument</report>");
+			bool refused = false;
+			using (DesignerForm form = Instrument.CreateInstrumentDesignerForm())
+			using (Timer timer = new Timer())
+			{
+				Instrument designed = Instrument.CreateEmptyInstrument();
+				form.Instrument = designed;
+				form.Show();
+				// The file dialog gets the file's name and is answered by Open; the message that
+				// follows is closed.
+				timer.Interval = 100;
+				timer.Tick += delegate
+				{
+					foreach (Form open in Application.OpenForms)
+					{
+						if (open.GetType().Name == "DialogForm" && open.Visible)
+						{
+							Find<ComboBox>(open, box => box.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+							((IButtonControl)open.AcceptButton).PerformClick();
+							return;
+						}
+						if (open.GetType().Name == "MessageBoxForm" && open.Visible)
+						{
+							timer.Stop();
+							refused = true;
+							open.Close();
+							return;
+						}
+					}
+				};
+				timer.Start();
+				((ToolStripMenuItem)form.MainMenuStrip.Items[0]).DropDownItems["Open"].PerformClick();
+				File.Delete(file);
+
+				Assert.True(refused);
+				Assert.Same(designed, form.Instrument);
+				Assert.True(form.Visible);
+				form.Close();
+			}
+		}
 	}
 }

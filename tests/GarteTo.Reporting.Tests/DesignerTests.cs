@@ -11,9 +11,11 @@ using GarteTo.Reporting.Components;
 using GarteTo.Reporting.Data.Olap;
 using GarteTo.Reporting.Designer;
 using GarteTo.Reporting.Designer.Actions;
+using GarteTo.Reporting.Designer.RibbonUI;
 using GarteTo.Reporting.DOM;
 using GarteTo.Reporting.DOM.Design;
 using GarteTo.Reporting.DOM.Olap;
+using GarteTo.Reporting.VelneNo.Editor;
 using Xunit;
 using TextBox = GarteTo.Reporting.DOM.TextBox;
 
@@ -311,6 +313,152 @@ namespace GarteTo.Reporting.Tests
 				Assert.Equal(0, pivot.Layout.Facts.Count);
 				designer.Redo();
 				Assert.Equal("Region", pivot.Layout.YDimensions[0].Caption);
+			}
+		}
+
+		/// <summary>
+		/// Runs Edit on the control and answers the editor that opens: its text box gets the new
+		/// text and the editor is closed by OK. Returns the text the editor was opened with.
+		/// </summary>
+		private static string EditWith(ReportDesigner designer, ReportControl control, string formType, string newText)
+		{
+			string shown = null;
+			designer.Selection.Select(control);
+			using (Timer timer = new Timer())
+			{
+				timer.Interval = 100;
+				timer.Tick += delegate
+				{
+					foreach (Form open in Application.OpenForms)
+					{
+						if (open.GetType().Name != formType)
+							continue;
+						timer.Stop();
+						System.Windows.Forms.TextBox box = Find<System.Windows.Forms.TextBox>(open, "textBox");
+						shown = box.Text;
+						box.Text = newText;
+						open.DialogResult = DialogResult.OK;
+						return;
+					}
+				};
+				timer.Start();
+				ActionByItem(designer, "ReportControlEdit").ExecuteAction();
+			}
+			return shown;
+		}
+
+		[Fact]
+		public void EditOpensTheTextEditorsOfATextBoxAnAdvancedTextAndABarCodeAndUndoTakesTheTextsBack()
+		{
+			Page page;
+			Document template = RenderTests.NewTemplate(out page);
+			TextBox text = RenderTests.NewTextBox("textBox1", 100, 300, 100, null);
+			text.Text = "Plain";
+			AdvancedText advanced = new AdvancedText();
+			advanced.Name = "advancedText1";
+			advanced.Text = "<b>Bold</b>";
+			BarCode barCode = new BarCode();
+			barCode.Name = "barCode1";
+			barCode.Code = "12345";
+			page.Controls.AddRange(new ReportControl[] { text, advanced, barCode });
+			using (ReportDesigner designer = new ReportDesigner())
+			{
+				designer.Document = template;
+				Assert.Equal("Plain", EditWith(designer, text, "TextEditorForm", "Plain new"));
+				Assert.Equal("<b>Bold</b>", EditWith(designer, advanced, "FormattedTextEditorForm", "<i>Italic</i>"));
+				Assert.Equal("12345", EditWith(designer, barCode, "TextEditorForm", "99887"));
+				Assert.Equal("Plain new", text.Text);
+				Assert.Equal("<i>Italic</i>", advanced.Text);
+				Assert.Equal("99887", barCode.Code);
+
+				designer.Undo();
+				Assert.Equal("12345", barCode.Code);
+				designer.Undo();
+				Assert.Equal("<b>Bold</b>", advanced.Text);
+				designer.Undo();
+				Assert.Equal("Plain", text.Text);
+			}
+		}
+
+		private static T Field<T>(object owner, string name)
+		{
+			System.Type type = owner.GetType();
+			while (type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic) == null)
+				type = type.BaseType;
+			return (T)type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+		}
+
+		/// <summary>
+		/// A designer window on a template whose page holds a text box.
+		/// </summary>
+		private static DesignerForm NewDesignerForm()
+		{
+			Page page;
+			Document template = RenderTests.NewTemplate(out page);
+			page.Controls.Add(RenderTests.NewTextBox("textBox1", 100, 300, 100, null));
+			DesignerForm form = new DesignerForm();
+			form.Designer.Document = template;
+			form.Show();
+			form.Designer.Selection.Select(template.ControlByName("textBox1"));
+			form.Designer.UpdateTools();
+			Application.DoEvents();
+			return form;
+		}
+
+		[Fact]
+		public void TheNameBoxShowsTheWholeNameOfTheSelectedControl()
+		{
+			using (DesignerForm form = NewDesignerForm())
+			{
+				ToolStripTextBox name = Field<ToolStripTextBox>(form, "nameToolStripTextBox");
+				Assert.Equal("textBox1", name.Text);
+				Assert.True(name.Width >= TextRenderer.MeasureText(name.Text, name.Font).Width);
+			}
+		}
+
+		/// <summary>
+		/// Clicks the button that opens the expression editor and returns the lexer that
+		/// highlights the editor's text; the editor is cancelled.
+		/// </summary>
+		private static object LexerOfExpressionEditor(System.Action click)
+		{
+			object lexer = null;
+			using (Timer timer = new Timer())
+			{
+				timer.Interval = 100;
+				timer.Tick += delegate
+				{
+					foreach (Form open in Application.OpenForms)
+					{
+						if (open.GetType().Name != "ScriptEditorForm")
+							continue;
+						timer.Stop();
+						lexer = Find<SyntaxEdit>(open, "syntaxEdit").Lexer;
+						open.DialogResult = DialogResult.Cancel;
+						return;
+					}
+				};
+				timer.Start();
+				click();
+			}
+			return lexer;
+		}
+
+		[Fact]
+		public void TheExpressionEditorsOfTheFxButtonAndOfTheRibbonHighlight()
+		{
+			using (DesignerForm form = NewDesignerForm())
+				Assert.NotNull(LexerOfExpressionEditor(Field<ToolStripButton>(form, "showScriptEditorToolStripButton").PerformClick));
+			using (RibbonDesignerForm form = RibbonDesignerForm.CreateUnlicenseDesignerForm())
+			{
+				Page page;
+				form.Designer.Document = RenderTests.NewTemplate(out page);
+				page.Controls.Add(RenderTests.NewTextBox("textBox1", 100, 300, 100, null));
+				form.Show();
+				form.Designer.Selection.Select(page.Controls[0]);
+				form.Designer.UpdateTools();
+				ToolStrip bindings = Field<ToolStrip>(Field<Control>(form, "_ribbonBindingPanel"), "_toolStrip");
+				Assert.NotNull(LexerOfExpressionEditor(bindings.Items[bindings.Items.Count - 1].PerformClick));
 			}
 		}
 	}

@@ -311,5 +311,32 @@ namespace GarteTo.Reporting.Tests
 				}
 			}
 		}
+
+		[Fact]
+		public void TheAlignmentGroupShowsItsNineButtonsAndTopRightAlignsTheText()
+		{
+			using (RibbonDesignerForm form = RibbonDesignerForm.CreateUnlicenseDesignerForm())
+			{
+				form.Show();
+				ReportDesigner designer = form.Designer;
+				designer.Document = NewTemplate();
+				TextBox text = (TextBox)designer.Document.ControlByName("textBox1");
+				designer.Selection.Select(text);
+				KryptonRibbon ribbon = Ribbon(form);
+				ribbon.SelectedTab = ribbon.RibbonTabs[0];
+				Application.DoEvents();
+				foreach (string name in new string[] { "TopLeft", "TopCenter", "TopRight", "MiddleLeft", "MiddleCenter", "MiddleRight", "BottomLeft", "BorromCenter", "BottomRight" })
+				{
+					ToolStrip strip = Find<ToolStrip>(ribbon, s => s.Items.Count > 0 && s.Items[0].Text == name);
+					Assert.True(strip.Items[0].Visible, name);
+				}
+
+				Button(ribbon, b => b.TextLine1 == "TopRight").PerformClick();
+				Assert.Equal(ContentAlignment.TopRight, text.TextAlign);
+				designer.Undo();
+				Assert.Equal(ContentAlignment.TopLeft, text.TextAlign);
+				designer.ClearCommandStack();
+			}
+		}
 	}
 }
