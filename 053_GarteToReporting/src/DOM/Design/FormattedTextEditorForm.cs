@@ -1,45 +1,15 @@
-using System.Drawing;
-using System.Windows.Forms;
 using GarteTo.Framework.Localization;
-using GarteTo.Framework.Windows.Forms;
 
 namespace GarteTo.Reporting.DOM.Design
 {
 	/// <summary>
 	/// Edits the text of an advanced text: its HTML markup (&lt;b&gt;, &lt;i&gt;, &lt;font&gt;, ...).
 	/// </summary>
-	internal class FormattedTextEditorForm : Form, IFormattedTextEditorForm
+	internal class FormattedTextEditorForm : TextEditorForm, IFormattedTextEditorForm
 	{
-		private System.Windows.Forms.TextBox textBox = new System.Windows.Forms.TextBox();
-		private FlowLayoutPanel buttonPanel = new FlowLayoutPanel();
-		private Button okButton = new Button();
-		private Button cancelButton = new Button();
-
 		public FormattedTextEditorForm()
 		{
-			Language lang = Language.CurrentLanguage;
-			Text = lang.GetString("Reporting.DOM.Design.FormattedTextEditorForm", "Title", "Formatted text");
-			ShowInTaskbar = false;
-			MinimizeBox = false;
-			StartPosition = FormStartPosition.CenterParent;
-			ClientSize = new Size(420, 240);
-			textBox.Name = "textBox";
-			textBox.Multiline = true;
-			textBox.AcceptsReturn = true;
-			textBox.ScrollBars = ScrollBars.Vertical;
-			textBox.Dock = DockStyle.Fill;
-			okButton.Text = lang.GetString("Common.Dialogs", "OK", "OK");
-			okButton.DialogResult = DialogResult.OK;
-			cancelButton.Text = lang.GetString("Common.Dialogs", "Cancel", "Cancel");
-			cancelButton.DialogResult = DialogResult.Cancel;
-			buttonPanel.Dock = DockStyle.Bottom;
-			buttonPanel.FlowDirection = FlowDirection.RightToLeft;
-			buttonPanel.Height = 34;
-			buttonPanel.Controls.AddRange(new Control[] { cancelButton, okButton });
-			Controls.Add(textBox);
-			Controls.Add(buttonPanel);
-			CancelButton = cancelButton;
-			ActiveControl = textBox;
+			Text = Language.CurrentLanguage.GetString("Reporting.DOM.Design.FormattedTextEditorForm", "Title", "Formatted text");
 		}
 
 		/// <summary>
@@ -47,8 +17,8 @@ namespace GarteTo.Reporting.DOM.Design
 		/// </summary>
 		public string FormattedText
 		{
-			get { return textBox.Text; }
-			set { textBox.Text = value; }
+			get { return ResultText; }
+			set { ResultText = value; }
 		}
 
 		/// <summary>
@@ -59,34 +29,5 @@ namespace GarteTo.Reporting.DOM.Design
 			get { return Text; }
 			set { Text = value; }
 		}
-
-		#region IFormBase Members
-
-		DialogResult IFormBase.ShowDialog()
-		{
-			return ShowDialog();
-		}
-
-		DialogResult IFormBase.ShowDialog(IWin32Window owner)
-		{
-			return ShowDialog(owner);
-		}
-
-		void IFormBase.Show()
-		{
-			Show();
-		}
-
-		void IFormBase.Show(IWin32Window owner)
-		{
-			Show(owner);
-		}
-
-		void IFormBase.Close()
-		{
-			Close();
-		}
-
-		#endregion
 	}
 }
