@@ -164,14 +164,15 @@ namespace GarteTo.Instrumentation.Tests
 			string file = Path.Combine(Path.GetTempPath(), "report_" + Guid.NewGuid().ToString("N") + ".xml");
 			File.WriteAllText(file, "<report>not an instrument</report>");
 			bool refused = false;
+			int step = 0;
 			using (DesignerForm form = Instrument.CreateInstrumentDesignerForm())
 			using (Timer timer = new Timer())
 			{
 				Instrument designed = Instrument.CreateEmptyInstrument();
 				form.Instrument = designed;
 				form.Show();
-				// The file dialog gets the file's name and is answered by Open; the message that
-				// follows is closed.
+				// The file dialog goes to the temporary folder (the folder it remembers), then gets
+				// the file's name; the message that follows is closed.
 				timer.Interval = 100;
 				timer.Tick += delegate
 				{
@@ -179,7 +180,8 @@ namespace GarteTo.Instrumentation.Tests
 					{
 						if (open.GetType().Name == "DialogForm" && open.Visible)
 						{
-							Find<ComboBox>(open, box => box.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+							Find<ComboBox>(open, box => box.DropDownStyle == ComboBoxStyle.DropDown).Text =
+								step++ == 0 ? Path.GetTempPath() : Path.GetFileName(file);
 							((IButtonControl)open.AcceptButton).PerformClick();
 							return;
 						}
