@@ -21,8 +21,7 @@ namespace GarteTo.Reporting.Designer.Actions
             controlPropertyName = "Code";
             dialogPropertyType = typeof(string);
             controlPropertyType = typeof(string);
-            this.Text = Framework.Localization.Language.CurrentLanguage.GetString("Reporting.Designer.ContextMenuModel", "EditBarcodeText", "Edit");
-            this.ToolTip = Framework.Localization.Language.CurrentLanguage.GetString("Reporting.Designer.ContextMenuModel", "EditBarcodeToolTip", "Edit Code");
+            Localize();
             this.CreateFormDelegate = CreateForm;
         }
 
@@ -39,18 +38,6 @@ namespace GarteTo.Reporting.Designer.Actions
         private object NewValueMethod(object oldValue, object newValue)
         {
             return newValue;
-        }
-
-        public override bool IsLegalControl(GarteTo.Reporting.DOM.ReportControl rc)
-        {
-            foreach (System.Type type in allowedTypes)
-            {
-                if (rc.GetType() == type)
-                {
-                    return true;
-                }
-            }
-            return false;
         }
 
         public override void Localize()
