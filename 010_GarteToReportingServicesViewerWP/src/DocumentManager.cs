@@ -1421,7 +1421,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
         {
             if (BookmarkDictionary.ContainsKey(bookmarkLabel.ToUpper()))
             {
-                int pageNumber = BookmarkDictionary[bookmarkLabel];
+                int pageNumber = BookmarkDictionary[bookmarkLabel.ToUpper()];
                 var reportRegion = new ReportRegion(pageNumber + 1, new Rect());
                 ViewManager.ViewModel.EnsureVisible(reportRegion, true);
 
