@@ -204,8 +204,13 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Tests
 			XmlElement root = (XmlElement)tree.DocumentElement.FirstChild;
 			Assert.Equal(new[] { "Totals:0", "Notes 2024:1" }, root.ChildNodes.Cast<XmlElement>().Select(p => p.GetAttribute("Text") + ":" + p.GetAttribute("PageNumber")).ToArray());
 			Assert.Equal(new[] { "North", "South" }, root.FirstChild.ChildNodes.Cast<XmlElement>().Select(p => p.GetAttribute("UniqueId")).ToArray());
-			// The viewer navigates to the page's element that carries the node's id.
-			Assert.Contains("local:ActionInfo.Id=\"South\"", first.UncompressedXamlPage);
+			// The viewer navigates to the panel that carries the node's id, sized as its parent: the item's element.
+			XmlDocument page = new XmlDocument();
+			page.LoadXml("<Grid xmlns:local=\"local\">" + first.UncompressedXamlPage + "</Grid>");
+			XmlElement[] panels = page.SelectNodes("//*[@*[local-name()='ActionInfo.Id']]").Cast<XmlElement>().ToArray();
+			Assert.Equal(new[] { "Grid in Border at 0", "StackPanel in Border at 48", "StackPanel in Border at 48" },
+				panels.Select(p => p.Name + " in " + p.ParentNode.Name + " at " + ((XmlElement)p.ParentNode).GetAttribute("Canvas.Left")).ToArray());
+			Assert.Equal("South: 900 units", panels[2].InnerText);
 		}
 
 		[Fact]

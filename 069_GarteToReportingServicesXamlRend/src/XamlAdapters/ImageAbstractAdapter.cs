@@ -41,6 +41,8 @@ namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
 			WritePosition(writer, context);
 			writer.WriteAttributeString("Height", writer.ConvertToString(XamlWriter.ToPixels(Height)));
 			WriteToolTip(writer);
+			writer.WriteStartElement("Grid");
+			WriteTargets(writer, context);
 			writer.WriteStartElement("Border");
 			WriteBorders(writer);
 			writer.WriteStartElement("Image");
@@ -51,6 +53,7 @@ namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
 			}
 			writer.WriteAttributeString("local:ReportImageInfo.DocumentID", writer.DeviceInfo.ExecutionID);
 			writer.WriteAttributeString("local:ReportImageInfo.ResourceID", resource.ResourceID);
+			writer.WriteEndElement();
 			writer.WriteEndElement();
 			writer.WriteEndElement();
 			WriteImageMapInformation(writer);

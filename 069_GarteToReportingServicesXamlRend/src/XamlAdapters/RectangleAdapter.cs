@@ -28,6 +28,7 @@ namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
 			new BorderDefinition(rectangle).WriteBorders(writer);
 			WriteItemToolTip(writer);
 			writer.WriteStartElement("Grid");
+			WriteTargets(writer, context);
 			if (rectangle.Style.BackgroundImage != null)
 			{
 				XamlHelper.WriteBackgroundImage(writer, modelWriter, rectangle.Style.BackgroundImage.Instance, x, y, XamlWriter.ToPixels(Width), XamlWriter.ToPixels(Height));

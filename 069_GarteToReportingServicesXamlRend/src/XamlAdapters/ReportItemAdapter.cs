@@ -54,14 +54,19 @@ namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
 			return XamlWriter.ToPixels(ReportItem.Top) - XamlWriter.ToPixels(context.PageInfo.Offset);
 		}
 
-		/// <summary>
-		/// The position, and for an item of the document map the id that the map's node navigates to.
-		/// </summary>
 		protected void WritePosition(XamlWriter writer, Context context)
 		{
 			writer.WriteAttributeString("Canvas.Left", writer.ConvertToString(GetLeft(context)));
 			writer.WriteAttributeString("Canvas.Top", writer.ConvertToString(GetTop(context)));
 			writer.WriteAttributeString("Width", writer.ConvertToString(XamlWriter.ToPixels(Width)));
+		}
+
+		/// <summary>
+		/// What the viewers navigate to, written on the panel right inside the item's element (they size the
+		/// target by its parent): for an item of the document map the id its node names.
+		/// </summary>
+		protected void WriteTargets(XamlWriter writer, Context context)
+		{
 			if (!string.IsNullOrEmpty(ReportItem.Instance.DocumentMapLabel))
 			{
 				writer.WriteAttributeString("local:ActionInfo.Id", ReportItem.Instance.UniqueName);

@@ -44,6 +44,7 @@ namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
 				StyleHelper.WriteAction(writer, textBox.Action);
 			}
 			writer.WriteStartElement("StackPanel");
+			WriteTargets(writer, context);
 			writer.WriteAttributeString("VerticalAlignment", style.VerticalAlign == VerticalAlignments.Middle ? "Center" : style.VerticalAlign.ToString());
 			List<ThumbnailModel.Text.Paragraph> model = new List<ThumbnailModel.Text.Paragraph>();
 			foreach (Paragraph paragraph in textBox.Paragraphs)
