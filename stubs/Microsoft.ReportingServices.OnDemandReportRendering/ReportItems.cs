@@ -93,6 +93,11 @@ namespace Microsoft.ReportingServices.OnDemandReportRendering
 		/// The item's label in the document map; null when it has none.
 		/// </summary>
 		public string DocumentMapLabel { get; set; }
+
+		/// <summary>
+		/// The item's bookmark, which bookmark links go to; null when it has none.
+		/// </summary>
+		public string Bookmark { get; set; }
 	}
 
 	/// <summary>

@@ -1,8 +1,9 @@
 // Part of the stand-in report server (see ReportServerListener): the server's report processing, for the small
 // part of the report definition language (RDL 2008) that its reports use: parameters, page layout, text boxes,
-// rectangles, lines, embedded images, styles, page breaks, visibility with toggle items, drill-through actions
-// of text boxes, document-map labels, interactive sorts of text boxes (without data sets there are no rows to
-// order: processing gives each sortable text box the direction the user sorted it in), and expressions
+// rectangles, lines, embedded images, styles, page breaks, visibility with toggle items, drill-through and
+// bookmark-link actions of text boxes, document-map labels, bookmarks, interactive sorts of text boxes (without
+// data sets there are no rows to order: processing gives each sortable text box the direction the user sorted
+// it in), and expressions
 // that join string constants, parameters and Globals!ReportName with "&". It turns a definition and an
 // execution's parameter values into the report object model that the rendering extension writes.
 using System;
@@ -192,6 +193,8 @@ namespace ReportServer
 				}
 				string documentMapLabel = Text(element, "DocumentMapLabel", null);
 				item.Instance.DocumentMapLabel = documentMapLabel == null ? null : Evaluate(documentMapLabel);
+				string bookmark = Text(element, "Bookmark", null);
+				item.Instance.Bookmark = bookmark == null ? null : Evaluate(bookmark);
 				XmlElement visibility = Child(element, "Visibility");
 				item.ToggleItem = Text(visibility, "ToggleItem", null);
 				bool hidden = Text(visibility, "Hidden", "false") == "true";
@@ -224,12 +227,18 @@ namespace ReportServer
 				}
 				textBox.Paragraphs.Add(paragraph);
 			}
-			XmlElement drillthrough = Child(Child(Child(Child(element, "ActionInfo"), "Actions"), "Action"), "Drillthrough");
+			XmlElement action = Child(Child(Child(element, "ActionInfo"), "Actions"), "Action");
+			XmlElement drillthrough = Child(action, "Drillthrough");
+			string bookmarkLink = Text(action, "BookmarkLink", null);
 			if (drillthrough != null)
 			{
 				// The drill-through takes its text box's name as its id.
 				textBox.Action = new Action { DrillthroughID = name };
 				_drillthroughTargets[name] = Evaluate(Text(drillthrough, "ReportName", string.Empty));
+			}
+			else if (bookmarkLink != null)
+			{
+				textBox.Action = new Action { BookmarkLink = Evaluate(bookmarkLink) };
 			}
 			_textBoxes.Add(textBox);
 			return textBox;

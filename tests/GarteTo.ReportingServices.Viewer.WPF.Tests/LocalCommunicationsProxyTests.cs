@@ -214,6 +214,22 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Tests
 		}
 
 		[Fact]
+		public void BookmarkLinkFindsItsPageInTheDocumentInfoAndThePanelOfItsBookmarkThere()
+		{
+			RequestCommonInfo info = Open();
+
+			DocumentInfo document = Call<DocumentInfo>(callBack => _proxy.GetDocumentInfoAsync(info, callBack));
+			string link = Regex.Match(Call<PageInfo>(callBack => _proxy.GetPageInfoAsync(info, 0, callBack)).UncompressedXamlPage,
+				"local:ActionInfo.Value=\"bookmark:([^\"]+)\"").Groups[1].Value;
+			PageInfo second = Call<PageInfo>(callBack => _proxy.GetPageInfoAsync(info, 1, callBack));
+
+			// The document manager goes to the page kept under the upper-cased link, the page to the panel of the bookmark.
+			Assert.Equal("RegionalNotes", link);
+			Assert.Equal(1, document.Bookmark["REGIONALNOTES"]);
+			Assert.Contains("<StackPanel local:ActionInfo.Bookmark=\"RegionalNotes\"", second.UncompressedXamlPage);
+		}
+
+		[Fact]
 		public void SortOfATextBoxIsAnsweredAndTheNextRenderSortsTheOtherWay()
 		{
 			RequestCommonInfo info = Open();

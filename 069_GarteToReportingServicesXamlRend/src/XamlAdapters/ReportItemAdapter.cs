@@ -63,13 +63,19 @@ namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
 
 		/// <summary>
 		/// What the viewers navigate to, written on the panel right inside the item's element (they size the
-		/// target by its parent): for an item of the document map the id its node names.
+		/// target by its parent): for an item of the document map the id its node names, for a bookmarked item
+		/// the bookmark, whose page the document keeps under the upper-cased bookmark.
 		/// </summary>
 		protected void WriteTargets(XamlWriter writer, Context context)
 		{
 			if (!string.IsNullOrEmpty(ReportItem.Instance.DocumentMapLabel))
 			{
 				writer.WriteAttributeString("local:ActionInfo.Id", ReportItem.Instance.UniqueName);
+			}
+			if (!string.IsNullOrEmpty(ReportItem.Instance.Bookmark))
+			{
+				writer.WriteAttributeString("local:ActionInfo.Bookmark", ReportItem.Instance.Bookmark);
+				writer.Document.BookmarkDictionary[ReportItem.Instance.Bookmark.ToUpper()] = context.PageInfo.PageIndex;
 			}
 		}
 
