@@ -323,10 +323,7 @@ namespace welsania.param
 
         PropertyDescriptorCollection ICustomTypeDescriptor.GetProperties(Attribute[] attributes)
         {
-            // Any attribute filter returns null rather than a filtered set.
-            if (attributes != null && attributes.Length != 0)
-                return null;
-
+            // An attribute filter is not applied; the full set of child properties is returned.
             return GetProperties();
         }
 
