@@ -75,12 +75,13 @@ namespace Cyrevik.V8x1C.Samples.KPI
 
             DateTime startDate;
             DateTime endDate;
-            // Both bounds are dates at midnight, and the query compares them inclusively.
+            // Both bounds are dates at midnight; the query takes the start inclusively and stops
+            // before the midnight that follows the last day.
             GetPeriodDates(Period, out startDate, out endDate);
 
             query.SetParameter("СтартДата", startDate);
-            query.SetParameter("КнцДата", endDate);
-            queryText += " (&СтартДата <= Период И Период <= &КнцДата)";
+            query.SetParameter("КнцДата", endDate.AddDays(1));
+            queryText += " (&СтартДата <= Период И Период < &КнцДата)";
 
             query.Text = queryText;
             var queryResult = query.Execute();
