@@ -97,6 +97,7 @@ namespace Cyrevik.V8x1C.UI
             // once.
             treeView.AfterSelect -= treeView_AfterSelect;
             treeView.Nodes.Clear();
+            _prevFormatedNode = null;
 
             try
             {
