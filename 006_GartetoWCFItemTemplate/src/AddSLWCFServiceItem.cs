@@ -86,7 +86,7 @@ namespace Garteto.WCFItemTemplate
                 // The first call only looks up an existing configuration file; if none is found,
                 // the second call asks the project to create one and return its full path.
                 specFiles.GetFile(unchecked((int)__PSFFILEID.PSFFILEID_AppConfig), flags, out itemId, out configFullPath);
-                if (configFullPath == null)
+                if (configFullPath == null || !System.IO.File.Exists(configFullPath))
                 {
                     flags = (uint)__PSFFLAGS.PSFF_CreateIfNotExist | (uint)__PSFFLAGS.PSFF_FullPath;
                     specFiles.GetFile(unchecked((int)__PSFFILEID.PSFFILEID_AppConfig), flags, out itemId, out configFullPath);
@@ -118,8 +118,8 @@ namespace Garteto.WCFItemTemplate
                 XmlNode endpointBehaviors;
                 EndpointBehaviors(xmlDoc, behaviors, out endpointBehaviors);
                 
-                // The shared REST endpoint behavior is written only if the first existing endpoint
-                // behavior has a different name.
+                // The shared REST endpoint behavior is written only if no existing endpoint
+                // behavior has the same name.
                 Behavior(xmlDoc, endpointBehaviors, webBehaviorName);
 
                 ServiceHostingEnvironment(xmlDoc, systemServiceModel);
@@ -203,17 +203,15 @@ namespace Garteto.WCFItemTemplate
             }
         }
         /// <summary>
-        /// Only the first behavior child is checked, so a matching name that is not first is missed
-        /// and a duplicate gets added.
+        /// Every behavior child is checked, and the behavior is skipped if one with the same name
+        /// already exists.
         /// </summary>
         private void Behavior(XmlDocument xmldoc, XmlNode endpointBehaviors, string webBehavior)
         {
-            var behavior = endpointBehaviors.SelectSingleNode("behavior");
-            if (behavior != null && behavior.Attributes != null && behavior.Attributes.Count > 0)
+            foreach (XmlNode existing in endpointBehaviors.SelectNodes("behavior"))
             {
-                // Throws if the first behavior has attributes but none of them is "name", and the
-                // exception is then caught in ProjectItemFinishedGenerating.
-                string name = behavior.Attributes["name"].Value;
+                XmlAttribute nameAttribute = existing.Attributes != null ? existing.Attributes["name"] : null;
+                string name = nameAttribute != null ? nameAttribute.Value : null;
                 if (!string.IsNullOrEmpty(name))
                 {
                     if (name.Equals(webBehavior))
@@ -221,7 +219,7 @@ namespace Garteto.WCFItemTemplate
                 }
             }
 
-            behavior = xmldoc.CreateElement("behavior");
+            XmlNode behavior = xmldoc.CreateElement("behavior");
             endpointBehaviors.AppendChild(behavior);
 
             XmlAttribute attribute = CreateAttribute(xmldoc, "name", webBehavior);
