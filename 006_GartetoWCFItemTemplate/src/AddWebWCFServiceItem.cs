@@ -65,7 +65,7 @@ namespace Garteto.WCFItemTemplate
                 // The first call only looks up the configuration file; if it is missing, the
                 // second call creates it on demand.
                 specFiles.GetFile(unchecked((int) __PSFFILEID.PSFFILEID_AppConfig), flags, out itemId, out _configFullPath);
-                if (_configFullPath == null)
+                if (_configFullPath == null || !System.IO.File.Exists(_configFullPath))
                 {
                     flags = (uint) __PSFFLAGS.PSFF_CreateIfNotExist | (uint) __PSFFLAGS.PSFF_FullPath;
                     specFiles.GetFile(unchecked((int) __PSFFILEID.PSFFILEID_AppConfig), flags, out itemId, out _configFullPath);
@@ -93,9 +93,9 @@ namespace Garteto.WCFItemTemplate
 
                 XmlNode services;
                 WriteServices(xmlDoc, systemServiceModel, out services);
-                // Unlike the Silverlight wizard, the service name is the .svc file name, for
-                // example "Reports.svc", not a namespace-qualified type name.
-                WriteService(xmlDoc, services, behaviorName, svcServiceFileName);
+                // As in the Silverlight wizard, the service name is the namespace-qualified
+                // type name, not the .svc file name.
+                WriteService(xmlDoc, services, behaviorName, string.Format("{0}.{1}", rootNamespace, projectItemName));
 
                 XmlNode bindings;
                 WriteBindings(xmlDoc, systemServiceModel, out bindings);
@@ -149,16 +149,13 @@ namespace Garteto.WCFItemTemplate
             }
         }
         /// <summary>
-        /// Appends a service behavior unless the first existing behavior already has this name;
-        /// later behaviors are not checked.
+        /// Appends a service behavior unless an existing behavior already has this name.
         /// </summary>
         private void WriteBehavior(XmlDocument xmldoc, XmlNode serviceBehaviors, string serviceBehaviorName)
         {
-            var behaviorNode = serviceBehaviors.SelectSingleNode("behavior");
+            var behaviorNode = serviceBehaviors.SelectSingleNode(string.Format("behavior[@name='{0}']", serviceBehaviorName));
             if (behaviorNode != null && behaviorNode.Attributes != null && behaviorNode.Attributes.Count > 0)
             {
-                // Throws if the first behavior has attributes but no "name" attribute, and the
-                // exception is silently caught by the caller.
                 var name = behaviorNode.Attributes["name"].Value;
                 if (!string.IsNullOrEmpty(name))
                 {
