@@ -106,10 +106,10 @@ namespace GarteTo.Reporting.WinRT.Client.Managing
 		/// <param name="parameters">Параметры для отчета.</param>
 		protected override async Task DoLoadReportInfoAsync(string reportName, string historyID, List<Parameter> parameters)
 		{
-			LoadReportInfoAsync(reportName, historyID, parameters);
+			await LoadReportInfoAsync(reportName, historyID, parameters);
 		}
 
-		private async void LoadReportInfoAsync(string reportName, string historyID, List<Parameter> parameters)
+		private async Task LoadReportInfoAsync(string reportName, string historyID, List<Parameter> parameters)
 		{
 			try
 			{
