@@ -44,8 +44,8 @@ namespace GarteTo.Reporting.WinRT.Client {
             // null address.
             EndpointAddress endpoint = new EndpointAddress(ServiceURL);
             string url = ServiceURL;
-            if (url.StartsWith("https://") && (_binding is BasicHttpBinding)) {
-                ((BasicHttpBinding)(_binding)).Security.Mode = BasicHttpSecurityMode.Transport;
+            if (_binding is BasicHttpBinding) {
+                ((BasicHttpBinding)(_binding)).Security.Mode = url.StartsWith("https://") ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None;
             }
             // Expects the manager made by CreateDocumentManager; any other type yields null here
             // and fails on the next line.
