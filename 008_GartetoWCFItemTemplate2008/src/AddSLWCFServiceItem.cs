@@ -103,10 +103,11 @@ namespace Garteto.WCFItemTemplate2008
                     uint foundItemId;
                     projectSpecialFiles.GetFile((int)__PSFFILEID.PSFFILEID_AppConfig, itemId, out foundItemId,
                         out configFullPath);
-                    // The first lookup only asks for an existing config file. A null path means
-                    // none exists yet, so the lookup is repeated with PSFF_CreateIfNotExist to
-                    // have the project create one before it is loaded.
-                    if (configFullPath == null)
+                    // The first lookup only asks for an existing config file. A null path, or a
+                    // path with no file behind it, means none exists yet, so the lookup is
+                    // repeated with PSFF_CreateIfNotExist to have the project create one before it
+                    // is loaded.
+                    if (configFullPath == null || !System.IO.File.Exists(configFullPath))
                     {
                         itemId = itemId | (uint)__PSFFLAGS.PSFF_CreateIfNotExist;
                         projectSpecialFiles.GetFile((int)__PSFFILEID.PSFFILEID_AppConfig, itemId, out foundItemId,
@@ -225,19 +226,17 @@ namespace Garteto.WCFItemTemplate2008
 
         /// <summary>
         /// Adds an endpoint behaviour with a webHttp child unless one already exists under this
-        /// name. The existence check only looks at the first behavior child, so a match in a later
-        /// sibling is missed and a duplicate is added.
+        /// name. The existence check looks at every behavior child with a matching name.
         /// </summary>
         private void Behavior(XmlDocument xmldoc, XmlNode endpointBehaviors, string webBehavior)
         {
             XmlNode templateBehavior;
-            templateBehavior = endpointBehaviors.SelectSingleNode("behavior");
+            templateBehavior = endpointBehaviors.SelectSingleNode(string.Format("behavior[@name='{0}']", webBehavior));
             if (templateBehavior != null)
             {
                 if (templateBehavior.Attributes != null && templateBehavior.Attributes.Count > 0)
                 {
-                    // Throws if the first behavior has attributes but none called name. The
-                    // caller's catch then reports the error and nothing is saved.
+                    // The node found by the lookup always carries the name attribute.
                     var name = templateBehavior.Attributes["name"].Value;
                     if (!string.IsNullOrEmpty(name) && name.Equals(webBehavior))
                     {
@@ -454,15 +453,14 @@ namespace Garteto.WCFItemTemplate2008
         }
 
         /// <summary>
-        /// Adds a named binding whose security mode follows IsSSL. As with Behavior, only the first
-        /// binding child is compared, and a first binding that has attributes but no name attribute
-        /// throws.
+        /// Adds a named binding whose security mode follows IsSSL. As with Behavior, every binding
+        /// child with a matching name is found by the existence check.
         /// </summary>
         private void Binding(XmlDocument xmldoc, XmlNode parent,
             string nameValue)
         {
             XmlNode templateBinding;
-            templateBinding = parent.SelectSingleNode("binding");
+            templateBinding = parent.SelectSingleNode(string.Format("binding[@name='{0}']", nameValue));
             if (templateBinding != null)
             {
                 if (templateBinding.Attributes != null && templateBinding.Attributes.Count > 0)
