@@ -20,6 +20,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
         private RadioButton _falseValueRadioButton;
         private CheckBox _nullableCheckBox;
         private TextBlock _isRequiredTextBlock;
+        private bool _restoringValues;
 
         public BooleanParameterControl()
         {
@@ -111,9 +112,11 @@ namespace GarteTo.ReportingServices.Viewer.WPF
             _falseValueRadioButton = this.GetTemplateChild(FalseValueRadioButtonName) as RadioButton;
             if (_trueValueRadioButton != null && _falseValueRadioButton != null)
             {
-                // Runs before the Checked handlers are attached, so restoring stored values raises
-                // no change event.
+                // Runs before the radio button Checked handlers are attached and with _restoringValues
+                // set, so restoring stored values raises no change event.
+                _restoringValues = true;
                 Values = _values;
+                _restoringValues = false;
 
                 _trueValueRadioButton.Checked += _valueRadioButton_Checked;
                 _falseValueRadioButton.Checked += _valueRadioButton_Checked;
@@ -169,6 +172,10 @@ namespace GarteTo.ReportingServices.Viewer.WPF
                 {
                     this._trueValueRadioButton.IsEnabled = !this._nullableCheckBox.IsChecked.Value;
                     this._falseValueRadioButton.IsEnabled = !this._nullableCheckBox.IsChecked.Value;
+                }
+                if (!_restoringValues)
+                {
+                    OnParameterValueChanged(Values.Select(vv => new ReportParameterValue() {Label = vv.Label, Value = vv.Value, Name = ((ReportParameter) DataContext).Name}).ToList());
                 }
             }
         }
