@@ -158,7 +158,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
                 // The inner text box exists only after the picker's own template is applied, so
                 // the watermark is set on Loaded.
                 this._valueDatePicker.Loaded += this._valueDatePicker_Loaded;
-                this._isInitialized = this._values.Count == 0;
+                this._isInitialized = true;
                 // Stored values are pushed in before SelectedDateChanged is attached, so restoring
                 // them raises no change event.
                 this.Values = this._values;
