@@ -242,6 +242,8 @@ namespace GarteTo.ReportingServices.Viewer.WPF
                             this.SelectedToolButton = currentItem;
                         }
                     }
+
+                    this.OnSelectionChanged(new SelectionChangedEventArgs(Selector.SelectionChangedEvent, removedItems, addedItems));
                 }
                 finally
                 {
