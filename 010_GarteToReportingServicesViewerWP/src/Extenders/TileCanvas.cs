@@ -51,6 +51,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Extenders {
             
             var image = new Image {Source = imageSource};
             tilecanvas.Children.Add(image);
+            tilecanvas.Rebuild();
         }
 
         #endregion
@@ -105,6 +106,8 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Extenders {
             var bitmapSource = ImageSource as BitmapSource;
             if (bitmapSource == null) return;
 
+            Children.Clear();
+
             // Tiles are spaced by pixel size, not by DIP size, so a bitmap whose DPI is not 96 is
             // laid out with a different step than it is drawn.
             var  patternWidth = bitmapSource.PixelWidth;
@@ -119,13 +122,13 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Extenders {
             // Default tiles in both directions, the same as Repeat.
             if (RepeatType == BackgroundRepeatTypes.Repeat || RepeatType == BackgroundRepeatTypes.Default)
             {
-                // Each step is 5 pixels shorter than the bitmap so that neighbouring tiles
-                // overlap; a 100x80 bitmap is placed every 95 and 75 units.
-                patternWidth -= deltaX;
-                patternHeight -= deltaY;
+                // Each step is 5 pixels shorter than a bitmap larger than that so that neighbouring
+                // tiles overlap; a 100x80 bitmap is placed every 95 and 75 units.
+                if (patternWidth > deltaX) patternWidth -= deltaX;
+                if (patternHeight > deltaY) patternHeight -= deltaY;
 
-                // Children are added on every rebuild and never removed here, so each resize
-                // stacks a new set of tiles over the old ones.
+                // Children are cleared at the start of each rebuild, so each resize
+                // replaces the previous set of tiles.
                 for (var x = 0; x < ActualWidth; x += patternWidth)
                 {
                     for (var y = 0; y < ActualHeight; y += patternHeight)
@@ -139,8 +142,8 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Extenders {
             }
             else if (RepeatType == BackgroundRepeatTypes.RepeatX)
             {
-                patternWidth -= deltaX;
-                patternHeight -= deltaY;
+                if (patternWidth > deltaX) patternWidth -= deltaX;
+                if (patternHeight > deltaY) patternHeight -= deltaY;
 
                 for (var x = 0; x < ActualWidth; x += patternWidth)
                 {
@@ -155,8 +158,8 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Extenders {
             }
             else if (RepeatType == BackgroundRepeatTypes.RepeatY)
             {
-                patternWidth -= deltaX;
-                patternHeight -= deltaY;
+                if (patternWidth > deltaX) patternWidth -= deltaX;
+                if (patternHeight > deltaY) patternHeight -= deltaY;
 
                 for (var y = 0; y < ActualHeight; y += patternHeight)
                 {
