@@ -217,7 +217,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
 
             // Values is rebuilt in list order from the ticked items, not in the order they were
             // ticked.
-            Values.Clear();
+            base.Values.Clear();
 
             foreach (var validValue in _validValuesCollection)
             {
@@ -225,7 +225,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
                 if (validValue.IsChecked)
                 {
                     text = string.IsNullOrEmpty(text) ? validValue.Label : text + ", " + validValue.Label;
-                    Values.Add(validValue.ValidValue);
+                    base.Values.Add(validValue.ValidValue);
                 }
             }
 
