@@ -133,7 +133,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
                 return;
 
             // Leaving the box for the panel's Accept or Cancel button doesn't raise a change here.
-            object focusedElement = FocusManager.GetFocusedElement(this);
+            object focusedElement = Keyboard.FocusedElement;
 
             if ((focusedElement == ParametersPanel.AcceptButton) || (focusedElement == ParametersPanel.CancelButton))
                 return;
