@@ -207,8 +207,8 @@ namespace GarteTo.ReportingServices.Viewer.WPF
 		}
 
 		/// <summary>
-		/// Clears the XAML under a lock so the page can be loaded again; pageContent is left in
-		/// place.
+		/// Clears the XAML under a lock so the page can be loaded again; pageContent is reset so
+		/// it is parsed again from the new XAML.
 		/// </summary>
 		internal void ClearContent()
 		{
@@ -216,6 +216,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
 			{
 				IsLoading = false;
 				xamlContent = null;
+				pageContent = null;
 			}
 		}
 	}
