@@ -272,9 +272,10 @@ namespace GarteTo.ReportingServices.Viewer.WPF
         private string GetTextFrom(TextBlock textBlock)
         {
             var result = new StringBuilder();
-            foreach (Run item in textBlock.Inlines)
+            foreach (Inline inline in textBlock.Inlines)
             {
-                result.Append(item.Text);
+                var item = inline as Run;
+                if (item != null) result.Append(item.Text);
             }
             return result.ToString();
         }
@@ -305,16 +306,17 @@ namespace GarteTo.ReportingServices.Viewer.WPF
 
         /// <summary>
         /// The hit rectangle is the bounds of the text block's parent panel in canvas coordinates,
-        /// not of the text block itself.
+        /// or of the text block itself when its parent is not a panel.
         /// </summary>
         private bool TestTextBlock(TextBlock textBlock, ExtendedSearchResult newSearchResult)
         {
             if (GetTextFrom(textBlock).ToLower().Contains(newSearchResult.FindText.ToLower()))
             {
                 newSearchResult.ClientSideControl = textBlock;
-                newSearchResult.Width = ((Panel)textBlock.Parent).ActualWidth;
-                newSearchResult.Height = ((Panel)textBlock.Parent).ActualHeight;
-                var gt = ((Panel)textBlock.Parent).TransformToVisual(pageCanvas);
+                var boundsElement = textBlock.Parent as Panel ?? (FrameworkElement)textBlock;
+                newSearchResult.Width = boundsElement.ActualWidth;
+                newSearchResult.Height = boundsElement.ActualHeight;
+                var gt = boundsElement.TransformToVisual(pageCanvas);
                 var pt = gt.Transform(new Point(0, 0));
                 newSearchResult.X = pt.X;
                 newSearchResult.Y = pt.Y;
