@@ -879,7 +879,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
         private string ConvertParameterValue(string value, ParameterTypeEnum type)
         {
             DateTime dateTime;
-            float dataFloat;
+            double dataFloat;
             switch (type)
             {
                 case ParameterTypeEnum.DateTime:
@@ -893,11 +893,11 @@ namespace GarteTo.ReportingServices.Viewer.WPF
                     // NumberStyles.Float accepts signs, a decimal point and exponents, but not
                     // group separators. For example, "1,000" fails under en-US and is returned
                     // unchanged.
-                    return float.TryParse(value,
+                    return double.TryParse(value,
                                           System.Globalization.NumberStyles.Float,
                                           System.Globalization.CultureInfo.CurrentUICulture,
                                           out dataFloat)
-                               ? dataFloat.ToString(System.Globalization.CultureInfo.CurrentUICulture)
+                               ? dataFloat.ToString("R", System.Globalization.CultureInfo.CurrentUICulture)
                                : value;
                 case ParameterTypeEnum.Integer:
                 case ParameterTypeEnum.String:
