@@ -230,7 +230,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
 	        {
 	            // Records the current page and the remembered position as a zero-size region.
 	            ViewManager.DocumentManager.ToggleItemReportRegion = new ReportRegion(ViewManager.ViewModel.PageNumber,
-	                                              new Rect(ViewManager.ViewModel.RememberPosition(), new Point(0, 0)));
+	                                              new Rect(ViewManager.ViewModel.RememberPosition(), new Size(0, 0)));
 	        }
 	    }
 
