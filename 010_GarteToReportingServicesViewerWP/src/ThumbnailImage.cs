@@ -166,7 +166,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
         {
             // The clone refers to the same BitmapImage object. It starts with no PropertyChanged
             // subscribers.
-            return new ThumbnailImage() { _Size = this._Size,_Index = this._Index,_Source = this._Source,Loaded = this.Loaded,Loading = this.Loading };
+            return new ThumbnailImage() { _Size = this.size,_Index = this._Index,_Source = this._Source,Loaded = this.Loaded,Loading = this.Loading };
         }
     }
     /// <summary>
