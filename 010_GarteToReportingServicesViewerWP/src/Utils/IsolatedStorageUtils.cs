@@ -35,9 +35,8 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Utils
                 return false;
             }
 
-            // OpenOrCreate does not truncate, so a longer existing file keeps its bytes beyond
-            // size after this write.
-            using (IsolatedStorageFileStream stream = storage.OpenFile(filePath, FileMode.OpenOrCreate, FileAccess.Write))
+            // Create truncates an existing file, so only the new data remains after this write.
+            using (IsolatedStorageFileStream stream = storage.OpenFile(filePath, FileMode.Create, FileAccess.Write))
             {
                 stream.Write(data, 0, size);
                 stream.Flush();
@@ -49,9 +48,9 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Utils
 
         public static long GetNewQuota(IsolatedStorageFile storage, long needSize)
         {
-            // needSize does not affect the result: the new quota is always twice the current one,
-            // e.g. 1 MB becomes 2 MB.
-            return storage.Quota * 2;
+            // The new quota is twice the current one, e.g. 1 MB becomes 2 MB, or larger when
+            // needSize would not otherwise fit in the free space.
+            return Math.Max(storage.Quota * 2, storage.Quota - storage.AvailableFreeSpace + needSize);
         }
 
         public static bool IncreaseQuotaTo(IsolatedStorageFile storage, long needSize)
