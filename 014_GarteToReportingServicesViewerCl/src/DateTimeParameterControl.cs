@@ -156,10 +156,9 @@ namespace GarteTo.ReportingServices.Viewer.Client
             _valueDatePicker = GetTemplateChild(ValueDatePickerName) as DatePicker;
             if (_valueDatePicker != null)
             {
-                // With stored values present this starts false, so the change raised by assigning
-                // Values on the next line is absorbed by OnValueChanged instead of being reported
-                // as a user edit. With no values, no picker event fires, so it starts true.
-                _isInitialized = _values.Count == 0 ? true : false;
+                // The picker handlers are attached only after Values is assigned on the next line,
+                // so that assignment reaches no handler and reporting starts armed.
+                _isInitialized = true;
                 Values = _values;
                 _valueDatePicker.SelectedDateChanged += _valueDatePicker_SelectedDateChanged;
             }
@@ -223,8 +222,8 @@ namespace GarteTo.ReportingServices.Viewer.Client
                     .ToList();
                 OnParameterValueChanged(newValues);
             }
-            // The first call after the template is applied only arms reporting. Every later call
-            // reports to the viewer.
+            // OnApplyTemplate arms reporting when the template has a date picker; without one,
+            // the first call only arms it.
             _isInitialized = true;
         }
 
