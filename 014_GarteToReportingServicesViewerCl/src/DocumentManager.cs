@@ -331,6 +331,11 @@ namespace GarteTo.ReportingServices.Viewer.Client
         {
             string acceptLanguage = Thread.CurrentThread.CurrentUICulture.Name;
             LoadReportParameters loadReportParameters = (LoadReportParameters)e.UserState;
+            if (e.Error != null)
+            {
+                HandleError(new ExceptionDetailBase() { Message = e.Error.ToString() });
+                return;
+            }
 
             string serviceUrl = loadReportParameters.ServiceUrl;
 
@@ -364,6 +369,11 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
         private void Client_GetDrillThroughInfoCompleted(object sender, GetDrillThroughInfoCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                HandleError(new ExceptionDetailBase() { Message = e.Error.ToString() });
+                return;
+            }
             ViewManager.GetService<IReportViewer>().HandleCustomHyperlinkClick(e.Result);
         }
 
@@ -456,6 +466,11 @@ namespace GarteTo.ReportingServices.Viewer.Client
             {
                 throw new InvalidOperationException();
             }
+            if (e.reportError != null)
+            {
+                HandleError(e.reportError);
+                return;
+            }
             State = DocumentState.Loaded;
             ReceiveDocumentInfo(e.Result);
         }
@@ -498,7 +513,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
         {
             if (e.Error != null)
             {
-                HandleError(e.Result);
+                HandleError(new ExceptionDetailBase() { Message = e.Error.ToString() });
             }
         }
 
@@ -515,6 +530,10 @@ namespace GarteTo.ReportingServices.Viewer.Client
                     Width = 32
                 });
                 Client.LoadReportAsync(reportName, historyID, Thread.CurrentThread.CurrentUICulture.ToString(), parameters);
+            }
+            else if (e.Error != null)
+            {
+                HandleError(new ExceptionDetailBase() { Message = e.Error.ToString() });
             }
             else
             {
@@ -535,7 +554,13 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
         private void Client_RenderWithCultureInfoCompleted(object sender, RenderWithCultureInfoCompletedEventArgs e)
         {
-            // Out-of-cache is checked before e.Error because the server has dropped the execution.
+            if (e.Error != null)
+            {
+                HandleError(new ExceptionDetailBase() { Message = e.Error.Message });
+                return;
+            }
+            // Out-of-cache means the server has dropped the execution. It is checked after e.Error
+            // because ReportError throws while Error is set.
             // The full request sends report name, snapshot, credentials, parameters, culture and
             // DPI again so the server can rebuild it. This only works if the stored fields still
             // describe the current report.
@@ -555,12 +580,6 @@ namespace GarteTo.ReportingServices.Viewer.Client
                     XDpi = this.XDpi,
                     YDpi = this.YDpi
                 });
-                return;
-            }
-
-            if (e.Error != null)
-            {
-                HandleError(new ExceptionDetailBase() { Message = e.Error.Message });
                 return;
             }
 
@@ -602,7 +621,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
             // A null result is ignored. PageNumber is used as a 0-based index into the thumbnail
             // list, and a number past its end is dropped, for example when the list was rebuilt
             // while the request was in flight.
-            if (e.Result != null)
+            if (e.Error == null && e.Result != null)
             {
                 byte[] img = e.Result.ThumbnailImage;
                 var ms = new MemoryStream();
@@ -896,6 +915,11 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
         private void Client_SetParametersCompleted(object sender, SetParametersCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                HandleError(new ExceptionDetailBase() { Message = e.Error.ToString() });
+                return;
+            }
             if (e.ReportError != null && e.ReportError is ExecutionOutOfCacheExceptionDetail)
             {
                 string acceptLanguage = Thread.CurrentThread.CurrentUICulture.Name;
@@ -914,17 +938,17 @@ namespace GarteTo.ReportingServices.Viewer.Client
                 });
                 return;
             }
-            if (e.Error != null)
-            {
-                HandleError(new ExceptionDetailBase() { Message = e.Error.ToString() });
-                return;
-            }
 
             ReceiveExecutionInfo(e.Result, e.ReportError);
         }
 
         private void Client_SetDataSourcesCredentialsCompleted(object sender, SetDataSourcesCredentialsCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                HandleError(new ExceptionDetailBase() { Message = e.Error.ToString() });
+                return;
+            }
             // The credential retry sends only report, snapshot, credentials and DPI; parameters
             // and languages are not included.
             if (e.ReportError != null && e.ReportError is ExecutionOutOfCacheExceptionDetail)
@@ -938,11 +962,6 @@ namespace GarteTo.ReportingServices.Viewer.Client
                     XDpi = this.XDpi,
                     YDpi = this.YDpi
                 });
-                return;
-            }
-            if (e.Error != null)
-            {
-                HandleError(new ExceptionDetailBase() { Message = e.Error.ToString() });
                 return;
             }
 
@@ -996,6 +1015,11 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
         private void Client_LoadDrillthroughTargetCompleted(object sender, LoadDrillthroughTargetCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                HandleError(new ExceptionDetailBase() { Message = e.Error.ToString() });
+                return;
+            }
             if (e.ReportError != null
                 && e.ReportError is ExecutionOutOfCacheExceptionDetail)
             {
@@ -1015,11 +1039,6 @@ namespace GarteTo.ReportingServices.Viewer.Client
                     XDpi = this.XDpi,
                     YDpi = this.YDpi
                 }, this.drillThroughID);
-                return;
-            }
-            if (e.Error != null)
-            {
-                HandleError(new ExceptionDetailBase() { Message = e.Error.ToString() });
                 return;
             }
 
@@ -1297,6 +1316,11 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
         private void Client_GetPageInfoCompleted(object sender, GetPageInfoCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                HandleError(new ExceptionDetailBase() { Message = e.Error.ToString() });
+                return;
+            }
             if (e.ReportError != null
                 && e.ReportError is ExecutionOutOfCacheExceptionDetail)
             {
@@ -1317,11 +1341,6 @@ namespace GarteTo.ReportingServices.Viewer.Client
                     XDpi = this.XDpi,
                     YDpi = this.YDpi
                 }, e.Result.PageNumber);
-                return;
-            }
-            if (e.Error != null)
-            {
-                HandleError(new ExceptionDetailBase() { Message = e.Error.ToString() });
                 return;
             }
 
@@ -1383,6 +1402,11 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
         private void PrintClient_GetPageInfoCompleted(object sender, GetPageInfoCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                HandleError(new ExceptionDetailBase() { Message = e.Error.ToString() });
+                return;
+            }
             if (e.ReportError != null
                 && e.ReportError is ExecutionOutOfCacheExceptionDetail)
             {
@@ -1403,11 +1427,6 @@ namespace GarteTo.ReportingServices.Viewer.Client
                 }, e.Result.PageNumber);
                 return;
             }
-            if (e.Error != null)
-            {
-                HandleError(new ExceptionDetailBase() { Message = e.Error.ToString() });
-                return;
-            }
 
             if (e.ReportError == null)
             {
@@ -1421,6 +1440,11 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
         private void Client_GetDocumentInfoCompleted(object sender, GetDocumentInfoCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                HandleError(new ExceptionDetailBase() { Message = e.Error.Message });
+                return;
+            }
             if (e.ReportError != null
                 && e.ReportError is ExecutionOutOfCacheExceptionDetail)
             {
@@ -1438,11 +1462,6 @@ namespace GarteTo.ReportingServices.Viewer.Client
                     XDpi = this.XDpi,
                     YDpi = this.YDpi
                 });
-                return;
-            }
-            if (e.Error != null)
-            {
-                HandleError(new ExceptionDetailBase() { Message = e.Error.Message });
                 return;
             }
 
@@ -1779,6 +1798,12 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
         private void Client_FindCompleted(object sender, FindCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                this.ViewManager.GetService<IReportViewer>().StopWaiting();
+                HandleError(new ExceptionDetailBase() { Message = e.Error.ToString() });
+                return;
+            }
             if (e.ReportError != null
                 && e.ReportError is ExecutionOutOfCacheExceptionDetail)
             {
@@ -1809,6 +1834,12 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
         private void Client_FindFullRequestCompleted(object sender, FindFullRequestCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                this.ViewManager.GetService<IReportViewer>().StopWaiting();
+                HandleError(new ExceptionDetailBase() { Message = e.Error.ToString() });
+                return;
+            }
             if (e.ReportError == null)
             {
                 this.OnSearchCompleted(e.Result);
