@@ -5,7 +5,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
     internal class ErrorModel : StaticViewModel<ErrorMessagePresenter>
     {
         /// <summary>
-        /// Is null when the first constructor was used, and UpdateInstance reads its Message.
+        /// Is null when the first constructor was used, and UpdateInstance then shows no message.
         /// </summary>
         internal readonly ExceptionDetailBase exception;
 
@@ -21,7 +21,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
         protected override void UpdateInstance(ErrorMessagePresenter instance)
         {
             instance.Caption = ViewManager.LocalizationManager.ServerError;
-            instance.Text = string.Format("{0} ", exception.Message);
+            instance.Text = string.Format("{0} ", exception != null ? exception.Message : null);
             instance.MaxWidth = ClientSize.Width;
             // The width is fixed to the view width, while the height is only capped. A long
             // message therefore grows downwards up to the view height.
