@@ -96,8 +96,8 @@ namespace GarteTo.ReportingServices.Viewer.Client.Extenders
         }
 
         /// <summary>
-        /// Children are appended and never cleared, so every rebuild adds another set of tiles on
-        /// top.
+        /// Children are cleared once the bitmap has loaded, so every rebuild replaces the previous
+        /// set of tiles.
         /// </summary>
         private void Rebuild()
         {
@@ -115,12 +115,14 @@ namespace GarteTo.ReportingServices.Viewer.Client.Extenders
             if (imageWidth == 0 || imageHeight == 0)
                 return;
 
+            Children.Clear();
+
             if (RepeatType == BackgroundRepeatTypes.Repeat || RepeatType == BackgroundRepeatTypes.Default)
             {
                 // Tiles step 5 pixels less than the image, so neighbours overlap by 5 pixels. An
-                // image 5 pixels wide or less gives a step of 0 or below and the loop does not
-                // end.
-                imageWidth -= 5; imageHeight -= 5;
+                // image 5 pixels wide or less steps by its full size instead.
+                imageWidth = imageWidth > 5 ? imageWidth - 5 : imageWidth;
+                imageHeight = imageHeight > 5 ? imageHeight - 5 : imageHeight;
                 for (int col = 0; col < ActualWidth; col += imageWidth)
                 {
                     for (int row = 0; row < ActualHeight; row += imageHeight)
@@ -135,7 +137,8 @@ namespace GarteTo.ReportingServices.Viewer.Client.Extenders
             }
             else if (RepeatType == BackgroundRepeatTypes.RepeatX)
             {
-                imageWidth -= 5; imageHeight -= 5;
+                imageWidth = imageWidth > 5 ? imageWidth - 5 : imageWidth;
+                imageHeight = imageHeight > 5 ? imageHeight - 5 : imageHeight;
                 for (int col = 0; col < ActualWidth; col += imageWidth)
                 {
                     var cell = new Image();
@@ -153,7 +156,8 @@ namespace GarteTo.ReportingServices.Viewer.Client.Extenders
             }
             else if (RepeatType == BackgroundRepeatTypes.RepeatY)
             {
-                imageWidth -= 5; imageHeight -= 5;
+                imageWidth = imageWidth > 5 ? imageWidth - 5 : imageWidth;
+                imageHeight = imageHeight > 5 ? imageHeight - 5 : imageHeight;
                 for (int row = 0; row < ActualHeight; row += imageHeight)
                 {
                     var cell = new Image();
