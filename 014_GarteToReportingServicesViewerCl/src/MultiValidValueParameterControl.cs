@@ -214,7 +214,8 @@ namespace GarteTo.ReportingServices.Viewer.Client {
             // Copies the old values before Values is cleared and refilled, so the comparison below
             // can see whether anything changed.
             List<StoredValidValue> oldVV = new List<StoredValidValue>(Values);
-            Values.Clear();
+            var values = Values;
+            values.Clear();
             foreach(var item in _validValuesCollection) {
                 if(item.IsChecked) {
                     if(string.IsNullOrEmpty(details))
@@ -223,7 +224,7 @@ namespace GarteTo.ReportingServices.Viewer.Client {
                         details = details + ", " + item.Label;
                     // Values returns the base list, so Clear and Add change the stored value in
                     // place.
-                    Values.Add(item.ValidValue);
+                    values.Add(item.ValidValue);
                 }
             }
             _selectedItems.Text = details;
