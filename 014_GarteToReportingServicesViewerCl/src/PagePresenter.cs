@@ -150,6 +150,16 @@ namespace GarteTo.ReportingServices.Viewer.Client
         {
             pageCanvas.Children.Clear();
             Page.Loaded -= page_Loaded;
+            DetachSearchResultControl();
+        }
+
+        private void DetachSearchResultControl()
+        {
+            if (searchResultControl != null)
+            {
+                searchResultControl.SizeChanged -= OnSizeChanged;
+                searchResultControl.LayoutUpdated -= OnLayoutUpdated;
+            }
         }
 
         /// <summary>
@@ -297,27 +307,29 @@ namespace GarteTo.ReportingServices.Viewer.Client
         }
 
         /// <summary>
-        /// Matching is case-insensitive. The found region is the parent panel's bounds, not those
-        /// of the matched text.
+        /// Matching is case-insensitive. The found region is the parent element's bounds (the
+        /// block's own when it has no parent), not those of the matched text.
         /// </summary>
         private bool TestTextBlock(TextBlock textBlock, SearchResult newSearchResult)
         {
             if (textBlock.Text.ToLower().Contains(newSearchResult.FindText.ToLower()))
             {
                 newSearchResult.ClientSideControl = textBlock;
-                newSearchResult.Width = ((Panel)textBlock.Parent).ActualWidth;
-                newSearchResult.Height = ((Panel)textBlock.Parent).ActualHeight;
+                var parentElement = (textBlock.Parent as FrameworkElement) ?? textBlock;
+                newSearchResult.Width = parentElement.ActualWidth;
+                newSearchResult.Height = parentElement.ActualHeight;
 
-                var transformToVisual = ((Panel)textBlock.Parent).TransformToVisual(pageCanvas);
+                var transformToVisual = parentElement.TransformToVisual(pageCanvas);
                 var point = transformToVisual.Transform(new Point(0, 0));
                 newSearchResult.X = point.X;
                 newSearchResult.Y = point.Y;
                 newSearchResult.Transformation = GetTransformation(textBlock, point.X, point.Y);
 
                 // Resizing or moving the hit's panel makes the highlight follow it. Handlers are
-                // added for every hit and are never removed.
+                // moved from the previous hit's panel to the new one.
                 if (textBlock.Parent is Panel)
                 {
+                    DetachSearchResultControl();
                     searchResult = newSearchResult;
                     searchResultControl = (Panel)textBlock.Parent;
 
