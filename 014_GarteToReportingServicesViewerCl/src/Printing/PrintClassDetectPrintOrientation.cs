@@ -215,7 +215,7 @@ namespace GarteTo.ReportingServices.Viewer.Client.Printing
             {
                 y2 = canvas.ActualWidth - ps.Height;
             }
-            canvas.RenderTransform = GetLandscapeTransform(canvas.ActualWidth / 2, canvas.ActualWidth / 2, y2, -x);
+            canvas.RenderTransform = GetLandscapeTransform(canvas.ActualWidth / 2, canvas.ActualWidth / 2, -x, -y2);
 
             // Columns run along the page's height here, so they are checked against the page's
             // height and the width indent.
