@@ -68,7 +68,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
             foreach (var validValue in xList)
             {
-                if (yList.Count(vv => vv.Value == validValue.Value) == 0)
+                if (yList.Count(vv => Equals(vv.Value, validValue.Value)) == 0)
                     return false;
             }
 
