@@ -13,9 +13,9 @@ namespace GarteTo.ReportingServices.Viewer.Client
     public class ToggleImageButton : ToggleButton
     {
         public static readonly DependencyProperty ActiveImageProperty = DependencyProperty.Register("ActiveImage", typeof (BitmapImage), typeof (ToggleImageButton), null);
-        public static readonly DependencyProperty ActiveImageSourceProperty = DependencyProperty.Register("ActiveImageSource", typeof (string), typeof (ToggleImageButton), null);
+        public static readonly DependencyProperty ActiveImageSourceProperty = DependencyProperty.Register("ActiveImageSource", typeof (string), typeof (ToggleImageButton), new PropertyMetadata(null, OnActiveImageSourceChanged));
         public static readonly DependencyProperty NotActiveImageProperty = DependencyProperty.Register("NotActiveImage", typeof (BitmapImage), typeof (ToggleImageButton), null);
-        public static readonly DependencyProperty NotActiveImageSourceProperty = DependencyProperty.Register("NotActiveImageSource", typeof (string), typeof (ToggleImageButton), null);
+        public static readonly DependencyProperty NotActiveImageSourceProperty = DependencyProperty.Register("NotActiveImageSource", typeof (string), typeof (ToggleImageButton), new PropertyMetadata(null, OnNotActiveImageSourceChanged));
         
         public ToggleImageButton()
         {
@@ -36,9 +36,18 @@ namespace GarteTo.ReportingServices.Viewer.Client
             {
                 // The image is built before the string is stored, so a value the Uri constructor
                 // rejects, such as null or an absolute address, leaves both unchanged. A binding
-                // or SetValue on the property bypasses this setter and does not rebuild the image.
+                // or SetValue on the property bypasses this setter; the change callback builds the image.
                 ActiveImage = new BitmapImage(new Uri(value, UriKind.Relative));
                 SetValue(ActiveImageSourceProperty, value);
+            }
+        }
+
+        private static void OnActiveImageSourceChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            string source = e.NewValue as string;
+            if (source != null)
+            {
+                ((ToggleImageButton)d).ActiveImage = new BitmapImage(new Uri(source, UriKind.Relative));
             }
         }
 
@@ -55,6 +64,15 @@ namespace GarteTo.ReportingServices.Viewer.Client
             {
                 NotActiveImage = new BitmapImage(new Uri(value, UriKind.Relative));
                 SetValue(NotActiveImageSourceProperty, value);
+            }
+        }
+
+        private static void OnNotActiveImageSourceChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            string source = e.NewValue as string;
+            if (source != null)
+            {
+                ((ToggleImageButton)d).NotActiveImage = new BitmapImage(new Uri(source, UriKind.Relative));
             }
         }
     }
