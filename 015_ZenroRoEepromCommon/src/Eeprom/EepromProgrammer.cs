@@ -216,7 +216,8 @@ namespace ZenroRo.Eeprom.Common.Eeprom
                 handler(this, e);
             // Completion also ends the operation and closes the port, but only after the handlers
             // have run, so IsOperationInProgress is still true inside them.
-            CancelAsync();
+            if (!disposedValue)
+                CancelAsync();
         }
 
         public event System.EventHandler<ReadCompletedEventArgs> ReadCompleted
@@ -240,7 +241,8 @@ namespace ZenroRo.Eeprom.Common.Eeprom
             var handler = WriteFileCompletedEvent;
             if (handler is object)
                 handler(this, e);
-            CancelAsync();
+            if (!disposedValue)
+                CancelAsync();
         }
 
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> WriteFileCompleted
@@ -322,7 +324,7 @@ namespace ZenroRo.Eeprom.Common.Eeprom
                         // rest of the packet is zero.
                         if (position + 16 > data.Length)
                         {
-                            System.Array.Clear(packet, 0, packet.Length);
+                            System.Array.Clear(packet, 1, packet.Length - 1);
                             System.Array.Copy(data, position, packet, 1, data.Length - position);
                         }
                         else
