@@ -49,7 +49,7 @@ namespace ZenroRo.Eeprom.Common.Eeprom
 		protected TransmissionFailedException(SerializationInfo info, StreamingContext context) : base(info, context)
 		{
 			// The key names and the byte form of Error must match what GetObjectData writes.
-			_error = (EepromProgrammer.EepromError)Conversions.ToByte(info.GetValue("Error", typeof(EepromProgrammer.EepromError)));
+			_error = (EepromProgrammer.EepromError)info.GetByte("Error");
 			_lineNumber = info.GetInt32("LineNumber");
 		}
 		public EepromProgrammer.EepromError Error
