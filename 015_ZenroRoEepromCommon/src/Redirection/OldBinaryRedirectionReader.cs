@@ -56,8 +56,9 @@ namespace ZenroRo.Eeprom.Common.Redirection
                 throw new ObjectDisposedException("OldBinaryRedirectionReader", Resources.DisposedReaderMessage);
             // The first line must be the quoted or unquoted marker, in any case; it is consumed
             // here so the base reader starts at the first entry. An empty stream makes ReadLine
-            // return null and Trim throw NullReferenceException, not InvalidRedirectionException.
-            if (!baseReader.ReadLine().Trim('"').Equals("CE DATA FILE", StringComparison.OrdinalIgnoreCase))
+            // return null, which is also rejected as an invalid redirection.
+            string header = baseReader.ReadLine();
+            if (header == null || !header.Trim('"').Equals("CE DATA FILE", StringComparison.OrdinalIgnoreCase))
                 throw new InvalidRedirectionException(Resources.InvalidRedirectionMessage, 0);
             return base.ReadToEnd();
         }
