@@ -182,7 +182,7 @@ namespace ZenroRo.Eeprom.Common.Redirection
                     }
                 }
                 // Now get the table from the file!
-                return cache[title.ToUpperInvariant()];
+                return cache[Path.GetFileNameWithoutExtension(temp).ToUpperInvariant()];
             }
         }
     }
