@@ -96,11 +96,11 @@ namespace Garteto.ReportingServices.WCFItemTemplate2008
                vsSolution.GetProjectOfUniqueName(projectItem.ContainingProject.UniqueName, out project);
                IVsProjectSpecialFiles prjSpecialFiles = project as IVsProjectSpecialFiles;
                uint flags = (uint)__PSFFLAGS.PSFF_FullPath;
-               // First look up the config file without creating it; a null path means the project
-               // has none yet.
+               // First look up the config file without creating it; a null path, or one with no
+               // file behind it, means the project has none yet.
                prjSpecialFiles.GetFile((int)__PSFFILEID.PSFFILEID_AppConfig, flags, out itemId, out configFullPath);
 
-               if (configFullPath == null)
+               if (configFullPath == null || !System.IO.File.Exists(configFullPath))
                {
                   // Second call adds PSFF_CreateIfNotExist so a missing config file is created
                   // before it is loaded below.
@@ -371,20 +371,17 @@ namespace Garteto.ReportingServices.WCFItemTemplate2008
       }
 
       /// <summary>
-      /// Endpoint behavior overload: skips only when the first behavior child already has this
-      /// name; any other first child leads to appending a duplicate-named entry if this name
-      /// appears later.
+      /// Endpoint behavior overload: skips when a behavior child already has this name.
       /// </summary>
       private void Behavior(XmlDocument xmldoc, XmlNode endpointBehaviors, string webBehavior)
       {
-         XmlNode oldBehaviorNode = endpointBehaviors.SelectSingleNode("behavior");
+         XmlNode oldBehaviorNode = endpointBehaviors.SelectSingleNode(string.Format("behavior[@name=\"{0}\"]", webBehavior));
 
          if (oldBehaviorNode != null)
          {
             if (oldBehaviorNode.Attributes != null && oldBehaviorNode.Attributes.Count > 0)
             {
-               // The indexer returns null when the first attribute is not "name", and reading
-               // Value then throws; the exception ends in the outer catch.
+               // The behavior was selected by its "name" attribute, so the indexer finds it.
                string name = oldBehaviorNode.Attributes["name"].Value;
 
                if (!string.IsNullOrEmpty(name) && name.Equals(webBehavior))
@@ -452,6 +449,11 @@ namespace Garteto.ReportingServices.WCFItemTemplate2008
 
       private void ServiceHostingEnvironment(XmlDocument xmldoc, XmlNode serviceModelNode)
       {
+         if (serviceModelNode.SelectSingleNode("serviceHostingEnvironment") != null)
+         {
+            return;
+         }
+
          XmlNode serviceHostEnvNode = xmldoc.CreateElement("serviceHostingEnvironment");
          serviceModelNode.AppendChild(serviceHostEnvNode);
 
@@ -584,12 +586,11 @@ namespace Garteto.ReportingServices.WCFItemTemplate2008
       }
 
       /// <summary>
-      /// Same skip rule as the endpoint behavior: only the first binding child is compared by name,
-      /// and one without a "name" attribute first makes the Value read throw.
+      /// Same skip rule as the endpoint behavior: skips when a binding child already has this name.
       /// </summary>
       private void Binding(XmlDocument xmldoc, XmlNode parent, string nameValue)
       {
-         XmlNode oldBindingSchema = parent.SelectSingleNode("binding");
+         XmlNode oldBindingSchema = parent.SelectSingleNode(string.Format("binding[@name=\"{0}\"]", nameValue));
          if (oldBindingSchema != null)
          {
             if (oldBindingSchema.Attributes != null && oldBindingSchema.Attributes.Count > 0)
