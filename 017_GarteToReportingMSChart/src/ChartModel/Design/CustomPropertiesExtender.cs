@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Drawing.Text;
@@ -74,8 +75,8 @@ namespace GarteTo.Reporting.MSChart.ChartModel.Design
         private void SetValue(string name, object value)
         {
             // Values are stored as their ToString text, for example the enum member name or the
-            // culture-formatted number. A null value throws here.
-            _source[name] = value.ToString();
+            // invariant-formatted number. A null value throws here.
+            _source[name] = value is IFormattable ? ((IFormattable)value).ToString(null, CultureInfo.InvariantCulture) : value.ToString();
         }
         /// <summary>
         /// Устанавливает значение цвета в серию
@@ -128,8 +129,8 @@ namespace GarteTo.Reporting.MSChart.ChartModel.Design
             string res = GetValue(name);
             float val;
             // Unlike GetEnumValue, unparsable text falls back to the default instead of throwing.
-            // float.TryParse uses the current culture, the same as ToString in SetValue.
-            return string.IsNullOrEmpty(res) || !float.TryParse(res, out val) ? defaultValue : val;
+            // float.TryParse uses the invariant culture, the same as ToString in SetValue.
+            return string.IsNullOrEmpty(res) || !float.TryParse(res, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out val) ? defaultValue : val;
         }
 
         /// <summary>
@@ -142,9 +143,9 @@ namespace GarteTo.Reporting.MSChart.ChartModel.Design
         {
             string res = GetValue(name);
             double val;
-            // Unparsable text falls back to the default, and parsing follows the current culture
+            // Unparsable text falls back to the default, and parsing follows the invariant culture
             // as SetValue does.
-            return string.IsNullOrEmpty(res) || !double.TryParse(res, out val) ? defaultValue : val;
+            return string.IsNullOrEmpty(res) || !double.TryParse(res, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out val) ? defaultValue : val;
         }
 
         /// <summary>
