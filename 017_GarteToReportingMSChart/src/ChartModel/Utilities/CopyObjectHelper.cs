@@ -88,8 +88,8 @@ namespace GarteTo.Reporting.MSChart.ChartModel.Utilities
                 copy = factory.Create(parent);
             if (source.GetType().GetConstructor(Type.EmptyTypes) != null)
                 copy = Activator.CreateInstance(source.GetType());
-            else
-                memberwise_clone.Invoke(source, null);
+            else if (ReferenceEquals(copy, null))
+                copy = memberwise_clone.Invoke(source, null);
             return copy;
         }
     }
