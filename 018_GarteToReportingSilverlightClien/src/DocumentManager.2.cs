@@ -129,6 +129,8 @@ namespace GarteTo.Reporting.Silverlight.Client
 
         void Client_GetEncodingsCompleted(object sender, GetEncodingsCompletedEventArgs e)
         {
+            if (e.Error != null)
+                return;
             EncodingProvider.UpdateList(this.Client.Endpoint.Address, e.Result);
             EncodingProvider.Localize(viewManager.LocalizationManager);
             EncodingProvider.Sort();
@@ -141,11 +143,15 @@ namespace GarteTo.Reporting.Silverlight.Client
 
         void Client_GetPageThumbnailCompleted(object sender, GetPageThumbnailCompletedEventArgs e)
         {
+            if (e.Error != null)
+                return;
             this.GetPageThumbnailCompleted(e.Result, e.ReportError, e.UserState);
         }
 
         void Client_GetPageThumbnailFullRequestCompleted(object sender, GetPageThumbnailFullRequestCompletedEventArgs e)
         {
+            if (e.Error != null)
+                return;
             this.GetPageThumbnailCompleted(e.Result, e.ReportError, e.UserState);
         }
 
@@ -167,6 +173,7 @@ namespace GarteTo.Reporting.Silverlight.Client
                     var b = result.ThumbnailImage;
                     var ms = new MemoryStream();
                     ms.Write(b, 0, b.Length);
+                    ms.Seek(0, SeekOrigin.Begin);
                     BitmapImage image = new BitmapImage();
                     image.BeginInit();
                     image.StreamSource = ms;
@@ -311,11 +318,21 @@ namespace GarteTo.Reporting.Silverlight.Client
 
         void Client_GetPageInfoCompleted(object sender, GetPageInfoCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                this.HandleError(new ExceptionDetailBase { Message = e.Error.Message });
+                return;
+            }
             GetPageInfoCompleted(e.Result, e.ReportError, e.UserState);
         }
 
         void Client_GetPageInfoFullRequestCompleted(object sender, GetPageInfoFullRequestCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                this.HandleError(new ExceptionDetailBase { Message = e.Error.Message });
+                return;
+            }
             GetPageInfoCompleted(e.Result, e.ReportError, e.UserState);
         }
 
@@ -354,11 +371,21 @@ namespace GarteTo.Reporting.Silverlight.Client
 
         void PrintClient_GetPageInfoCompleted(object sender, GetPageInfoCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                this.HandleError(new ExceptionDetailBase { Message = e.Error.Message });
+                return;
+            }
             GetPageInfoCompletedPrint(e.Result, e.ReportError, e.UserState);
         }
 
         void PrintClient_GetPageInfoFullRequestCompleted(object sender, GetPageInfoFullRequestCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                this.HandleError(new ExceptionDetailBase { Message = e.Error.Message });
+                return;
+            }
             GetPageInfoCompletedPrint(e.Result, e.ReportError, e.UserState);
         }
 
@@ -448,6 +475,11 @@ namespace GarteTo.Reporting.Silverlight.Client
 
         void Client_GetDocumentInfoCompleted(object sender, GetDocumentInfoCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                this.HandleError(new ExceptionDetailBase { Message = e.Error.Message });
+                return;
+            }
             if (State != DocumentState.Disposed)
             {
                 if (State != DocumentState.Loading)
@@ -458,6 +490,11 @@ namespace GarteTo.Reporting.Silverlight.Client
 
         void Client_GetDocumentInfoFullRequestCompleted(object sender, GetDocumentInfoFullRequestCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                this.HandleError(new ExceptionDetailBase { Message = e.Error.Message });
+                return;
+            }
             if (State != DocumentState.Disposed)
             {
                 if (State != DocumentState.Loading)
@@ -583,6 +620,11 @@ namespace GarteTo.Reporting.Silverlight.Client
         /// </summary>
         void Client_ExportToStreamCompleted(object sender, ExportToStreamCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                this.HandleError(new ExceptionDetailBase { Message = e.Error.Message });
+                return;
+            }
             (e.UserState as Action<ExportResult>).Invoke(new ExportResult
             {
                 ExceptionDetails = e.Result.ExceptionDetails,
@@ -638,11 +680,21 @@ namespace GarteTo.Reporting.Silverlight.Client
 
         void Client_FindCompleted(object sender, FindCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                this.HandleError(new ExceptionDetailBase { Message = e.Error.Message });
+                return;
+            }
             FindCompleted(e.Result, e.ReportError, e.UserState);
         }
 
         void Client_FindFullRequestCompleted(object sender, FindFullRequestCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                this.HandleError(new ExceptionDetailBase { Message = e.Error.Message });
+                return;
+            }
             FindCompleted(e.Result, e.ReportError, e.UserState);
         }
 
