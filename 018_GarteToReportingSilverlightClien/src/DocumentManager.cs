@@ -87,7 +87,7 @@ namespace GarteTo.Reporting.Silverlight.Client
             }
 
             // Content may be set only once; a second set throws. Setting it raises Loaded and then
-            // hooks size changes of the content.
+            // hooks size changes of the content; an empty value leaves the page unloaded.
             internal set
             {
                 if (!string.IsNullOrEmpty(xamlContent))
@@ -96,6 +96,8 @@ namespace GarteTo.Reporting.Silverlight.Client
                 }
 
                 xamlContent = value;
+                if (string.IsNullOrEmpty(value))
+                    return;
 
                 if (loaded != null)
                 {
@@ -108,11 +110,12 @@ namespace GarteTo.Reporting.Silverlight.Client
             }
         }
         /// <summary>
-        /// Throws a NullReferenceException if no Loaded handler is attached.
+        /// Raises Loaded; does nothing if no Loaded handler is attached.
         /// </summary>
         public void OnLoaded()
         {
-          loaded(this, EventArgs.Empty);
+          if (loaded != null)
+            loaded(this, EventArgs.Empty);
         }
 
         /// <summary>
