@@ -152,7 +152,7 @@ namespace GarteTo.Reporting.Silverlight.Client
                 hScroll.LargeChange = ViewManager.ViewModel.HScrollBarLarge;
                 hScroll.SmallChange = ViewManager.ViewModel.HScrollBarSmall; 
                 hScroll.Value = ViewManager.ViewModel.HScrollBarPosition;
-                hScroll.ViewportSize = ViewManager.ViewModel.VScrollBarViewPort;
+                hScroll.ViewportSize = ViewManager.ViewModel.HScrollBarViewPort;
                 hScroll.IsEnabled = ViewManager.ViewModel.HScrollBarActive;
             }
         }
