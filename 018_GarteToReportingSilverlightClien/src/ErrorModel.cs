@@ -16,8 +16,8 @@ namespace GarteTo.Reporting.Silverlight.Client
         }
 
         /// <summary>
-        /// The exception may be null through the other constructor, but UpdateInstance reads its
-        /// members unconditionally.
+        /// The exception may be null through the other constructor; UpdateInstance then leaves the
+        /// text unset.
         /// </summary>
         internal ErrorModel(ViewManager viewManager, ExceptionDetailBase ex)
             : base(viewManager)
@@ -36,11 +36,11 @@ namespace GarteTo.Reporting.Silverlight.Client
             instance.Caption = ViewManager.LocalizationManager.ServerError;
             // Without server details, falls back to "TypeName: message" built from the exception's
             // runtime type.
-            if (string.IsNullOrEmpty(exception.Details))
+            if (exception != null && string.IsNullOrEmpty(exception.Details))
             {
                 instance.Text = string.Format("{0}: {1}", exception.GetType().Name, exception.Message);
             }
-            else
+            else if (exception != null)
             {
                 instance.Text = exception.Details;
             }
