@@ -357,13 +357,13 @@ namespace GarteTo.Reporting.Silverlight.Client.Export
                 var option = reportViewer.PdfExportOption;
 
                 // The keys and their order form the query string the server reads. Flags go as 1
-                // or 0, nlh as 0, 1 or 2 from GetEncryptionLevel, and pr, dop and cpp go in as raw
-                // text. For example, pages "1-3", 150 dpi, quality 80, compression only and high
+                // or 0, nlh as 0, 1 or 2 from GetEncryptionLevel, and pr, dop and cpp go in as
+                // escaped text. For example, pages "1-3", 150 dpi, quality 80, compression only and high
                 // encryption give "pr=1-3&ko=0&cr=150&iq=80&co=1&ef=0&nlh=2&...".
                 ExportOptions =
                     string.Format(
                         "pr={0}&ko={1}&cr={2}&iq={3}&co={4}&ef={5}&nlh={6}&apri={7}&acom={8}&acha={9}&acop={10}&dop={11}&cpp={12}&ri={13}",
-                        option.PagesRange,
+                        EscapeValue(option.PagesRange),
                         OneOrZero(option.KeepOriginalImageResolutionAndQuality),
                         option.ImageResolution,
                         option.ImageQuality,
@@ -374,8 +374,8 @@ namespace GarteTo.Reporting.Silverlight.Client.Export
                         OneOrZero(option.AllowCommenting),
                         OneOrZero(option.AllowChangingDocument),
                         OneOrZero(option.AllowCopyingContent),
-                        OneOrZero(requiredPass) == 1 ? option.UserPassword : string.Empty,
-                        OneOrZero(generateChangePermissions) == 0 ? option.ChangePermissionsPassword : string.Empty,
+                        OneOrZero(requiredPass) == 1 ? EscapeValue(option.UserPassword) : string.Empty,
+                        OneOrZero(generateChangePermissions) == 0 ? EscapeValue(option.ChangePermissionsPassword) : string.Empty,
                         OneOrZero(option.ReuseImage)
                     );
 
@@ -402,6 +402,11 @@ namespace GarteTo.Reporting.Silverlight.Client.Export
         {
             if (!value) return 0;
             return 1;
+        }
+
+        private static string EscapeValue(string value)
+        {
+            return value == null ? string.Empty : Uri.EscapeDataString(value);
         }
 
         private bool ValidateValue()
