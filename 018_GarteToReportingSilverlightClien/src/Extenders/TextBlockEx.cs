@@ -186,6 +186,10 @@ namespace GarteTo.Reporting.Silverlight.Client.Extenders
 				}
 				
 			}
+			else
+			{
+				SetFormatedText(_textBlock, Text);
+			}
 			// The final measure uses the real available size with whichever text was set last.
 			return base.MeasureOverride(availableSize);
 		}
