@@ -14,7 +14,7 @@ namespace GarteTo.Reporting.Silverlight.Client
 
         private TextBlock _textBlockElement;
 
-        public readonly DependencyProperty LoadingTextProperty =
+        public static readonly DependencyProperty LoadingTextProperty =
             DependencyProperty.Register("LoadingText", typeof (string), typeof (LoadingPagePresenter),
                                         new PropertyMetadata("", OnLoadingTextChanged));
 
