@@ -495,8 +495,14 @@ namespace GarteTo.Reporting.Silverlight.Client.Localization
 
                     // The key is captured before the reader moves on to look for the value.
                     string key = xmlReader.Value;
+                    xmlReader.MoveToElement();
+                    if (xmlReader.IsEmptyElement)
+                        continue;
                     while (xmlReader.Read())
                     {
+                        if (xmlReader.NodeType == XmlNodeType.EndElement && xmlReader.Name == ENTRY)
+                            break;
+
                         // Only plain text nodes count as the value. Whitespace and CDATA nodes
                         // have other node types and are passed over.
                         if (xmlReader.NodeType != XmlNodeType.Text)
