@@ -693,7 +693,7 @@ namespace GarteTo.Reporting.Silverlight.Client
         {
             var reportViewer = (ReportViewer)d;
             // Setting CurrentPageNumber moves the view through UpdatePageNumber, which rejects
-            // numbers outside 1..page count. That call needs a loaded document.
+            // numbers outside 1..page count. Without a loaded document no number is in range.
             reportViewer.UpdatePageNumber((int)e.NewValue);
         }
 
@@ -1332,7 +1332,7 @@ namespace GarteTo.Reporting.Silverlight.Client
                 }
 
                 // RefreshButton is fetched in ApplyTemplateRefreshElement, which OnApplyTemplate
-                // calls after this method.
+                // calls before this method.
                 if (!ViewOptions.RefreshButtonBrowsing && RefreshButton != null)
                 {
                     RefreshButton.Visibility = Visibility.Collapsed;
@@ -1520,9 +1520,8 @@ namespace GarteTo.Reporting.Silverlight.Client
 
         private void ApplyTemplateRefreshElement()
         {
-            // A direct cast is used here, unlike the other parts. A template element with this
-            // name that is not a ToolButton throws.
-            RefreshButton = (ToolButton)GetTemplateChild(RefreshButtonElementName);
+            // A template element with this name that is not a ToolButton is not wired.
+            RefreshButton = GetTemplateChild(RefreshButtonElementName) as ToolButton;
             if (RefreshButton != null)
             {
                 LocalizeBindTooltip(RefreshButton, RefreshButtonElementName);
@@ -1923,10 +1922,10 @@ namespace GarteTo.Reporting.Silverlight.Client
             ApplyTemplateSearchElements();
             ApplyTemplateExportAndPrintElements();
             ApplyNavigationPanelElements();
+            ApplyTemplateRefreshElement();
             // This runs after all the ApplyTemplate* calls above, because it hides parts those
             // calls fetched.
             ApplyTemplateViewOptions();
-            ApplyTemplateRefreshElement();
 
             // Enabled and checked states are synced at the end, once all parts exist.
             UpdateControls();
@@ -2719,7 +2718,7 @@ namespace GarteTo.Reporting.Silverlight.Client
         {
             // Valid pages run from 1 to the page count. For a 10-page report, 0 and 11 are
             // rejected and the box reverts to the current page.
-            if (pageNumber > 0 && pageNumber <= ViewManager.DocumentManager.Document.Pages.Count)
+            if (pageNumber > 0 && pageNumber <= PagesCount)
             {
                 // History is recorded only when the page really changes. Re-entering the current
                 // number adds no duplicate entry.
