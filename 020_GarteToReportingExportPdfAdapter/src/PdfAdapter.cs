@@ -310,14 +310,14 @@ namespace GarteTo.Reporting.Export.Pdf.Adapters
 			}
 			else if (p.SizeMode == PictureSizeMode.Uniform)
 			{
-				// Zoom draws a square whose side is the smaller content dimension.
+				// Zoom scales the image proportionally so it fits the content rectangle.
 				float maxSize = (float)Math.Min(
-					p.ContentRectangle.Size.Width,
-					p.ContentRectangle.Size.Height);
+					p.ContentRectangle.Size.Width / image.Width,
+					p.ContentRectangle.Size.Height / image.Height);
 				pdfWriter.DrawImage(
 					image,
 					(PointF)((Vector)Location + p.ContentRectangle.Location),
-					new SizeF(maxSize, maxSize));
+					new SizeF(image.Width * maxSize, image.Height * maxSize));
 			}
 			else
 			{
@@ -351,7 +351,7 @@ namespace GarteTo.Reporting.Export.Pdf.Adapters
             {
                 // Two extra pixel rows in height; at 300 dpi with Document units, painting is in
                 // 1/300-inch units.
-                Bitmap picture = new Bitmap((int)width, (int)height + 2);
+                Bitmap picture = new Bitmap(Math.Max(1, (int)width), (int)height + 2);
                 picture.SetResolution(300, 300);
 
                 using (Graphics g = Graphics.FromImage(picture))
@@ -615,10 +615,9 @@ namespace GarteTo.Reporting.Export.Pdf.Adapters
 			if (t.Text.Length > 0)
 			{
 				VectorRectangle bounds = ContentRectangle;
-				bounds.Location += (Vector)Location;
 				// Rich text is written as plain text in Arial 12 black with no rotation, with CRLF
 				// pairs collapsed to a single CR.
-				pdfWriter.OutText(t.Text.Replace("\r\n", "\r"), bounds, bounds, new FontDescriptor("Arial", 12), Color.Black, 0);
+				pdfWriter.OutText(t.Text.Replace("\r\n", "\r"), bounds, new VectorRectangle(new Vector(0, 0), bounds.Size), new FontDescriptor("Arial", 12), Color.Black, 0);
 			}
 		}
 	}
