@@ -121,10 +121,12 @@ namespace GarteTo.Reporting.WebViewer.Client
 
             for (var i = 0; i < _browsers.Count; i++)
             {
-                // Versions here are compared with string.CompareTo, not BrowserVersion.CompareTo.
+                // Versions here are compared with BrowserVersion.CompareTo, not string.CompareTo.
+                var candidateVersion = new BrowserVersion();
+                candidateVersion.Version = _browsers[i].Version;
                 if (browserInfo.BrowserName == _browsers[i].BrowserName
-                    && browserInfo.Version.CompareTo(_browsers[i].Version) >= 0
-                    && (lastStrategySuit == null || (lastStrategySuit != null && browserInfo.Version.CompareTo(lastStrategySuit.Version) > 0)))
+                    && candidateVersion.CompareTo(browserInfo.Version) <= 0
+                    && (lastStrategySuit == null || (lastStrategySuit != null && candidateVersion.CompareTo(lastStrategySuit.Version) > 0)))
                 {
                     lastStrategySuit = _browsers[i];
                     appropriateStrategy = _strategies[i];
