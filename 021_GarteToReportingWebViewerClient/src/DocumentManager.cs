@@ -550,6 +550,9 @@ namespace GarteTo.Reporting.WebViewer.Client {
                     DocumentTitle = response.Result.Title;
 
                     _documentPages = new List<PageInfoModel>();
+                    if (_pageCache != null) {
+                        _pageCache.Clear();
+                    }
 
                     for (int i = 0; i < response.Result.Pages.Count; i++) {
                         PageInfoModel pageInfo = new PageInfoModel();
