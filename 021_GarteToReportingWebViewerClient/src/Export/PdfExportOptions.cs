@@ -246,8 +246,8 @@ namespace GarteTo.Reporting.WebViewer.Client.Export
                 OneOrZero(_allowCommenting && _securityLevel != SecurityLevel.None),
                 OneOrZero(_allowChangingDocument && _securityLevel != SecurityLevel.None),
                 OneOrZero(_allowCopyingContent && _securityLevel != SecurityLevel.None),
-                _securityLevel != SecurityLevel.None && _isUserPasswordRequired ? _userPassword : string.Empty,
-                _securityLevel != SecurityLevel.None && !_generateChangePermissionsPasswordAutomatically ? _changePermissionsPassword : string.Empty,
+                _securityLevel != SecurityLevel.None && _isUserPasswordRequired ? System.Uri.EscapeDataString(_userPassword ?? string.Empty) : string.Empty,
+                _securityLevel != SecurityLevel.None && !_generateChangePermissionsPasswordAutomatically ? System.Uri.EscapeDataString(_changePermissionsPassword ?? string.Empty) : string.Empty,
                 OneOrZero(_reuseImage));
 
         }
