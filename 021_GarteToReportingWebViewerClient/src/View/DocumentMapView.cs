@@ -51,7 +51,7 @@ namespace GarteTo.Reporting.WebViewer.Client.View
 
 				var options = new jQueryTreeViewOption() {
 					clickAction = target => {
-						if(ElementClickEvent != null)
+						if(ElementClickEvent != null && target.GetAttribute("Bookmark") != null)
 						{
 							// Nodes without a Bookmark attribute give null from GetAttribute here.
 							ElementClickEvent(target.GetAttribute("Bookmark").ToString());
