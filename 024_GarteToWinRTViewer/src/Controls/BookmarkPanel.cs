@@ -53,6 +53,12 @@ namespace GarteTo.WinRT.Viewer.Controls
 		{
 			BookmarkPanel control = d as BookmarkPanel;
 			var value = (ItemBookmarkViewModel)e.NewValue;
+			if (value == null)
+			{
+				control._bookmarkNodes.Clear();
+				control.ContentPanel.Children.Clear();
+				return;
+			}
 			control.Update(value);
 		}
 
