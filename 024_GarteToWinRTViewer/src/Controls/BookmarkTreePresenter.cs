@@ -69,7 +69,9 @@ namespace GarteTo.WinRT.Viewer.Controls
 			_collapseItem = new BookmarkItemPresenter(BookmarkItemType.Collapse,CollapseCommand);
 			_bookmarksTreeView.Items.Add(_collapseItem);
 
-			// SelectedBookmark must be non-null here once the template is applied.
+			// SelectedBookmark may still be null; then only the collapse item is shown.
+			if (SelectedBookmark == null)
+				return;
 			foreach (var bookmark in SelectedBookmark.Children)
 			{
 				var btn = new BookmarkItemPresenter(BookmarkItemType.Navigate, null);
