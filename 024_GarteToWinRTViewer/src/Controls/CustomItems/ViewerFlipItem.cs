@@ -103,7 +103,13 @@ namespace GarteTo.WinRT.Viewer.Controls.CustomItems
         public ViewerFlipItem()
         {
             this.DefaultStyleKey = typeof(ViewerFlipItem);
-            DisplayProperties.OrientationChanged += DisplayProperties_OrientationChanged;
+            Loaded += (s, e) =>
+            {
+                DisplayProperties.OrientationChanged -= DisplayProperties_OrientationChanged;
+                DisplayProperties.OrientationChanged += DisplayProperties_OrientationChanged;
+                this.UpdateScrollViewer();
+            };
+            Unloaded += (s, e) => DisplayProperties.OrientationChanged -= DisplayProperties_OrientationChanged;
         }
         #region Properties PageBorderBrush
         public static readonly DependencyProperty PageBorderBrushProperty = DependencyProperty.Register("PageBorderBrush", typeof(Brush), typeof(ViewerFlipItem), null);
@@ -219,7 +225,7 @@ namespace GarteTo.WinRT.Viewer.Controls.CustomItems
         }
         #endregion
         #region Properties PageIndex
-        public static readonly DependencyProperty PageIndexProperty = DependencyProperty.Register("PageIndex", typeof(int), typeof(ViewerFlipItem), new PropertyMetadata(null, OnPageIndexChanged));
+        public static readonly DependencyProperty PageIndexProperty = DependencyProperty.Register("PageIndex", typeof(int), typeof(ViewerFlipItem), new PropertyMetadata(0, OnPageIndexChanged));
 
         public int PageIndex
         {
