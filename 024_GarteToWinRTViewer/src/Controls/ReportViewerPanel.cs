@@ -10,7 +10,7 @@ namespace GarteTo.WinRT.Viewer.Controls
 	public abstract class ReportViewerPanel : Control
 	{
 		public static readonly DependencyProperty AttachedReportViewerProperty = DependencyProperty.Register(
-			"AttachedReportViewer", typeof(ReportViewerBase), typeof(ReportExportPanel), new PropertyMetadata(null, (o, e) =>
+			"AttachedReportViewer", typeof(ReportViewerBase), typeof(ReportViewerPanel), new PropertyMetadata(null, (o, e) =>
 				{
 					var control = o as ReportViewerPanel;
 					control.AttachedReportViewerPropertyChanged(e);
