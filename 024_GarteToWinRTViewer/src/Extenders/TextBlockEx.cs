@@ -105,11 +105,13 @@ namespace GarteTo.WinRT.Viewer.Extenders
 			if ((string)e.NewValue == "Underline" && !(_textBlock.Inlines.Count == 1 && (_textBlock.Inlines[0] is Text.Underline)))
 			{
 				Text.Underline underline = new Text.Underline();
-				foreach (Text.Inline inline in _textBlock.Inlines)
+				Text.Inline[] inlines = new Text.Inline[_textBlock.Inlines.Count];
+				_textBlock.Inlines.CopyTo(inlines, 0);
+				_textBlock.Inlines.Clear();
+				foreach (Text.Inline inline in inlines)
 				{
 					underline.Inlines.Add(inline);
 				}
-				_textBlock.Inlines.Clear();
 				_textBlock.Inlines.Add(underline);
 			}
 			else
@@ -118,8 +120,11 @@ namespace GarteTo.WinRT.Viewer.Extenders
 				{
 					Text.Underline underline = _textBlock.Inlines[0] as Text.Underline;
 					_textBlock.Inlines.Clear();
+					Text.Inline[] inlines = new Text.Inline[underline.Inlines.Count];
+					underline.Inlines.CopyTo(inlines, 0);
+					underline.Inlines.Clear();
 					
-					foreach (Text.Inline i in underline.Inlines)
+					foreach (Text.Inline i in inlines)
 					{
 						_textBlock.Inlines.Add(i);
 					}
@@ -221,6 +226,8 @@ namespace GarteTo.WinRT.Viewer.Extenders
 					}
 				}
 			}
+			else
+				SetFormatedText(_textBlock, Text);
 			// Measures again against the real bounds with the final inlines in place.
 			return base.MeasureOverride(availableSize);
 		}
