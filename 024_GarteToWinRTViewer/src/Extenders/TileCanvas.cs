@@ -35,7 +35,7 @@ namespace GarteTo.WinRT.Viewer.Extenders
 
         public static readonly DependencyProperty BackgroundRepeatProperty = DependencyProperty.Register("RepeatType",
             typeof (BackgroundRepeatTypes), typeof (TileCanvas),
-            new PropertyMetadata(null, BackgroundRepeatChanged));
+            new PropertyMetadata(default(BackgroundRepeatTypes), BackgroundRepeatChanged));
 
         public BackgroundRepeatTypes RepeatType
         {
@@ -50,7 +50,7 @@ namespace GarteTo.WinRT.Viewer.Extenders
         {
             var size = new Windows.Foundation.Size(ActualWidth, ActualHeight);
             // Rebuilds only when the size has really changed or a new Source was set through the
-            // property, because every rebuild adds a full set of tiles.
+            // property, because every rebuild replaces the full set of tiles.
             if (_lastActualSize != size || _imageSourceChanged)
             {
                 _lastActualSize = size;
@@ -93,13 +93,14 @@ namespace GarteTo.WinRT.Viewer.Extenders
             // it has.
             if (w == 0 || h == 0)
                 return;
+            Children.Clear();
             // The enum's default value is treated the same as Repeat.
             if (RepeatType == BackgroundRepeatTypes.Repeat || RepeatType == default(BackgroundRepeatTypes))
             {
-                // Tiles step 5 pixels less than the image, so neighbours overlap by 5. A
-                // 100-pixel-wide image is placed at x = 0, 95, 190 and so on.
-                w -= 5;
-                h -= 5;
+                // Tiles step 5 pixels less than an image larger than 5 pixels, so neighbours
+                // overlap by 5. A 100-pixel-wide image is placed at x = 0, 95, 190 and so on.
+                if (w > 5) w -= 5;
+                if (h > 5) h -= 5;
                 for (var x = 0; x < ActualWidth; x += w)
                 {
                     for (var y = 0; y < ActualHeight; y += h)
@@ -113,8 +114,8 @@ namespace GarteTo.WinRT.Viewer.Extenders
             }
             else if (RepeatType == BackgroundRepeatTypes.RepeatX)
             {
-                w -= 5;
-                h -= 5;
+                if (w > 5) w -= 5;
+                if (h > 5) h -= 5;
                 for (var x = 0; x < ActualWidth; x += w)
                 {
                     var img = new Image { Source = Source };
@@ -131,8 +132,8 @@ namespace GarteTo.WinRT.Viewer.Extenders
             }
             else if (RepeatType == BackgroundRepeatTypes.RepeatY)
             {
-                w -= 5;
-                h -= 5;
+                if (w > 5) w -= 5;
+                if (h > 5) h -= 5;
                 for (var y = 0; y < ActualHeight; y += h)
                 {
                     var img = new Image { Source = Source };
