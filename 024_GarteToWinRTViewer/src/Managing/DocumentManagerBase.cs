@@ -328,7 +328,8 @@ namespace GarteTo.WinRT.Viewer.Managing
             }
             // IsLoading is set before the first await. A second call for the same page that
             // arrives during the request returns early instead of sending a duplicate request.
-            Document.Pages[pageNumber].IsLoading = true;
+            var loadingPage = Document.Pages[pageNumber];
+            loadingPage.IsLoading = true;
             try
             {
                 var pageInfo = await GetPageInfoAsync(pageNumber);
@@ -342,6 +343,7 @@ namespace GarteTo.WinRT.Viewer.Managing
             }
             catch (Exception exc)
             {
+                loadingPage.IsLoading = false;
                 HandleError(exc);
             }
         }
