@@ -220,12 +220,13 @@ namespace GarteTo.WinRT.Viewer.Model
 
         internal void ClearContent()
         {
-            // Both fields are reset under the same lock. Afterwards IsLoaded is false and
+            // The fields are reset under the same lock. Afterwards IsLoaded is false and
             // PageContent throws until new content is loaded.
             lock (locker)
             {
                 IsLoading = false;
                 xamlContent = null;
+                pageContent = null;
             }
         }
         #endregion
