@@ -448,8 +448,7 @@ namespace GarteTo.WinRT.Viewer
             }
 
             // Parameters elements are built only after all template parts are found.
-            // UpdateMenuControlsVisibility dereferences its panels without null checks, so a
-            // template missing them throws here.
+            // UpdateMenuControlsVisibility skips any panel the template does not provide.
             MakeParametersElements();
             UpdateParametersControls();
             UpdateMenuControlsVisibility();
@@ -1136,10 +1135,10 @@ namespace GarteTo.WinRT.Viewer
                 _parametersArea.CancelButtonCommand = new ReportViewerCommand<object>(() => HideParametersPanel());
                 if (_reportViewModel.AllowParameters)
                 {
-                    // This copies _parameters, which is still null if no parameter list has
-                    // arrived yet, so the copy then throws.
+                    // This copies _parameters, or an empty list if no parameter list has
+                    // arrived yet.
                     _parameterValues = _parametersArea.FillParameterValues(
-                        new List<ReportParameter>(_parameters));
+                        new List<ReportParameter>(_parameters ?? new List<ReportParameter>()));
                     _parametersArea.IsHidden = true;
                     UpdateParametersControls();
                 }
@@ -1223,7 +1222,7 @@ namespace GarteTo.WinRT.Viewer
             }
 
             ((ReportViewerCommand<object>)Commands.ShowCredentialsPanelCommand).IsEnabled =
-                !busy && isShowCredentialsAllowed && _parametersArea.IsHidden;
+                !busy && isShowCredentialsAllowed && (_parametersArea == null || _parametersArea.IsHidden);
 
             bool isShowParametersAllowed = ReportViewerStyleKey == GridStyleName || ReportViewerStyleKey == FlipStyleName ||
                                 ReportViewerStyleKey == ListStyleName ||
@@ -1238,7 +1237,7 @@ namespace GarteTo.WinRT.Viewer
             }
 
             ((ReportViewerCommand<object>)Commands.ShowParamatersPanelCommand).IsEnabled =
-                !busy && isShowParametersAllowed && _credentialsArea.IsHidden;
+                !busy && isShowParametersAllowed && (_credentialsArea == null || _credentialsArea.IsHidden);
         }
 
         private bool HaveVisibleParameters(Windows.UI.Xaml.Controls.UIElementCollection uIElementCollection)
@@ -1340,11 +1339,13 @@ namespace GarteTo.WinRT.Viewer
 
         private void UpdateMenuControlsVisibility()
         {
-            // The three panels have no null checks, so these visibility setters throw before the
-            // template is applied.
-            _parametersMenu.Visibility = ParametersMenuVisibility;
-            _searchPanel.Visibility = SearchPanelVisibility;
-            _navigationPanel.Visibility = NavigationPanelVisibility;
+            // Panels that are not available yet (before the template is applied) are skipped.
+            if (_parametersMenu != null)
+                _parametersMenu.Visibility = ParametersMenuVisibility;
+            if (_searchPanel != null)
+                _searchPanel.Visibility = SearchPanelVisibility;
+            if (_navigationPanel != null)
+                _navigationPanel.Visibility = NavigationPanelVisibility;
         }
 
         protected override void OnPointerMoved(PointerRoutedEventArgs e)
@@ -1722,11 +1723,11 @@ namespace GarteTo.WinRT.Viewer
             ExportResult exportData = await _reportViewModel.DocumentManager.ExportToStream(exportFormat, options != null ? options.GetOptionsDictionary() : null);
             NotifyUserExportEnded(toast, exportFormat, ExportMode.SaveToFile, state);
 
-            // A failed export is reported, but the method goes on to the save picker with the same
-            // result.
+            // A failed export is reported, and the save picker is not shown.
             if (!exportData.IsSucceed)
             {
                 _reportViewModel.DocumentManager.HandleError(exportData.Error);
+                return;
             }
 
             FileSavePicker savePicker = new FileSavePicker();
@@ -1805,6 +1806,7 @@ namespace GarteTo.WinRT.Viewer
                 if (!exportData.IsSucceed)
                 {
                     _reportViewModel.DocumentManager.HandleError(exportData.Error);
+                    return;
                 }
 
                 // The streamed file writes the export bytes only when the share target reads the
