@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using System.Linq;
 using System.Xml.Linq;
 using GarteTo.WinRT.Viewer.Managing;
@@ -119,10 +120,10 @@ namespace GarteTo.WinRT.Viewer.ViewModel
 
 				// A missing position defaults to 0 and a missing size to 1, e.g. a node with only
 				// PageNumber gives a 1×1 region at the origin.
-				double x = xmlNode.Attributes().Any(c => c.Name == "X") ? double.Parse(xmlNode.Attribute("X").Value) : 0;
-				double y = xmlNode.Attributes().Any(c => c.Name == "Y") ? double.Parse(xmlNode.Attribute("Y").Value) : 0;
-				double width = xmlNode.Attributes().Any(c => c.Name == "Width") ? double.Parse(xmlNode.Attribute("Width").Value) : 1;
-				double height = xmlNode.Attributes().Any(c => c.Name == "Height") ? double.Parse(xmlNode.Attribute("Height").Value) : 1;
+				double x = xmlNode.Attributes().Any(c => c.Name == "X") ? double.Parse(xmlNode.Attribute("X").Value, CultureInfo.InvariantCulture) : 0;
+				double y = xmlNode.Attributes().Any(c => c.Name == "Y") ? double.Parse(xmlNode.Attribute("Y").Value, CultureInfo.InvariantCulture) : 0;
+				double width = xmlNode.Attributes().Any(c => c.Name == "Width") ? double.Parse(xmlNode.Attribute("Width").Value, CultureInfo.InvariantCulture) : 1;
+				double height = xmlNode.Attributes().Any(c => c.Name == "Height") ? double.Parse(xmlNode.Attribute("Height").Value, CultureInfo.InvariantCulture) : 1;
 
 				Int32 pageIndex;
 
