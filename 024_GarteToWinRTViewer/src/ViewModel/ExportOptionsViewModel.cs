@@ -134,13 +134,14 @@ namespace GarteTo.WinRT.Viewer.ViewModel
             var mc = pagerange.Matches(pageRange);
             foreach (var m in mc)
             {
-                // Split on '-' leaves surrounding spaces in the parts; int.Parse accepts leading
+                // Split on '-' leaves surrounding spaces in the parts; int.TryParse accepts leading
                 // and trailing white space, so "3 - 5" gives 3 and 5.
                 var cm = m.ToString().Split('-');
-                // A very long digit run passes the shape check but makes int.Parse throw
-                // OverflowException instead of returning false.
-                var left = int.Parse(cm[0]);
-                var right = int.Parse(cm[1]);
+                // A very long digit run passes the shape check but does not fit an int, so the
+                // range is rejected here.
+                int left, right;
+                if (!int.TryParse(cm[0], out left) || !int.TryParse(cm[1], out right))
+                    return false;
                 // Example with 10 pages: "2-7" passes, "7-2" fails on order, "0-3" fails on zero
                 // and "5-11" fails on the page count.
                 if (left > right || left <= 0 || right <= 0 || right > _documentManager.Document.Pages.Count)
@@ -155,7 +156,9 @@ namespace GarteTo.WinRT.Viewer.ViewModel
             mc = simpleRageRegexp.Matches(simpleRanges);
             foreach (var m in mc)
             {
-                var num = int.Parse(m.ToString());
+                int num;
+                if (!int.TryParse(m.ToString(), out num))
+                    return false;
                 if (num <= 0 || num > _documentManager.Document.Pages.Count)
                     return false;
             }
@@ -212,6 +215,15 @@ namespace GarteTo.WinRT.Viewer.ViewModel
                 _excelOptions = (ExcelExportOptions)options;
 
             PagesErrorMessageVisibility = Visibility.Collapsed;
+            RaisePropertyChanged("ExportOptions");
+            RaisePropertyChanged("IsAllPagesSelected");
+            RaisePropertyChanged("ExportWithoutPageDelimeters");
+            RaisePropertyChanged("ExportAsData");
+            RaisePropertyChanged("SheetSplittingOptions");
+            RaisePropertyChanged("PageRange");
+            RaisePropertyChanged("ImageResolution");
+            RaisePropertyChanged("ImageQuality");
+            RaisePropertyChanged("OpenAfter");
         }
 
 
