@@ -60,6 +60,8 @@ namespace GarteTo.WinRT.Viewer.ViewModel
 			PagesErrorMessageVisibility = Visibility.Collapsed;
 			PermissionsPasswordErrorVisibility = Visibility.Collapsed;
 			UserPasswordErrorVisibility = Visibility.Collapsed;
+			// An empty name tells the bound controls that every property now reads the new options.
+			RaisePropertyChanged(string.Empty);
 		}
 
 		public bool UseSecurity
@@ -366,16 +368,16 @@ namespace GarteTo.WinRT.Viewer.ViewModel
 		{
 			bool result = true;
 
-			// This check doesn't look at UseSecurity, so an empty permissions password fails
-			// validation whenever automatic generation is off.
-			if (!IsAutomaticGenerationUsed &&
+			// This check applies only while security is in use, so an empty permissions password
+			// fails validation when automatic generation is off.
+			if (IsPermissionsPasswordBoxEnabled &&
 			    string.IsNullOrEmpty(ChangePermissionsPassword))
 			{
 				PermissionsPasswordErrorVisibility = Visibility.Visible;
 				result = false;
 			}
 
-			if (IsUserPasswordUsed && string.IsNullOrEmpty(UserPassword))
+			if (IsUserPasswordBoxEnabled && string.IsNullOrEmpty(UserPassword))
 			{
 				UserPasswordErrorVisibility = Visibility.Visible;
 				result = false;
