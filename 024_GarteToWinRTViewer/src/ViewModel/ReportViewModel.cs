@@ -549,8 +549,7 @@ namespace GarteTo.WinRT.Viewer.ViewModel
         public void Sort(string sortParams)
         {
             if (DocumentManager != null)
-                DocumentManager.Dispose();
-            DocumentManager.Sort(sortParams);
+                DocumentManager.Sort(sortParams);
         }
 
         /// <summary>
@@ -1204,11 +1203,10 @@ namespace GarteTo.WinRT.Viewer.ViewModel
             _commandManager.AcceptCredentialsCommand = new ReportViewerCommand<IParametersPanel>(AcceptCredentials, (IParametersPanel)null);
             _commandManager.SwitchToGridViewCommand = new ReportViewerCommand<object>(SwitchToGridView, CanSwitchToGridView);
             _commandManager.SwitchToFlipViewCommand = new ReportViewerCommand<int>(SwitchToFlipView, CanSwitchToFlipView, -1);
-            // The command parameter is taken from the options view model that exists when the
-            // command is created. UpdateDocumentManager builds new options view models later, so
-            // these parameters keep pointing at the first instances.
-            _commandManager.ApplyPDFExportDialogCommand = new ReportViewerCommand<ExportOptions>(ApplyExportOptions, () => true, PDFOptionsViewModel.ExportOptions);
-            _commandManager.ApplyOpenExcelExportDialogCommand = new ReportViewerCommand<ExportOptions>(ApplyExportOptions, () => true, ExcelOptionsViewModel.ExportOptions);
+            // The options are read from the current options view model when the command runs,
+            // because UpdateDocumentManager and Reset replace the view models and their options.
+            _commandManager.ApplyPDFExportDialogCommand = new ReportViewerCommand<object>(() => ApplyExportOptions(_pdfViewModel.ExportOptions), () => true);
+            _commandManager.ApplyOpenExcelExportDialogCommand = new ReportViewerCommand<object>(() => ApplyExportOptions(_excelViewModel.ExportOptions), () => true);
             _commandManager.SwitchToSemanticZoomViewCommand = new ReportViewerCommand<int>(SwitchToSemanticZoom, CanSwitchToSemanticZoomView, -1);
             _commandManager.GoToPageContentCommand = new ReportViewerCommand<int>(GoToPageContent, () => true, -1);
             _commandManager.FindTextCommand = new ReportViewerCommand<object>(FindText, CanFindText);
