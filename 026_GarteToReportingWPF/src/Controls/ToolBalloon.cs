@@ -173,9 +173,13 @@ namespace GarteTo.Reporting.WPF.Controls
                 _closeButtonElement.Click += _closeButtonElement_Click;
 
             _popupElement = GetTemplateChild(PopupElementName) as Popup;
-            // The popup always starts closed once the template is applied.
+            // The popup starts in the state of IsBalloonOpen once the template is applied.
             if (_popupElement != null)
-                _popupElement.IsOpen = false;
+            {
+                _popupElement.IsOpen = IsBalloonOpen;
+                if (IsBalloonOpen)
+                    _closeTimer.Start();
+            }
 
             _textBlockElement = GetTemplateChild(TextBlockElementName) as TextBlock;
             // Text set before the template was applied reaches the text block only here, because
