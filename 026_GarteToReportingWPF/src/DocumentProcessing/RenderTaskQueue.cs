@@ -151,6 +151,12 @@ namespace GarteTo.Reporting.WPF.DocumentProcessing
                 if (stopProcessing)
                     return -1;
 
+                if (pageRenderTasks.Count == 0)
+                {
+                    _renderingThreadIsRunning = false;
+                    return -1;
+                }
+
                 int pageNumber = pageRenderTasks[pageRenderTasks.Count - 1];
                 pageRenderTasks.RemoveAt(pageRenderTasks.Count - 1);
                 return pageNumber;
