@@ -753,8 +753,8 @@ namespace GarteTo.Reporting.WPF
                             pv.ShowSearch(_searchResult.Region.Rectangle);
                             continue;
                         }
+                        pv.HideSearch();
                     }
-                    pv.HideSearch();
                 }
             }
             else
@@ -784,7 +784,7 @@ namespace GarteTo.Reporting.WPF
                     {
                         pv.ShowSearch(region.Rectangle);
                     }
-                    else
+                    else if (pv != null)
                     {
                         pv.HideSearch();
                     }
