@@ -257,7 +257,7 @@ namespace GarteTo.Reporting.WPF.Export
             ExportOptions = new ExcelOpenXMLExportOptions
             {
                 PagesRange = _pagesRangeControl.PageRange,
-                PictureQuality = (int)_qualitySlider.Value,
+                PictureQuality = (int)(_qualitySlider.Value * 10d),
                 Resolution = resolution,
                 WithoutPageDelimiters = _exportWithoutPageDelimitersCheckBox.IsChecked == true,
                 ExportAsData = _exportAsDataCheckBox.IsChecked == true,
@@ -368,8 +368,7 @@ namespace GarteTo.Reporting.WPF.Export
             // stored resolution is 0 rather than the previous value.
             options.Resolution = int.TryParse(_resolutionComboBox.SelectedValue.ToString(), out resolution) ? resolution : 0;
             // The viewer keeps the slider value multiplied by ten and truncated, so a slider at
-            // 7.5 is stored as 75. ExportOptions instead takes the slider value truncated without
-            // scaling.
+            // 7.5 is stored as 75. ExportOptions takes the same scaled value.
             options.PictureQuality = (int)(_qualitySlider.Value * 10d);
             options.PagesRange = _pagesRangeControl.PageRange;
         }
