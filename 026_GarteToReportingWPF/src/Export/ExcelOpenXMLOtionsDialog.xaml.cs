@@ -157,7 +157,7 @@ namespace GarteTo.Reporting.WPF.Export
 			ExportOptions = new ExcelOpenXMLExportOtions
 								{
 									PagesRange = _pagesRangeControl.PageRange,
-									PictureQuality = (int)(_qualitySlider.Value),
+									PictureQuality = (int)(_qualitySlider.Value * 10),
 									Resolution = resolution,
 									ExportInOnePage = _exportInOnePageCheckBox.IsChecked.HasValue && _exportInOnePageCheckBox.IsChecked.Value,
 									WithoutPageDelimiters = _exportWithoutPageDelimiters.IsChecked.HasValue && _exportWithoutPageDelimiters.IsChecked.Value,
