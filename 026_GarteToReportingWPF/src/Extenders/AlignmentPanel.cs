@@ -11,11 +11,11 @@ namespace GarteTo.Reporting.WPF.Extenders
     public class AlignmentPanel : Panel
     {
         /// <summary>
-        /// The identifier is VAlignment but the registered name is "VerticalAlignment", while the
-        /// horizontal property keeps "HAlignment".
+        /// The identifier and the registered name are both VAlignment, as the horizontal property
+        /// keeps "HAlignment".
         /// </summary>
         public static readonly DependencyProperty VAlignmentProperty =
-            DependencyProperty.RegisterAttached("VerticalAlignment", typeof(VerticalAlignment), typeof(AlignmentPanel),
+            DependencyProperty.RegisterAttached("VAlignment", typeof(VerticalAlignment), typeof(AlignmentPanel),
                                                 new PropertyMetadata(VerticalAlignment.Top));
 
         public static readonly DependencyProperty HAlignmentProperty =
