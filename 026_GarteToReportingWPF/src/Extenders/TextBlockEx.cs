@@ -235,6 +235,10 @@ namespace GarteTo.Reporting.WPF.Extenders
                     }
                 }
             }
+            else
+            {
+                SetFormatedText(_textBlock, Text);
+            }
 
 		    // Measures the TextBlock content again against the real available size, replacing the
 		    // unconstrained measure used during the search.
