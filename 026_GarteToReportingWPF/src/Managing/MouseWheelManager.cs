@@ -6,7 +6,7 @@ using GarteTo.Reporting.WPF.Utils;
 namespace GarteTo.Reporting.WPF.Managing
 {
 	/// <summary>
-	/// Wheel event carrying whole notches rather than raw WPF deltas, plus a Handled flag that
+	/// Wheel event carrying notches rather than raw WPF deltas, plus a Handled flag that
 	/// stops propagation between listeners.
 	/// </summary>
 	class MouseWheelEventArgs : EventArgs
@@ -41,9 +41,9 @@ namespace GarteTo.Reporting.WPF.Managing
 
 		void _rootVisual_MouseWheel (object sender, System.Windows.Input.MouseWheelEventArgs e)
 		{
-			// Integer division: deltas under 120 (fine-grained wheels and touchpads) give 0 and
-			// are dropped; -240 gives -2.
-			double step = e.Delta / 120;
+			// Floating-point division: deltas under 120 (fine-grained wheels and touchpads) give
+			// fractional notches; -240 gives -2.
+			double step = e.Delta / 120.0;
 
 			if ((step == 0) || !(sender is UIElement))
 				return;
