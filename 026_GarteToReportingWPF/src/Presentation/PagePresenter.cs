@@ -130,7 +130,8 @@ namespace GarteTo.Reporting.WPF.Presentation
         /// </summary>
         internal void Dispose()
         {
-            pageCanvas.Children.Clear();
+            if (pageCanvas != null)
+                pageCanvas.Children.Clear();
             Page.Loaded -= page_Loaded;
         }
         
