@@ -137,10 +137,10 @@ namespace GarteTo.Reporting.WPF.Printing
         /// </summary>
         private void OnPrintMessageChanged(DependencyPropertyChangedEventArgs e)
         {
-          if (!_isCancelling)
+          if (!_isCancelling && _messageTextBlock != null)
           {
-              // This runs for any value change, so it throws if the template has not been applied
-              // yet and the text block is still null.
+              // This runs for any value change; before the template is applied the text block is
+              // still null, and the value is copied once the template is applied.
               _messageTextBlock.Text = (string)e.NewValue;
           }
         }
