@@ -310,6 +310,7 @@ namespace GarteTo.Reporting.WPF
             if(IsReadonly)
                 throw new InvalidOperationException("Report source is read-only");
 
+            ResetReportManager();
             BuildDesignerDataSourcesList();
             BuildDesignerSubReportsList();
 
@@ -339,6 +340,7 @@ namespace GarteTo.Reporting.WPF
 
         internal void DesignAsSubreport(SubReportSource source, bool showSplashScreen) 
         {
+            ResetReportManager();
             BuildDesignerDataSourcesList();
             BuildDesignerSubReportsList();
 
@@ -453,10 +455,11 @@ namespace GarteTo.Reporting.WPF
 
         public void Prepare(IRenderSite renderSite)
         {
-            // Prepare adds data sources and sub-report slots without resetting them, unlike the
-            // designer paths.
+            // Prepare resets the manager before adding data sources and sub-report slots, and
+            // keeps them afterwards for rendering.
             _reportSlot.DocumentStream = LoadDocument();
             _reportSlot.ExceptionMode = exceptionMode;
+            ResetReportManager();
             BuildDesignerDataSourcesList();
             BuildDesignerSubReportsList();
             
