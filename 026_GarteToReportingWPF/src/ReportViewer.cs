@@ -1098,8 +1098,8 @@ namespace GarteTo.Reporting.WPF
             ApplyTemplateSearchElements();
             ApplyTemplateExportAndPrintElements();
             ApplyNavigationPanelElements();
-            ApplyTemplateViewOptions();
             ApplyTemplateRefreshElement();
+            ApplyTemplateViewOptions();
 
             UpdateControls();
         }
@@ -2212,23 +2212,31 @@ namespace GarteTo.Reporting.WPF
                 // open panel is closed.
                 if (DocumentBookmarkElement.CountIsZero(DocumentManager.DocumentXMLTree))
                 {
-                    BookmarkNavigationButton.Visibility = Visibility.Collapsed;
+                    if (BookmarkNavigationButton != null)
+                        BookmarkNavigationButton.Visibility = Visibility.Collapsed;
                     HideDocumentElement();
                     return;
                 }
 
                 DocumentBookmarkElement.LoadTree();
-                BookmarkNavigationButton.Visibility = Visibility.Visible;
+                if (BookmarkNavigationButton != null)
+                    BookmarkNavigationButton.Visibility = Visibility.Visible;
             }
         }
 
         private void ShowBookmarkElement()
         {
             // Bookmarks and thumbnails share one column, so opening one unchecks the other.
-            ThumbnailsNavigationButton.IsChecked = false;
+            if (ThumbnailsNavigationButton != null)
+            {
+                ThumbnailsNavigationButton.IsChecked = false;
+            }
             IsActiveNavigationPanel = true;
-            DocumentElementColumn.Width = saveColumnWidth;
-            DocumentElementColumn.MinWidth = DocumentColumnMinWidth;
+            if (DocumentElementColumn != null)
+            {
+                DocumentElementColumn.Width = saveColumnWidth;
+                DocumentElementColumn.MinWidth = DocumentColumnMinWidth;
+            }
 
             if (DocumentThumbnailsElement != null)
             {
@@ -2246,10 +2254,16 @@ namespace GarteTo.Reporting.WPF
 
         private void ShowThumbnailsElement()
         {
-            BookmarkNavigationButton.IsChecked = false;
+            if (BookmarkNavigationButton != null)
+            {
+                BookmarkNavigationButton.IsChecked = false;
+            }
             IsActiveNavigationPanel = true;
-            DocumentElementColumn.Width = saveColumnWidth;
-            DocumentElementColumn.MinWidth = DocumentColumnMinWidth;
+            if (DocumentElementColumn != null)
+            {
+                DocumentElementColumn.Width = saveColumnWidth;
+                DocumentElementColumn.MinWidth = DocumentColumnMinWidth;
+            }
 
             if (DocumentBookmarkElement != null)
             {
@@ -2337,11 +2351,11 @@ namespace GarteTo.Reporting.WPF
                 // a new search from the beginning.
                 if (e.Key == Key.Return)
                 {
-                    if (searchNextButton.IsEnabled)
+                    if (CanSearchNext())
                     {
                         DocumentManager.Search(searchTextBox.Text, SearchDirection.Forward, false);
                     }
-                    else if (searchButton.IsEnabled)
+                    else if (CanSearch())
                     {
                         DocumentManager.Search(searchTextBox.Text, SearchDirection.Forward, true);
                     }
