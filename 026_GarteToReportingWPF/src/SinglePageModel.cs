@@ -106,7 +106,7 @@ namespace GarteTo.Reporting.WPF
             {
                 // Animation runs only when staying on the same page with a previous single-page
                 // model. This also guarantees prev is non-null where it is used below.
-                useAnimation = PageNumber == prevViewModel.PageNumber && prev != null;
+                useAnimation = prev != null && PageNumber == prevViewModel.PageNumber;
             }
             Storyboard storyboard = CreateStoryboard(useAnimation);
             
