@@ -64,14 +64,16 @@ namespace GarteTo.Reporting.WPF {
 		#region ICollection<KeyValuePair<string,SubReportSource>> Members
 
 		/// <summary>
-		/// This overload and the ones below go straight to the inner dictionary, without setting or
-		/// clearing any parent link.
+		/// This overload goes through the keyed Add, so the parent is set, and Clear and Remove
+		/// release the parent links; Contains and CopyTo go straight to the inner dictionary.
 		/// </summary>
 		public void Add(KeyValuePair<string, SubReportSource> item) {
-			_dictionary.Add(item);
+			Add(item.Key, item.Value);
 		}
 
 		public void Clear() {
+			foreach (SubReportSource value in _dictionary.Values)
+				value.RemoveParent(_parent);
 			_dictionary.Clear();
 		}
 
@@ -92,7 +94,7 @@ namespace GarteTo.Reporting.WPF {
 		}
 
 		public bool Remove(KeyValuePair<string, SubReportSource> item) {
-			return _dictionary.Remove(item);
+			return _dictionary.Contains(item) && Remove(item.Key);
 		}
 
 		#endregion
@@ -124,7 +126,7 @@ namespace GarteTo.Reporting.WPF {
 		}
 
 		void IDictionary.Clear() {
-			((IDictionary)_dictionary).Clear();
+			Clear();
 		}
 
 		bool IDictionary.Contains(object key) {
