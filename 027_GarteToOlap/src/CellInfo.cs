@@ -106,9 +106,10 @@ namespace GarteTo.Olap
 
         public override int GetHashCode()
         {
-            // Reference-based hash while Equals is value-based, so equal cells can hash
-            // differently in dictionaries.
-            return base.GetHashCode();
+            // Hash built from the X and Y item references, which Equals compares by reference.
+            int xHash = System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this.xFieldItem);
+            int yHash = System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(this.yFieldItem);
+            return unchecked(xHash * 397 ^ yHash);
         }
 
         
