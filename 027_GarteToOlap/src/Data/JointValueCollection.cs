@@ -71,7 +71,7 @@ namespace GarteTo.Olap.Data
 				string prefix = string.Empty;
 				// For a name such as "a.b", properties are exposed as "b.Prop"; a name without a
 				// dot adds no prefix, so equal property names may collide.
-				int dot = this[index].Name.IndexOf(".");
+				int dot = this[index].Name == null ? -1 : this[index].Name.IndexOf(".");
 				if (dot != -1)
 				{
 					prefix = this[index].Name.Substring(dot + 1) + ".";
