@@ -191,7 +191,7 @@ namespace GarteTo.Olap.Data
 					IList tempSource = null;
 					do 
 					{
-                        tempSource = GetList(GetChildSource(subRoot.Current, path));
+                        tempSource = GetList(GetChildSource(subRoot.Current, path)) ?? new ArrayList();
 
 						if (tempSource.Count == 0)
 						{
