@@ -115,9 +115,9 @@ namespace GarteTo.Olap
 
         private bool HasMorePages()
         {
-            // Pages remain while the row window has not reached the last data row. They also
+            // Pages remain while the row window has not passed the last data row. They also
             // remain when a report footer was held over to a page of its own.
-            return grid.RowShift < rowCount - 1 || endPage;
+            return grid.RowShift < rowCount || endPage;
         }
 
         private void SetVisible()
@@ -227,8 +227,8 @@ namespace GarteTo.Olap
 
             int totalHeight = 0;
             Size paperSize = new Size(
-                e.PageSettings.PaperSize.Width - e.PageSettings.Margins.Left - e.PageSettings.Margins.Right,
-                e.PageSettings.PaperSize.Height - e.PageSettings.Margins.Top - e.PageSettings.Margins.Bottom);
+                (e.PageSettings.Landscape ? e.PageSettings.PaperSize.Height : e.PageSettings.PaperSize.Width) - e.PageSettings.Margins.Left - e.PageSettings.Margins.Right,
+                (e.PageSettings.Landscape ? e.PageSettings.PaperSize.Width : e.PageSettings.PaperSize.Height) - e.PageSettings.Margins.Top - e.PageSettings.Margins.Bottom);
             if (PageHeader != null)
             {
                 PageHeader.CalculateTextHeight(graphics, paperSize.Width);
