@@ -127,7 +127,7 @@ namespace GarteTo.Olap.Export.Html
 		private static string GetBorderLine(string sideName, Color color)
 		{
 			// A fully transparent colour gives a zero-width border, so no line is drawn.
-			string width = color.A == 0 ? "0" : "1";
+			string width = color.A == 0 ? "0" : "1px";
 			return "border-" + sideName + ":" + width + " solid " + ColorTranslator.ToHtml(color) + ";";
 		}
 
