@@ -87,7 +87,7 @@ namespace GarteTo.Olap.Export.Pdf
 			// Paging is driven by rows only, because WritePage wraps the column shift back to zero
 			// and advances the row shift once every column slice of the current rows has been
 			// written.
-			return grid.RowShift < rowCount - 1 ;
+			return grid.RowShift < rowCount ;
 		}
 
 		private void SetVisible()
