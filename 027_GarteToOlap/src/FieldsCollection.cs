@@ -84,6 +84,10 @@ namespace GarteTo.Olap
 				{
 					if (collection[i].Caption == this[j].Caption) 
 					{
+						if ((object)collection[i] == (object)this[j]) 
+						{
+							break;
+						}
 						// The filter object is shared by reference, while groups are copied entry
 						// by entry.
 						collection[i].Filter = this[j].Filter;
