@@ -574,7 +574,7 @@ namespace GarteTo.Olap
 						else if (fieldItem.ChildItems.Count > 1)
 							reverse = !(dimensions[index].SortOrder == SortOrder.Ascending);
 	
-						int sheetCount = fieldItem.ChildItems[j, reverse].GetVisibleSheetCount(dimensions, index);
+						int sheetCount = fieldItem.ChildItems[j, reverse].GetVisibleSheetCount(dimensions, index + 1);
 						if (currentN + sheetCount > n)
 						{
 							fieldItem = fieldItem.ChildItems[j, reverse];
