@@ -174,7 +174,7 @@ namespace GarteTo.Olap
 
 				if (column < 0 || column >= table.ColumnCount)
 				{
-					ExceptionBuilder.ArgumentOutOfRange("column");
+					throw ExceptionBuilder.ArgumentOutOfRange("column");
 				}
 
 				comparer = new FactColumnComparer(table, column);
