@@ -318,7 +318,7 @@ namespace GarteTo.Olap.Windows.Forms
 
 		protected override bool ProcessDialogKey(Keys keyData)
 		{
-			bool processed = true;
+			bool processed = items.Count > 0;
 			if (items.Count > 0)
 			{
 				switch (keyData)
