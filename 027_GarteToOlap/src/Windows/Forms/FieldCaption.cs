@@ -160,7 +160,7 @@ namespace GarteTo.Olap.Windows.Forms
 				// that column and is hidden on row fields. Other captions follow EnableSort.
 				if (Grid.Source.PivotTable.SortedFact != null)
 				{
-					if (Grid.Source.PivotTable.SortedFact == Field
+					if (Grid.Source.PivotTable.SortedFact == Field && ColumnItem != null
 						&& Grid.Source.PivotTable.SortedColumn == ColumnItem.Index)
 					{
 						enableSort = true;
