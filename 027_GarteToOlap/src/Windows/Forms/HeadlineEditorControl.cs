@@ -248,6 +248,8 @@ namespace GarteTo.Olap.Windows.Forms
             // Tiles a 10-row checkerboard. The tile step comes from the height, but each tile's
             // width is rec.Width / 10, so the tiles are only square when the panel is square.
             int rectSize = rec.Height / 10;
+            if (rectSize <= 0)
+                return;
             int countRects = rec.Width / rectSize;
             SolidBrush brush1 = new SolidBrush(Color.FromArgb(204, 204, 204));
             SolidBrush brush2 = new SolidBrush(Color.White);
