@@ -64,10 +64,10 @@ namespace GarteTo.Olap.Windows.Forms {
         #region DrawThemeText
 
         /// <summary>
-        /// Without a CharSet the string is marshalled as ANSI, so non-Latin text may not come
-        /// through intact.
+        /// The string is marshalled as Unicode, matching the wide-character text the native
+        /// function expects.
         /// </summary>
-        [DllImport("UxTheme.dll")]
+        [DllImport("UxTheme.dll", CharSet = CharSet.Unicode)]
         public extern static void DrawThemeText(
     IntPtr hTheme,
     IntPtr hdc,
