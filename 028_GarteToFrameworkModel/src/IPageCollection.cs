@@ -59,6 +59,37 @@ namespace GarteTo.Framework.Model
       base.OnRemoveComplete(index, value);
     }
 
+    private int clearedCount;
+
+    protected override void OnClear()
+    {
+      clearedCount = Count;
+      base.OnClear();
+    }
+
+    /// <summary>
+    /// Reports each former slot, from the last down to the first.
+    /// </summary>
+    protected override void OnClearComplete()
+    {
+      for(int i = clearedCount - 1; i >= 0; i--)
+      {
+        if(PageRemoved != null)
+          PageRemoved(i);
+      }
+      clearedCount = 0;
+      base.OnClearComplete();
+    }
+
+    protected override void OnSetComplete(int index, object oldValue, object newValue)
+    {
+      if(PageRemoved != null)
+        PageRemoved(index);
+      if(PageAdded != null)
+        PageAdded(index);
+      base.OnSetComplete(index, oldValue, newValue);
+    }
+
     #endregion
 
     #region events
