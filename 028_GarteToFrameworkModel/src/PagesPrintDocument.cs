@@ -57,6 +57,7 @@ namespace GarteTo.Framework.Model
       switch(PrinterSettings.PrintRange)
       {
 
+      default:
       case PrintRange.AllPages:
         printedPageNumber = 0;
         lastPageNumber = Document.Pages.Count - 1;
