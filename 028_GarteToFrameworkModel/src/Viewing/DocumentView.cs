@@ -44,9 +44,14 @@ namespace GarteTo.Framework.Model.Viewing
 		{
 			foreach(IElement element in from)
 			{
-				// Elements are keyed by their top Y in view space, so hits are ordered top to
-				// bottom. SortedList throws if two hits share the same Y.
-				to.Add(ToView(element, element.GetBoundedBox().Location).Y, element);
+				// Elements are keyed by their top Y, then their left X, in view space, so hits are
+				// ordered top to bottom and along a line. Only the first hit at a given point is kept.
+				Vector location = ToView(element, element.GetBoundedBox().Location);
+				object key = Tuple.Create(location.Y, location.X);
+				if(!to.ContainsKey(key))
+				{
+					to.Add(key, element);
+				}
 			}
 		}
 
