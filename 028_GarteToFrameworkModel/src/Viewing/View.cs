@@ -337,7 +337,7 @@ namespace GarteTo.Framework.Model.Viewing
 			}
 
 			t_origin.Y += dH;
-			t_origin = ((origin - rect.Location) / scale) + (Manager.ClientSize / 2) - (rect.Size / 2 / scale);
+			t_origin = ((t_origin - rect.Location) / scale) + (Manager.ClientSize / 2) - (rect.Size / 2 / scale);
 			t_origin.Y -= dH;
 			this.Zoom = new Zoom(this.Zoom.Scale/scale);
 			this.Origin = t_origin;
