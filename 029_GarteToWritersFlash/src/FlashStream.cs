@@ -341,7 +341,7 @@ using Rectangle=System.Drawing.Rectangle;
 
 			ushort shapeId = writer.DrawText(rect, str, font, fill.GetReplaceColor(), StringAlignment.Center);
 			Matrix m = new Matrix();
-			
+			m.RotateAt((float)angle, new PointF((float)centerPoint.X, (float)centerPoint.Y));
 			writer.PlaceObject2(shapeId, m);
 		}
 
