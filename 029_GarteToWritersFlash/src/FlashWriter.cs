@@ -251,16 +251,16 @@ public class FlashWriter
 		if (font.Italic) txt3.Append("<i>");
 		if (font.Bold) txt3.Append("<b>");
 		if (font.Underline) txt3.Append("<u>");
-		txt3.Append(text);
+		txt3.Append(System.Security.SecurityElement.Escape(text));
 		
 		txt3.Append("</p>");
 		
-		// Each char is written as its low byte, followed by a zero terminator.
-		char[] n = txt3.ToString().ToCharArray();
+		// The text is written as UTF-8 bytes, followed by a zero terminator.
+		byte[] n = System.Text.Encoding.UTF8.GetBytes(txt3.ToString());
 		
 		for(int i = 0; i < n.Length; i++) 
 		{
-		    BinaryWriter.Write((byte)n[i]);
+		    BinaryWriter.Write(n[i]);
 
 		}
 
@@ -300,8 +300,8 @@ public class FlashWriter
 		
 		// Twips per image pixel, so the bitmap fills the rectangle. Example: 2000 twips across a
 		// 100-pixel image gives 20.
-		double xScale = FlashVector.ConvertToTwips (size.X) / img.Width;
-		double yScale = FlashVector.ConvertToTwips (size.Y) / img.Height;
+		double xScale = (double)FlashVector.ConvertToTwips (size.X) / img.Width;
+		double yScale = (double)FlashVector.ConvertToTwips (size.Y) / img.Height;
 		
 		this.WriteMATRIX (xScale, yScale, 0, rect.XMin , rect.YMin);
 
@@ -437,7 +437,7 @@ public class FlashWriter
 		
 		System.IO.MemoryStream memStream = new System.IO.MemoryStream ();
 		image.Save (memStream, System.Drawing.Imaging.ImageFormat.Jpeg);
-		byte[] data = memStream.GetBuffer ();
+		byte[] data = memStream.ToArray ();
 		memStream.Close ();
 		
 		BinaryWriter.Write ((byte)0xFF);
