@@ -717,14 +717,14 @@ namespace GarteTo.Reporting.WebViewer.Server
 
 		private Stream PrintPdf(string documentId)
 		{
-			string exportUrl = string.Format("{0}/Export?documentId={1}&format=pdf&forprint=1", GetReportServiceUrl(), documentId);
+			string exportUrl = string.Format("{0}/Export?documentId={1}&format=pdf&forprint=1", GetReportServiceUrl(), Uri.EscapeDataString(documentId ?? string.Empty));
 			string content = string.Format("<html><body><object id='idPdf' type='application/pdf' style='height:0px;' data='{0}'/>\r\n" +
 										"            <script>\r\n" +
 										"                window.top.postMessage(\"{1}.printstarted\", \"*\");\r\n" +
 										"                window.onload = (function () {{\r\n" +
 										"                    window.top.postMessage(\"{1}.printcompleted\", \"*\");\r\n" +
 										"                }});\r\n" +
-										"            </script>", exportUrl, documentId);
+										"            </script>", HttpUtility.HtmlAttributeEncode(exportUrl), HttpUtility.JavaScriptStringEncode(documentId));
 
 			MemoryStream resultHttpStream = new MemoryStream(Encoding.UTF8.GetBytes(content));
 			resultHttpStream.Position = 0;
