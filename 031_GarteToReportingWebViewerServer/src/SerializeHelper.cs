@@ -37,7 +37,7 @@ namespace GarteTo.Reporting.WebViewer.Server
 				MethodInfo[] methodInfos = _serializer.GetType().GetMethods();
 				for (int i = 0; i < methodInfos.Length; i++)
 				{
-					if (methodInfos[i].Name == "Deserialize")
+					if (methodInfos[i].Name == "Deserialize" && methodInfos[i].IsGenericMethodDefinition)
 					{
 						_deserializeMethodInfo = methodInfos[i];
 						break;
