@@ -15,10 +15,10 @@ namespace GarteTo.Reporting.WebViewer.Server.Utils
 		{
 			// Overlap within epsilon is ignored: with epsilon 1, x.Top 49 and y.Bottom 50 give 50
 			// > 49, so x sorts after y.
-			if (x.Bounds.Top + epsilon > y.Bounds.Bottom - epsilon)
+			if (x.Bounds.Top + epsilon > y.Bounds.Bottom - epsilon && !(y.Bounds.Top + epsilon > x.Bounds.Bottom - epsilon))
 				return 1;
 
-			if (y.Bounds.Top + epsilon > x.Bounds.Bottom - epsilon)
+			if (y.Bounds.Top + epsilon > x.Bounds.Bottom - epsilon && !(x.Bounds.Top + epsilon > y.Bounds.Bottom - epsilon))
 				return -1;
 
 			if (x.Bounds.Left + x.Bounds.Width/2 < y.Bounds.Left + y.Bounds.Width/2)
