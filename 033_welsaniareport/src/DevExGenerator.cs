@@ -85,9 +85,8 @@ namespace welsania.report {
 			using (System.IO.MemoryStream mem=new System.IO.MemoryStream()) {
 				report.PrintingSystem.SaveDocument(mem);
 				mem.Position=0;
-				// The saved document is read back as ASCII, so any byte above 127 does not come
-				// through unchanged.
-				using (System.IO.StreamReader sr=new System.IO.StreamReader(mem,System.Text.Encoding.ASCII)) {
+				// The saved document is read back as UTF-8 text.
+				using (System.IO.StreamReader sr=new System.IO.StreamReader(mem,System.Text.Encoding.UTF8)) {
 					return sr.ReadToEnd();
 				}
 			}
