@@ -266,14 +266,11 @@ namespace GarteTo.Instrumentation.Web
         #region RenderContents
         protected override void RenderContents(HtmlTextWriter writer)
         {
-            string tempFile = Path.GetTempFileName();
-
-            using (FileStream sr = new FileStream(tempFile, FileMode.Create))
+            using (MemoryStream stream = new MemoryStream())
             {
-                SaveInstrumentImage(sr, "jpeg", 75);
+                SaveInstrumentImage(stream, "jpeg", 75);
+                writer.AddAttribute(HtmlTextWriterAttribute.Src, "data:image/jpeg;base64," + Convert.ToBase64String(stream.ToArray()));
             }
-
-            writer.AddAttribute(HtmlTextWriterAttribute.Src, tempFile);
             writer.RenderBeginTag(HtmlTextWriterTag.Img);
             writer.RenderEndTag();
         }
