@@ -166,11 +166,9 @@ namespace JobFile
             for (Int32 i = 0; i < relays.Length; i++)
             {
                 currentRelay = relays[i];
-                // Used directly as a 0-based index into relayNames, unlike the 1-based output of
-                // the methods above.
-                if (currentRelay >= 0 && currentRelay < relayNames.Length)
+                if (currentRelay >= 1 && currentRelay <= relayNames.Length)
                 {
-                    converted[i] = relayNames[currentRelay];
+                    converted[i] = relayNames[currentRelay - 1];
                 }
                 else
                 {
@@ -188,8 +186,8 @@ namespace JobFile
             {
                 if (!Int32.TryParse(relays[i], out currentRelay))
                     converted[i] = String.Empty;
-                else if (currentRelay >= 0 && currentRelay < relayNames.Length)
-                    converted[i] = relayNames[currentRelay];
+                else if (currentRelay >= 1 && currentRelay <= relayNames.Length)
+                    converted[i] = relayNames[currentRelay - 1];
                 else
                     converted[i] = String.Empty;
             }
