@@ -144,6 +144,11 @@ namespace GarteTo.Reporting.Silverlight.MsReporting.Client
                 // ParameterValueChanged.
                 _trueValueRadioButton.Checked += new RoutedEventHandler(_valueRadioButton_Checked);
                 _falseValueRadioButton.Checked += new RoutedEventHandler(_valueRadioButton_Checked);
+                if (_nullableCheckBox != null)
+                {
+                    _nullableCheckBox.Checked += new RoutedEventHandler(_valueRadioButton_Checked);
+                    _nullableCheckBox.Unchecked += new RoutedEventHandler(_valueRadioButton_Checked);
+                }
 			}
 			
 			_isRequiredTextBlock = GetTemplateChild(IsRequiredTextBlockName) as TextBlock;
