@@ -124,7 +124,7 @@ namespace GarteTo.Reporting.Silverlight.MsReporting.Client
             if (_valueDatePicker != null)
             {
                 // values that was set before template was loaded
-                _isInitialized = _values.Count == 0;
+                _isInitialized = true;
 
                 // Replays values stored before the template existed; the date-change handler is
                 // attached only afterwards.
@@ -173,8 +173,7 @@ namespace GarteTo.Reporting.Silverlight.MsReporting.Client
         {
             if (e.AddedItems.Count > 0)
             {
-                // When values were preset, the first date change comes from loading them and is
-                // not reported as an edit.
+                // Date changes are reported only once the control is initialized.
                 if (_isInitialized)
                 {
                     // Needs the data context to be a ReportParameter to take the parameter name.
