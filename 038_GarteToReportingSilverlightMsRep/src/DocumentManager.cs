@@ -668,6 +668,12 @@ namespace GarteTo.Reporting.Silverlight.MsReporting.Client
 
         private void Client_FindCompleted(object sender, FindCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                this.HandleError(new ExceptionDetailBase { Message = e.Error.ToString() });
+                ViewManager.GetService<IReportViewer>().StopWaiting();
+                return;
+            }
             if (e.ReportError == null)
             {
                 var oldSearchResult = _searchResult;
