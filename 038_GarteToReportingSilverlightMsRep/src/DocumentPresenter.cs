@@ -112,8 +112,8 @@ namespace GarteTo.ReportingServices.Viewer.Client
 				hScroll.LargeChange = ViewManager.ViewModel.HScrollBarLarge;
 				hScroll.SmallChange = ViewManager.ViewModel.HScrollBarSmall;
 				hScroll.Value = ViewManager.ViewModel.HScrollBarPosition;
-				// The horizontal bar's viewport size comes from VScrollBarViewPort.
-				hScroll.ViewportSize = ViewManager.ViewModel.VScrollBarViewPort;
+				// The horizontal bar's viewport size comes from HScrollBarViewPort.
+				hScroll.ViewportSize = ViewManager.ViewModel.HScrollBarViewPort;
 				hScroll.IsEnabled = ViewManager.ViewModel.HScrollBarActive;
 			}
 		}
@@ -165,7 +165,8 @@ namespace GarteTo.ReportingServices.Viewer.Client
 			{
 				// The mouse is captured on button down and released here, so a drag keeps its
 				// events after the pointer leaves the layer.
-				ViewManager.Tool.MouseUp(e);
+				if (ViewManager.Tool != null)
+					ViewManager.Tool.MouseUp(e);
 				UIElement ue = sender as UIElement;
 				if (ue != null)
 					ue.ReleaseMouseCapture();
@@ -183,7 +184,8 @@ namespace GarteTo.ReportingServices.Viewer.Client
 				var viewer = ViewManager.GetService<IReportViewer>() as Control;
 				viewer.Focus();
 
-				ViewManager.Tool.MouseDown(e);
+				if (ViewManager.Tool != null)
+					ViewManager.Tool.MouseDown(e);
 				UIElement ue = sender as UIElement;
 				if (ue != null)
 					ue.CaptureMouse();
@@ -204,7 +206,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
 		private void BaseGrid_MouseMove(object sender, MouseEventArgs e)
 		{
-			if (ViewManager != null)
+			if (ViewManager != null && ViewManager.Tool != null)
 				ViewManager.Tool.MouseMove(e);
 
 			if (cursorsLayer != null)
