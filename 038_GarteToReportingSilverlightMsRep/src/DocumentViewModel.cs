@@ -624,8 +624,7 @@ namespace GarteTo.Reporting.Silverlight.MsReporting.Client
 				EnsureVisible(_searchResult.Region, false);
 
 				// When text is found, this loop is entered only if some child is not a matching
-				// presenter. A child that is not a PagePresenter reaches HideSearch with a null
-				// reference.
+				// presenter. A child that is not a PagePresenter is skipped.
 				foreach (UIElement element in View.ContentLayer.Children)
 				{
 					PagePresenter presenter = element as PagePresenter;
@@ -635,7 +634,10 @@ namespace GarteTo.Reporting.Silverlight.MsReporting.Client
 						continue;
 					}
 
-					presenter.HideSearch();
+					if (presenter != null)
+					{
+						presenter.HideSearch();
+					}
 				}
 			}
 			else if (View.ContentLayer != null)
@@ -662,7 +664,7 @@ namespace GarteTo.Reporting.Silverlight.MsReporting.Client
 				{
 					presenter.ShowSearch(region.Rectangle);
 				}
-				else
+				else if (presenter != null)
 				{
 					presenter.HideSearch();
 				}
