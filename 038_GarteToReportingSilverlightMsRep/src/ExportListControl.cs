@@ -815,7 +815,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
                 // The old index is kept if it still fits the new list; otherwise the first visible
                 // item is selected. For example, with an old index of 3 and a new list of 2 items,
                 // the first visible item becomes the selection.
-                if (oldSelectedIndex < ExportItems.Count)
+                if (oldSelectedIndex >= 0 && oldSelectedIndex < ExportItems.Count)
                     SelectedIndex = oldSelectedIndex;
                 else
                     SelectedToolButton = aux;
