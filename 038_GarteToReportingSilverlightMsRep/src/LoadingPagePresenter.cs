@@ -6,10 +6,10 @@ namespace GarteTo.Reporting.Silverlight.MsReporting.Client
     public class LoadingPagePresenter : Control
     {
         /// <summary>
-        /// This is an instance field, not static, so each new control registers "LoadingText" again
+        /// This is a static field, so "LoadingText" is registered once
         /// with the property system.
         /// </summary>
-        public readonly DependencyProperty LoadingTextProperty = DependencyProperty.Register(
+        public static readonly DependencyProperty LoadingTextProperty = DependencyProperty.Register(
             "LoadingText", 
             typeof(string), 
             typeof(LoadingPagePresenter), 
