@@ -28,9 +28,9 @@ namespace GarteTo.Reporting.Silverlight.MsReporting.Client
 
         private void _rootVisual_MouseWheel(object sender, System.Windows.Input.MouseWheelEventArgs e)
         {
-            // Delta is divided as an integer before widening, so 240 gives 2 while a fine step
-            // such as 60 gives 0 and is dropped below.
-            double relativeDelta = e.Delta / 120;
+            // Delta is divided as a double, so 240 gives 2 and a fine step such as 60 gives 0.5;
+            // only a zero delta is dropped below.
+            double relativeDelta = e.Delta / 120.0;
 
             if (relativeDelta != 0)
             {
