@@ -159,11 +159,16 @@ namespace GarteTo.Reporting.Silverlight.MsReporting.Client
                 {
                     var text = string.Empty;
 
+                    foreach (var item in _validValuesCollection)
+                    {
+                        item.IsChecked = false;
+                    }
+
                     foreach (var valueItem in value)
                     {
                         var vValue = valueItem;
                         // Matching is by Value, so several valid values sharing a value are all
-                        // ticked. Items not in the list are never unticked here.
+                        // ticked. Items not in the list were unticked above.
                         foreach (var vv in _validValuesCollection.Where(vv => vv.Value == vValue.Value).ToList())
                         {
                             vv.IsChecked = true;
