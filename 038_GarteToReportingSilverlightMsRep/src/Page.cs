@@ -204,6 +204,8 @@ namespace GarteTo.Reporting.Silverlight.MsReporting.Client
 					throw new InvalidOperationException();
 
 				this.xamlContent = value;
+				if (string.IsNullOrEmpty(value))
+					return;
 
 				// Loaded fires before PageContent is first read, so its handlers may build the
 				// content.
