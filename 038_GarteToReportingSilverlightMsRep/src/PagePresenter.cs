@@ -226,7 +226,7 @@ namespace GarteTo.Reporting.Silverlight.MsReporting.Client
                 newSearchResult.Width = ((Panel)textBlock.Parent).ActualWidth;
                 newSearchResult.Height = ((Panel)textBlock.Parent).ActualHeight;
 
-                var transform = ((Grid)textBlock.Parent).TransformToVisual(pageCanvas);
+                var transform = ((Panel)textBlock.Parent).TransformToVisual(pageCanvas);
                 Point p = transform.Transform(new Point(0, 0));
                 newSearchResult.X = p.X;
                 newSearchResult.Y = p.Y;
