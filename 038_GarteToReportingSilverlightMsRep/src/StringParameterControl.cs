@@ -79,6 +79,7 @@ namespace GarteTo.Reporting.Silverlight.MsReporting.Client
                         }
                         else
                         {
+                            _nullableCheckBox.IsChecked = false;
                             // The text is only pushed when the null box exists, so with no such
                             // box in the template the text box is not filled here.
                             if (_valueTextBox != null)
