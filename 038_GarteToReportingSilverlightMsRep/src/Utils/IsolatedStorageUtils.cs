@@ -33,7 +33,7 @@ namespace GarteTo.Reporting.Silverlight.MsReporting.Client.Utils
                     return false;
                 }
             }
-            using (IsolatedStorageFileStream stream = storage.OpenFile(filePath, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write))
+            using (IsolatedStorageFileStream stream = storage.OpenFile(filePath, System.IO.FileMode.Create, System.IO.FileAccess.Write))
             {
                 stream.Write(data, 0, length);
                 stream.Flush();
@@ -43,12 +43,12 @@ namespace GarteTo.Reporting.Silverlight.MsReporting.Client.Utils
         }
 
         /// <summary>
-        /// needSize is not used: the new quota is always double the current one, e.g. 1,048,576
-        /// becomes 2,097,152, however large the request.
+        /// The new quota is double the current one, e.g. 1,048,576 becomes 2,097,152,
+        /// or larger when that would not leave room for needSize more bytes.
         /// </summary>
         public static long GetNewQuota(IsolatedStorageFile storage, long needSize)
         {
-            return 2 * storage.Quota;
+            return System.Math.Max(2 * storage.Quota, storage.Quota - storage.AvailableFreeSpace + needSize);
         }
 
         public static bool IncreaseQuotaTo(IsolatedStorageFile storage, long needSize)
