@@ -704,13 +704,29 @@ namespace GarteTo.Controls
 					//Update SelectedIndex
 					if (SelectedIndex == removedIndex)
 					{
-						// In at-least-one modes the callback rejects -1 and proposes another index
-						// instead.
-						SelectedIndex = -1;
+						// In at-least-one modes with items, -1 is written without the callback and
+						// another index is then proposed, so the callback syncs the selection.
+						if (IsMinimumOneSelected && Items.Count > 0)
+						{
+							try
+							{
+								isIgnoringSelectedIndicesChanges = true;
+								SelectedIndex = -1;
+							}
+							finally
+							{
+								isIgnoringSelectedIndicesChanges = false;
+							}
+							SelectedIndex = ProposeSelectedIndexCandidate(-1);
+						}
+						else
+						{
+							SelectedIndex = -1;
+						}
 					}
 					// This shift runs with the ignore flag cleared, so the SelectedIndex callback
 					// runs.
-					if (SelectedIndex > e.OldStartingIndex && SelectedIndex > -1)
+					else if (SelectedIndex > e.OldStartingIndex && SelectedIndex > -1)
 					{
 						SelectedIndex -= 1;
 					}
@@ -753,7 +769,7 @@ namespace GarteTo.Controls
 		/// <param name="item">Item at the index or <c>null</c>.</param>
 		private void UnselectItem(int index, object item)
 		{
-			if (index < 0 || index > Items.Count)
+			if (index < 0 || index >= Items.Count)
 			{
 				return;
 			}
@@ -902,6 +918,8 @@ namespace GarteTo.Controls
 				return;
 			}
 			isInSelectedItemsCollectionChanged = true;
+			try
+			{
 			Action<object> removeItemAndUnselect = (item) =>
 				{
 					// Every selected index holding an equal item is unselected, so duplicate items
@@ -969,7 +987,11 @@ namespace GarteTo.Controls
 					throw new NotSupportedException(string.Format(CultureInfo.InvariantCulture, "Unsupported Collection Action: {0}", e.Action));
 			}
 			RaiseOnSelectedItemsCollectionChanged(e);
-			isInSelectedItemsCollectionChanged = false;
+			}
+			finally
+			{
+				isInSelectedItemsCollectionChanged = false;
+			}
 		}
 
 		#endregion
@@ -983,6 +1005,8 @@ namespace GarteTo.Controls
 			}
 
 			isInSelectedIndicesCollectionChanged = true;
+			try
+			{
 
 			switch (e.Action)
 			{
@@ -1032,7 +1056,7 @@ namespace GarteTo.Controls
 
 					for (int index = SelectedItems.Count - 1; index >= 0; index--)
 					{
-						UnselectItem(index, SelectedItems[index]);
+						UnselectItem(Items.IndexOf(SelectedItems[index]), SelectedItems[index]);
 					}
 					break;
 				default:
@@ -1040,7 +1064,11 @@ namespace GarteTo.Controls
 					throw new NotSupportedException(msg);
 			}
 
-			isInSelectedIndicesCollectionChanged = false;
+			}
+			finally
+			{
+				isInSelectedIndicesCollectionChanged = false;
+			}
 		}
 
 		#endregion
