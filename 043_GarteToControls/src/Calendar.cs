@@ -695,13 +695,14 @@ namespace GarteTo.Controls
 		{
 
 			var list = new ObservableCollection<CalendarItem>();
+			var start = current;
 
 			for (var i = 0; i < size; i++)
 			{
 				list.Add(CreateCalendarItem(current));
-				current = current.AddYears(spanYear);
-				current = current.AddMonths(spanMonth);
-				current = current.AddDays(spanDay);
+				current = start.AddYears(spanYear*(i + 1));
+				current = current.AddMonths(spanMonth*(i + 1));
+				current = current.AddDays(spanDay*(i + 1));
 			}
 
 			return list;
