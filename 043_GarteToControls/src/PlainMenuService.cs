@@ -229,7 +229,14 @@ namespace GarteTo.Controls
 
             // A light-dismiss close reaches HideMenu through this handler, so the cache entry is
             // removed even when the menu itself did not close.
-            popup.Closed += (sender, e) => { HideMenu(menu); };
+            popup.Closed += (sender, e) =>
+            {
+                object current;
+                if (popupCache.TryGetValue(menu, out current) && current == popup)
+                {
+                    HideMenu(menu);
+                }
+            };
             popup.VerticalOffset = topLeftPosition.Y;
             popup.HorizontalOffset = topLeftPosition.X;
             popup.IsOpen = true;
@@ -270,7 +277,14 @@ namespace GarteTo.Controls
 
             // Light dismiss is set on the flyout's inner Popup.
             flyout.Popup.IsLightDismissEnabled = isLightDismissEnabled;
-            flyout.Closed += (sender, o) => { HideMenu(menu); };
+            flyout.Closed += (sender, o) =>
+            {
+                object current;
+                if (popupCache.TryGetValue(menu, out current) && current == flyout)
+                {
+                    HideMenu(menu);
+                }
+            };
             flyout.IsOpen = true;
             popupCache[menu] = flyout;
             menu.Closed += OnMenuClosed;
