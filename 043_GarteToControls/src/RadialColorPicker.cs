@@ -281,7 +281,7 @@ namespace GarteTo.Controls
             // Only valid while primaryItem is set, which holds in the shade state; in the main
             // state this would dereference null, so callers pick between this and GetColorItem by
             // state.
-            return primaryItem.ColorItems.FirstOrDefault(item => item.Index == index);
+            return primaryItem.ColorItems == null ? null : primaryItem.ColorItems.FirstOrDefault(item => item.Index == index);
         }
 
         public override void Open(MenuToggleMode mode = MenuToggleMode.Root)
@@ -313,7 +313,7 @@ namespace GarteTo.Controls
                     return;
                 case State.Primary:
                     UpdateItemsVisualStates(ColorItems,
-                        item => (item as RadialColorPickerItem).ColorItems != null, area, useTransition, false);
+                        item => (item as RadialColorPickerItem).ColorItems != null && (item as RadialColorPickerItem).ColorItems.Count > 0, area, useTransition, false);
                     break;
                 case State.Secondary:
                     foreach (var item in ColorItems)
@@ -324,10 +324,13 @@ namespace GarteTo.Controls
                     // In the shade state the main items are forced to hover-free, body-only states
                     // first, then the shades are updated with no shade treated as having children,
                     // and finally every shade is put in its "None" state.
-                    UpdateItemsVisualStates(primaryItem.ColorItems, item => false, area, useTransition, true);
-                    foreach (var item in primaryItem.ColorItems)
+                    if (primaryItem.ColorItems != null)
                     {
-                        VisualStateManager.GoToState(item, "None", useTransition);
+                        UpdateItemsVisualStates(primaryItem.ColorItems, item => false, area, useTransition, true);
+                        foreach (var item in primaryItem.ColorItems)
+                        {
+                            VisualStateManager.GoToState(item, "None", useTransition);
+                        }
                     }
                     break;
             }
