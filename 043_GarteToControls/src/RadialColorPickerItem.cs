@@ -1,6 +1,7 @@
 namespace GarteTo.Controls
 {
   using System.Collections.ObjectModel;
+  using System.Collections.Specialized;
   using Windows.UI.Xaml;
   using System.Runtime.CompilerServices;
   using System;
@@ -119,15 +120,29 @@ namespace GarteTo.Controls
 
     public override void UpdateVisualState(bool useTransition)
     {
-      // Any non-null collection selects the submenu state, even an empty one; the constructor
-      // always assigns a collection, so only setting ColorItems to null shows the plain state.
-      VisualStateManager.GoToState(this, (this.ColorItems != null) ? RadialItemBase.StateSubmenu : RadialItemBase.StateNone, useTransition);
+      // Only a collection that holds at least one color selects the submenu state; an empty or
+      // null collection shows the plain state.
+      VisualStateManager.GoToState(this, (this.ColorItems != null && this.ColorItems.Count > 0) ? RadialItemBase.StateSubmenu : RadialItemBase.StateNone, useTransition);
     }
     private static void OnColorItemsChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
 	  // Only registered on this type, so the cast always succeeds.
 	  var item = d as RadialColorPickerItem;
+      var oldItems = e.OldValue as ObservableCollection<RadialColorPickerItem>;
+      if (oldItems != null)
+      {
+        oldItems.CollectionChanged -= item.OnColorItemsCollectionChanged;
+      }
+      var newItems = e.NewValue as ObservableCollection<RadialColorPickerItem>;
+      if (newItems != null)
+      {
+        newItems.CollectionChanged += item.OnColorItemsCollectionChanged;
+      }
       item.UpdateVisualState(true);
+    }
+    private void OnColorItemsCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+    {
+      this.UpdateVisualState(true);
     }
     protected override void OnParentMenuChanged()
     {
