@@ -546,8 +546,9 @@ namespace GarteTo.Controls
 			if (this.ParentMenu != null)
 			{
 				// Action back = close submenu  + open parent menu.
+				var parent = this.ParentMenu;
 				Close(MenuToggleMode.Back);
-				this.ParentMenu.Open(MenuToggleMode.Back);
+				parent.Open(MenuToggleMode.Back);
 				return;
 			}
 
