@@ -132,7 +132,11 @@ namespace GarteTo.Controls
             // detaches the menu so the same menu can be shown again.
             popup.Closed += (sender, e) =>
             {
-                HideMenu(menu);
+                Popup cached;
+                if (popupCache.TryGetValue(menu, out cached) && cached == popup)
+                {
+                    HideMenu(menu);
+                }
             };
 
             popup.Closed += (sender, e) =>
@@ -166,9 +170,10 @@ namespace GarteTo.Controls
         {
             if (popupCache.ContainsKey(rootMenu))
             {
-                popupCache[rootMenu].IsOpen = false;
-                popupCache[rootMenu].Child = null;
+                var cachedPopup = popupCache[rootMenu];
                 popupCache.Remove(rootMenu);
+                cachedPopup.IsOpen = false;
+                cachedPopup.Child = null;
             }
         }
 
