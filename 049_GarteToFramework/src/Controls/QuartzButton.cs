@@ -55,7 +55,12 @@ namespace GarteTo.Framework.Controls
             }
             set
             {
-			    _text1 = value;
+			    if (_text1 != value)
+			    {
+			        _text1 = value;
+			        Prepare();
+			        Refresh();
+			    }
             }
         }
 
@@ -69,7 +74,12 @@ namespace GarteTo.Framework.Controls
             }
             set
             {
-			    _text2 = value;
+			    if (_text2 != value)
+			    {
+			        _text2 = value;
+			        Prepare();
+			        Refresh();
+			    }
             }
         }
 
