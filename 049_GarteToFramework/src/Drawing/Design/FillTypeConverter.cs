@@ -33,7 +33,7 @@ namespace GarteTo.Framework.Drawing.Design
 			}
 			else
 			{
-				newInstance = type.TypeInitializer.Invoke(null);
+				newInstance = Activator.CreateInstance(type);
 			}
 			PropertyInfo[] properties = type.GetProperties();
 			foreach (PropertyInfo prop in properties)
