@@ -145,7 +145,7 @@ namespace GarteTo.Framework.Drawing.PDF417BarCode
             table.Add(EscapeChars.PLChar, new ModeCode(TextCompactionMode.Mixed, 25));
             // The same value 28 latches back to alpha from mixed; the punctuation return uses 29
             // instead.
-            table.Add(EscapeChars.ALMixedChar, new ModeCode(TextCompactionMode.MixedOrPunctuation, 28));
+            table.Add(EscapeChars.ALMixedChar, new ModeCode(TextCompactionMode.Mixed, 28));
             //Punctuation Mode
             table.Add(';', new ModeCode(TextCompactionMode.Punctuation, 0));
             table.Add('<', new ModeCode(TextCompactionMode.Punctuation, 1));
