@@ -139,10 +139,9 @@ namespace GarteTo.Framework.Drawing
 			{
 				try
 				{
-					// Prefixing "1" keeps the parse from failing on an empty string, so numeric
-					// data with no digits gets past this check and is rejected later by the length
-					// test.
-					System.Convert.ToDouble("1" + data);
+					// An empty string has no non-digit characters, so numeric data with no digits
+					// gets past this check and is rejected later by the length test.
+					if (data.TrimStart('0', '1', '2', '3', '4', '5', '6', '7', '8', '9').Length != 0) throw new FormatException();
 				}
 				catch
 				{
@@ -196,7 +195,7 @@ namespace GarteTo.Framework.Drawing
 			{
 				try
 				{
-					System.Convert.ToDouble("1" + data);
+					if (data.TrimStart('0', '1', '2', '3', '4', '5', '6', '7', '8', '9').Length != 0) throw new FormatException();
 				}
 				catch
 				{
