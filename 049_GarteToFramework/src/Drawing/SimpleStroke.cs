@@ -249,9 +249,12 @@ namespace GarteTo.Framework.Drawing
 		/// <exclude/>
 		public override int GetHashCode()
 		{
-			// The hash does not follow the fields compared in Equals, so equal strokes may hash
-			// differently.
-			return base.GetHashCode();
+			// The hash uses only the style and the ARGB color, both compared in Equals, so equal
+			// strokes hash alike.
+			unchecked
+			{
+				return (this.style.GetHashCode() * 397) ^ this.color.ToArgb();
+			}
 		}
 
 		/// <exclude/>
