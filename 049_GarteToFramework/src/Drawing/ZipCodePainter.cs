@@ -281,9 +281,9 @@ namespace GarteTo.Framework.Drawing {
 			path.AddRectangle(pos);
 			g.SetClip(path);
 			foreach (char c in text) {
-				// The text width is compared against the absolute X position, so this check holds
-				// only when pos starts at X = 0.
-				if (!PaintDigit(g, current, GetSegments(c), pos.Width))
+				// The right edge of the rectangle is passed, so the check compares the remaining
+				// width from the current X position.
+				if (!PaintDigit(g, current, GetSegments(c), pos.Right))
 					break;
 				current.X += (float)(digitSpace + digitWidth);
 			}
