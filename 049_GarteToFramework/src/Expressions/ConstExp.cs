@@ -26,9 +26,9 @@ namespace GarteTo.Framework.Expressions
 			// A null value throws here, since GetType is called on it.
 			System.Type type = value.GetType();
 			
-			// Strings are wrapped in double quotes with no escaping of their content.
+			// Strings are wrapped in double quotes, with backslashes, quotes and line breaks escaped.
 			if(type == typeof(string))
-				return string.Format("\"{0}\"", value.ToString());
+				return string.Format("\"{0}\"", value.ToString().Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\r", "\\r").Replace("\n", "\\n").Replace("\u2028", "\\u2028").Replace("\u2029", "\\u2029"));
 
 			else if(type == typeof(bool))
 				if((bool)value == false)
