@@ -647,6 +647,7 @@ namespace GarteTo.Framework.Expressions.Design
             {
                 string msgFormat = Language.CurrentLanguage.GetString("Framework.Expressions.Design.ExpressionEditorForm", "UnknowErrorMessage", "Unknown error with message: {0}");
                 FrameworkFormFactory.Factory.ShowMessage(string.Format(msgFormat, exception.Message), "Expression editor", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
             if ((expression is ErrorExp) == true)
             {
@@ -1233,7 +1234,7 @@ namespace GarteTo.Framework.Expressions.Design
                 row = expressionTextBox.Lines.Length;
 
             for (int i = 0; i < row; i++)
-                curSymbol += this.expressionTextBox.Lines[i].Length + 2;
+                curSymbol += this.expressionTextBox.Lines[i].Length + 1;
             // A point past the end of the target line snaps the caret to that line's end instead
             // of running into the next line.
             if ((expressionTextBox.Lines.Length > row) && (((point.X / fontWidth) + x) > (expressionTextBox.Lines[row].Length - 1)))
@@ -1265,25 +1266,29 @@ namespace GarteTo.Framework.Expressions.Design
         }
 
         /// <summary>
-        /// StreamWriter writes UTF-8 without a byte-order mark. Only an IOException during the
-        /// write is reported; the using block closes the file either way.
+        /// StreamWriter writes UTF-8 without a byte-order mark. An IOException or access error while
+        /// opening or writing is reported; the using block closes the file either way.
         /// </summary>
         private void Save()
         {
             saveFileDialog.Filter = Language.CurrentLanguage.GetString("Framework.Common", "AllFilter", "All files|*.*");
             if (this.saveFileDialog.ShowDialog(this) == DialogResult.OK)
             {
-                using (StreamWriter writer = new StreamWriter(this.saveFileDialog.FileName))
+                try
                 {
-                    try
+                    using (StreamWriter writer = new StreamWriter(this.saveFileDialog.FileName))
                     {
                     
                         writer.Write(this.expressionTextBox.Text);
                     }
-                    catch (System.IO.IOException exception)
-                    {
-                        FrameworkFormFactory.Factory.ShowMessage(exception.Message, this.GetType().Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    }
+                }
+                catch (System.IO.IOException exception)
+                {
+                    FrameworkFormFactory.Factory.ShowMessage(exception.Message, this.GetType().Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+                catch (UnauthorizedAccessException exception)
+                {
+                    FrameworkFormFactory.Factory.ShowMessage(exception.Message, this.GetType().Name, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -1332,8 +1337,8 @@ namespace GarteTo.Framework.Expressions.Design
         /// <summary>
         /// Walks the text character by character until the running index equals SelectionStart,
         /// then shows that row and column. With lines ab and cd, line 0 covers indexes 0 to 2, the
-        /// break adds NewLine's length, so caret 5 is row 1, column 1, shown as 2 and 2. If no
-        /// index matches, the labels keep their old text.
+        /// break adds one, as RichTextBox breaks lines with a single character, so caret 4 is row 1,
+        /// column 1, shown as 2 and 2. If no index matches, the labels keep their old text.
         /// </summary>
         private void CheckStatusInformation()
         {
@@ -1356,7 +1361,7 @@ namespace GarteTo.Framework.Expressions.Design
                         return;
                 }
                 ++row;
-                curSymbol += Environment.NewLine.Length;
+                curSymbol += 1;
             }
 
         }
@@ -1377,8 +1382,16 @@ namespace GarteTo.Framework.Expressions.Design
             {
                 if (this.expressionTextBox.Text.Trim().Length != 0)
                 {
-                    AtomExp expression = this.Parse();
-                    if ((expression is ErrorExp) == true)
+                    bool hasErrors;
+                    try
+                    {
+                        hasErrors = this.Parse() is ErrorExp;
+                    }
+                    catch (Exception)
+                    {
+                        hasErrors = true;
+                    }
+                    if (hasErrors)
                     {
                         string msg = Language.CurrentLanguage.GetString("Olap.Windows.Forms.ExpressionEditorForm", "ScriptContainsErrorMessage", "The scripts contain errors. Ignore?");
                         if (FrameworkFormFactory.Factory.ShowMessage(msg, this.Text, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
