@@ -26,7 +26,7 @@ namespace GarteTo.Framework.GenericArithmetic
         }
 
         /// <summary>
-        /// Maps T to its calculator type. Only int, float and double have a mapping here; any other
+        /// Maps T to its calculator type. Only int, float, double and decimal have a mapping here; any other
         /// T yields null.
         /// </summary>
         protected static Type GetCalculatorType()
@@ -44,6 +44,10 @@ namespace GarteTo.Framework.GenericArithmetic
             else if (type == typeof (double))
             {
                 calculatorType = typeof (DoubleCalculator);
+            }
+            else if (type == typeof (decimal))
+            {
+                calculatorType = typeof (DecimalCalculator);
             }
             return calculatorType;
         }
