@@ -30,7 +30,7 @@ namespace GarteTo.Framework.Geometry
 				y;		// crossing points 
 			
 			// Converts to radians, for example 90 degrees becomes about 1.5708.
-			double angle = Math.PI*angleInDegrees/180;
+			double angle = Math.PI*(((angleInDegrees % 360) + 360) % 360)/180;
 			
 			a = radii.X;
 			b = radii.Y;
@@ -292,8 +292,8 @@ namespace GarteTo.Framework.Geometry
 
 		public static System.Drawing.Drawing2D.Matrix GetTransformMatrix(Vector center, double angle)
 		{
-			double cosFi = Math.Sin(angle);
-			double sinFi = Math.Cos(angle);
+			double cosFi = Math.Cos(angle);
+			double sinFi = Math.Sin(angle);
 			double a11 = cosFi;
 			double a12 = sinFi;
 			double a21 = -sinFi;
