@@ -112,6 +112,7 @@ namespace GarteTo.Framework.Localization
 					// A Section without ident gives a null key, which Hashtable.Add rejects,
 					// reported as a FormatException.
 					sectionName = reader.GetAttribute("ident");
+					bool isEmptySection = reader.IsEmptyElement;
 					section = new Hashtable();
 					try
 					{
@@ -123,7 +124,7 @@ namespace GarteTo.Framework.Localization
 						throw new FormatException("Section identifier is incorrect");
 					}
 					// Stops at the Section end tag; a String outside any Section is never read.
-					while(reader.Read() && reader.Name != "Section")
+					while(!isEmptySection && reader.Read() && reader.Name != "Section")
 					{
 						if(reader.Name == "String")
 						{
