@@ -55,7 +55,8 @@ namespace GarteTo.Framework.Logging
 		}
 
 
-		private static Logger logger;
+		private static volatile Logger logger;
+		private static readonly object createLock = new object();
 
 		/// <summary>
 		/// Возвращает экземпляр регистратора.
@@ -122,9 +123,14 @@ namespace GarteTo.Framework.Logging
 
 		private static void CreateLogger()
 		{
-			var settings = Logger.LoadSettings();
-			logger = Logger.CreateLogger(settings);
-			logger.loggerSettings = settings;
+			lock (createLock)
+			{
+				if (logger != null) return;
+				var settings = Logger.LoadSettings();
+				var created = Logger.CreateLogger(settings);
+				created.loggerSettings = settings;
+				logger = created;
+			}
 		}
 
 		private static void ProcessLoggingException(Exception exception)
