@@ -29,6 +29,11 @@ namespace GarteTo.Framework.Serialization
 			foreach (object item in targetComplex)
 			{
 				writer.WriteStartElement("Item");
+				if (item == null)
+				{
+					writer.WriteEndElement();
+					continue;
+				}
 
 				writer.WriteAttributeString("id",manager.GetObjectID(item).ToString());
 				writer.WriteAttributeString("type",item.GetType().FullName);
@@ -48,6 +53,8 @@ namespace GarteTo.Framework.Serialization
 		{
 			reader.MoveToElement();
 
+			if (reader.IsEmptyElement)
+				target = Array.CreateInstance(TypeUtilities.FindType(reader.GetAttribute("elementtype")),0);
 			if (!reader.IsEmptyElement)
 			{
 				int length = int.Parse(reader.GetAttribute("length"));
@@ -67,6 +74,11 @@ namespace GarteTo.Framework.Serialization
 					if (reader.NodeType == XmlNodeType.Element)
 					{
 						object value = null;
+						if (reader.GetAttribute("type") == null)
+						{
+							index++;
+							continue;
+						}
 
 						Type itemType = TypeUtilities.FindType(reader.GetAttribute("type"));
 						string refID = reader.GetAttribute("id");
