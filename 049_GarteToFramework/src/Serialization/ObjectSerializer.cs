@@ -34,7 +34,7 @@ namespace GarteTo.Framework.Serialization
         {
           try
           {
-            obj=factory.Create(manager.SerializingObjects[0]);
+            obj=factory.Create(manager.SerializingObjects.Count>0 ? manager.SerializingObjects[0] : null);
           }
           catch(Exception exception)
           {
