@@ -71,7 +71,7 @@ namespace GarteTo.Framework.Text
 				}
 			}
 			builder.EndBuild();
-			// Recalculation only happens again after Resize marks the layout invalid.
+			// Recalculation only happens again after Resize or added content marks the layout invalid.
 			invalid = false;
 		}
 
@@ -356,6 +356,7 @@ namespace GarteTo.Framework.Text
 			// Each new paragraph starts at a break opportunity, so its first word is never glued
 			// to the previous paragraph's last word.
 			lastCanBreak = true;
+			invalid = true;
 			if (paragraphs == null)
 				paragraphs = new ParagraphCollection();
 			currentParagraph = new Paragraph(paragraphStyle);
@@ -368,6 +369,7 @@ namespace GarteTo.Framework.Text
 			// Each separator becomes one split fragment. For example, "a b" gives a, split, b, and
 			// a trailing space leaves lastCanBreak true.
 			string[] parts = text.Split(new char[] { '\r', '\n', ' ' });
+			invalid = true;
 			if (parts.Length > 0)
 			{
 				// When the previous call ended mid-word and this text starts with a letter, the
@@ -400,6 +402,7 @@ namespace GarteTo.Framework.Text
 		public void LineBreak(TextStyle style)
 		{
 			lastCanBreak = true;
+			invalid = true;
 			// An empty WordsSplit comes before the AlwaysBreak marker; lastCanBreak is reset so
 			// the next text is not glued across the break.
 			currentParagraph.Fragments.Add(new Fragment("", style, FragmentType.WordsSplit));
