@@ -78,7 +78,7 @@ namespace GarteTo.Framework.Text
 			}
 			lexeme = lexem.ToString();
 			// Tag names and attribute names are upper-cased; values and text keep their case.
-			if (token == HtmlToken.OpeningTag || token == HtmlToken.ClosingTag || token == HtmlToken.Identificator) lexeme = lexeme.ToUpper();
+			if (token == HtmlToken.OpeningTag || token == HtmlToken.ClosingTag || token == HtmlToken.Identificator) lexeme = lexeme.ToUpperInvariant();
 			return token;
 		}
 
@@ -101,7 +101,7 @@ namespace GarteTo.Framework.Text
 			if (buffer[position] == '<')
 			{
 				position++;
-				if (buffer[position] == '/')
+				if (position < length && buffer[position] == '/')
 				{
 					token = HtmlToken.ClosingTag;
 					position++;
@@ -249,6 +249,8 @@ namespace GarteTo.Framework.Text
 						// like "&#x41;" is left unchanged.
 						c = (char)(number % UInt16.MaxValue);
 					}
+					else
+						return;
 				}
 				else
 					switch (specChar)
