@@ -269,7 +269,7 @@ namespace GarteTo.Framework.Text
 
 			// Rolls the line back to the last recorded break. Nothing is rolled back when that
 			// break is still the line start, so an unbreakable first word stays whole.
-			StoreCanBreak(ref endIndex, canBreakIndex, ref canWidth, passedWidth, ref ascent, canAscent, ref descent, canDescent, (canBreakIndex != startIndex));
+			StoreCanBreak(ref endIndex, canBreakIndex, ref passedWidth, canWidth, ref ascent, canAscent, ref descent, canDescent, (canBreakIndex != startIndex));
 
 			// An over-wide line here means a single word is wider than the rect, so it is cut at
 			// character level.
@@ -618,7 +618,7 @@ namespace GarteTo.Framework.Text
 					condition = (condition && !term) || (!condition && term);
 					templateCondition = ((index != fragment.Text.Length) && (index != 0));
 				}
-				if ((!condition) || templateCondition)
+				if (term && !condition)
 					index = index - n;
 			}
 			return index;
