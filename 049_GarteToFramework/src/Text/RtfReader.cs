@@ -581,6 +581,7 @@ namespace GarteTo.Framework.Text
 
         private void LineHandle(string lexeme, int number)
         {
+            AddFragment();
             if (!isParagraphExist)
             {
                 formattedText.AddParagraph(currentParagraphStyle.GetParagraphStyle());
@@ -683,12 +684,15 @@ namespace GarteTo.Framework.Text
             AddFragment();
             currentTextStyle.Font.Underline =
                 GetFontStyle(number == 0 ? false : true);
+            // TextStyle keeps underline apart from its font, so the style is rebuilt to take it.
+            currentTextStyle = new TextStyle(currentTextStyle.Font, currentTextStyle.TextColor, currentTextStyle.BackgroundColor);
         }
 
         private void UlnoneHandle(string lexeme, int number)
         {
             AddFragment();
             currentTextStyle.Font.Underline = FontStyleMode.Off;
+            currentTextStyle = new TextStyle(currentTextStyle.Font, currentTextStyle.TextColor, currentTextStyle.BackgroundColor);
         }
 
         private void UHandle(string lexeme, int number)
