@@ -167,10 +167,13 @@ namespace GarteTo.Framework.Text
                     // Для для проверки на наличие команда в списке поддерживаемых команд.
                     result = GetToken(lex.ToString());
 
-                    // The minus sign is skipped, so the parameter is always read as non-negative;
-                    // \li-720 gives 720.
+                    // A minus sign before the digits makes the parameter negative; \li-720 gives -720.
+                    bool negative = false;
                     if (position < length && buffer[position] == '-')
+                    {
+                        negative = true;
                         position++;
+                    }
 
                     int temp_pos = lex.Length;
                     while (position < length && Char.IsDigit(buffer[position]))
@@ -188,7 +191,7 @@ namespace GarteTo.Framework.Text
                     if (number_str.Length > 8) number_str = number_str.Substring(0, 8);
 
                     if (number_str.Length > 0)
-                        number = Int32.Parse(number_str);
+                        number = negative ? -Int32.Parse(number_str) : Int32.Parse(number_str);
                 }
                 else
                 {
