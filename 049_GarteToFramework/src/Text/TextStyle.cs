@@ -60,6 +60,7 @@ namespace GarteTo.Framework.Text
         /// <param name="textStyle">TextStyle object.</param>
         public TextStyle(TextStyle textStyle) : this(new FontDescriptor(textStyle.Font), textStyle.TextColor, textStyle.BackgroundColor)
         {
+            this.underline = textStyle.Underline;
         }
 
         /// <summary>
