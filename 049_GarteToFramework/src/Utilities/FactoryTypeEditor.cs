@@ -79,7 +79,7 @@ namespace GarteTo.Framework.Utilities
                             Type t = (Type)types[lb.SelectedIndex - 1];
                             // Keeps the existing instance when the same type is chosen, so its
                             // settings are not lost.
-                            if (value == null || value.GetType() != t)
+                            if ((value == null || value.GetType() != t) && t.GetConstructor(Type.EmptyTypes) != null)
                                 return t.GetConstructor(Type.EmptyTypes).Invoke(null);
                         }
                     }
