@@ -142,7 +142,7 @@ namespace GarteTo.Framework.Utilities
         {
             get 
             {
-                return typeof(Exception).ToString(); 
+                return _exception.GetType().ToString(); 
             }
         }
     }
