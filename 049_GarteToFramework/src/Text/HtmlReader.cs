@@ -157,7 +157,7 @@ namespace GarteTo.Framework.Text
 		private ParagraphAlignment ParseParagraphAligment(string value)
 		{
 			ParagraphAlignment aligment = ParagraphAlignment.Left;
-			value = value.ToUpper();
+			value = value.ToUpperInvariant();
 			switch (value)
 			{
 				case "LEFT": aligment = ParagraphAlignment.Left; break;
