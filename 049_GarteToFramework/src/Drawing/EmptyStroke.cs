@@ -62,9 +62,8 @@ namespace GarteTo.Framework.Drawing
         /// <inheritdoc/>
 		public override int GetHashCode()
 		{
-			// This hash code is per instance, so two EmptyStroke objects that compare equal can
-			// still hash differently in a hashed collection.
-			return base.GetHashCode ();
+			// Like Equals, the hash depends only on the runtime type, so equal strokes hash alike.
+			return GetType().GetHashCode();
 		}
 
         /// <inheritdoc/>
