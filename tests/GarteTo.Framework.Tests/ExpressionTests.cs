@@ -64,5 +64,11 @@ namespace GarteTo.Framework.Tests
 			Assert.Equal("((!true)||(1<=2))", new Expression("not true or 1 <= 2").TranslateToJS(null));
 			Assert.Equal("Math.sqrt(4)", new Expression("sqrt(4)").TranslateToJS(null));
 		}
+
+		[Fact]
+		public void JavaScriptStringLiteralsKeepQuotesAndBackslashes()
+		{
+			Assert.Equal("\"say \\\"hi\\\" C:\\\\x\"", new Expression("'say \"hi\" C:\\x'").TranslateToJS(null));
+		}
 	}
 }
