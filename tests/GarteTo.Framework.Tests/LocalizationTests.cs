@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Windows.Forms;
+using System.Xml;
 using GarteTo.Framework.Localization;
 using Xunit;
 
@@ -51,6 +52,15 @@ namespace GarteTo.Framework.Tests
 					Language.CurrentLangugeChanged -= changed;
 				}
 			}
+		}
+
+		[Fact]
+		public void AnEmptySectionDoesNotSwallowTheNextOne()
+		{
+			LocalizationFile file = new LocalizationFile();
+			file.Read(new XmlTextReader(new StringReader("<Localization language=\"Deutsch\"><Section ident=\"Empty\" />"
+				+ "<Section ident=\"Test\"><String ident=\"Greeting\">Hallo</String></Section></Localization>")));
+			Assert.Equal("Hallo", file.GetString("Test", "Greeting", "Hello"));
 		}
 	}
 }
