@@ -109,6 +109,17 @@ namespace GarteTo.Framework.Tests
 		}
 
 		[Fact]
+		public void ArraysKeepEmptySlotsAndEmptyArrays()
+		{
+			StringWriter writer = new StringWriter();
+			XSerializationManager.Write(new string[] { "a", null, "b" }, writer);
+			Assert.Equal(new string[] { "a", null, "b" }, (string[])XSerializationManager.Read(new StringReader(writer.ToString())));
+			writer = new StringWriter();
+			XSerializationManager.Write(new string[0], writer);
+			Assert.Equal(new string[0], (string[])XSerializationManager.Read(new StringReader(writer.ToString())));
+		}
+
+		[Fact]
 		public void ReadingAnUnknownTypeFails()
 		{
 			string xml = "<XSerializer type=\"No.Such.Type\" id=\"1\" />";
