@@ -128,6 +128,16 @@ namespace GarteTo.Framework.Tests
 		}
 
 		[Fact]
+		public void RtfUnderlineHoldsAcrossANestedGroup()
+		{
+			FormattedText text = new FormattedText();
+			new RtfReader().AppendText(text, @"{\rtf1 {\ul a{\b b}c}}");
+			string html = text.GetHtmlText();
+			Assert.Contains("<u>a", html);
+			Assert.DoesNotContain("</u>", html);
+		}
+
+		[Fact]
 		public void FrozenAtomRefusesChangesAndItsCloneDoesNot()
 		{
 			SolidFill fill = new SolidFill(Color.Red);
