@@ -107,6 +107,19 @@ namespace GarteTo.Reporting.Export.Pdf.Tests
 		}
 
 		[Fact]
+		public void ControlNarrowerThanOneUnitDoesNotStopTheExport()
+		{
+			Document document = ReportFixture.Render(3);
+			BarCode code = new BarCode();
+			code.Location = new Vector(100, 100);
+			code.Size = new Vector(0.5, 700);
+			code.Code = "GT";
+			document.Pages[0].Controls.Add(code);
+			using (PdfDocument pdf = Export(new PdfExportFilter(), document))
+				Assert.Contains("Order list", pdf.GetPage(1).Text);
+		}
+
+		[Fact]
 		public void PagesRangeExportsOnlyThosePages()
 		{
 			Document document = ReportFixture.Render(40);
