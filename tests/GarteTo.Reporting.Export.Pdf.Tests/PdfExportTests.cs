@@ -120,6 +120,24 @@ namespace GarteTo.Reporting.Export.Pdf.Tests
 		}
 
 		[Fact]
+		public void RichTextStandsAtItsPlace()
+		{
+			Document document = ReportFixture.Render(3);
+			RichText text = new RichText();
+			text.Location = new Vector(600, 2400);
+			text.Size = new Vector(900, 200);
+			text.Text = "Zebra";
+			document.Pages[0].Controls.Add(text);
+			using (PdfDocument pdf = Export(new PdfExportFilter(), document))
+			{
+				UglyToad.PdfPig.Content.Letter zed = pdf.GetPage(1).Letters.First(l => l.Value == "Z");
+				// 600 and 2400 units of 1/300 inch are 144 and 576 points from the top left.
+				Assert.InRange(zed.StartBaseLine.X, 144, 144 + 24);
+				Assert.InRange(pdf.GetPage(1).Height - zed.StartBaseLine.Y, 576, 576 + 48);
+			}
+		}
+
+		[Fact]
 		public void PagesRangeExportsOnlyThosePages()
 		{
 			Document document = ReportFixture.Render(40);
