@@ -237,6 +237,25 @@ namespace GarteTo.Reporting.MSChart.Tests
 		}
 
 		[Fact]
+		public void SeriesCustomNumberIsStoredInvariantlyWhateverTheCulture()
+		{
+			System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				Series series = new Series("Values");
+				series.CustomProperties.PointWidth = 0.5f;
+
+				Assert.Equal("0.5", series["PointWidth"]);
+				Assert.Equal(0.5f, series.CustomProperties.PointWidth);
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			}
+		}
+
+		[Fact]
 		public void PaletteColorsConvertToTextAndBack()
 		{
 			TypeConverter converter = TypeDescriptor.GetProperties(typeof(MicrosoftChart))["PaletteCustomColors"].Converter;
