@@ -135,7 +135,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
 
         private void _valueTextBox_LostFocus(object sender, RoutedEventArgs e)
         {
-            var element = FocusManager.GetFocusedElement(this);
+            var element = Keyboard.FocusedElement;
             // not fire if loosing focus is impended by button
             if (ParametersPanel == null ||
                 element == ParametersPanel.AcceptButton || element == ParametersPanel.CancelButton)
