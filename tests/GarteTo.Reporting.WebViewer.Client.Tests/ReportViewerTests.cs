@@ -143,6 +143,21 @@ namespace GarteTo.Reporting.WebViewer.Client.Tests
 		}
 
 		[Fact]
+		public void ExportWithAPasswordHoldingAnAmpersand_SendsTheWholePassword()
+		{
+			ReportViewer viewer = RenderDocument(service.Url, "orders");
+			PdfExportOptions options = new PdfExportOptions();
+			options.SetSecurityLevel("low");
+			options.SetUserPassword("open&read");
+
+			viewer.ExportToPdf(options);
+			Assert.True(Window.RunUntilIdle(Timeout));
+
+			Assert.Empty(errors);
+			Assert.Contains("&dop=open%26read&", Window.OpenedLocations[Window.OpenedLocations.Count - 1]);
+		}
+
+		[Fact]
 		public void UnknownReport_ShowsTheServersError()
 		{
 			RenderDocument(service.Url, "nosuch");
