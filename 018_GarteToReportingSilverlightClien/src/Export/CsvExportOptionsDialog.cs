@@ -171,9 +171,9 @@ namespace GarteTo.Reporting.Silverlight.Client.Export
                 SaveOptions();
                 var options = _reportViewer.CsvExportOption;
                 // Example: pages "1-3", separator ";" and code page 1251 give
-                // "pr=1-3&sep=;&enc=1251". Values are not URL-encoded, so a separator such as "&"
-                // would split the parameters.
-                ExportOptions = string.Format( "pr={0}&sep={1}&enc={2}", options.PagesRange, options.Separator, options.CodePage.HasValue ? options.CodePage.ToString() : string.Empty );
+                // "pr=1-3&sep=%3B&enc=1251". The separator is URL-encoded, so one such as "&" does
+                // not split the parameters.
+                ExportOptions = string.Format( "pr={0}&sep={1}&enc={2}", options.PagesRange, Uri.EscapeDataString( options.Separator ), options.CodePage.HasValue ? options.CodePage.ToString() : string.Empty );
                 DialogResult = true;
             }
         }
