@@ -21,8 +21,8 @@ namespace GarteTo.Reporting.Silverlight.Client
 
 		private void _rootVisual_MouseWheel(object sender, System.Windows.Input.MouseWheelEventArgs e)
 		{
-			// Integer division by 120 per notch: 240 gives 2, while 60 gives 0 and is ignored.
-			double delta = e.Delta/120;
+			// Division by 120 per notch: 240 gives 2, and a fine step such as 60 gives 0.5.
+			double delta = e.Delta/120.0;
 			if (delta != 0 && sender is UIElement)
 			{
 				Point point = e.GetPosition((UIElement)sender);
