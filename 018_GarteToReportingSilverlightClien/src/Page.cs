@@ -52,8 +52,8 @@ namespace GarteTo.Reporting.Silverlight.Client
 				// page's XAML cannot be swapped after loading.
 				if (!string.IsNullOrEmpty(xamlContent)) throw new InvalidOperationException();
 				xamlContent = value;
-				// Loaded is raised on every accepted assignment, including an empty value.
-				if (Loaded != null)
+				// Loaded is raised only for non-empty content; an empty value leaves the page unloaded.
+				if (Loaded != null && IsLoaded)
 					Loaded(this, EventArgs.Empty);
 			}
 		}
