@@ -37,7 +37,7 @@ namespace GarteTo.Reporting.Silverlight.MsReporting.Client
 
         /// <summary>
         /// The content can be set only once; a second non-empty value throws. Loaded is raised
-        /// before the size handler is attached.
+        /// before the size handler is attached. An empty value leaves the page unloaded.
         /// </summary>
         public string XamlContent
         {
@@ -48,6 +48,8 @@ namespace GarteTo.Reporting.Silverlight.MsReporting.Client
                 if (!string.IsNullOrEmpty(xamlContent))
                     throw new InvalidOperationException();
                 xamlContent = value;
+                if (string.IsNullOrEmpty(value))
+                    return;
                 if (Loaded != null)
                     Loaded(this, EventArgs.Empty);
 
@@ -60,8 +62,9 @@ namespace GarteTo.Reporting.Silverlight.MsReporting.Client
 
         public void OnLoaded()
         {
-            // This throws NullReferenceException when no handler is attached.
-            Loaded(this, EventArgs.Empty);
+            // Does nothing when no handler is attached.
+            if (Loaded != null)
+                Loaded(this, EventArgs.Empty);
         }
 
         internal Panel PageContent
