@@ -7,6 +7,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.Text;
@@ -188,6 +189,22 @@ namespace GarteTo.Reporting.Silverlight.Client.Tests
 			Assert.Null(page.ReportError);
 			Assert.Equal(0, page.Result.PageNumber);
 			Assert.Contains("Text=\"{}Returns - page 1\"", Xaml(page.Result));
+		}
+	}
+
+	/// <summary>
+	/// The viewer's texts as its localization manager reads them from the resource file it downloads.
+	/// </summary>
+	public class LocalizationManagerTests
+	{
+		[Fact]
+		public void EntryWithAnEmptyValueLeavesTheNextEntryUnderItsOwnKey()
+		{
+			string xml = "<resources><entry key=\"Tooltip.Print\"></entry><entry key=\"Tooltip.Search\">Suchen</entry></resources>";
+			MethodInfo load = typeof(GarteTo.Reporting.Silverlight.Client.Localization.LocalizationManager).GetMethod("LoadDictionary", BindingFlags.NonPublic | BindingFlags.Static);
+			Dictionary<string, string> texts = (Dictionary<string, string>)load.Invoke(null, new object[] { new MemoryStream(Encoding.UTF8.GetBytes(xml)) });
+			Assert.False(texts.ContainsKey("Tooltip.Print"));
+			Assert.Equal("Suchen", texts["Tooltip.Search"]);
 		}
 	}
 }
