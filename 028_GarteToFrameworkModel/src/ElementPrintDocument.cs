@@ -118,6 +118,7 @@ namespace GarteTo.Framework.Model
      switch(PrinterSettings.PrintRange)
       {
 
+      default:
       case PrintRange.AllPages:
         printedPageNumber = 0;
         lastPageNumber = PageCount - 1;
