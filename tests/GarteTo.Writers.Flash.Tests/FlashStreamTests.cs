@@ -69,6 +69,27 @@ namespace GarteTo.Writers.Flash.Tests
 		}
 
 		[Fact]
+		public void TextWithAmpersandAndAccentsIsWrittenAsEscapedUtf8()
+		{
+			byte[] swf = Draw(delegate(GraphicStream g)
+			{
+				g.DrawText("Crème & brûlée", new Font("Arial", 12), new SolidFill(Color.Black), new VectorRectangle(100, 100, 200, 50), ContentAlignment.TopLeft);
+			});
+			SwfReader reader = new SwfReader(swf, 8);
+			reader.Rect();
+			reader.UI32();
+			List<int[]> tags = reader.Tags();
+			SwfReader text = new SwfReader(swf, tags.Find(t => t[0] == 37)[1]);
+			text.UI16();
+			text.Rect();
+			for (int i = 0; i < 19; i++)
+				text.UI8();
+			text.String();
+			string html = Encoding.UTF8.GetString(Encoding.GetEncoding(28591).GetBytes(text.String()));
+			Assert.Equal("<p align=\"left\">Crème &amp; brûlée</p>", html);
+		}
+
+		[Fact]
 		public void CircleIsFilledAsClosedCurves_OpenPathIsNotFilled()
 		{
 			GraphicsPath open = new GraphicsPath();
