@@ -173,5 +173,35 @@ namespace GarteTo.Olap.Tests
 				File.Delete(pdf);
 			}
 		}
+
+		[Fact]
+		public void PdfExportWritesTheGrandTotalRowThatStartsALastPage()
+		{
+			// 44 regions fill the first page, so the grand total row (990) is left for a second one.
+			DataTable table = new DataTable("Sales");
+			table.Columns.Add("Region", typeof(string));
+			table.Columns.Add("Amount", typeof(double));
+			for (int i = 1; i <= 44; i++)
+				table.Rows.Add("R" + i.ToString("000"), (double)i);
+			DataCube cube = new DataCube();
+			cube.YDimensions.Add(new Field("Region", "Region"));
+			cube.Facts.Add(new Field("Amount", "Amount"));
+			cube.DataSource = table;
+			string pdf = Path.GetTempFileName();
+			try
+			{
+				new ExportManager(cube).ExportToPdf(pdf);
+				using (UglyToad.PdfPig.PdfDocument document = UglyToad.PdfPig.PdfDocument.Open(pdf))
+				{
+					// The first page clips the rows below its 44th away, so the total must get a page.
+					Assert.Equal(2, document.NumberOfPages);
+					Assert.Contains("990", document.GetPage(2).Text);
+				}
+			}
+			finally
+			{
+				File.Delete(pdf);
+			}
+		}
 	}
 }
