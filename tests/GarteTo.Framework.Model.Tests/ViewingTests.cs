@@ -104,5 +104,46 @@ namespace GarteTo.Framework.Model.Tests
 
 			Assert.Equal(new object[] { "Enter", "Move", "Down", "Move", "Up", "Leave" }, first.Events.ToArray());
 		}
+
+		/// <summary>
+		/// A box holding a word, as a text element of a document.
+		/// </summary>
+		private class WordElement : BoxElement, IDocumentElement
+		{
+			private string word;
+
+			public WordElement(double x, string word) : base(x, 300, 300, 100)
+			{
+				this.word = word;
+			}
+
+			public string Bookmark { get { return null; } }
+
+			public bool FindText(string text, FindTextOptions options)
+			{
+				return word.Contains(text);
+			}
+		}
+
+		[Fact]
+		public void FindVisitsBothHitsOnOneLine()
+		{
+			BoxElement first, second;
+			Document document = Documents.TwoPages(out first, out second);
+			WordElement left = new WordElement(300, "Total");
+			WordElement right = new WordElement(900, "Total");
+			Page page = (Page)((IDocument)document).Pages[1];
+			page.Elements.Add(right);
+			page.Elements.Add(left);
+			Control control = new Control();
+			control.Size = new Size(400, 300);
+			SinglePageView view = CreateView(document, control);
+			FindTextArgument args = new FindTextArgument();
+			args.FindText = "Total";
+
+			Assert.Same(left, view.FindFirst(args));
+			Assert.Same(right, view.FindNext(args));
+			Assert.Equal(1, view.PageNumber);
+		}
 	}
 }
