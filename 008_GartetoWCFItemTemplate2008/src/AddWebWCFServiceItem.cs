@@ -69,10 +69,10 @@ namespace Garteto.WCFItemTemplate2008
                     var projectSpecialFiles = hierarchy as IVsProjectSpecialFiles;
                     uint itemId = 2;
                     uint foundItemId;
-                    // If there is no existing config file, the path comes back null and the lookup
-                    // is repeated with the create flag set.
+                    // If there is no existing config file, the path comes back null or names a file
+                    // that is not there, and the lookup is repeated with the create flag set.
                     projectSpecialFiles.GetFile((int) __PSFFILEID.PSFFILEID_AppConfig, itemId, out foundItemId, out _configFullPath);
-                    if (_configFullPath == null)
+                    if (_configFullPath == null || !System.IO.File.Exists(_configFullPath))
                     {
                         itemId = itemId | (uint)__PSFFLAGS.PSFF_CreateIfNotExist;
                         projectSpecialFiles.GetFile((int)__PSFFILEID.PSFFILEID_AppConfig, itemId, out foundItemId, out _configFullPath);
@@ -98,10 +98,10 @@ namespace Garteto.WCFItemTemplate2008
                     WriteServiceHostingEnvironment(config, systemServiceModel);
                     XmlNode services;
                     WriteServices(config, systemServiceModel, out services);
-                    // Unlike the browser-plugin wizard, the service name here is the item file
-                    // name, for example "Report.svc", not a namespace-qualified type. A new
-                    // service element is appended on every run.
-                    WriteService(config, services, behabiorName, fileName);
+                    // As in the browser-plugin wizard, the service name is the namespace-qualified
+                    // type, for example "MyApp.Report". A new service element is appended on every
+                    // run.
+                    WriteService(config, services, behabiorName, string.Format("{0}.{1}", serviceRootNamespace, serviceName));
                     XmlNode bindings;
                     WriteBindings(config, systemServiceModel, out bindings);
                     XmlNode wsHttpBinding;
@@ -166,14 +166,12 @@ namespace Garteto.WCFItemTemplate2008
         }
 
         /// <summary>
-        /// Skips adding the behaviour only when the first behavior child already carries this name.
-        /// Any later sibling with the same name is not checked. A first behavior with attributes
-        /// but no name attribute throws, and that exception is swallowed by the caller.
+        /// Skips adding the behaviour when a behavior child already carries this name.
         /// </summary>
         private void WriteBehavior(XmlDocument xmldoc, XmlNode serviceBehaviors, string serviceBehaviorName)
         {
             XmlNode templateBehavior;
-            templateBehavior = serviceBehaviors.SelectSingleNode("behavior");
+            templateBehavior = serviceBehaviors.SelectSingleNode(string.Format("behavior[@name='{0}']", serviceBehaviorName));
             if (templateBehavior != null)
             {
                 if (templateBehavior.Attributes != null && templateBehavior.Attributes.Count > 0)
@@ -335,14 +333,14 @@ namespace Garteto.WCFItemTemplate2008
         }
 
         /// <summary>
-        /// Adds a named binding with Transport security when IsSSL is set, otherwise None. Only the
-        /// first binding child is checked for a duplicate name.
+        /// Adds a named binding with Transport security when IsSSL is set, otherwise None, unless a
+        /// binding child already carries this name.
         /// </summary>
         private void WriteBinding(XmlDocument xmldoc, XmlNode parent,
             string nameValue)
         {
             XmlNode templateBinding;
-            templateBinding = parent.SelectSingleNode("binding");
+            templateBinding = parent.SelectSingleNode(string.Format("binding[@name='{0}']", nameValue));
             if (templateBinding != null)
             {
                 if (templateBinding.Attributes != null && templateBinding.Attributes.Count > 0)
