@@ -146,6 +146,15 @@ namespace welsania.param.Tests
 		}
 
 		[Fact]
+		public void StructureChildrenAreListedUnderAnAttributeFilter()
+		{
+			StructParam root = ReadTree(Tree);
+			PropertyDescriptorCollection props = TypeDescriptor.GetProperties(root, new Attribute[] { BrowsableAttribute.Yes });
+
+			Assert.Equal("Bob", props["name"].GetValue(root));
+		}
+
+		[Fact]
 		public void AnEnvelopeCarriesSessionDataAndException()
 		{
 			SessionParam session = new SessionParam("user", "pw");
