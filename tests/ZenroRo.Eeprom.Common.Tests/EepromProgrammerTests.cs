@@ -1,6 +1,8 @@
 using System;
 using System.ComponentModel;
+using System.IO;
 using System.Reflection;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using Xunit;
 using ZenroRo.Eeprom.Common.Eeprom;
@@ -45,6 +47,18 @@ namespace ZenroRo.Eeprom.Common.Tests
                 ChecksumHelper.FillChecksum(other);
                 Assert.False(Feed(programmer, other));
             }
+        }
+
+        [Fact]
+        public void TransmissionErrorSurvivesSerialization()
+        {
+            BinaryFormatter formatter = new BinaryFormatter();
+            MemoryStream stream = new MemoryStream();
+            formatter.Serialize(stream, new TransmissionFailedException(EepromProgrammer.EepromError.WrongPart, 12));
+            stream.Position = 0;
+            TransmissionFailedException copy = (TransmissionFailedException)formatter.Deserialize(stream);
+            Assert.Equal(EepromProgrammer.EepromError.WrongPart, copy.Error);
+            Assert.Equal(12, copy.LineNumber);
         }
 
         [Fact]

@@ -34,6 +34,28 @@ namespace ZenroRo.Eeprom.Common.Tests
         }
 
         [Fact]
+        public void TableIsFoundByATitleWithAFolderPart()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "eep_dir_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(folder, "sub"));
+            byte[] table = new byte[256];
+            table[3] = 7;
+            using (BinaryRedirectionWriter writer = new BinaryRedirectionWriter(Path.Combine(folder, Path.Combine("sub", "map.brt"))))
+                writer.WriteValues(table);
+            string saved = RedirectionManager.Instance.Directory;
+            try
+            {
+                RedirectionManager.Instance.Directory = folder;
+                Assert.Equal(table, RedirectionManager.Instance.GetTable(Path.Combine("sub", "map")));
+            }
+            finally
+            {
+                RedirectionManager.Instance.Directory = saved;
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
         public void JobTableFallsBackToTheOldFormat()
         {
             string file = Path.Combine(Path.GetTempPath(), "eep_old_" + Guid.NewGuid().ToString("N") + ".brt");
