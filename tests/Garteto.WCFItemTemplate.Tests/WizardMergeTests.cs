@@ -29,6 +29,16 @@ namespace Garteto.WCFItemTemplate.Tests
 			"<wsHttpBinding><binding name=\"wsHttpBindingConf\"><security mode=\"None\" /></binding></wsHttpBinding></bindings>" +
 			"</system.serviceModel></configuration>";
 
+		// Another endpoint behaviour and binding stand before those the wizards write, and the
+		// hosting environment is there already.
+		private const string ConfigWithOthersFirst =
+			"<?xml version=\"1.0\"?><configuration><system.serviceModel>" +
+			"<behaviors><endpointBehaviors><behavior name=\"jsonBehavior\"><enableWebScript /></behavior><behavior name=\"webBehavior\"><webHttp /></behavior></endpointBehaviors></behaviors>" +
+			"<serviceHostingEnvironment aspNetCompatibilityEnabled=\"true\" />" +
+			"<bindings><basicHttpBinding><binding name=\"other\"><security mode=\"None\" /></binding><binding name=\"basicHttpBindingConf\"><security mode=\"None\" /></binding></basicHttpBinding>" +
+			"<webHttpBinding><binding name=\"other\"><security mode=\"None\" /></binding><binding name=\"webHttpBindingConf\"><security mode=\"None\" /></binding></webHttpBinding></bindings>" +
+			"</system.serviceModel></configuration>";
+
 		private readonly string _root = Path.Combine(Path.GetTempPath(), "wcfwizard-" + Guid.NewGuid().ToString("N"));
 
 		public void Dispose()
@@ -126,7 +136,7 @@ namespace Garteto.WCFItemTemplate.Tests
 			// No web.config yet: the wizard has the project create one.
 			XmlDocument doc = Run(Wcf, wizardClass, null);
 
-			XmlNode service = Service(doc, "Reports.svc");
+			XmlNode service = Service(doc, "Site.Reports");
 			Assert.Equal(metadata, Metadata(doc, service));
 			Assert.Equal(endpoints, Endpoints(service));
 			Assert.Equal(wsHttp, Bindings(doc, "wsHttpBinding"));
@@ -155,7 +165,7 @@ namespace Garteto.WCFItemTemplate.Tests
 		{
 			XmlDocument doc = Run(Wcf2008, wizardClass, EmptyConfig);
 
-			XmlNode service = Service(doc, "Reports.svc");
+			XmlNode service = Service(doc, "Site.Reports");
 			Assert.Equal(metadata, Metadata(doc, service));
 			Assert.Equal("|wsHttpBinding|wsHttpBindingConf mex|" + mexBinding + "|-", Endpoints(service));
 			Assert.Equal("wsHttpBindingConf=" + mode, Bindings(doc, "wsHttpBinding"));
@@ -190,9 +200,9 @@ namespace Garteto.WCFItemTemplate.Tests
 		/// </summary>
 		[Theory]
 		[InlineData(Wcf, "AddSLWCFServiceItem", "Site.Reports")]
-		[InlineData(Wcf, "AddWebWCFServiceItem", "Reports.svc")]
+		[InlineData(Wcf, "AddWebWCFServiceItem", "Site.Reports")]
 		[InlineData(Wcf2008, "AddSLWCFServiceItem", "Site.Reports")]
-		[InlineData(Wcf2008, "AddWebWCFServiceItem", "Reports.svc")]
+		[InlineData(Wcf2008, "AddWebWCFServiceItem", "Site.Reports")]
 		[InlineData(Rs2008, "AddSLWCFServiceItem", "Site.Reports")]
 		public void Wizard_MergesIntoExistingServiceSection(string assembly, string wizardClass, string serviceName)
 		{
@@ -217,6 +227,25 @@ namespace Garteto.WCFItemTemplate.Tests
 			XmlNode configSections = doc.SelectSingleNode("//configSections");
 			if (configSections != null)
 				Assert.Same(doc.DocumentElement.FirstChild, configSections);
+		}
+
+		/// <summary>
+		/// A named behaviour or binding that is there already, though not first, is not added again,
+		/// nor is a second hosting environment.
+		/// </summary>
+		[Theory]
+		[InlineData(Wcf)]
+		[InlineData(Wcf2008)]
+		[InlineData(Rs2008)]
+		public void SilverlightWizard_AddsNoSecondOfANamedElementThatIsNotFirst(string assembly)
+		{
+			XmlDocument doc = Run(assembly, "AddSLWCFServiceItem", ConfigWithOthersFirst);
+
+			Service(doc, "Site.Reports");
+			Assert.Equal(1, doc.SelectNodes("//endpointBehaviors/behavior[@name='webBehavior']").Count);
+			Assert.Equal(1, doc.SelectNodes("//serviceHostingEnvironment").Count);
+			Assert.Equal("other=None basicHttpBindingConf=None", Bindings(doc, "basicHttpBinding"));
+			Assert.Equal("other=None webHttpBindingConf=None", Bindings(doc, "webHttpBinding"));
 		}
 
 		/// <summary>
