@@ -218,7 +218,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
             // the toggled content changes.
             if (tag.StartsWith("toggle:"))
             {
-                ViewManager.DocumentManager.ToggleItemReportRegion = new ReportRegion(ViewManager.ViewModel.PageNumber, new Rect(ViewManager.ViewModel.RememberPosition(), new Point(0, 0)));
+                ViewManager.DocumentManager.ToggleItemReportRegion = new ReportRegion(ViewManager.ViewModel.PageNumber, new Rect(ViewManager.ViewModel.RememberPosition(), new Size(0, 0)));
             }
         }
 
