@@ -35,8 +35,9 @@ namespace GarteTo.ReportingServices.Viewer.Client.Utils {
         }
         
         public static long GetNewQuota(IsolatedStorageFile storage, long needSize) {
-            // Doubles the current quota, e.g. 1 MB becomes 2 MB.
-            return 2 * storage.Quota;
+            // Doubles the current quota, e.g. 1 MB becomes 2 MB, or more when needSize would not
+            // otherwise fit in the free space.
+            return Math.Max(2 * storage.Quota, storage.Quota - storage.AvailableFreeSpace + needSize);
         }
 
         public static bool IncreaseQuotaTo(IsolatedStorageFile storage, long needSize) {
