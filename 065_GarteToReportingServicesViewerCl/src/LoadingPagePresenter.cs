@@ -20,7 +20,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
         private TextBlock _textBlockElement;
 
-        public readonly DependencyProperty LoadingTextProperty =
+        public static readonly DependencyProperty LoadingTextProperty =
             DependencyProperty.Register(
                 "LoadingText",
                 typeof(string),
