@@ -46,6 +46,8 @@ namespace GarteTo.ReportingServices.Viewer.Client
                     throw new InvalidOperationException();
 
                 xamlContent = value;
+                if (string.IsNullOrEmpty(value))
+                    return;
 
                 if (Loaded != null)
                     Loaded(this, EventArgs.Empty);
