@@ -43,10 +43,10 @@ namespace GarteTo.ReportingServices.Viewer.WPF
 			// are device independent. I wonder if this is where the "device independent
 			// pixels" that WPF uses comes from...
 
-			double deltaClicks = e.Delta / 120;
+			double deltaClicks = e.Delta / 120.0;
 
-			// Integer division: a Delta of 240 gives 2, while 60 or -60 gives 0. Such partial
-			// steps are dropped, and the original event is left unhandled.
+			// Floating-point division: a Delta of 240 gives 2, and 60 or -60 gives 0.5 or -0.5.
+			// Only a zero delta is dropped, and the original event is then left unhandled.
 			if (deltaClicks != 0 && sender is UIElement)
 			{
 				Point pos = e.GetPosition((UIElement)sender);
