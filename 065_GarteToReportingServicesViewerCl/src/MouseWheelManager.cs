@@ -23,9 +23,9 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
         private void _rootVisual_MouseWheel( object sender, System.Windows.Input.MouseWheelEventArgs e )
         {
-            // Counts whole notches of 120. Integer division drops the remainder, so 240 gives 2
-            // and 60 gives 0, and a zero count is not forwarded.
-            var delta = e.Delta/120;
+            // Counts notches of 120 as a double, so 240 gives 2 and 60 gives 0.5; only a zero
+            // count is not forwarded.
+            var delta = e.Delta/120.0;
             if (delta != 0 && sender is UIElement)
             {
                 var point = e.GetPosition(sender as UIElement);
