@@ -285,19 +285,19 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
         private void Client_RenderWithCultureInfoCompleted(object sender, ReportService.RenderWithCultureInfoCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                HandleError(new ReportService.ExceptionDetailBase() { Message = e.Error.Message });
+                return;
+            }
             // A server that has lost the execution from its cache returns
             // ExecutionOutOfCacheExceptionDetail. The request is then repeated as a full request
             // carrying report name, history, credentials, parameters and culture. This check comes
-            // before e.Error on purpose, so the retry happens even if both are set.
+            // after e.Error because ReportError throws while Error is set.
             if (e.ReportError != null && e.ReportError is ReportService.ExecutionOutOfCacheExceptionDetail)
             {
                 Client.RenderWithCultureInfoFullRequestAsync(CurrentExecutionInfo.ReportName, CurrentExecutionInfo.HistoryID,
                                             credentialsCollection, parametersCollection, parametersLanguage, this.SSRSRenderingCulture);
-                return;
-            }
-            if (e.Error != null)
-            {
-                HandleError(new ReportService.ExceptionDetailBase() { Message = e.Error.Message });
                 return;
             }
             if (State != DocumentState.Disposed)
@@ -600,15 +600,15 @@ namespace GarteTo.ReportingServices.Viewer.Client
         /// </summary>
         private void Client_SetParametersCompleted(object sender, ReportService.SetParametersCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                HandleError(new ReportService.ExceptionDetailBase() { Message = e.Error.ToString() });
+                return;
+            }
             if (e.ReportError != null && e.ReportError is ReportService.ExecutionOutOfCacheExceptionDetail)
             {
                 Client.SetParametersFullRequestAsync(CurrentExecutionInfo.ReportName, CurrentExecutionInfo.HistoryID,
                                             credentialsCollection, parametersCollection, this.SSRSRenderingCulture);
-                return;
-            }
-            if (e.Error != null)
-            {
-                HandleError(new ReportService.ExceptionDetailBase() { Message = e.Error.ToString() });
                 return;
             }
             ReceiveExecutionInfo(e.Result, e.ReportError);
@@ -616,6 +616,11 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
         private void Client_SetDataSourcesCredentialsCompleted(object sender, ReportService.SetDataSourcesCredentialsCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                HandleError(new ReportService.ExceptionDetailBase() { Message = e.Error.ToString() });
+                return;
+            }
             if (e.ReportError != null && e.ReportError is ReportService.ExecutionOutOfCacheExceptionDetail)
             {
                 Client.SetDataSourcesCredentialsFullRequestAsync(CurrentExecutionInfo.ReportName, CurrentExecutionInfo.HistoryID,
@@ -623,11 +628,6 @@ namespace GarteTo.ReportingServices.Viewer.Client
                 return;
             }
 
-            if (e.Error != null)
-            {
-                HandleError(new ReportService.ExceptionDetailBase() { Message = e.Error.ToString() });
-                return;
-            }
             ReceiveExecutionInfo(e.Result, e.ReportError);
         }
 
@@ -678,17 +678,17 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
         private void Client_LoadDrillthroughTargetCompleted(object sender, ReportService.LoadDrillthroughTargetCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                HandleError(new ReportService.ExceptionDetailBase() { Message = e.Error.ToString() });
+                return;
+            }
             // A cache miss on the drill-through target is retried with the parent's report name
             // and history, plus the drillThroughID kept in LoadDrillthroughTargetDocument.
             if (e.ReportError != null && e.ReportError is ReportService.ExecutionOutOfCacheExceptionDetail)
             {
                 Client.LoadDrillthroughTargetFullRequestAsync(ExecutionInfo.ReportName, ExecutionInfo.HistoryID,
                                             credentialsCollection, parametersCollection, parametersLanguage, this.SSRSRenderingCulture, drillThroughID);
-                return;
-            }
-            if (e.Error != null)
-            {
-                HandleError(new ReportService.ExceptionDetailBase() { Message = e.Error.ToString() });
                 return;
             }
             if (State != DocumentState.Disposed)
@@ -918,15 +918,15 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
         private void Client_GetPageInfoCompleted(object sender, ReportService.GetPageInfoCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                HandleError(new ReportService.ExceptionDetailBase() { Message = e.Error.ToString() });
+                return;
+            }
             if (e.ReportError != null && e.ReportError is ReportService.ExecutionOutOfCacheExceptionDetail)
             {
                 Client.GetPageInfoFullRequestAsync(CurrentExecutionInfo.ReportName, CurrentExecutionInfo.HistoryID,
                                             credentialsCollection, parametersCollection, parametersLanguage, this.SSRSRenderingCulture, e.Result.PageNumber);
-                return;
-            }
-            if (e.Error != null)
-            {
-                HandleError(new ReportService.ExceptionDetailBase() { Message = e.Error.ToString() });
                 return;
             }
 
@@ -970,15 +970,15 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
         private void Client_GetDocumentInfoCompleted(object sender, ReportService.GetDocumentInfoCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                HandleError(new ReportService.ExceptionDetailBase() { Message = e.Error.Message });
+                return;
+            }
             if (e.ReportError != null && e.ReportError is ReportService.ExecutionOutOfCacheExceptionDetail)
             {
                 Client.GetDocumentInfoFullRequestAsync(CurrentExecutionInfo.ReportName, CurrentExecutionInfo.HistoryID,
                                             credentialsCollection, parametersCollection, parametersLanguage, this.SSRSRenderingCulture);
-                return;
-            }
-            if (e.Error != null)
-            {
-                HandleError(new ReportService.ExceptionDetailBase() { Message = e.Error.Message });
                 return;
             }
             if (State != DocumentState.Disposed)
@@ -1247,6 +1247,12 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
         private void Client_FindCompleted(object sender, ReportService.FindCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                HandleError(new ReportService.ExceptionDetailBase() { Message = e.Error.ToString() });
+                ViewManager.GetService<IReportViewer>().StopWaiting();
+                return;
+            }
             if (e.ReportError == null)
             {
                 // The previous result is kept so highlighting can move from the old match to the
