@@ -168,7 +168,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
                 hScroll.LargeChange = ViewManager.ViewModel.HScrollBarLarge;
                 hScroll.SmallChange = ViewManager.ViewModel.HScrollBarSmall;
                 hScroll.Value = ViewManager.ViewModel.HScrollBarPosition;
-                hScroll.ViewportSize = ViewManager.ViewModel.VScrollBarViewPort;
+                hScroll.ViewportSize = ViewManager.ViewModel.HScrollBarViewPort;
                 hScroll.IsEnabled = ViewManager.ViewModel.HScrollBarActive;
             }
         }
