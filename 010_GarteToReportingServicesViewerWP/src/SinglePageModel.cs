@@ -101,7 +101,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
             // Animation runs only when the previous model was also a single page on the same page
             // number, so a page change redraws without a transition.
             if (useAnimation)
-                useAnimation = PageNumber == prevViewModel.PageNumber && prevModel != null;
+                useAnimation = prevModel != null && PageNumber == prevViewModel.PageNumber;
 
             Storyboard storyboard = CreateStoryboard(useAnimation);
 
