@@ -109,7 +109,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
             if ( useAnimation )
             {
                 // Animates only between two single-page views showing the same page.
-                useAnimation = PageNumber == prevViewModel.PageNumber && prev != null;
+                useAnimation = prev != null && PageNumber == prevViewModel.PageNumber;
             }
 
             Storyboard storyboard = CreateStoryboard( useAnimation );
