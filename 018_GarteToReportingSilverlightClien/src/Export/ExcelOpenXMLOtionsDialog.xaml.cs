@@ -151,11 +151,11 @@ namespace GarteTo.Reporting.Silverlight.Client.Export
                 // method, so the call order there must be kept.
                 _reportViewer.ExcelOpenXMLExportOtion.Resolution = resolution;
             }
-            // Quality is sent as the raw slider step from 0 to 10, not scaled as in the stored
-            // PictureQuality. For example, a slider value of 8 is sent as 8 and stored as 80.
+            // Quality is sent scaled as in the stored PictureQuality. For example, a slider value
+            // of 8 is sent and stored as 80.
             ExportOptions = string.Format(
                 "pagesRange={0}&resolution={1}&pictureQuality={2}&inOnePage={3}&exportWithoutPageDelimiters={4}",
-                _pagesRangeControl.PageRange, resolution, (int)_qualitySlider.Value,
+                _pagesRangeControl.PageRange, resolution, (int)(_qualitySlider.Value * 10),
                 (_exportInOnePageCheckBox.IsChecked.HasValue && _exportInOnePageCheckBox.IsChecked.Value) ? 1 : 0,
                 (_exportWithoutPageDelimiters.IsChecked.HasValue && _exportWithoutPageDelimiters.IsChecked.Value) ? 1 : 0);
         }
