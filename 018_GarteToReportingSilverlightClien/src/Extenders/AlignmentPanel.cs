@@ -11,7 +11,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Extenders
 	public class AlignmentPanel : Panel
 	{
 		public static readonly DependencyProperty VAlignmentProperty = DependencyProperty.RegisterAttached(
-			"VerticalAlignment",
+			"VAlignment",
 			typeof(VerticalAlignment),
 			typeof(AlignmentPanel),
 			new PropertyMetadata(VerticalAlignment.Top));
