@@ -19,14 +19,13 @@ namespace GarteTo.Reporting.Export.Pdf.Adapters
             var m_control = control as RichText;
             if (m_control.Text.Length > 0)
             {
-                // ContentRectangle is relative to the element, so its location is shifted by
-                // Location to place the text on the page.
+                // ContentRectangle already stands at the element's place on the page; the text
+                // is laid out from the corner of that area.
                 VectorRectangle clientArea = ContentRectangle;
-                clientArea.Location += Location;
                 // Windows line breaks are collapsed to a single carriage return before drawing, so
                 // each "\r\n" pair yields one line break instead of being split into two
                 // characters.
-                pdfWriter.OutText(m_control.Text.Replace("\r\n", "\r"), clientArea, clientArea,
+                pdfWriter.OutText(m_control.Text.Replace("\r\n", "\r"), clientArea, new VectorRectangle(new Vector(0, 0), clientArea.Size),
                 	 new FontDescriptor("Arial", 12f), System.Drawing.Color.Black, 0);
             }
         }
