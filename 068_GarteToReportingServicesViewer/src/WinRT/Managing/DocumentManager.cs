@@ -274,13 +274,12 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Managing
                                                        CustomAuthenticationCredential.Password,
                                                        CustomAuthenticationCredential.Authority);
             }
-            // LoadReportInfoAsync is async void, so this method returns before filters and the
-            // report finish loading. Their errors go to HandleError, not to the caller. A logon
-            // failure above does reach the caller.
-            LoadReportInfoAsync(reportName, historyID, parameters);
+            // This method returns once filters and the report have loaded. Their errors go to
+            // HandleError, not to the caller. A logon failure above does reach the caller.
+            await LoadReportInfoAsync(reportName, historyID, parameters);
         }
 
-        private async void LoadReportInfoAsync(string reportName, string historyID, List<Parameter> parameters)
+        private async Task LoadReportInfoAsync(string reportName, string historyID, List<Parameter> parameters)
         {
             try
             {
