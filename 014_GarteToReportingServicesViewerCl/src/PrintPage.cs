@@ -55,7 +55,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
             get { return this.xamlContent; }
 
             // Content can be set only once; a second non-empty value throws. Loaded fires before
-            // the SizeChanged handler is attached.
+            // the SizeChanged handler is attached; an empty value leaves the page unloaded.
             internal set
             {
                 if (!string.IsNullOrEmpty(this.xamlContent))
@@ -65,6 +65,8 @@ namespace GarteTo.ReportingServices.Viewer.Client
                 else
                 {
                     this.xamlContent = value;
+                    if (string.IsNullOrEmpty(value))
+                        return;
                     if (this.Loaded != null)
                         this.Loaded(this, new EventArgs());
                 }
