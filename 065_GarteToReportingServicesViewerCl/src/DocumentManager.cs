@@ -141,6 +141,11 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
         private void Client_GetDrillThroughInfoCompleted(object sender, GarteTo.ReportingServices.Viewer.Client.ReportService.GetDrillThroughInfoCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                HandleError(new ReportService.ExceptionDetailBase() { Message = e.Error.ToString() });
+                return;
+            }
             ViewManager.GetService<IReportViewer>().HandleCustomHyperlinkClick(e.Result);
         }
 
@@ -148,7 +153,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
         {
             if (e.Error != null)
             {
-                HandleError(e.Result);
+                HandleError(new ReportService.ExceptionDetailBase() { Message = e.Error.ToString() });
             }
         }
 
@@ -164,18 +169,19 @@ namespace GarteTo.ReportingServices.Viewer.Client
                 Client.GetCustomExportFiltersAsync(new ReportService.ThumbnailSize() { Height = 32, Width = 32 });
                 Client.LoadReportAsync(reportName, historyID, parameters);
             }
+            else if (e.Error != null)
+            {
+                HandleError(new ReportService.ExceptionDetailBase() { Message = e.Error.ToString() });
+            }
             else
             {
-                // When e.Error is set and e.Result is null, HandleError gets a null detail, so the
-                // generic server error text is shown.
                 HandleError(e.Result);
             }
         }
 
         /// <summary>
-        /// This is the fallback path used after an out-of-cache error. Only the fallback handlers
-        /// check e.Error before touching State, because their results come from a rebuilt
-        /// execution.
+        /// This is the fallback path used after an out-of-cache error; like the other handlers it
+        /// checks e.Error before touching State.
         /// </summary>
         private void Client_LoadDrillthroughTargetFullRequestCompleted(object sender, ReportService.LoadDrillthroughTargetFullRequestCompletedEventArgs e)
         {
@@ -238,6 +244,11 @@ namespace GarteTo.ReportingServices.Viewer.Client
                 // sequence was broken, and an exception is thrown on purpose.
                 if (State != DocumentState.Loading)
                     throw new System.InvalidOperationException();
+                if (e.reportError != null)
+                {
+                    HandleError(e.reportError);
+                    return;
+                }
 
                 State = DocumentState.Loaded;
                 ReceiveDocumentInfo(e.Result);
@@ -330,8 +341,8 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
         private void Client_GetPageThumbnailCompleted(object sender, ReportService.GetPageThumbnailCompletedEventArgs e)
         {
-            // A null result is ignored without notice: no thumbnail and no event.
-            if (e.Result != null)
+            // A failed request or a null result is ignored without notice: no thumbnail and no event.
+            if (e.Error == null && e.Result != null)
             {
                 byte[] data = e.Result.ThumbnailImage;
                 System.IO.MemoryStream stream = new System.IO.MemoryStream();
