@@ -136,7 +136,7 @@ namespace GarteTo.Framework.Utilities
                 {
                     if (parentKey != null)
                     {
-                        parentKey = parentKey.OpenSubKey(path[i]);
+                        parentKey = parentKey.OpenSubKey(path[i], true);
                     }
                     else
                     {
