@@ -199,6 +199,10 @@ namespace GarteTo.Framework.Utilities
                     {
                         result = o;
                     }
+                    else
+                    {
+                        return false;
+                    }
                 }
                 catch (Exception ex)
                 {
