@@ -44,7 +44,7 @@ namespace GarteTo.Framework.Utilities
                     foreach (string propertyName in properties)
                     {
                         PropertyInfo property = target.GetType().GetProperty(propertyName);
-                        if (property == null)
+                        if (property == null || property.GetValue(target, null) == null)
                         {
                             continue;
                         }
@@ -113,17 +113,24 @@ namespace GarteTo.Framework.Utilities
                 string[] properties = RegistryAccessor.GetKeys(actualPath);
                 foreach (string property in properties)
                 {
-                    object val = RegistryAccessor.GetValue(actualPath, property);
-                    var propertyName = property.Remove(0, property.LastIndexOf('\\') + 1);
-
-                    PropertyInfo propertyInfo = target.GetType().GetProperty(propertyName);
-                    if (propertyInfo != null)
+                    try
                     {
-                        var prop = Convert.ChangeType(val, propertyInfo.PropertyType);
-                        if (prop != null)
+                        object val = RegistryAccessor.GetValue(actualPath, property);
+                        var propertyName = property.Remove(0, property.LastIndexOf('\\') + 1);
+
+                        PropertyInfo propertyInfo = target.GetType().GetProperty(propertyName);
+                        if (propertyInfo != null)
                         {
-                            propertyInfo.SetValue(target, prop, null);
+                            var prop = Convert.ChangeType(val, propertyInfo.PropertyType);
+                            if (prop != null)
+                            {
+                                propertyInfo.SetValue(target, prop, null);
+                            }
                         }
+                    }
+                    catch (Exception ex)
+                    {
+                        Logger.WriteWarning("Cannot load setting " + property + " " + ex.ToString());
                     }
                 }
             }
