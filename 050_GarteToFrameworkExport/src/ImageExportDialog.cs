@@ -385,6 +385,8 @@ namespace GarteTo.Framework.Export
 				return ;
 			start = false;
 			bool isResolution = Export.Mode == ImageExport.SizeMode.Resolution;
+			sizeRadioButton.Checked = ! isResolution;
+			resolutionRadioButton.Checked = isResolution;
 			SelectionSizeOrResult(isResolution);
 			resolutionFiled.Value = Export.Resolution;
 			// NumericUpDown throws when a value lies outside its range: scale at least 0.1,
