@@ -444,8 +444,8 @@ namespace GarteTo.InstrumentationPDA
 		{
 			// The result is not wrapped and can go past 359; with start 315, sweep 270 and a value
 			// at 50% it is 315 + 135 = 450.
-			get { return StartAngle + Round(ValueToPercent(Value) * TotalAngle); }
-			set { Value = AngleToValue(value); }
+			get { return StartAngle + Round((reverseScale ? 1 - ValueToPercent(Value) : ValueToPercent(Value)) * TotalAngle); }
+			set { Value = reverseScale ? Maximum + Minimum - AngleToValue(value) : AngleToValue(value); }
 		}
 
 		protected decimal AngleToValue(decimal angle)
@@ -598,8 +598,8 @@ namespace GarteTo.InstrumentationPDA
 				{
 					// The midpoint lies straight above or below the centre, so the slope would
 					// divide by zero and the sides are told apart by X instead.
-					bigCatet = min.X < CenterPoint.X;
-					localCond = StartAngle > 90 && StartAngle < 270;
+					bigCatet = v.X < CenterPoint.X;
+					localCond = ToPoint(Minimum).X < CenterPoint.X;
 				}
 
 				// True when the point and the Minimum end lie on the same side of the dividing
@@ -678,7 +678,8 @@ namespace GarteTo.InstrumentationPDA
 					// рисуем основную риску
 					v1 = ToPoint(value, TicksRadius);
 					v2 = ToPoint(value, TicksRadius + ticksLenght);
-					g.DrawLine(new Pen(GetColor(perc*100)),
+					using (Pen tickPen = new Pen(GetColor(perc*100)))
+					g.DrawLine(tickPen,
 						Round(v1.X), Round(v1.Y), Round(v2.X), Round(v2.Y));
 
 					// рисуем дополнительные риски
@@ -694,7 +695,8 @@ namespace GarteTo.InstrumentationPDA
 
 							v1 = ToPoint(valuecomm, TicksRadius);
 							v2 = ToPoint(valuecomm, TicksRadius + ticksLenght / 2);
-							g.DrawLine(new Pen(GetColor(percomm * 100)),
+							using (Pen subTickPen = new Pen(GetColor(percomm * 100)))
+							g.DrawLine(subTickPen,
 								Round(v1.X), Round(v1.Y), Round(v2.X), Round(v2.Y));
 						}
 					}
@@ -747,7 +749,8 @@ namespace GarteTo.InstrumentationPDA
 					Vector v1 = ToPoint(value, LabelsRadius);
 
 					// рисуем подписи
-					g.DrawString(stringLabel, Font, new SolidBrush(GetColor(perc * 100)),
+					using (SolidBrush labelBrush = new SolidBrush(GetColor(perc * 100)))
+					g.DrawString(stringLabel, Font, labelBrush,
 						(float)(v1.X - stringSize.Width / 2),
 						(float)(v1.Y - stringSize.Height / 2));
 				}
@@ -782,7 +785,8 @@ namespace GarteTo.InstrumentationPDA
 		{
 			Vector v = ToPoint(Value, externalPointerRadius) - new Vector(pointerSize,pointerSize);
 
-			g.FillEllipse(new SolidBrush(pointerColor),
+			using (SolidBrush pointerBrush = new SolidBrush(pointerColor))
+			g.FillEllipse(pointerBrush,
 				Round(v.X), Round(v.Y), Round(2*pointerSize), Round(2*pointerSize));
 		}
 
@@ -791,7 +795,8 @@ namespace GarteTo.InstrumentationPDA
 			Vector point1 = ToPoint(Value, internalPointerRadius);
 			Vector point2 = ToPoint(Value, externalPointerRadius);
 
-			g.DrawLine(new Pen(pointerColor), Round(point1.X), Round(point1.Y),
+			using (Pen pointerPen = new Pen(pointerColor))
+			g.DrawLine(pointerPen, Round(point1.X), Round(point1.Y),
 				Round(point2.X), Round(point2.Y));
 		}
 
@@ -814,7 +819,8 @@ namespace GarteTo.InstrumentationPDA
 			points[1] = (v2 + v3 + CenterPoint).Truncate();
 			points[2] = (v2 + v4 + CenterPoint).Truncate();
 
-			g.FillPolygon(new SolidBrush(pointerColor), points);
+			using (SolidBrush pointerBrush = new SolidBrush(pointerColor))
+			g.FillPolygon(pointerBrush, points);
 		}
 
 		/// <summary>
