@@ -254,6 +254,7 @@ namespace GarteTo.InstrumentationPDA
 				DrawStatic(sg);
 				// The bevel is drawn after DrawStatic so it lies on top of the static content.
 				DrawBevel(sg);
+				sg.Dispose();
 				updateStatic = false;				
 			}
 
@@ -265,6 +266,7 @@ namespace GarteTo.InstrumentationPDA
 			// The buffer covers the whole control in one copy, which is why OnPaintBackground can
 			// skip erasing.
 			pe.Graphics.DrawImage(buffer, 0, 0);
+			bg.Dispose();
 		}
 
 		//This method intentionally left empty.
