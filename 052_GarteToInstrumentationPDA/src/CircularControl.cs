@@ -29,7 +29,8 @@ namespace GarteTo.InstrumentationPDA
 
 					// Colour comes from the percent of the scale (0..100), not from the value
 					// itself.
-					g.DrawLine(new Pen(GetColor(currentPercent*100)),
+					using(Pen tickPen = new Pen(GetColor(currentPercent*100)))
+					g.DrawLine(tickPen,
 						Round(ticksFrom.X), Round(ticksFrom.Y),
 						Round(ticksTo.X), Round(ticksTo.Y));
 
@@ -44,7 +45,8 @@ namespace GarteTo.InstrumentationPDA
 							Vector subTicksFrom = ToPoint(tempValue, TicksRadius),
 								subTicksTo = ToPoint(tempValue, ticksLenght/2 + TicksRadius);
 
-							g.DrawLine(new Pen(GetColor(tempPercent*100)), 
+							using(Pen subTickPen = new Pen(GetColor(tempPercent*100)))
+							g.DrawLine(subTickPen, 
 								Round(subTicksFrom.X), Round(subTicksFrom.Y),
 								Round(subTicksTo.X), Round(subTicksTo.Y));
 						}
@@ -92,9 +94,10 @@ namespace GarteTo.InstrumentationPDA
 
 					Vector point = ToPoint(currentValue, labelsRadius);
 
+					using(SolidBrush labelBrush = new SolidBrush(GetColor(currentPercent*100)))
 					g.DrawString(labelText, 
 						Font,
-						new SolidBrush(GetColor(currentPercent*100)), 
+						labelBrush, 
 						(float)(point.X - textSize.Width/2),
 						(float)(point.Y - textSize.Height/2));
 				}
@@ -125,7 +128,8 @@ namespace GarteTo.InstrumentationPDA
 			// one radius on each axis.
 			Vector toDraw = ToPoint(Value, externalPointerRadius) - new Vector(pointerSize, pointerSize);
 
-			g.FillEllipse(new SolidBrush(pointerColor),
+			using(SolidBrush pointerBrush = new SolidBrush(pointerColor))
+			g.FillEllipse(pointerBrush,
 				Round(toDraw.X), Round(toDraw.Y),
 				Round(2*pointerSize), Round(2*pointerSize));
 		}
@@ -135,7 +139,8 @@ namespace GarteTo.InstrumentationPDA
 			Vector from = ToPoint(Value, internalPointerRadius),
 				to = ToPoint(Value, externalPointerRadius);
 
-			g.DrawLine(new Pen(pointerColor), Round(from.X), Round(from.Y), Round(to.X), Round(to.Y));
+			using(Pen pointerPen = new Pen(pointerColor))
+				g.DrawLine(pointerPen, Round(from.X), Round(from.Y), Round(to.X), Round(to.Y));
 		}
 
 		private void DrawTrianglePointer(Graphics g)
@@ -154,7 +159,8 @@ namespace GarteTo.InstrumentationPDA
 			addLeft.Rotation = addLeft.Rotation + angle;
 			addRight.Rotation = addRight.Rotation - angle;
 
-			g.FillPolygon(new SolidBrush(pointerColor), new Point[]
+			using(SolidBrush pointerBrush = new SolidBrush(pointerColor))
+			g.FillPolygon(pointerBrush, new Point[]
 				{
 					tip.Truncate(),
 					(baseLeft + addLeft + CenterPoint).Truncate(),
