@@ -183,11 +183,17 @@ namespace GarteTo.InstrumentationPDA
 		{
 			get
 			{
+				if(reverseScale)
+					return StartAngle + Round((1 - ValueToPercent(Value)) * totalAngle);
+
 				return StartAngle + Round(ValueToPercent(Value) * totalAngle);
 			}
 			set
 			{
-				Value = AngleToValue(value);
+				if(reverseScale)
+					Value = Maximum + Minimum - AngleToValue(value);
+				else
+					Value = AngleToValue(value);
 			}
 		}
 
@@ -308,10 +314,10 @@ namespace GarteTo.InstrumentationPDA
 				}
 				else
 				{
-					// A vertical mid line has no slope, so the side is decided from X and from the
-					// start angle instead.
-					midPointMinLow = middlePoint.X < CenterPoint.X;
-					currPointMinLow = startAngle > 90 && startAngle < 270;
+					// A vertical mid line has no slope, so the side is decided from the X of the
+					// touch and of the Minimum point instead.
+					midPointMinLow = v.X < CenterPoint.X;
+					currPointMinLow = ToPoint(Minimum).X < CenterPoint.X;
 				}
 
 				// Same side as the Minimum point gives Minimum, otherwise Maximum.
