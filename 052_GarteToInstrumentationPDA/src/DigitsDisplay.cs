@@ -225,6 +225,8 @@ namespace GarteTo.InstrumentationPDA
 					activeSegments >>= 1;
 				}
 			}
+			activeBrush.Dispose();
+			inactiveBrush.Dispose();
 		}
 
 		/// <summary>
@@ -278,6 +280,8 @@ namespace GarteTo.InstrumentationPDA
 					pos.X += this.digitSpace + this.SegmentThickness;
 				}
 			}
+			activeBrush.Dispose();
+			inactiveBrush.Dispose();
 		}
 
 		[Category("Appearance")]
