@@ -277,7 +277,8 @@ namespace GarteTo.Reporting.Components.Design
 
                 // The name is committed only after both checks pass.
                 editObject.Name = nameTextBox.Text;
-                editObject.Item = objectList[valueComboBox.SelectedIndex];
+                if (valueComboBox.SelectedIndex != -1)
+                    editObject.Item = objectList[valueComboBox.SelectedIndex];
             }
 
         }
