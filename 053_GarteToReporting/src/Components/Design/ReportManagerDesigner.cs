@@ -132,6 +132,7 @@ namespace GarteTo.Reporting.Components.Design
 			catch (Exception ex)
 			{
 				FrameworkFormFactory.Factory.ShowMessage(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				t.Cancel();
 			}
 		}
 
