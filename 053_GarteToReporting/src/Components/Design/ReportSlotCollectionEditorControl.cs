@@ -137,7 +137,7 @@ namespace GarteTo.Reporting.Components.Design
 			reportListBox.Items.Clear();
 			foreach (ReportSlot rep in reportCollection)
 			{
-				reportListBox.Items.Add(rep.Site.Name);
+				reportListBox.Items.Add(rep.Site != null ? rep.Site.Name : rep.ToString());
 			}
 			// Keeps the previous selection while it still fits and otherwise clamps to the last
 			// item. With three items, deleting index 2 leaves Count 2, so 2 is not below 1 and
