@@ -317,11 +317,11 @@ namespace GarteTo.Reporting.Components
         {
             ObjectPointerCollection res = new ObjectPointerCollection();
 
-            // Values are read through the path indexer, so each key is resolved as a path, and
-            // then re-added through Add, which validates the name again.
+            // Values are read and stored by their raw keys, so each key is copied as is without
+            // path resolution or name validation.
             foreach (string key in Keys)
             {
-                res.Add(key, this[key]);
+                res[key] = BaseGet(key);
             }
 
             return res;
