@@ -22,6 +22,7 @@ namespace GarteTo.Reporting.DOM.Design
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider,
             object value)
         {
+            oldValue = value as string;
             if (context != null && context.Instance != null && provider != null)
             {
                 edSvc = (IWindowsFormsEditorService)provider.GetService(
