@@ -104,12 +104,14 @@ namespace GarteTo.Reporting.DOM.Olap.Design
         {
             // The grid draws onto a bitmap the size of the whole control. It is then copied at the
             // origin after the clipped area has been cleared to white.
-            var bitmap = new Bitmap(Width, Height);
-            var g = Graphics.FromImage(bitmap);
-            graphics.FillRectangle(Brushes.White, clipRectangle);
-            _grid.Paint(g);
+            using (var bitmap = new Bitmap(Width, Height))
+            using (var g = Graphics.FromImage(bitmap))
+            {
+                graphics.FillRectangle(Brushes.White, clipRectangle);
+                _grid.Paint(g);
 
-            graphics.DrawImage(bitmap, 0, 0);
+                graphics.DrawImage(bitmap, 0, 0);
+            }
         }
 
         private void OlapAppearanceControl_MouseUp(object sender, MouseEventArgs e)
