@@ -68,11 +68,10 @@ namespace GarteTo.Reporting.DOM
 		{
 			get
 			{ 
-                // Any negative index returns the first page instead of throwing; an empty list
-                // still throws.
+                // Any negative index throws instead of returning a page.
                 if (index < 0)
                 {
-                    return List[0] as Page;
+                    throw new ArgumentOutOfRangeException("index");
                 }
 
                 return List[index] as Page; 
