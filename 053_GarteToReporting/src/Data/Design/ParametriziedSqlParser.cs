@@ -79,10 +79,11 @@ namespace GarteTo.Reporting.Data.Design
             {
                 if (ParameterMode == ParameterMode.NamedCaseInsensitive || ParameterMode == ParameterMode.NamedCaseSensitive)
                 {
-                    // Substring(1) drops the start character, and the name is upper-cased, so a
-                    // match is found only if Parameters holds upper-case names, even in the
-                    // case-sensitive mode.
-                    if (!Parameters.Contains(TokenString.Substring(1).ToUpper()))
+                    // Substring(1) drops the start character, and the name is compared against
+                    // Parameters with or without case according to the mode.
+                    string paramName = TokenString.Substring(1);
+                    StringComparison comparison = ParameterMode == ParameterMode.NamedCaseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
+                    if (!Parameters.Exists(p => string.Equals(p, paramName, comparison)))
                         SyntaxError(Language.CurrentLanguage.GetString(@"Reporting.Descriptions", @"ParametrizedDataSource.UnknownParameter", @"Unknown parameter (parameter was not found in Parameters collection of data source)"));
                     MoveNext();
                 }
