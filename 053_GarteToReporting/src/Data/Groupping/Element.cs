@@ -91,7 +91,7 @@ namespace GarteTo.Reporting.Data.Groupping
         {
             // Each property of the wrapped value is wrapped together with the Element's own Value
             // descriptor, so reading a field first fetches Value and then reads the field from it.
-            return WrapPropertyDescriptor.GetProperties(TypeDescriptor.GetProperties(Value, attributes), TypeDescriptor.GetProperties(this)["Value"]);
+            return WrapPropertyDescriptor.GetProperties(TypeDescriptor.GetProperties(Value, attributes), TypeDescriptor.GetProperties(GetType())["Value"]);
         }
 
         PropertyDescriptorCollection ICustomTypeDescriptor.GetProperties()
