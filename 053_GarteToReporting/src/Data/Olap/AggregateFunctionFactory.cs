@@ -1200,7 +1200,9 @@ namespace GarteTo.Reporting.Data.Olap
                     // then divided by S^1.5, where S is the sum of squared deviations. Both parts
                     // are built from the running sums, so no second pass over the values is
                     // needed.
-                    return Number<T>.Calculator.Sqrt(numerator * numerator * n) / (denominator * Number<T>.Calculator.Sqrt(denominator));
+                    Number<T> result = Number<T>.Calculator.Sqrt(numerator * numerator * n) / (denominator * Number<T>.Calculator.Sqrt(denominator));
+                    // The square root is never negative, so the sign of the numerator is applied afterwards.
+                    return numerator < new Number<T>() ? new Number<T>() - result : result;
                 }
 
                 private Number<T> GetDenominator()
