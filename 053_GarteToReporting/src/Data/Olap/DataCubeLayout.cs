@@ -73,14 +73,23 @@ namespace GarteTo.Reporting.Data.Olap
 		/// </summary>
 		public void UpdateDataCube( DataCube dataCube )
 		{
-			dataCube.Facts.Clear() ;
-			dataCube.Facts.AddRange(Facts) ;
+			if (!ReferenceEquals(dataCube.Facts, Facts))
+			{
+				dataCube.Facts.Clear() ;
+				dataCube.Facts.AddRange(Facts) ;
+			}
 			
-			dataCube.XDimensions.Clear() ;
-			dataCube.XDimensions.AddRange(XDimensions) ;
+			if (!ReferenceEquals(dataCube.XDimensions, XDimensions))
+			{
+				dataCube.XDimensions.Clear() ;
+				dataCube.XDimensions.AddRange(XDimensions) ;
+			}
 
-			dataCube.YDimensions.Clear() ;
-			dataCube.YDimensions.AddRange(YDimensions) ;
+			if (!ReferenceEquals(dataCube.YDimensions, YDimensions))
+			{
+				dataCube.YDimensions.Clear() ;
+				dataCube.YDimensions.AddRange(YDimensions) ;
+			}
 		}
 
 		/// <summary>
