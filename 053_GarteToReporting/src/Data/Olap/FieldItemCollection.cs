@@ -132,6 +132,8 @@ namespace GarteTo.Reporting.Data.Olap
 		/// </summary>
 		public int Compare(object x, object y)
 		{
+			if( x is FieldItem.TotalValue && y is FieldItem.TotalValue )
+				return 0 ;
 			if( x is FieldItem.TotalValue )
 				return 1 ;
 			if( y is FieldItem.TotalValue )
