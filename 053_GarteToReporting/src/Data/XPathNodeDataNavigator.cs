@@ -43,9 +43,9 @@ namespace GarteTo.Reporting.Data
                     nodeValue = nodeNavigator.GetAttribute(name, string.Empty);
                 }
 
-                // An empty attribute or text value is treated as missing and falls through to
+                // An empty attribute value is treated as missing and falls through to
                 // child elements.
-                if (!String.IsNullOrEmpty(nodeValue))
+                if (!String.IsNullOrEmpty(nodeValue) || name == "GetText()")
                 {
                     result = new SingleObjectDataNavigator(nodeValue);
                 }
