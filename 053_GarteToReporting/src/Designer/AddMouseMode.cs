@@ -182,7 +182,7 @@ namespace GarteTo.Reporting.Designer
 
 			if (Designer.GridEnabled)
 			{
-				newObject.Size.Quant(Designer.GridStep, Designer.GridStep);
+				newObject.Size = newObject.Size.Quant(Designer.GridStep, Designer.GridStep);
 			}
 
 			// The resize is recorded only when the size changed, with the old size kept for undo.
