@@ -118,7 +118,7 @@ namespace GarteTo.Reporting.Designer
                 // latest one on the undo stack.
                 designer.Undo();
             }
-            if (this.alignControl.VAlign != AlignAction.None || this.alignControl.HAlign != AlignAction.None)
+            if ((this.alignControl.VAlign != AlignAction.None || this.alignControl.HAlign != AlignAction.None) && !designer.Selection.IsEmpty)
             {
                 this.isShowingPreview = true;
                 this.Apply();
