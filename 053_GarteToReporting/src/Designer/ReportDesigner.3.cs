@@ -645,7 +645,7 @@ namespace GarteTo.Reporting.Designer
 						try
 						{
 							MakeNameList();
-							ReportControl targetControl = targetContainer as ReportControl;
+							ReportControl targetControl = cont as ReportControl;
 
 							// The first pass registers the names of the controls that can be
 							// pasted, so that RenameBadNames later renames the ones that clash
