@@ -440,6 +440,7 @@ namespace GarteTo.Reporting.Designer
 			}
 
 			inCommand = 0;
+			compositeCommnad = null;
 		}
 
 		internal void AddCompositeCommand(System.Collections.Generic.ICollection<Command> lstCommmand)
