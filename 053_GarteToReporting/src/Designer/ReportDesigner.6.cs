@@ -474,7 +474,7 @@ namespace GarteTo.Reporting.Designer
                 Hashtable hash = NameList;
                 if (usedNames != null)
                     foreach (string s in usedNames)
-                        hash.Add(s, null);
+                        hash[s] = null;
                 if (!hash.ContainsKey(name)) return name;
 
                 for (int i = 1; i < int.MaxValue; i++)
