@@ -535,14 +535,23 @@ namespace GarteTo.Reporting.Designer
 				string[] deppProps = deppend.GetDependencyProperties(name);
 				if (deppProps != null)
 				{
+					object[] oldVals = new object[deppProps.Length];
+					for (int i = 0; i < deppProps.Length; i++)
+					{
+						oldVals[i] = component.GetType().GetProperty(deppProps[i]).GetValue(component, null);
+					}
+					if (deppProps.Length > 0)
+					{
+						deppend.ValidateDependencyProperties(name);
+					}
+					int idx = 0;
 					foreach (string deppProp in deppProps)
 					{
 						Type t = component.GetType();
 						System.Reflection.PropertyInfo pi = t.GetProperty(deppProp);
-						// The value is read before and after validation, so the side effect on
+						// The values are read before and after validation, so the side effect on
 						// each dependent property is recorded with new and old values.
-						object val = pi.GetValue(component, null);
-						deppend.ValidateDependencyProperties(name);
+						object val = oldVals[idx++];
 						object newVal = pi.GetValue(component, null);
 						propsUpdate.Commands.Add(new GarteTo.Framework.Model.CommandsModel.ChangePropertyCommand(
 							component, deppProp, newVal, val));
