@@ -139,10 +139,11 @@ namespace GarteTo.Reporting.Designer
                 {
                     this.Select(value as GarteTo.Reporting.DOM.ReportControl);
                 }
-                else
+                else if (!IsEmpty || selectedObject != value)
                 {
-                    Clear();
+                    selectedObjects.Clear();
                     selectedObject = value;
+                    RaiseSelectedChanged();
                 }
             }
         }
