@@ -482,6 +482,8 @@ namespace GarteTo.Reporting.Designer.RibbonUI.ContextTabs
             object sender,
             System.Windows.Forms.MouseEventArgs e)
         {
+            if (_dataSourceTreeView.SelectedNode == null)
+                return;
             // componentInit stays raised while the text box is filled, and the TextChanged handler
             // is then called directly once the flag is back to false. This way the pick is saved
             // through a single explicit call rather than through the event fired by the
@@ -873,6 +875,8 @@ namespace GarteTo.Reporting.Designer.RibbonUI.ContextTabs
             UpdateInstanceCountSettings(metOnlyValue);
             UpdateOrderSettings(metOnlyValue);
             UpdateLayoutSettings(metOnlyValue);
+            UpdateSortSettings(metOnlyValue);
+            UpdateTotalsSettings(metOnlyValue);
             componentInit = false;
         }
 	}
