@@ -221,7 +221,10 @@ namespace GarteTo.Reporting.Designer.RibbonUI.ContextTabs
             }
             // With no styles the gallery holds only the placeholder tile, so any pick is cleared
             // instead of applied.
-            _stylesGallery.SelectedIndex = -1;
+            if (!componentInit)
+            {
+                _stylesGallery.SelectedIndex = -1;
+            }
         }
 
         private void UpdateImageList()
