@@ -238,10 +238,11 @@ namespace GarteTo.Reporting.Designer.RibbonUI.ContextTabs
             if (isMultiSelected)
             {
                 _parameters = (SubReportParameterCollection)value;
+                _btParameters.Enabled = true;
             }
             else
             {
-                // Once disabled here the button is not re-enabled in this method.
+                // Disabled here; the branch above enables it again when a common value exists.
                 _btParameters.Enabled = false;
             }
 
