@@ -149,6 +149,7 @@ namespace GarteTo.Reporting.Designer.RibbonUI.ContextTabs
         {
             // The dialog edits _currentFormat in place through ref, and the result is saved
             // whether the dialog was confirmed or cancelled.
+            _previousTextFormat = _currentFormat;
             EditFormat(ref _currentFormat);
             SaveValue(propertyTextFormat, _currentFormat);
         }
