@@ -27,13 +27,19 @@ namespace GarteTo.Reporting.Designer.RibbonUI.Controls
 
         /// <summary>
         /// Setting DialogResult here closes the modal dialog; Result is only set when the work was
-        /// not cancelled.
+        /// neither cancelled nor failed; a failure closes it with Abort.
         /// </summary>
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             if (e.Cancelled)
             {
                 DialogResult = DialogResult.Cancel;
+                return;
+            }
+
+            if (e.Error != null)
+            {
+                DialogResult = DialogResult.Abort;
                 return;
             }
             
