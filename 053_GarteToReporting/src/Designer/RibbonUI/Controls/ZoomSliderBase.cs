@@ -136,12 +136,11 @@ namespace GarteTo.Reporting.Designer.RibbonUI.Controls
         }
 
         /// <summary>
-        /// Does not clamp; callers pass values that are already in range, except the zoom dialog
-        /// result.
+        /// Clamps the value to the configured zoom range before applying it.
         /// </summary>
         private void SetZoom(int zoom, bool updateTrackBar)
         {
-            _zoom = zoom;
+            _zoom = Math.Max(_minZoom, Math.Min(_maxZoom, zoom));
             _zoomButton.Text = string.Format("{0}%", _zoom);
             if (updateTrackBar)
             {
