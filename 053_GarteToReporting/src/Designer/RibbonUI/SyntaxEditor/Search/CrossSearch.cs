@@ -286,8 +286,8 @@ namespace GarteTo.Reporting.Designer.RibbonUI.SyntaxEditor.Search
 						// Puts the caret at the end of the panel before searching it, so that a
 						// backward Find covers the whole panel.
 						c.SyntaxEditor.Position =
-							new Point( c.SyntaxEditor.Lines[ c.SyntaxEditor.Lines.Count ].Length, c.SyntaxEditor.Lines.Count );
-						if ( c.SyntaxEditor.Find( _searchText, _searchOptions, _searchExpression ) )
+							new Point( c.SyntaxEditor.Lines[ c.SyntaxEditor.Lines.Count - 1 ].Length, c.SyntaxEditor.Lines.Count - 1 );
+						if ( c.SyntaxEditor.Find( _searchText, _searchOptions | SearchOptions.BackwardSearch, _searchExpression ) )
 						{
 							c.Focus();
 							c.Expand();
