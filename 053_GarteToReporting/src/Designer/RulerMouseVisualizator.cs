@@ -219,9 +219,9 @@ namespace GarteTo.Reporting.Designer
 				{
 					if (isNear)
 					{
-						if (rulerBase.ConvertCoordinatesToInternalUnits(e.Location.Y) + rulerBase.FarMargin + GetDistance(e.IsQuantMovement, e.QuantSize) < rulerBase.PageLenght)
+						if (rulerBase.ConvertCoordinatesToInternalUnits(e.Location.Y - rulerBase.FreeSpace) + rulerBase.FarMargin + GetDistance(e.IsQuantMovement, e.QuantSize) < rulerBase.PageLenght)
 						{
-							rulerBase.NearMargin = rulerBase.ConvertCoordinatesToInternalUnits(e.Location.Y);
+							rulerBase.NearMargin = rulerBase.ConvertCoordinatesToInternalUnits(e.Location.Y - rulerBase.FreeSpace);
 							if (e.IsQuantMovement)
 								rulerBase.NearMargin = this.GetQuantValue(rulerBase.NearMargin, e.QuantSize);
 						}
