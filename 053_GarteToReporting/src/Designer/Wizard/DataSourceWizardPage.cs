@@ -71,10 +71,21 @@ namespace GarteTo.Reporting.Designer.Wizard
 			selectButton.Click += selectButton_Click;
 			selectAllButton.Click += selectAllButton_Click;
 			availableFieldsListBox.ListBox.MouseDoubleClick += availableFieldsListBox_MouseDoubleClick;
+			availableFieldsListBox.ListBox.SelectedIndexChanged += fieldsListBox_SelectedIndexChanged;
 
 			deselectButton.Click += deselectButton_Click;
 			deselectAllButton.Click += deselectAllButton_Click;
 			selectedFieldsListBox.ListBox.MouseDoubleClick += selectedFieldsListBox_MouseDoubleClick;
+			selectedFieldsListBox.ListBox.SelectedIndexChanged += fieldsListBox_SelectedIndexChanged;
+		}
+
+		private void fieldsListBox_SelectedIndexChanged (object sender, EventArgs e)
+		{
+			// Both lists exist only while the bindings are active.
+			if (_availableFieldsBindingList != null && _selectedFieldsBindingList != null)
+			{
+				UpdateSelectButtonState ();
+			}
 		}
 
 		private void DataSourceWizardPage_Load (object sender, EventArgs e)
