@@ -213,12 +213,12 @@ namespace GarteTo.Reporting.Krug.Data
 
         public override object ConvertFrom(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value)
         {
-            return value.ToString() + (value != null ? value.ToString() : null);
+            return value != null ? base.ConvertFrom(context, culture, value) : null;
         }
 
         public override object ConvertTo(ITypeDescriptorContext context, System.Globalization.CultureInfo culture, object value, Type destinationType)
         {
-            return value.ToString() + (value != null ? value.ToString() : null);
+            return value != null ? base.ConvertTo(context, culture, value, destinationType) : null;
         }
 
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
