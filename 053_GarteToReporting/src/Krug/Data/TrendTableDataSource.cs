@@ -298,8 +298,8 @@ namespace GarteTo.Reporting.Krug.Data
         #region Internal
 
         /// <summary>
-        /// Filled on the first GetDataNavigator call and returned from then on, whichever mode
-        /// produced it.
+        /// Filled on the first GetDataNavigator call and refilled on every call made while
+        /// rendering.
         /// </summary>
         DataTable m_Table; // Cached table
 
@@ -313,7 +313,7 @@ namespace GarteTo.Reporting.Krug.Data
         /// <returns>Data navigator to be used for provisioning data access</returns>
         public override DataNavigator GetDataNavigator()
         {
-            if (m_Table == null)
+            if (m_Table == null || KrugGlobal.RenderingData)
             {
                 if (KrugGlobal.RenderingData)
                 {
@@ -386,7 +386,7 @@ namespace GarteTo.Reporting.Krug.Data
                     m_Table = KrugDataBase.GetTrendTableData(PenIds.ToArray(), dateFrom, dateTo);
                 }
                 else
-                    m_Table = KrugDataBase.GetTrendTableDataStructure(PenIds.ToArray());
+                    m_Table = KrugDataBase.GetTrendTableDataStructure((PenIds ?? new uint[0]).ToArray());
             }
             return new DataTableDataNavigator(m_Table);
         }
