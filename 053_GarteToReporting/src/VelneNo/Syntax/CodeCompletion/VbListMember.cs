@@ -51,7 +51,7 @@ namespace GarteTo.Reporting.VelneNo.Syntax.CodeCompletion
 							s = param.Text;						
 						else
 						{
-							string qual = Capitalize(param.Qualifier);
+							string qual = param.Qualifier.ToLower();
 							ParameterModifer mod = param.Modifiers;
 
 							if (qual.IndexOf(VbLexerToken.ByVal.ToString().ToLower()) >= 0)
