@@ -51,9 +51,9 @@ namespace GarteTo.Reporting.VelneNo.Syntax.Parsers
 			switch (token)                        
 			{
 				case GarteTo.Reporting.VelneNo.Syntax.Lexer.Token.IDENT:
-					// Case-insensitive match of the text at currentPos against "script", comparing
-					// scriptTag.Length characters.
-					inScript = (String.Compare(source, currentPos, scriptTag, 0, scriptTag.Length, true) == 0);
+					// Case-insensitive match of the identifier starting at tokenPos against "script",
+					// comparing scriptTag.Length characters.
+					inScript = (currentPos - tokenPos == scriptTag.Length) && (String.Compare(source, tokenPos, scriptTag, 0, scriptTag.Length, true) == 0);
 					break;
 
 				case GarteTo.Reporting.VelneNo.Syntax.Lexer.Token.SYMBOL:
