@@ -233,7 +233,7 @@ namespace GarteTo.Reporting.VelneNo.Syntax.Parsers
     private object EvaluateExp(object obj1, object obj2)
     {
       if (IsInteger(obj1) && IsInteger(obj2))
-        return (int)obj1 ^ (int)obj2;
+        return (int)Math.Pow((int)obj1, (int)obj2);
 
       return null;
     }
