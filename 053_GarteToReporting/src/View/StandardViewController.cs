@@ -109,7 +109,7 @@ namespace GarteTo.Reporting.View
 		protected void MakeVisible(ReportControl control, bool alignTop)
 		{
 			Vector newOrigin = this.Origin;
-			// BeginUpdate and EndUpdate group the two Origin assignments into one update.
+			// BeginUpdate and EndUpdate group the Origin assignments into one update.
 			BeginUpdate();
 			try 
 			{
@@ -124,6 +124,7 @@ namespace GarteTo.Reporting.View
 					newOrigin.X -= viewRectnagle.Right -clientRectangle.Right;
 				}
 
+				this.Origin = newOrigin;
 				viewRectnagle = ObjectBounds2Screen(control);
 				if (viewRectnagle.Top < clientRectangle.Top) 
 				{
@@ -232,6 +233,8 @@ namespace GarteTo.Reporting.View
 					ChangeZoomScale((ClientSize.Width - 8) / VisibleAreaSize.Width / ScaleFactor);
                     break;
                 case ZoomMode.WholePage:
+					if (CurrentPage == null)
+						break;
 					double zoomWidth = (ClientSize.Width - 8) / MaxPageSize.Width / ScaleFactor;
 					double zoomHeight = (ClientSize.Height - 8) / MaxPageSize.Height / ScaleFactor;
 					ChangeZoomScale(Math.Min(zoomWidth, zoomHeight));
