@@ -211,8 +211,8 @@ namespace GarteTo.Reporting.Wizards
 		}
 
 		/// <summary>
-		/// Every combo except style sheet must have a selection here; a null SelectedItem makes the
-		/// cast or parse throw.
+		/// Every combo except style sheet and script language must have a selection here; a null
+		/// SelectedItem makes the cast or parse throw.
 		/// </summary>
 		public void UpdateWizard()
 		{
@@ -245,7 +245,8 @@ namespace GarteTo.Reporting.Wizards
                 }
                 wizard.PageNumberPosition = (PageNumberPosition)Enum.Parse(typeof(PageNumberPosition), ((EnumValue)pageNumberPositionComboBox.SelectedItem).Name);
                 wizard.PageNumberAlign = (PageNumberAlign)Enum.Parse(typeof(PageNumberAlign), ((EnumValue)pageNumberAlignComboBox.SelectedItem).Name);
-                wizard.ScriptLanguage = (ScriptLanguage)Enum.Parse(typeof(ScriptLanguage), (string)this.scriptLanguageComboBox.SelectedItem);
+                if (this.scriptLanguageComboBox.SelectedItem != null)
+                    wizard.ScriptLanguage = (ScriptLanguage)Enum.Parse(typeof(ScriptLanguage), (string)this.scriptLanguageComboBox.SelectedItem);
 
                 // "None" and no selection both load the embedded default sheet, so the wizard
                 // never receives a null style sheet from here.
@@ -287,9 +288,11 @@ namespace GarteTo.Reporting.Wizards
         private void customPageSizeTextBox_Validated(object sender, EventArgs e)
         {
             KryptonTextBox textBox = sender as KryptonTextBox;
-            // Accepts two digit runs separated by a semicolon, such as "210;297" or "210 ; 297".
-            // Either run may be empty, and decimals or other separators fail.
-            Regex vRegex = new Regex("\\s*^[0-9]*\\s*;\\s*[0-9]*\\s*$");
+            // Accepts two numbers separated by a semicolon, such as "210;297" or "8.27 ; 11.69", with
+            // the current culture's decimal separator. Either number may be empty, and other
+            // separators fail.
+            string vDecimal = Regex.Escape(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
+            Regex vRegex = new Regex("\\s*^[0-9]*(" + vDecimal + "[0-9]+)?\\s*;\\s*[0-9]*(" + vDecimal + "[0-9]+)?\\s*$");
 
             if (vRegex.IsMatch(textBox.Text) == false)
             {
