@@ -354,7 +354,9 @@ namespace GarteTo.Reporting.Wizards.PivotTableWizard
 					// fields are stored relative to the data source. For example, with data source
 					// "Orders" and picked path "Orders.Lines.Items", the stored entry is
 					// "Lines.Items".
-					path = path.Substring(path.IndexOf(dataSourceTextBox.Text + "." , 0) + dataSourceTextBox.Text.Length + 1);
+					int index = path.IndexOf(dataSourceTextBox.Text + "." , 0);
+					if (index >= 0)
+						path = path.Substring(index + dataSourceTextBox.Text.Length + 1);
 					// Entries that are already listed, that equal the data source itself, or that
 					// are empty are not added, so each nested field appears at most once.
 					if (!nestedFieldsListBox.Items.Contains(path) && path != dataSourceTextBox.Text && path.Length != 0)
