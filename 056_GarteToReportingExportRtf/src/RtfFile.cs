@@ -72,8 +72,9 @@ namespace GarteTo.Reporting.Export.Rtf
                 for (int i = backgroundControls.Count-1; i >=0; i--)
                 {
                     var c = (ReportControl) backgroundControls[i];
-                    // The transforms add up across the loop, since each offset is applied on top
-                    // of the last one and never reset.
+                    // The transform is reset before each offset, so every control is placed
+                    // relative to the image origin.
+                    graphics.ResetTransform();
                     graphics.TranslateTransform((float)(c.Bounds.Left-minLeft), (float)(c.Bounds.Top-minTop));
                     c.Paint(new PaintArguments(graphics, new VectorRectangle(0d, 0d, 0d, 0d)));
                 }
@@ -354,7 +355,7 @@ namespace GarteTo.Reporting.Export.Rtf
                     default:
                         if (c >= 128)
                         {
-                            builder.Append(@"\u" + Convert.ToString((int) c) + "  ");
+                            builder.Append(@"\u" + Convert.ToString((int) (short) c) + "  ");
                         }
                         else
                         {
