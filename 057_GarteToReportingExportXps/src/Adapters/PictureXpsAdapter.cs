@@ -93,7 +93,7 @@ namespace GarteTo.Reporting.Export.Xps.Adapters
 					double xScale = control.Size.Width / Unit.Convert(picture.Image.Width, Unit.Pixel, Unit.InternalUnit);
 					double yScale = control.Size.Height / Unit.Convert(picture.Image.Height, Unit.Pixel, Unit.InternalUnit);
 
-					var imageInternalSizeHeight = Unit.Convert(picture.GetImageSize().Width, Unit.InternalUnit,
+					var imageInternalSizeHeight = Unit.Convert(picture.GetImageSize().Height, Unit.InternalUnit,
 					                                           Unit.Pixel);
 					// The shift is the converted image size minus the source height scaled by
 					// min(xScale, yScale), negated, so the image moves up by that difference.
@@ -157,7 +157,7 @@ namespace GarteTo.Reporting.Export.Xps.Adapters
 			RotateStretchImage(image, control.Angle);
 
 			var controlLoc = control.Location;
-			var controlTop = Unit.Convert(controlLoc.Y + shiftY, Unit.InternalUnit, Unit.Pixel);
+			var controlTop = Unit.Convert(controlLoc.Y, Unit.InternalUnit, Unit.Pixel) + shiftY;
 			var controlLeft = Unit.Convert(controlLoc.X, Unit.InternalUnit, Unit.Pixel);
 
 			Canvas.SetTop(image, controlTop + marginTop);
