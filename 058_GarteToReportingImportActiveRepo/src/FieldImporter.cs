@@ -70,7 +70,7 @@ namespace GarteTo.Reporting.Import.ActiveReports.DOMImporter
 						{ 
 							// group
 							aggregateGroup = new AggregateGroup();
-							if (groupHeader.DataBindings.FindBinding ("Group") != null)
+							if (groupHeader != null && groupHeader.DataBindings.FindBinding ("Group") != null)
 							{
 								aggregateGroup.Expression = groupHeader.DataBindings ["Group"].Expression;
 							}
