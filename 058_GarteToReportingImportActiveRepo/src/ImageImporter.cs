@@ -174,6 +174,10 @@ namespace GarteTo.Reporting.Import.ActiveReports.DOMImporter
 			}
 			// Hex decoding starts after the 8-character header.
 			MemoryStream stream = PrepareStream (imageData.Substring (8));
+			if (stream == null)
+			{
+				return;
+			}
 			BinaryReader reader = new BinaryReader (stream);
 			// An empty payload leaves the picture unchanged.
 			if (stream.Length == 0)
@@ -316,6 +320,10 @@ namespace GarteTo.Reporting.Import.ActiveReports.DOMImporter
 				}
 				// Example: "4F" gives 4 << 4 = 0x40, plus 15, giving 0x4F.
 				b2 = (byte)(b2 << 4);
+				if (index + 1 >= len)
+				{
+					break;
+				}
 				// A non-hex second digit in a pair makes the whole decode return null.
 				b = (byte)text [++index];
 				int adci = adc [b];
