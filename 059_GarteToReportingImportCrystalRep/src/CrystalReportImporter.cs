@@ -412,6 +412,7 @@ namespace GarteTo.Reporting.Import.CrystalReports
 			doc.Name=CheckName("Document_"+r.Name);	
 			doc.IsTemplate = true;
 			doc.Description = r.SummaryInfo.ReportComments;
+			doc.Title = r.SummaryInfo.ReportTitle;
 			doc.SnapToGrid=true;
 			// Page 0 is reused if the new Document already has one; otherwise a page is added.
 			if(doc.Pages.Count == 0) doc.Pages.Add(new Page());

@@ -1,7 +1,7 @@
 // Stand-in for CrystalDecisions.CrystalReports.Engine.ReportDocument and the parts of a report it
 // holds (not served by any registry; the Crystal engine itself is not rebuilt). Load reads a plain
 // XML report definition instead of an .rpt file:
-//   <Report Name="..." Comments="...">
+//   <Report Name="..." Title="..." Comments="...">
 //     <Table Name="Orders" />  <Link Source="Customers" Destination="Orders" />
 //     <Section Kind="Detail" Name="Details" Height="300"> objects... </Section>
 //   </Report>
@@ -61,6 +61,7 @@ namespace CrystalDecisions.CrystalReports.Engine
 		internal void Read(XmlElement report, string defaultName)
 		{
 			name = report.HasAttribute("Name") ? report.GetAttribute("Name") : defaultName;
+			summaryInfo.ReportTitle = report.GetAttribute("Title");
 			summaryInfo.ReportComments = report.GetAttribute("Comments");
 			foreach (XmlNode node in report.ChildNodes)
 			{
@@ -90,7 +91,14 @@ namespace CrystalDecisions.CrystalReports.Engine
 	/// </summary>
 	public class SummaryInfo
 	{
+		private string reportTitle = string.Empty;
 		private string reportComments = string.Empty;
+
+		public string ReportTitle
+		{
+			get { return reportTitle; }
+			set { reportTitle = value; }
+		}
 
 		public string ReportComments
 		{
