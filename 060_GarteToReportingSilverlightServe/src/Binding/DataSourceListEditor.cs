@@ -49,7 +49,11 @@ namespace GarteTo.Reporting.Silverlight.Server.Binding
             // The "None" node has no Tag. Selecting it makes EditValue return null.
             TreeNode noneNode = control.Nodes.Add("None");
 
-            types = typeSvc.GetTypes(typeof(object), true) as List<Type>;
+            types = new List<Type>();
+            foreach (Type found in typeSvc.GetTypes(typeof(object), true))
+            {
+                types.Add(found);
+            }
             
             TreeNode asNode, tpNode;
             Assembly ar;
