@@ -161,6 +161,7 @@ namespace GarteTo.Reporting.Xaml.Export
 			{
 				writer.Write(rtfText);
 				writer.Flush();
+				stream.Position = 0;
 
 				range.Load(stream, DataFormats.Rtf);
 				range.Save(xamlStream, DataFormats.Xaml);
