@@ -312,6 +312,7 @@ namespace GarteTo.Reporting.Xaml.Export
 						if (lineBounds.Y != charsBounds[i].Y)
 						{
 							lineBounds = TrimEnd(lineBounds, sb, charsBounds, i);
+							lineBounds.Location = lineBounds.Location + textBox.ContentRectangle.Location;
 							xmlElement = WriteText(pageTag, ExportFilter, sb.ToString(), lineBounds, textBox, context);
 							if (hasStrip &&
 								 lastNotEmptyCharacterBounds.Y == charsBounds[i].Y
@@ -358,8 +359,8 @@ namespace GarteTo.Reporting.Xaml.Export
 					if (sb.Length > 0)
 					{
 						lineBounds = TrimEnd(lineBounds, sb, charsBounds, charsBounds.Length);
-						// Only the final line is moved by the content rectangle's location; the
-						// lines written inside the loop are not.
+						// Like the lines written inside the loop, the final line is moved by the
+						// content rectangle's location.
 						lineBounds.Location = lineBounds.Location + textBox.ContentRectangle.Location;
 						xmlElement = WriteText(pageTag, ExportFilter, sb.ToString(), lineBounds, textBox, context);
 					}
