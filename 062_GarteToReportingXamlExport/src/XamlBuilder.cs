@@ -506,6 +506,7 @@ namespace GarteTo.Reporting.Xaml.Export
                     (contentRectangle.Width / 2) - delta * Math.Cos((((SphericalFill)fill).Angle - 180) / (180 / Math.PI)),
                     (contentRectangle.Height / 2) - delta * Math.Sin((((SphericalFill)fill).Angle - 180) / (180 / Math.PI)));
 
+            start.X -= xOffset;
             start.Y -= yOffset;
 
             lgbElement.SetAttribute(
@@ -514,10 +515,10 @@ namespace GarteTo.Reporting.Xaml.Export
                 "Center", string.Format("{0} {1}", XamlBuilder.ToFormattedString(start.X), XamlBuilder.ToFormattedString(start.Y)));
 
             // These are the squared distances from the centre to the four box corners.
-            double d0 = Math.Pow(start.X - 0, 2) + Math.Pow(start.Y - 0, 2);
-            double d1 = Math.Pow(start.X - contentRectangle.Width, 2) + Math.Pow(start.Y - 0, 2);
-            double d2 = Math.Pow(start.X - 0, 2) + Math.Pow(start.Y - contentRectangle.Height, 2);
-            double d3 = Math.Pow(start.X - contentRectangle.Width, 2) + Math.Pow(start.Y - contentRectangle.Height, 2);
+            double d0 = Math.Pow(start.X + xOffset, 2) + Math.Pow(start.Y + yOffset, 2);
+            double d1 = Math.Pow(start.X + xOffset - contentRectangle.Width, 2) + Math.Pow(start.Y + yOffset, 2);
+            double d2 = Math.Pow(start.X + xOffset, 2) + Math.Pow(start.Y + yOffset - contentRectangle.Height, 2);
+            double d3 = Math.Pow(start.X + xOffset - contentRectangle.Width, 2) + Math.Pow(start.Y + yOffset - contentRectangle.Height, 2);
 
 
             // The radius is the distance to the farthest corner, so the whole box lies inside the
@@ -810,7 +811,7 @@ namespace GarteTo.Reporting.Xaml.Export
                 lineElement.SetAttribute("Width", XamlBuilder.ConvertInternalUnitToPixel(w + Unit.ToInternalUnit(borderLine.Width, Unit.Pixel)));
                 lineElement.SetAttribute("Height", XamlBuilder.ConvertInternalUnitToPixel(h + Unit.ToInternalUnit(borderLine.Width, Unit.Pixel)));
                 lineElement.SetAttribute("FlowDirection", "LeftToRight");
-                lineElement.SetAttribute("X1", XamlBuilder.ConvertInternalUnitToPixel(delta1 + Unit.ToInternalUnit(borderLine.Width, Unit.Pixel)));
+                lineElement.SetAttribute("X1", XamlBuilder.ConvertInternalUnitToPixel(delta1 + Unit.ToInternalUnit(borderLine.Width / 2, Unit.Pixel)));
                 // The stretch is added in pixels after conversion. It pulls Y1 up and pushes Y2
                 // down by streachLenght each.
                 lineElement.SetAttribute("Y1", XamlBuilder.ToFormattedString(Unit.Convert(h1 + Unit.ToInternalUnit((borderLine.Width / 2), Unit.Pixel), Unit.InternalUnit, Unit.Pixel) - streachLenght));
