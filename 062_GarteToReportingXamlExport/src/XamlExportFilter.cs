@@ -329,6 +329,7 @@ namespace GarteTo.Reporting.Xaml.Export
             image = bitmap;
             if (image != null)
             {
+                using (image)
                 using (MemoryStream memory = new MemoryStream())
                 {
                     // The bitmap is encoded as PNG and returned as bytes.
