@@ -23,6 +23,7 @@ namespace GarteTo.ReportingServices.Viewer.Client {
         private RadioButton _falseValueRadioButton;
         private CheckBox _nullableCheckBox;
         private TextBlock _isRequiredTextBlock;
+        private bool _valuesRestored;
 
         public BooleanParameterControl() {
             DefaultStyleKey = typeof(BooleanParameterControl);
@@ -98,6 +99,7 @@ namespace GarteTo.ReportingServices.Viewer.Client {
                 Values = _values;
                 _trueValueRadioButton.Checked += new RoutedEventHandler(_valueRadioButton_Checked);
                 _falseValueRadioButton.Checked += new RoutedEventHandler(_valueRadioButton_Checked);
+                _valuesRestored = true;
             }
             _isRequiredTextBlock = GetTemplateChild(IsRequiredTextBlockName) as TextBlock;
             if (_isRequiredTextBlock != null) {
@@ -139,6 +141,9 @@ namespace GarteTo.ReportingServices.Viewer.Client {
                 else {
                     _trueValueRadioButton.IsEnabled = !_nullableCheckBox.IsChecked.Value;
                     _falseValueRadioButton.IsEnabled = !_nullableCheckBox.IsChecked.Value;
+                }
+                if (_valuesRestored) {
+                    _valueRadioButton_Checked(sender, e);
                 }
             }
         }
