@@ -141,9 +141,8 @@ namespace GarteTo.ReportingServices.Viewer.Client
             _valueDatePicker = GetTemplateChild(ValueDatePickerName) as DatePicker;
             if (_valueDatePicker != null)
             {
-                // When values were preset, the first change event after this is not reported. With
-                // none preset, every change is.
-                _isInitialized = _values.Count == 0;
+                // Every change event after this is reported, whether or not values were preset.
+                _isInitialized = true;
                 Values = _values;
 
                 // Handlers are attached after the stored values are applied, so applying them
