@@ -30,9 +30,9 @@ namespace GarteTo.ReportingServices.Viewer.Client
         protected override void UpdateInstance(ErrorMessagePresenter instance)
         {
             instance.Caption = ViewManager.LocalizationManager.ServerError;
-            // Reads exception.Message, so this needs the two-argument constructor with a non-null
-            // detail; the one-argument constructor leaves it null.
-            instance.Text = string.Format("{0} ", this.exception.Message);
+            // Reads exception.Message when a detail was given; the one-argument constructor leaves
+            // it null, and the text then carries no message.
+            instance.Text = string.Format("{0} ", this.exception != null ? this.exception.Message : null);
             // Width and MaxWidth both follow the client width so the message spans the view;
             // height is only capped.
             instance.MaxWidth = ClientSize.Width;
