@@ -56,6 +56,10 @@ namespace GarteTo.ReportingServices.Viewer.Client
 				if (_selectedItems != null)
 				{
 					string newSelectedItems = string.Empty;
+					foreach (Data data in _validValuesCollection.Where(vv => vv.IsChecked).ToList())
+					{
+						data.IsChecked = false;
+					}
 					foreach (ValidValue selectedValidValue in value)
 					{
 						ValidValue vValue = selectedValidValue;
@@ -205,7 +209,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
 			// Copied before Values is cleared, so the change check below compares against the old
 			// selection.
 			var currentValues = new List<ValidValue>(Values);
-			Values.Clear();
+			base.Values.Clear();
 			foreach (Data data in _validValuesCollection)
 			{
 				if (data.IsChecked)
@@ -220,7 +224,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
 					}
 					// Values and the label text follow the valid-value order, not the order of
 					// clicks.
-					Values.Add(data.ValidValue);
+					base.Values.Add(data.ValidValue);
 				}
 			}
 
