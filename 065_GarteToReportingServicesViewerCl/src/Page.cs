@@ -146,6 +146,9 @@ namespace GarteTo.ReportingServices.Viewer.Client
             {
                 this.IsLoading = false;
                 this.xamlContent = null;
+                if (pageContent != null)
+                    pageContent.SizeChanged -= PageContent_SizeChanged;
+                pageContent = null;
             }
         }
 
