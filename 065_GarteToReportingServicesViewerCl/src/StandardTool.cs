@@ -253,7 +253,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
             {
                 // Stores the current page together with the remembered scroll point as a zero-size
                 // region.
-                ViewManager.DocumentManager.ToggleItemReportRegion = new ReportRegion(this.ViewManager.ViewModel.PageNumber, new Rect(ViewManager.ViewModel.RememberPosition(), new Point(0, 0)));
+                ViewManager.DocumentManager.ToggleItemReportRegion = new ReportRegion(this.ViewManager.ViewModel.PageNumber, new Rect(ViewManager.ViewModel.RememberPosition(), new Size(0, 0)));
             }
         }
 
