@@ -60,6 +60,8 @@ namespace GarteTo.ReportingServices.Viewer.Client
                         return;
                     }
 
+                    _nullableCheckBox.IsChecked = false;
+
                     if (_valueTextBox != null)
                     {
                         _valueTextBox.Text = firstValue;
