@@ -24,10 +24,7 @@ namespace GarteTo.ReportingServices.Viewer.Core.Extenders
             ImageSource image = c.ImageSource;
             if (image != null)
             {
-                Image newImage = new Image();
-                newImage.Source = image;
-
-                c.Children.Add(newImage);  
+                c.Rebuild();
             }
         }
 
@@ -92,13 +89,14 @@ namespace GarteTo.ReportingServices.Viewer.Core.Extenders
             int height = bitmapImage.PixelHeight;
             if (width == 0 || height == 0)
                 return;
+            Children.Clear();
             if (RepeatType == BackgroundRepeatTypes.Repeat || RepeatType == BackgroundRepeatTypes.Default)
             {
                 // Tiles step 5 less than the bitmap size so that neighbours overlap. For example,
-                // a 64x64 bitmap places a tile every 59. The bitmap must be larger than 5 pixels
-                // on each side for the loops to advance.
-                width -= 5;
-                height -= 5;
+                // a 64x64 bitmap places a tile every 59. A bitmap of 5 pixels or less on a side
+                // steps by its full size on that side.
+                if (width > 5) width -= 5;
+                if (height > 5) height -= 5;
                 for (int y = 0; y < ActualWidth; y += width)
                 {
                     for (int x = 0; x < ActualHeight; x += height)
@@ -113,8 +111,8 @@ namespace GarteTo.ReportingServices.Viewer.Core.Extenders
             }
             else if(RepeatType == BackgroundRepeatTypes.RepeatX)
             {
-                width -= 5;
-                height -= 5;
+                if (width > 5) width -= 5;
+                if (height > 5) height -= 5;
                 for (int x = 0; x < ActualWidth; x += width)
                 {
                     var image = new Image();
@@ -128,8 +126,8 @@ namespace GarteTo.ReportingServices.Viewer.Core.Extenders
             }
             else if (RepeatType == BackgroundRepeatTypes.RepeatY)
             {
-                width -= 5;
-                height -= 5;
+                if (width > 5) width -= 5;
+                if (height > 5) height -= 5;
                 for (int y = 0; y < ActualHeight; y += height)
                 {
                     var image = new Image();
@@ -153,10 +151,11 @@ namespace GarteTo.ReportingServices.Viewer.Core.Extenders
             else if(RepeatType == BackgroundRepeatTypes.Fit)
             {
                 var image = new Image();
+                image.Source = ImageSource;
                 image.RenderTransform = new ScaleTransform()
                 {
-                    ScaleX = this.ActualWidth / image.Width,
-                    ScaleY = this.ActualHeight / image.Height
+                    ScaleX = this.ActualWidth / bitmapImage.Width,
+                    ScaleY = this.ActualHeight / bitmapImage.Height
                 };
                 SetLeft(image, 0);
                 SetTop(image, 0); 
