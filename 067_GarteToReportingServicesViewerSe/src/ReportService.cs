@@ -1268,17 +1268,22 @@ namespace GarteTo.ReportingServices.Viewer.Server
             }
             catch (Exception)
             {
-                // Creating an event source needs administrative rights. Without them this throws
-                // out of the static constructor, and CoreLogger then fails with a
-                // TypeInitializationException on every use.
-                if (!EventLog.SourceExists(Source))
+                // Creating an event source needs administrative rights. Without them the event
+                // log note is skipped, so the static constructor still completes.
+                try
                 {
-                    EventLog.CreateEventSource(Source, Log);
+                    if (!EventLog.SourceExists(Source))
+                    {
+                        EventLog.CreateEventSource(Source, Log);
+                    }
+
+                    const string message = "CoreLogger ctor has crashed.";
+
+                    EventLog.WriteEntry(Source, message, EventLogEntryType.Information);
                 }
-
-                const string message = "CoreLogger ctor has crashed.";
-
-                EventLog.WriteEntry(Source, message, EventLogEntryType.Information);
+                catch (Exception)
+                {
+                }
             }
            
         }
@@ -1340,14 +1345,20 @@ namespace GarteTo.ReportingServices.Viewer.Server
                 {
                     // A write failure is never thrown to the caller. It is only noted in the event
                     // log, without the original message.
-                    if (!EventLog.SourceExists(Source))
+                    try
                     {
-                        EventLog.CreateEventSource(Source, Log);
+                        if (!EventLog.SourceExists(Source))
+                        {
+                            EventLog.CreateEventSource(Source, Log);
+                        }
+
+                        const string loggerMessage = "CoreLogger failed to write Info message.";
+
+                        EventLog.WriteEntry(Source, loggerMessage, EventLogEntryType.Information);
                     }
-
-                    const string loggerMessage = "CoreLogger failed to write Info message.";
-
-                    EventLog.WriteEntry(Source, loggerMessage, EventLogEntryType.Information);
+                    catch (Exception)
+                    {
+                    }
                 }
             }
         }
@@ -1382,14 +1393,20 @@ namespace GarteTo.ReportingServices.Viewer.Server
                 {
                     // As in Info, a logging failure is swallowed so that the logger cannot break
                     // the operation being logged.
-                    if (!EventLog.SourceExists(Source))
+                    try
                     {
-                        EventLog.CreateEventSource(Source, Log);
+                        if (!EventLog.SourceExists(Source))
+                        {
+                            EventLog.CreateEventSource(Source, Log);
+                        }
+
+                        const string message = "CoreLogger failed to write Error message.";
+
+                        EventLog.WriteEntry(Source, message, EventLogEntryType.Information);
                     }
-
-                    const string message = "CoreLogger failed to write Error message.";
-
-                    EventLog.WriteEntry(Source, message, EventLogEntryType.Information);
+                    catch (Exception)
+                    {
+                    }
                 }
                 
             }
