@@ -42,11 +42,12 @@ namespace GarteTo.ReportingServices.Viewer.Server
 				{
 					result = _connections[0];
 					_connections.RemoveAt(0);
+					result.Credentials = credentials;
 				}
 				else
 				{
-					// Credentials apply only to a newly created proxy. A reused one keeps the
-					// credentials it was created with.
+					// Credentials are set on every proxy handed out, whether reused or newly
+					// created.
 					result = new ReportExecutionService(_serviceUrl);
 					result.Credentials = credentials;
 				}
