@@ -28,7 +28,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Communications.Direct
 
 			_client.Endpoint.Binding = binding;
 			
-			(_client.Endpoint.Binding as BasicHttpBinding).Security.Mode = BasicHttpSecurityMode.TransportCredentialOnly;
+			(_client.Endpoint.Binding as BasicHttpBinding).Security.Mode = address.Uri.Scheme == "https" ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.TransportCredentialOnly;
 			(_client.Endpoint.Binding as BasicHttpBinding).Security.Transport.ClientCredentialType = HttpClientCredentialType.Basic;
 
 
