@@ -163,22 +163,29 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Managing
         /// </summary>
         private async void SetImageSource(Windows.UI.Xaml.UIElement item, string documentID, string resourceID)
         {
-            if (item is Windows.UI.Xaml.Controls.Image)
+            try
             {
-                byte[] result = await Client.GetImageAsync(documentID, resourceID);
-                Windows.UI.Xaml.Media.Imaging.BitmapImage bitmapImage = await BytesToImageConverter.ConvertBytes(result);
-                // Source is set through the element's Dispatcher so the assignment runs on the UI
-                // thread, whichever thread the awaits resume on.
-                await item.Dispatcher.RunAsync(CoreDispatcherPriority.Normal,
-                    () => { (item as Windows.UI.Xaml.Controls.Image).Source = bitmapImage; });
+                if (item is Windows.UI.Xaml.Controls.Image)
+                {
+                    byte[] result = await Client.GetImageAsync(documentID, resourceID);
+                    Windows.UI.Xaml.Media.Imaging.BitmapImage bitmapImage = await BytesToImageConverter.ConvertBytes(result);
+                    // Source is set through the element's Dispatcher so the assignment runs on the UI
+                    // thread, whichever thread the awaits resume on.
+                    await item.Dispatcher.RunAsync(CoreDispatcherPriority.Normal,
+                        () => { (item as Windows.UI.Xaml.Controls.Image).Source = bitmapImage; });
 
+                }
+                else if (item is TileCanvas)
+                {
+                    byte[] result = await Client.GetImageAsync(documentID, resourceID);
+                    Windows.UI.Xaml.Media.Imaging.BitmapImage bitmapImage = await BytesToImageConverter.ConvertBytes(result);
+                    await item.Dispatcher.RunAsync(CoreDispatcherPriority.Normal,
+                        () => ((TileCanvas)item).Source = bitmapImage);
+                }
             }
-            else if (item is TileCanvas)
+            catch (Exception exc)
             {
-                byte[] result = await Client.GetImageAsync(documentID, resourceID);
-                Windows.UI.Xaml.Media.Imaging.BitmapImage bitmapImage = await BytesToImageConverter.ConvertBytes(result);
-                await item.Dispatcher.RunAsync(CoreDispatcherPriority.Normal,
-                    () => ((TileCanvas)item).Source = bitmapImage);
+                this.HandleError(exc);
             }
         }
         protected async override void LoadDrillThroughAsync(string reportName)
@@ -262,14 +269,13 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Managing
 
         protected override async Task DoLoadReportInfoAsync(string reportName, string historyID, List<Parameter> parameters)
         {
-            // The request fields (reportName, historyID, parameters) are updated only on the
-            // custom-logon path. Otherwise they keep earlier values, and later page, render and
-            // parameter requests send those values.
+            // The request fields (reportName, historyID, parameters) are updated on every load,
+            // and later page, render and parameter requests send those values.
+            this.reportName = reportName;
+            this.historyID = historyID;
+            this.parameters = parameters;
             if (CustomAuthenticationCredential != null)
             {
-                this.reportName = reportName;
-                this.historyID = historyID;
-                this.parameters = parameters;
                 await Client.LogonUserAsync(CustomAuthenticationCredential.UserName,
                                                        CustomAuthenticationCredential.Password,
                                                        CustomAuthenticationCredential.Authority);
