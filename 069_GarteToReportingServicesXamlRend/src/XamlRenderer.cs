@@ -176,7 +176,7 @@ namespace GarteTo.ReportingServices.XamlRendering
 
             // Map is matched by its type name, and its GetImage method is found by reflection, so
             // no compile-time reference to the Map type is needed.
-            if (reportItem.GetType().FullName == "Microsoft.ReportingServices.OnDemandReportRendering.Map")
+            if (reportItem != null && reportItem.GetType().FullName == "Microsoft.ReportingServices.OnDemandReportRendering.Map")
             {
                 foreach (MethodInfo info in reportItem.Instance.GetType().GetMethods())
                 {
