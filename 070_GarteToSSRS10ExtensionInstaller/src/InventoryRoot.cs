@@ -57,7 +57,7 @@ namespace GarteTo.SSRS10Extension.Installer
 
 		private InventoryServer GetServer(string instanceKey)
 		{
-			foreach (InventoryServer item in _servers)
+			foreach (InventoryServer item in Servers)
 			{
 				if (item.InstanceKey == instanceKey)
 				{
