@@ -48,9 +48,16 @@ namespace GarteTo.Writers.Pdf.Utilities
 		public byte[] Read(long length)
 		{
 			byte[] data = new byte[length];
-			// The count returned by Stream.Read is ignored, so a short read leaves trailing zero
-			// bytes in the array.
-			stream.Read(data, 0, (int) length);
+			// Reading repeats until the array is filled; only the end of the stream leaves trailing
+			// zero bytes in the array.
+			int offset = 0;
+			while (offset < length)
+			{
+				int count = stream.Read(data, offset, (int) length - offset);
+				if (count <= 0)
+					break;
+				offset += count;
+			}
 			return data;
 		}
 
@@ -107,12 +114,12 @@ namespace GarteTo.Writers.Pdf.Utilities
 		/// </returns>
 		public int ReadInt16()
 		{
-			// Each byte is widened to short as 0..255, so the sum is never negative: 0xFF 0xFE
-			// gives 65534, the same as ReadUInt16.
+			// Each byte is widened to short as 0..255, and the sum is narrowed back to short so
+			// that 0xFF 0xFE gives -2.
 			short bight0 = (short) stream.ReadByte();
 			short bight1 = (short) stream.ReadByte();
 
-			return (bight0 << 8) + bight1;
+			return unchecked((short) ((bight0 << 8) + bight1));
 		}
 
 		/// <summary>
@@ -122,7 +129,7 @@ namespace GarteTo.Writers.Pdf.Utilities
 		/// read integer
 		/// </returns>
 		public long ReadUInt32()
-		{ return ReadInt(); }
+		{ return unchecked((uint) ReadInt()); }
 
 		/// <summary>
 		/// Reads string fro mthe current stream and advances the current position
