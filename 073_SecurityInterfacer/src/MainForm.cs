@@ -49,6 +49,7 @@ namespace SecurityInterfacer
 		private bool IsUpper = false;
 		private JobFile.SortDirections sortOrders;
 		private Binding masterCodeText;
+		private bool saveFailed = false;
 		private string[] args;
 
 		#endregion
@@ -1698,7 +1699,7 @@ namespace SecurityInterfacer
 		/// </summary>
 		private bool SaveAndClose()
 		{
-			// This returns false only when the user cancels or cancels the Save As dialog.
+			// This returns false only when the user cancels, cancels the Save As dialog or saving fails.
 			// Choosing No discards changes and returns true.
 			if (ApplicationData.CurrentElevator.IsDirty || (ApplicationData.CurrentJob != null && ApplicationData.CurrentJob.IsDirty))
 			{
@@ -1707,11 +1708,13 @@ namespace SecurityInterfacer
 				{
 					if (string.IsNullOrEmpty(ApplicationData.CurrentElevatorFileName))
 					{
-						return SaveAsFile();
+						return SaveAsFile() && !this.saveFailed;
 					}
 					else
 					{
 						this.Save();
+						if (this.saveFailed)
+							return false;
 					}
 				}
 				else if (result == DialogResult.Cancel)
@@ -1795,6 +1798,7 @@ namespace SecurityInterfacer
 		{
 			try
 			{
+				this.saveFailed = false;
 				ElevatorFile file = ApplicationData.CurrentElevator;
 				// The linked job is saved before the elevator, and only when the elevator names
 				// one.
@@ -1807,6 +1811,7 @@ namespace SecurityInterfacer
 			}
 			catch (Exception exception)
 			{
+				this.saveFailed = true;
 				System.Windows.Forms.MessageBox.Show(exception.ToString(),
 					Utils.MessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 			}
@@ -2190,6 +2195,8 @@ namespace SecurityInterfacer
 					// card.
 					if ((bool)cell.Value)
 					{
+						if (cards.FindMatchingCard(ApplicationData.CurrentJob.Cards[row.Index]) != null)
+							continue;
 						if (cards.Count < 600)
 						{
 							cards.Add(ApplicationData.CurrentJob.Cards[row.Index]);
