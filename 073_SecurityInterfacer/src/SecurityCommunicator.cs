@@ -35,7 +35,8 @@ namespace SecurityInterfacer
         {
             // The token is cleared and the port closed before the handlers run, so a handler can
             // start the next operation at once.
-            CancelAsync();
+            lock (operationLock)
+                operationId = null;
             Disconnect(null);
             if (ReadCompleted != null)
                 ReadCompleted(this, e);
@@ -45,7 +46,8 @@ namespace SecurityInterfacer
         protected void OnWriteFileCompleted(AsyncCompletedEventArgs e)
         {
             // Same order as in OnReadCompleted.
-            CancelAsync();
+            lock (operationLock)
+                operationId = null;
             Disconnect(null);
             if (WriteFileCompleted != null)
                 WriteFileCompleted(this, e);
@@ -100,6 +102,7 @@ namespace SecurityInterfacer
         private int respChecksum = 0x00;
         private bool firstData = true;
         private object operationId;
+        private bool cancelRequested = false;
         private byte[] response = new byte[0];
         private int respSize = 0x01;
         public byte[] dataRead;
@@ -169,6 +172,7 @@ namespace SecurityInterfacer
                 if (operationId != null)
                     throw new InvalidOperationException(Properties.Resources.ProgrammerSingleUseMessage);
                 operationId = new object();
+                cancelRequested = false;
             }
         }
 
@@ -312,6 +316,7 @@ namespace SecurityInterfacer
                 // Set to null so that a null response afterwards means no data frame arrived for
                 // this command. Retries do not set it to null again.
                 response = null;
+                ReceiveResponse.Reset();
                 port.Write(d, 0, d.Length);
             }
 
@@ -410,8 +415,6 @@ namespace SecurityInterfacer
                         else
                         {
                             respAwaiting = State.Address;
-                            if (response != null)
-                                response[0] = 0x32;
                         }
                         break;
                     case State.Length:
@@ -568,9 +571,10 @@ namespace SecurityInterfacer
         {
             lock (operationLock)
             {
-                // Only clears the token. The worker sees this at its next IsCancelled check, and
+                // Only marks the operation cancelled; the token is held until completion releases
+                // it. The worker sees this at its next IsCancelled check, and
                 // SendCommand stops retrying without an error.
-                operationId = null;
+                cancelRequested = true;
             }
         }
         #endregion
@@ -587,7 +591,7 @@ namespace SecurityInterfacer
             {
                 lock (operationLock)
                 {
-                    return (operationId == null);
+                    return (operationId == null || cancelRequested);
                 }
             }
         }
