@@ -181,6 +181,8 @@ namespace GarteTo.InstrumentationPDA
                mask >>= 1;
             }
          }
+         brush.Dispose();
+         blackBrush.Dispose();
       }
 
       // The segments of a symbol
@@ -283,6 +285,8 @@ namespace GarteTo.InstrumentationPDA
                pos.X += this.digitSpace + SegmentThickness;
             }
          }
+         brush.Dispose();
+         blackBrush.Dispose();
       }
 
       /// <summary>
