@@ -106,6 +106,19 @@ namespace GarteTo.InstrumentationPDA.Tests
 		}
 
 		[Fact]
+		public void MeterCurrentAngleFollowsTheReversedPointer()
+		{
+			using (Meter meter = new Meter())
+			{
+				// Reversed by default: Maximum at the start angle 315, Minimum 270 degrees on.
+				meter.Value = 10;
+				Assert.Equal(315 + 243, meter.CurrentAngle);
+				meter.CurrentAngle = 315;
+				Assert.Equal(meter.Maximum, meter.Value);
+			}
+		}
+
+		[Fact]
 		public void SliderMapsValuesAlongTheTrackAndClampsTaps()
 		{
 			using (ProbeSlider slider = new ProbeSlider())
