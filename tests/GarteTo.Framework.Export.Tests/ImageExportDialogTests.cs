@@ -23,5 +23,17 @@ namespace GarteTo.Framework.Export.Tests
 			Assert.Equal(new Vector(320, 100), export.Size);
 			Assert.False(resolution.Enabled);
 		}
+
+		[Fact]
+		public void OptionsPanelKeepsTheSizeModeOfTheExport()
+		{
+			BmpExport export = new BmpExport(new Vector(320, 200));
+			UserControl dialog = export.CreateOptionsDialog();
+
+			((NumericUpDown)dialog.Controls.Find("heightFiled", true)[0]).Value = 240;
+
+			Assert.Equal(ImageExport.SizeMode.Size, export.Mode);
+			Assert.Equal(new Vector(320, 240), export.Size);
+		}
 	}
 }
