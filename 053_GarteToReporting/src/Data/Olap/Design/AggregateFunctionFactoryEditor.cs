@@ -36,12 +36,12 @@ namespace GarteTo.Reporting.Data.Olap.Design
 		{
 			// Without a context instance, a provider or an editor service the value is returned
 			// unchanged.
+			oldValue = value;
 			if( context != null && context.Instance != null && provider != null)
 			{
 				edSvc = (IWindowsFormsEditorService)provider.GetService(typeof(IWindowsFormsEditorService));
 				if( edSvc != null )
 				{
-					oldValue = value;
 					listBox = new ListBox();
 
 					try
