@@ -19,6 +19,7 @@ namespace GarteTo.Olap.Design
 
         public override object EditValue(System.ComponentModel.ITypeDescriptorContext context, System.IServiceProvider provider, object value)
         {
+            oldValue = value;
             if ((context != null) && 
                 (context.Instance != null) &&
                 (provider != null))
@@ -28,7 +29,6 @@ namespace GarteTo.Olap.Design
 
                 if (edSvc != null)
                 {
-                    oldValue = value;
                     listBox = new ListBox();
                     FillAggreagateTableFactory(listBox);
                     // Height: 100 below 5 items, at most 31 rows above 30 items, otherwise one row
