@@ -21,13 +21,13 @@ namespace GarteTo.Olap.Design
 
 		public override object EditValue(ITypeDescriptorContext context, System.IServiceProvider provider, object value)
 		{
+			this.oldValue = value;
 			if (context != null && context.Instance != null && provider != null)
 			{
 				this.edSvc = (IWindowsFormsEditorService)provider.GetService(typeof(IWindowsFormsEditorService));
 				this.referenceService = (IReferenceService)provider.GetService(typeof(IReferenceService));
 				if (edSvc != null && referenceService != null)
 				{
-					this.oldValue = value;
 					// Initialize
 					this.listBox = new ListBox();
 					this.sourceList = new ArrayList();
