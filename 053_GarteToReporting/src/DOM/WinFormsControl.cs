@@ -99,6 +99,8 @@ namespace GarteTo.Reporting.DOM
 			Image image = picture != null ? picture : TakePicture();
 			if (image != null)
 				args.Graphics.DrawImage(image, GetContentRectangle(rect));
+			if (image != picture)
+				image.Dispose();
 		}
 	}
 }
