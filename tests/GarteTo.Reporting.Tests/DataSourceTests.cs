@@ -177,5 +177,26 @@ namespace GarteTo.Reporting.Tests
 				KrugGlobal.RenderingData = false;
 			}
 		}
+
+		[Fact]
+		public void ASourceSetUnderADottedNameIsCopiedForTheRender()
+		{
+			ObjectPointerCollection sources = new ObjectPointerCollection();
+			System.Data.DataTable sales = PivotTableTests.Sales();
+			sources["Sales.2024"] = sales;
+
+			Assert.Same(sales, sources.Clone()["[Sales.2024]"]);
+		}
+
+		[Fact]
+		public void TheTextOfAnEmptyXmlElementIsEmpty()
+		{
+			System.Xml.XmlDocument notes = new System.Xml.XmlDocument();
+			notes.LoadXml("<notes><note></note></notes>");
+			ObjectPointerCollection sources = new ObjectPointerCollection();
+			sources.Add("Notes", notes);
+
+			Assert.Equal("", new DataNavigationManager(sources).GetValue("Notes.notes.note.GetText()"));
+		}
 	}
 }

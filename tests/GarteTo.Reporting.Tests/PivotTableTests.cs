@@ -208,5 +208,15 @@ namespace GarteTo.Reporting.Tests
 			Assert.Equal(new[] { "S", "70" }, rows[2]);
 			Assert.Equal(new[] { "Total", "373" }, rows[3]);
 		}
+
+		[Fact]
+		public void SkewnessOfValuesSkewedToTheLeftIsNegative()
+		{
+			IAggregateFunction skewness = new AggregateFunctionFactory.Skewness().CreateFunction();
+			foreach (double value in new[] { 1.0, 5.0, 6.0 })
+				skewness.AddValue(value);
+
+			Assert.Equal(-0.59517, skewness.GetResult(), 5);
+		}
 	}
 }
