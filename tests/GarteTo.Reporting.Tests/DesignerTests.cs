@@ -141,6 +141,25 @@ namespace GarteTo.Reporting.Tests
 		}
 
 		[Fact]
+		public void TheAlignFormClosedWithNothingSelectedKeepsTheLastEdit()
+		{
+			Detail detail;
+			using (Form host = new Form())
+			using (ReportDesigner designer = NewDesigner(out detail))
+			{
+				host.Controls.Add(designer);
+				host.Show();
+				designer.Actions["AddPage"].ExecuteAction();
+				designer.Selection.Clear();
+				designer.Actions["ShowAlignForm"].ExecuteAction();
+				Form alignForm = Application.OpenForms.OfType<ModernAlignForm>().Last();
+				Find<RadioButton>(alignForm, "hAlignLeftRadioButton").Checked = true;
+				Find<Button>(alignForm, "closeButton").PerformClick();
+				Assert.Equal(2, designer.Document.Pages.Count);
+			}
+		}
+
+		[Fact]
 		public void NamesAreCheckedAndNewOnesCountUpFromTheKind()
 		{
 			Detail detail;
