@@ -216,6 +216,23 @@ namespace GarteTo.Reporting.Tests
 		}
 
 		[Fact]
+		public void TheStylesGalleryShowsTheStyleOfTheSelectedControl()
+		{
+			using (RibbonDesignerForm form = RibbonDesignerForm.CreateUnlicenseDesignerForm())
+			{
+				form.Show();
+				Document template = NewTemplate();
+				template.StyleSheet.Styles.Add(new Style { Name = "Normal" });
+				template.StyleSheet.Styles.Add(new Style { Name = "Total" });
+				template.ControlByName("textBox2").StyleName = "Total";
+				form.Designer.Document = template;
+				form.Designer.Selection.Select(template.ControlByName("textBox2"));
+				form.Designer.UpdateTools();
+				Assert.Equal(1, Items(Ribbon(form), typeof(TextBox).FullName).OfType<KryptonRibbonGroupGallery>().First().SelectedIndex);
+			}
+		}
+
+		[Fact]
 		public void TheBorderButtonDrawsTheLineOnTheChosenSideOrTakesTheLinesAway()
 		{
 			using (RibbonDesignerForm form = RibbonDesignerForm.CreateUnlicenseDesignerForm())
