@@ -215,12 +215,14 @@ namespace GarteTo.Reporting.Designer.Wizard
 
 			// Hooked only while bindings exist, since the handlers use both binding lists.
 			sortingFieldsDataGridView.SelectionChanged += sortingFieldsDataGridView_SelectionChanged;
+			availableFieldsListBox.ListBox.SelectedIndexChanged += sortingFieldsDataGridView_SelectionChanged;
 			sortingFieldsDataGridView.RowsAdded += sortingFieldsDataGridView_RowsAdded;
 		}
 
 		private void DeactivateBindings()
 		{
 			sortingFieldsDataGridView.SelectionChanged -= sortingFieldsDataGridView_SelectionChanged;
+			availableFieldsListBox.ListBox.SelectedIndexChanged -= sortingFieldsDataGridView_SelectionChanged;
 			sortingFieldsDataGridView.RowsAdded -= sortingFieldsDataGridView_RowsAdded;
 
 			// Controls are detached before the lists are dropped, so they do not keep reading
