@@ -56,7 +56,7 @@ namespace GarteTo.Reporting.Export.Rtf.Adapters
                     case '|':
                     default:
                         if (((int) ch) >= 128)
-                            buff.Append(@"\u" + Convert.ToString((int) ch) + "  ");
+                            buff.Append(@"\u" + Convert.ToString((int) (short) ch) + "  ");
                         else 
                             buff.Append(ch.ToString());
                         break;
