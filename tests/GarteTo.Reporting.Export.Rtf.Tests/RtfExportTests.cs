@@ -126,6 +126,23 @@ namespace GarteTo.Reporting.Export.Rtf.Tests
 		}
 
 		[Fact]
+		public void CharactersAbove32767AreWrittenAsNegativeUnicodeEscapes()
+		{
+			Document document = ReportFixture.Render(3);
+			document.Title = "\u65E5\u672C\u8A9E";
+			TextBox note = new TextBox();
+			note.Name = "japanese";
+			note.Location = new GarteTo.Framework.Drawing.Vector(0, 1500);
+			note.Size = new GarteTo.Framework.Drawing.Vector(900, 100);
+			note.Text = document.Title;
+			document.Pages[0].Controls.Add(note);
+			// RTF reads \u as a signed 16-bit number: U+8A9E is 35486 - 65536.
+			string rtf = Export(document, "");
+			Assert.Contains(@"{\title \u26085  \u26412  \u-30050  }", rtf);
+			Assert.Matches(@"\\cf\d+ \\u26085  \\u26412  \\u-30050  ", rtf);
+		}
+
+		[Fact]
 		public void PagesRangeExportsOnlyThosePages()
 		{
 			Document document = ReportFixture.Render(40);
