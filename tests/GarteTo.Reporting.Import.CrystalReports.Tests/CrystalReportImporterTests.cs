@@ -90,6 +90,23 @@ namespace GarteTo.Reporting.Import.CrystalReports.Tests
 		}
 
 		[Fact]
+		public void ReportTitleFieldPrintsTheTitleOfTheReport()
+		{
+			string definition = TempFile(".xml");
+			File.WriteAllText(definition,
+				"<Report Name=\"Main\" Title=\"Sales\"><Section Kind=\"ReportHeader\" Name=\"Head\" Height=\"300\">" +
+				"<FieldObject Name=\"Caption\" Field=\"ReportTitle\" Width=\"1440\" Height=\"300\" /></Section></Report>");
+			string output = TempFile(".rst");
+			new CrystalReportImporter(definition, output).Import();
+
+			FileReportSlot slot = new FileReportSlot();
+			slot.FilePath = output;
+			slot.ReportName = "sales";
+			ReportManager.CreateUnlicensedReportManager().Reports.Add(slot);
+			Assert.Contains("Sales", Texts(slot.RenderDocument()));
+		}
+
+		[Fact]
 		public void FileThatIsNoDefinitionWritesNoTemplate()
 		{
 			string definition = TempFile(".rpt");
