@@ -198,5 +198,28 @@ namespace GarteTo.Reporting.Tests
 
 			Assert.Equal("", new DataNavigationManager(sources).GetValue("Notes.notes.note.GetText()"));
 		}
+
+		[Fact]
+		public void KrugTrendTableFirstAskedForInTheDesignerGivesTheArchiveOfThePensChosenLater()
+		{
+			KrugTrendTableDataSource trend = new KrugTrendTableDataSource();
+			// The designer asks a new source, with no pens chosen yet, for its fields.
+			trend.GetDataNavigator();
+			trend.PenIds = new uint[] { 1, 3 };
+			trend.FromDateRecordId = 1;
+			trend.FromTimeRecordId = 2;
+			trend.ToDateRecordId = 3;
+			trend.ToTimeRecordId = 4;
+			KrugGlobal.RenderingData = true;
+			try
+			{
+				// A sample every ten minutes of the shift.
+				Assert.Equal(73, ((DataTableDataNavigator)trend.GetDataNavigator()).DataView.Count);
+			}
+			finally
+			{
+				KrugGlobal.RenderingData = false;
+			}
+		}
 	}
 }
