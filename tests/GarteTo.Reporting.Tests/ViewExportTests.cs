@@ -186,6 +186,16 @@ namespace GarteTo.Reporting.Tests
 		}
 
 		[Fact]
+		public void SinglePageViewOfADocumentWithoutPagesTakesTheWholePageZoom()
+		{
+			ReportViewer viewer = new ReportViewer.UnlicensedReportViewer();
+			viewer.ViewMode = ViewMode.SinglePage;
+			viewer.Document = new Document();
+			viewer.Zoom = new Zoom(ZoomMode.WholePage, 1);
+			Assert.Equal(ZoomMode.WholePage, viewer.Zoom.Mode);
+		}
+
+		[Fact]
 		public void PrintPreviewPrintsTheChosenPagesWithText()
 		{
 			Document document = RenderRows();
