@@ -256,6 +256,20 @@ namespace GarteTo.Reporting.Xaml.Export.Tests
 		}
 
 		[Fact]
+		public void ThickLineStartsAndEndsHalfAStrokeInsideItsCanvas()
+		{
+			Shape line = NewShape("line", new LineShape(), 300, 1200, 600, 300);
+			line.Line = new BorderLine(LineStyle.Solid, Color.Black, 4);
+			Document document = Render(1, page => page.Controls.Add(line));
+			XmlDocument xaml = ExportPage(new XamlExportFilter(), document.Pages[0]);
+			XmlElement element = (XmlElement)xaml.SelectSingleNode("//p:Line", Namespaces(xaml, Presentation, ExportType.Silverlight));
+
+			Assert.Equal("196.00", element.GetAttribute("Width"));
+			Assert.Equal("2.00", element.GetAttribute("X1"));
+			Assert.Equal("194.00", element.GetAttribute("X2"));
+		}
+
+		[Fact]
 		public void WpfPagesCarryEachControlsNameAndMarker()
 		{
 			Document document = Render(1, null);
