@@ -146,5 +146,16 @@ namespace GarteTo.ReportingServices.XamlRendering.Tests
 				Assert.Equal(new Size(288, 192), picture.Size);
 			}
 		}
+
+		[Fact]
+		public void StreamOfAMissingItemIsRegisteredEmpty()
+		{
+			MemoryStream result = null;
+			Hashtable properties = new Hashtable();
+			new XamlRenderer().RenderStream("Missing", SalesReport(), new NameValueCollection(), DeviceInfo(), new NameValueCollection(), ref properties,
+				(name, extension, encoding, mimeType, willSeek, operation) => result = new MemoryStream());
+
+			Assert.Equal(0, result.Length);
+		}
 	}
 }
