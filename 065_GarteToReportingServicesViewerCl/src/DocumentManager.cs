@@ -155,6 +155,10 @@ namespace GarteTo.ReportingServices.Viewer.Client
             {
                 HandleError(new ReportService.ExceptionDetailBase() { Message = e.Error.ToString() });
             }
+            else if (e.Result != null)
+            {
+                HandleError(e.Result);
+            }
         }
 
         /// <summary>
@@ -1535,9 +1539,10 @@ namespace GarteTo.ReportingServices.Viewer.Client
                     }
                 };
                 Document.Pages[pageNumber].SizeChanged += pageSizeChanged;
-                // LoadPage throws if the page is already loaded. That is reached when the page is
-                // loaded but the bookmark search above failed.
-                LoadPage(pageNumber);
+                // A page that is already loaded is not requested again; the lookup then waits for
+                // its next SizeChanged.
+                if (!Document.Pages[pageNumber].IsLoaded)
+                    LoadPage(pageNumber);
             }
         }
 
