@@ -515,6 +515,10 @@ namespace GarteTo.ReportingServices.Viewer.Client
             {
                 HandleError(new ExceptionDetailBase() { Message = e.Error.ToString() });
             }
+            else if (e.Result != null)
+            {
+                HandleError(e.Result);
+            }
         }
 
         private void Client_LogonUserCompleted(object sender, LogonUserCompletedEventArgs e)
