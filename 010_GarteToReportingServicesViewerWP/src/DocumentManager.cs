@@ -1209,6 +1209,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
                                                                                             {
                                                                                                 if (exception != null)
                                                                                                 {
+                                                                                                    ViewManager.GetService<IReportViewer>().StopWaiting();
                                                                                                     HandleError(
                                                                                                         exception);
                                                                                                     return;
@@ -1335,6 +1336,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
                                                                                         if (exception !=
                                                                                             null)
                                                                                         {
+                                                                                            ViewManager.GetService<IReportViewer>().StopWaiting();
                                                                                             HandleError
                                                                                                 (exception);
                                                                                             return;
@@ -1450,7 +1452,8 @@ namespace GarteTo.ReportingServices.Viewer.WPF
                               };
 
                 Document.Pages[pageNumber].SizeChanged += handler;
-                LoadPage(pageNumber);
+                if (!Document.Pages[pageNumber].IsLoaded)
+                    LoadPage(pageNumber);
             }
         }
 
