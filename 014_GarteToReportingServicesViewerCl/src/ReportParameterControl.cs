@@ -228,6 +228,11 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
                 _trueValueRadioButton.Checked += _valueRadioButton_Checked;
                 _falseValueRadioButton.Checked += _valueRadioButton_Checked;
+                if (_nullableCheckBox != null)
+                {
+                    _nullableCheckBox.Checked += _valueRadioButton_Checked;
+                    _nullableCheckBox.Unchecked += _valueRadioButton_Checked;
+                }
             }
 
 			_isRequiredTextBlock = GetTemplateChild(IsRequiredTextBlockName) as System.Windows.Controls.TextBlock;
