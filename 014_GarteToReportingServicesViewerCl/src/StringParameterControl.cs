@@ -83,12 +83,9 @@ namespace GarteTo.ReportingServices.Viewer.Client
 				{
 					object val = value.First().Value;
 					// A null first value is shown only by checking the box; the text is left as it
-					// was.
-					if (val == null)
-					{
-						_nullableCheckBox.IsChecked = true;
-					}
-					else if (_valueTextBox != null)
+					// was. Any other value clears the box.
+					_nullableCheckBox.IsChecked = val == null;
+					if (val != null && _valueTextBox != null)
 					{
 						_procesor.Value = val;
 					}
