@@ -52,6 +52,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
                         _nullableCheckBox.IsChecked = true;
                         return;
                     }
+                    _nullableCheckBox.IsChecked = false;
                     if (_valueTextBox != null)
                     {
                         _valueTextBox.Text = val;
