@@ -95,11 +95,13 @@ namespace GarteTo.ReportingServices.Viewer.Client {
                 base.Values = value;
                 if(_selectedItems == null) return;
                 var details = string.Empty;
+                foreach(var checkedData in _validValuesCollection.Where(item => item.IsChecked).ToList())
+                    checkedData.IsChecked = false;
                 foreach(var vv in value) {
                     var validValue = vv;
-                    // Only checks items, never clears them, so items checked earlier stay checked.
-                    // Labels are appended in the order of the given values, e.g. values B then A
-                    // give "B, A".
+                    // Items checked earlier were cleared above, so only the given values stay
+                    // checked. Labels are appended in the order of the given values, e.g. values B
+                    // then A give "B, A".
                     foreach(var newData in _validValuesCollection.Where(item => item.Value == null ? validValue == null : item.Value.Equals(validValue.Value)).ToList()) {
                         newData.IsChecked = true;
                         if(string.IsNullOrEmpty(details))
