@@ -61,6 +61,10 @@ namespace GarteTo.ReportingServices.Viewer.WPF
                 if (_selectedItems != null)
                 {
                     var text = string.Empty;
+                    foreach (var data in _validValuesCollection.Where(vv => vv.IsChecked).ToList())
+                    {
+                        data.IsChecked = false;
+                    }
                     foreach (ValidValue validValue in value)
                     {
                         // Copies the loop variable so the lambda below captures this iteration's
