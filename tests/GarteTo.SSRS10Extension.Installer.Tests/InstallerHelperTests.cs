@@ -81,5 +81,13 @@ namespace GarteTo.SSRS10Extension.Installer.Tests
 			Assert.Equal(ExtensionStatusEnum.Corrupted, item.InstallStatus);
 			Directory.Delete(item.SqlPath, true);
 		}
+
+		[Fact]
+		public void AnInstallIsRecordedInANewInventory()
+		{
+			InventoryRoot inventory = new InventoryRoot();
+			inventory.SetInstallFlag(new RsItem { InstanceKey = "MSRS10_50.MSSQLSERVER", Version = new Version("10.50.1600.1") });
+			Assert.True(inventory.Servers[0].IsInstalled);
+		}
 	}
 }
