@@ -309,6 +309,22 @@ namespace SecurityInterfacer.Tests
 		}
 
 		[Fact]
+		public void AFrameOfAnUnknownTypeLeavesTheLastReply()
+		{
+			SecurityCommunicator board = new SecurityCommunicator();
+			// The board rejects the master code (0x02), then sends a frame of a type the parser does not read.
+			byte[] reply = new byte[] { 0x10, 0x03, 0x72, 0x02, 0x00 };
+			byte[] other = new byte[] { 0x10, 0x04, 0x65, 0x41, 0x42, 0x00 };
+			ChecksumHelper.FillChecksum(reply);
+			ChecksumHelper.FillChecksum(other);
+			foreach (byte b in reply)
+				Call(board, "ProcessByte", b);
+			foreach (byte b in other)
+				Call(board, "ProcessByte", b);
+			Assert.Equal(new byte[] { 0x02 }, (byte[])typeof(SecurityCommunicator).GetField("response", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(board));
+		}
+
+		[Fact]
 		public void ReportsRenderTheCardsOfTheElevatorFile()
 		{
 			ApplicationData.CurrentElevator = Lift();
