@@ -200,5 +200,16 @@ namespace GarteTo.ReportingServices.Viewer.Server.Tests
 			Assert.Null(_service.SetParameters(id, "en-US", new ReportParameterValue[0], "en-US", out error));
 			Assert.IsType<ExecutionNotFoundExceptionDetail>(error);
 		}
+
+		[Fact]
+		public void APooledConnectionTakesTheNextCallersCredentials()
+		{
+			Type group = typeof(ReportServiceRemote).Assembly.GetType("GarteTo.ReportingServices.Viewer.Server.ServiceConnectionPoolGroup");
+			object pool = Activator.CreateInstance(group, _fixture.Server.Url);
+			NetworkCredential bob = new NetworkCredential("bob", "b");
+			group.GetMethod("Push").Invoke(pool, new[] { group.GetMethod("Pop").Invoke(pool, new object[] { new NetworkCredential("ann", "a") }) });
+			object connection = group.GetMethod("Pop").Invoke(pool, new object[] { bob });
+			Assert.Same(bob, connection.GetType().GetProperty("Credentials").GetValue(connection, null));
+		}
 	}
 }
