@@ -177,5 +177,49 @@ namespace GarteTo.Reporting.Tests
 				KrugGlobal.RenderingData = false;
 			}
 		}
+
+		[Fact]
+		public void ASourceSetUnderADottedNameIsCopiedForTheRender()
+		{
+			ObjectPointerCollection sources = new ObjectPointerCollection();
+			System.Data.DataTable sales = PivotTableTests.Sales();
+			sources["Sales.2024"] = sales;
+
+			Assert.Same(sales, sources.Clone()["[Sales.2024]"]);
+		}
+
+		[Fact]
+		public void TheTextOfAnEmptyXmlElementIsEmpty()
+		{
+			System.Xml.XmlDocument notes = new System.Xml.XmlDocument();
+			notes.LoadXml("<notes><note></note></notes>");
+			ObjectPointerCollection sources = new ObjectPointerCollection();
+			sources.Add("Notes", notes);
+
+			Assert.Equal("", new DataNavigationManager(sources).GetValue("Notes.notes.note.GetText()"));
+		}
+
+		[Fact]
+		public void KrugTrendTableFirstAskedForInTheDesignerGivesTheArchiveOfThePensChosenLater()
+		{
+			KrugTrendTableDataSource trend = new KrugTrendTableDataSource();
+			// The designer asks a new source, with no pens chosen yet, for its fields.
+			trend.GetDataNavigator();
+			trend.PenIds = new uint[] { 1, 3 };
+			trend.FromDateRecordId = 1;
+			trend.FromTimeRecordId = 2;
+			trend.ToDateRecordId = 3;
+			trend.ToTimeRecordId = 4;
+			KrugGlobal.RenderingData = true;
+			try
+			{
+				// A sample every ten minutes of the shift.
+				Assert.Equal(73, ((DataTableDataNavigator)trend.GetDataNavigator()).DataView.Count);
+			}
+			finally
+			{
+				KrugGlobal.RenderingData = false;
+			}
+		}
 	}
 }
