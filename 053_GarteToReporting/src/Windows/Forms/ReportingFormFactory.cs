@@ -78,7 +78,7 @@ namespace GarteTo.Reporting.Windows.Forms
 			return new ZoomForm();
 		}
 
-		#region Designer (issue 22)
+		#region Designer
 
 		internal virtual IWizardListForm CreateWizardListForm()
 		{
