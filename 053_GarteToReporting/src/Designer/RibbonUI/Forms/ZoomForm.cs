@@ -280,38 +280,36 @@ namespace GarteTo.Reporting.Designer.RibbonUI.Forms
         /// </summary>
         private void InitializeRadioButtonCheckState()
         {
-            int num3;
-            int num = (int) Math.Round((double) (this.Zoom.Scale * 100.0));
-            this.zoomCustomTextBox.Text = num.ToString();
+            int percent = (int) Math.Round(this.Zoom.Scale * 100.0);
+            this.zoomCustomTextBox.Text = percent.ToString();
             switch (this.Zoom.Mode)
             {
                 case ZoomMode.Scale:
-                    num3 = num;
-                    if (num3 == 200)
+                    if (percent == 200)
                     {
                         this.zoom200RadioButton.Checked = true;
                         this.checkedRadioButton = this.zoom200RadioButton;
                         break;
                     }
-                    if (num3 == 100)
+                    if (percent == 100)
                     {
                         this.zoom100RadioButton.Checked = true;
                         this.checkedRadioButton = this.zoom100RadioButton;
                         break;
                     }
-                    if (num3 == 0x4b)
+                    if (percent == 75)
                     {
                         this.zoom75RadioButton.Checked = true;
                         this.checkedRadioButton = this.zoom75RadioButton;
                         break;
                     }
-                    if (num3 == 50)
+                    if (percent == 50)
                     {
                         this.zoom50RadioButton.Checked = true;
                         this.checkedRadioButton = this.zoom50RadioButton;
                         break;
                     }
-                    if (num3 == 0x19)
+                    if (percent == 25)
                     {
                         this.zoom25RadioButton.Checked = true;
                         this.checkedRadioButton = this.zoom25RadioButton;
