@@ -79,11 +79,11 @@ namespace GarteTo.Reporting.Designer.RibbonUI.Controls
         {
             if (sliderValue < -2)
             {
-                return 100 - (int)Math.Round((double)((100f - _minZoom) * sliderValue / _zoomTrackBar.Minimum));
+                return 100 - (int)Math.Round((100f - _minZoom) * sliderValue / _zoomTrackBar.Minimum);
             }
             if (sliderValue > 2)
             {
-                return 100 + (int)Math.Round((double)((_maxZoom - 100f) * sliderValue / _zoomTrackBar.Maximum));
+                return 100 + (int)Math.Round((_maxZoom - 100f) * sliderValue / _zoomTrackBar.Maximum);
             }
             return 100;
         }
@@ -95,11 +95,11 @@ namespace GarteTo.Reporting.Designer.RibbonUI.Controls
         {
             if (zoomValue < 100)
             {
-                return (int)Math.Round((double)(_zoomTrackBar.Minimum * (100f - zoomValue) / (100f - _minZoom)));
+                return (int)Math.Round(_zoomTrackBar.Minimum * (100f - zoomValue) / (100f - _minZoom));
             }
             if (zoomValue > 100)
             {
-                return (int)Math.Round((double)(_zoomTrackBar.Maximum * (zoomValue - 100f) / (_maxZoom - 100f)));
+                return (int)Math.Round(_zoomTrackBar.Maximum * (zoomValue - 100f) / (_maxZoom - 100f));
             }
             return 0;
         }
