@@ -391,7 +391,7 @@ namespace GarteTo.Reporting.Designer
 			designerPageTab.IndexChanged += new EventHandler(designerPageTab_IndexChanged);
             designerPageTab.OrderChanged += new PageOrderEventHandler(designerPageTab_OrderChanged);
 
-			// Initializing components while using before report designer is opened (#37959).
+			// Initializing components while using before report designer is opened.
 			Initializator.InitializeAssembly(typeof(Initializator).Assembly);
             Initializator.InitializeAssembly(typeof(GarteTo.Reporting.DOM.ReportControl).Assembly);
 		}
