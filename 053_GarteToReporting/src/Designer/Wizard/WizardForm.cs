@@ -264,8 +264,7 @@ namespace GarteTo.Reporting.Designer.Wizard
                 pageindex = activepageindex;
             }
             var page = _pages[pageindex];
-            var e = new WizardPageEventArgs { PageName = page.Name, Cancel = false };
-            return e;
+            return new WizardPageEventArgs { PageName = page.Name, Cancel = false };
         }
 
         /// <summary>
