@@ -12,37 +12,37 @@ namespace GarteTo.Reporting.Designer
 		/// </summary>
 		private static GarteTo.Framework.Drawing.VectorRectangle Align(GarteTo.Framework.Drawing.VectorRectangle  box, AlignAction  action, GarteTo.Framework.Drawing.VectorRectangle  bounds, GarteTo.Framework.Drawing.Direction  direction)
 		{
-			GarteTo.Framework.Drawing.Vector vector1 = box.Location;
-			GarteTo.Framework.Drawing.Vector vector2 = box.Size;
+			GarteTo.Framework.Drawing.Vector location = box.Location;
+			GarteTo.Framework.Drawing.Vector size = box.Size;
 			switch (action)
 			{
 				case AlignAction.Near: 
-					vector1[direction] = bounds.Location[direction];  break;
+					location[direction] = bounds.Location[direction];  break;
 				case AlignAction.Center: 
 					// Centre the box on the area: a box 40 wide in an area starting at 0 and 100
 					// wide gets 50 - 20 = 30.
-					vector1[direction] = bounds.Center[direction] - box.Size[direction] / 2d;  break;
+					location[direction] = bounds.Center[direction] - box.Size[direction] / 2d;  break;
 				case AlignAction.Far: 
 					// Put the far edge of the box on the far edge of the area, so a box wider than
 					// the area starts before it.
-					vector1[direction] = bounds.Location[direction] + bounds.Size[direction] - box.Size[direction];  break;
+					location[direction] = bounds.Location[direction] + bounds.Size[direction] - box.Size[direction];  break;
 				case AlignAction.Justify: 
-					vector1[direction] = bounds.Location[direction];  vector2[direction] = bounds.Size[direction]; break;
+					location[direction] = bounds.Location[direction];  size[direction] = bounds.Size[direction]; break;
 			}
-			return new GarteTo.Framework.Drawing.VectorRectangle(vector1, vector2);
+			return new GarteTo.Framework.Drawing.VectorRectangle(location, size);
 		}
 		
 		public static GarteTo.Framework.Drawing.VectorRectangle[] Align(GarteTo.Framework.Drawing.VectorRectangle[]  boxes, AlignAction  hAction, AlignAction  vAction, GarteTo.Framework.Drawing.VectorRectangle  alignBounds)
 		{
-			GarteTo.Framework.Drawing.VectorRectangle[] vectorRectangleArray = new GarteTo.Framework.Drawing.VectorRectangle[boxes.Length];
+			GarteTo.Framework.Drawing.VectorRectangle[] alignedBoxes = new GarteTo.Framework.Drawing.VectorRectangle[boxes.Length];
 			for (int i = 0; i < boxes.Length; i++)
 			{
-				vectorRectangleArray[i] = Align(boxes[i], hAction, alignBounds, GarteTo.Framework.Drawing.Direction.X);
+				alignedBoxes[i] = Align(boxes[i], hAction, alignBounds, GarteTo.Framework.Drawing.Direction.X);
 				// The vertical pass works on the result of the horizontal pass, so a box keeps
 				// both changes.
-				vectorRectangleArray[i] = Align(vectorRectangleArray[i], vAction, alignBounds, GarteTo.Framework.Drawing.Direction.Y);
+				alignedBoxes[i] = Align(alignedBoxes[i], vAction, alignBounds, GarteTo.Framework.Drawing.Direction.Y);
 			}
-			return vectorRectangleArray;
+			return alignedBoxes;
 		}
 		
 	}
