@@ -139,17 +139,17 @@ namespace GarteTo.Reporting.Designer
 
 				string caption = string.Empty;
 				Balloon balloon = new Balloon();
-				int delta1 = 0;
-				int delta2 = 0;
+				int deltaX = 0;
+				int deltaY = 0;
 				// The balloon is anchored on the designer and not on paintBox, so when rulers are
 				// shown the point is shifted by the ruler space.
 				if(ShowRulers)
 				{
-					delta1 = hRuler.FreeSpace;
-					delta2 = hRuler.FreeSpace;
+					deltaX = hRuler.FreeSpace;
+					deltaY = hRuler.FreeSpace;
 				}
 				balloon.ShowBalloon(title, text, caption, ToolTipIcon.Warning, this,
-					new Point(pt.X + delta1, pt.Y + delta2), true);
+					new Point(pt.X + deltaX, pt.Y + deltaY), true);
 			}
 		}
 
