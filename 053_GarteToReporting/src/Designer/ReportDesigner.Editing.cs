@@ -618,9 +618,9 @@ namespace GarteTo.Reporting.Designer
 
 				// The add is bracketed by page-number changes, so undo and redo show the page
 				// where the control was and where it went.
-				lstCommands.Add(new ChangePropertyCommand(this, "PageNumber", (object)this.PageNumber, (object)oldpageindex));
+				lstCommands.Add(new ChangePropertyCommand(this, "PageNumber", this.PageNumber, oldpageindex));
 				lstCommands.Add(new AddCommand(tmpStorage, cont.Controls, targetPosition));
-				lstCommands.Add(new ChangePropertyCommand(this, "PageNumber", (object)this.PageNumber, (object)this.PageNumber));
+				lstCommands.Add(new ChangePropertyCommand(this, "PageNumber", this.PageNumber, this.PageNumber));
 			}
 		}
 
