@@ -223,7 +223,7 @@ namespace GarteTo.Reporting.Designer.RibbonUI.ContextTabs {
                             }else if (_control is KryptonRibbonGroupComboBox) {
                                 KryptonRibbonGroupComboBox comboBox = (KryptonRibbonGroupComboBox)_control;
                                 PropertyDescriptor propertyDesriptor = comboBox.Tag as PropertyDescriptor;
-                                PageBandMode val = (PageBandMode)propertyDesriptor.GetValue((object)ctrl);
+                                PageBandMode val = (PageBandMode)propertyDesriptor.GetValue(ctrl);
                                 foreach (var i in comboBox.Items) {
                                     if ((PageBandMode)((LocalizationWrap)i).AssociatedObject == val) {
                                         comboBox.SelectedItem = i;
@@ -258,7 +258,7 @@ namespace GarteTo.Reporting.Designer.RibbonUI.ContextTabs {
                             }else if (_control is KryptonRibbonGroupComboBox) {
                                 KryptonRibbonGroupComboBox comboBox = (KryptonRibbonGroupComboBox)_control;
                                 PropertyDescriptor propertyDesriptor = comboBox.Tag as PropertyDescriptor;
-                                PageBandMode val = (PageBandMode)propertyDesriptor.GetValue((object)ctrl);
+                                PageBandMode val = (PageBandMode)propertyDesriptor.GetValue(ctrl);
                                 if (comboBox.SelectedItem != null && (PageBandMode)((LocalizationWrap)comboBox.SelectedItem).AssociatedObject != val) {
                                     // Clearing the selection shows a mixed mode. After this
                                     // SelectedItem is null, so later elements are no longer
