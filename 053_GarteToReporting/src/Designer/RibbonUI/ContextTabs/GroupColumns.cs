@@ -105,11 +105,11 @@ namespace GarteTo.Reporting.Designer.RibbonUI.ContextTabs
 		public override void Update()
 		{
 			componentInit = true;
-			bool designNull = false;
-			Object value = GetOnlyPropertyValue(propertyColumnsCount, out designNull);
+			bool isOnlyValue = false;
+			Object value = GetOnlyPropertyValue(propertyColumnsCount, out isOnlyValue);
 			// The flag is true when a single shared value was returned; otherwise the spinner
 			// falls back to zero.
-			if (designNull)
+			if (isOnlyValue)
 			{
 				_columnsCount = (int)value;
 			}
@@ -117,9 +117,9 @@ namespace GarteTo.Reporting.Designer.RibbonUI.ContextTabs
 			{
 				_columnsCount = 0;
 			}
-			designNull = false;
-			value = GetOnlyPropertyValue(propertyColumnsGap, out designNull);
-			if (designNull)
+			isOnlyValue = false;
+			value = GetOnlyPropertyValue(propertyColumnsGap, out isOnlyValue);
+			if (isOnlyValue)
 			{
 				// Stored gap is in internal units; it is converted to the display unit before
 				// being shown.

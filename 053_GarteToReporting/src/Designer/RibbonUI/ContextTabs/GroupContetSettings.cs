@@ -74,9 +74,9 @@ namespace GarteTo.Reporting.Designer.RibbonUI.ContextTabs
 			componentInit = true;
 
 
-			bool designNull = false;
-			Object value = GetOnlyPropertyValue(propertyShift, out designNull);
-			if (designNull)
+			bool isOnlyValue = false;
+			Object value = GetOnlyPropertyValue(propertyShift, out isOnlyValue);
+			if (isOnlyValue)
 			{
 				// Shift is converted from internal to display units; without a single shared value
 				// it shows zero.

@@ -134,10 +134,10 @@ namespace GarteTo.Reporting.Designer.RibbonUI.ContextTabs
             DesignerCollectionEditor editor = new DesignerCollectionEditor();
          
 
-            bool isMultiSelected = true;
-            // isMultiSelected is only an out value here; the collection editor receives whatever
+            bool isOnlyValue = true;
+            // isOnlyValue is only an out value here; the collection editor receives whatever
             // value comes back.
-            object currentParameters = GetOnlyPropertyValue(propertyParameters, out isMultiSelected);
+            object currentParameters = GetOnlyPropertyValue(propertyParameters, out isOnlyValue);
             editor.EditValue(serviceProvider, serviceProvider, currentParameters);
         }
 
@@ -213,11 +213,11 @@ namespace GarteTo.Reporting.Designer.RibbonUI.ContextTabs
         {
             componentInit = true;
       
-            bool isMultiSelected = false;
-            object value = GetOnlyPropertyValue(propertyShift, out isMultiSelected);
+            bool isOnlyValue = false;
+            object value = GetOnlyPropertyValue(propertyShift, out isOnlyValue);
 
             // The out flag set means one common value exists; otherwise the control shows zero.
-            if (isMultiSelected)
+            if (isOnlyValue)
             {
                 _shift = Unit.Convert(
                     Convert.ToDouble((double)value), 
@@ -232,10 +232,10 @@ namespace GarteTo.Reporting.Designer.RibbonUI.ContextTabs
             _udShift.Value = (decimal)_shift;
             
 
-            isMultiSelected = false;
-            value = GetOnlyPropertyValue(propertyParameters, out isMultiSelected);
+            isOnlyValue = false;
+            value = GetOnlyPropertyValue(propertyParameters, out isOnlyValue);
 
-            if (isMultiSelected)
+            if (isOnlyValue)
             {
                 _parameters = (SubReportParameterCollection)value;
                 _btParameters.Enabled = true;
@@ -246,9 +246,9 @@ namespace GarteTo.Reporting.Designer.RibbonUI.ContextTabs
                 _btParameters.Enabled = false;
             }
 
-            isMultiSelected = false;
-            value = GetOnlyPropertyValue(propertyTemplateName, out isMultiSelected);
-            if (isMultiSelected)
+            isOnlyValue = false;
+            value = GetOnlyPropertyValue(propertyTemplateName, out isOnlyValue);
+            if (isOnlyValue)
             {
                 _templateName = (string)value;
             }
