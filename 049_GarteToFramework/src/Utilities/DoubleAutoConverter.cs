@@ -18,8 +18,7 @@ namespace GarteTo.Framework.Utilities
 
         public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
-            StandardValuesCollection values = new StandardValuesCollection(new double[] { double.NaN });
-            return values;
+            return new StandardValuesCollection(new double[] { double.NaN });
         }
 
         public override bool GetStandardValuesExclusive(ITypeDescriptorContext context)

@@ -83,8 +83,7 @@ namespace GarteTo.Framework.Drawing.Design
 		{
 			if (value.GetType() == typeof(string))
 			{
-				FontDescriptor val = Parse(value as string);
-				return val;
+				return Parse(value as string);
 			}
 			return base.ConvertFrom (context, culture, value);
 		}

@@ -108,8 +108,7 @@ namespace GarteTo.Framework.Drawing.PDF417BarCode
         {
             // The first word holds the symbol capacity minus the error words, taken mod 900; with
             // 3 columns, 10 rows and 8 error words it is 22.
-            int res = (ColCount * RowCount - amountErrorCodeWord) % 900;
-            return res;
+            return (ColCount * RowCount - amountErrorCodeWord) % 900;
         }
 
         protected List<BitsImageCodeWord> GetDataCodeWordsForString(int cluster, int row, List<int> codeWords)

@@ -352,8 +352,7 @@ namespace GarteTo.Framework.Drawing.QRBarCode
 
         private static Size GetSize(BarContent[,] matrix)
         {
-            Size result = new Size(matrix.GetLength(0), matrix.GetLength(1));
-            return result;
+            return new Size(matrix.GetLength(0), matrix.GetLength(1));
         }
 
         /// <summary>
