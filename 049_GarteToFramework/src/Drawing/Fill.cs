@@ -96,8 +96,7 @@ namespace GarteTo.Framework.Drawing
         // so delta 1 puts the point 25 from the centre, at the corner distance.
         double medianL = dl / 2 * delta;
         Vector v = Vector.FromPolar(medianL, Vector.ToRadians(angle));
-        Vector bottomRight = rect.Center + v;
-        return bottomRight;
+        return rect.Center + v;
       }
 
       /// <summary>
@@ -123,9 +122,8 @@ namespace GarteTo.Framework.Drawing
         double maxDistance = Math.Max(Math.Max(distanceFromTopLeft,
           distanceFromTopRight), Math.Max(distanceFromBottomRight, distanceFromBottomLeft));
 
-        Vector bottomRight = new Vector(maxDistance * 2, maxDistance * 2);
-        VectorRectangle rectangle = new VectorRectangle(beginPoint - bottomRight / 2, bottomRight);
-        return rectangle;
+        Vector size = new Vector(maxDistance * 2, maxDistance * 2);
+        return new VectorRectangle(beginPoint - size / 2, size);
       }
     }
 
