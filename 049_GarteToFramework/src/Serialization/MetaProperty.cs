@@ -73,7 +73,7 @@ namespace GarteTo.Framework.Serialization
       if(defautlValueAttribute != null)
       {
         this.hasDefaultValue = true;
-        this.defaultValue    = ((DefaultValueAttribute)defautlValueAttribute).Value;
+        this.defaultValue    = defautlValueAttribute.Value;
       }
       else
       {
