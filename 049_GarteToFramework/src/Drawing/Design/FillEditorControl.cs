@@ -354,17 +354,17 @@ namespace GarteTo.Framework.Drawing.Design
 		/// <param name="e">Pass new <see cref="FillChangedEventArgs"/> in paramether.</param>
 		protected virtual void OnValueChanged(FillChangedEventArgs e)
 		{
-			if (cr != null)
-				cr(this, e);
+			if (valueChanged != null)
+				valueChanged(this, e);
 		}
 
 		public event FillChangedEventHandler ValueChanged
 		{
-			add { cr = (FillChangedEventHandler)System.Delegate.Combine(cr, value); }
-			remove { cr = (FillChangedEventHandler)System.Delegate.Remove(cr, value); }
+			add { valueChanged = (FillChangedEventHandler)System.Delegate.Combine(valueChanged, value); }
+			remove { valueChanged = (FillChangedEventHandler)System.Delegate.Remove(valueChanged, value); }
 		}
 
-		private FillChangedEventHandler cr;
+		private FillChangedEventHandler valueChanged;
 
 		#endregion ValueChanged event
 
@@ -375,17 +375,17 @@ namespace GarteTo.Framework.Drawing.Design
 		/// <param name="e">Pass new <see cref="CancelEventArgs"/> in paramether.</param>
 		protected virtual void OnEndEdit(CancelEventArgs e)
 		{
-			if (cs != null)
-				cs(this, e);
+			if (endEdit != null)
+				endEdit(this, e);
 		}
 
 		public event CancelEventHandler EndEdit
 		{
-			add { cs = (CancelEventHandler)System.Delegate.Combine(cs, value); }
-			remove { cs = (CancelEventHandler)System.Delegate.Remove(cs, value); }
+			add { endEdit = (CancelEventHandler)System.Delegate.Combine(endEdit, value); }
+			remove { endEdit = (CancelEventHandler)System.Delegate.Remove(endEdit, value); }
 		}
 
-		private CancelEventHandler cs;
+		private CancelEventHandler endEdit;
 		#endregion EndEdit event
 
 		/// <summary>
