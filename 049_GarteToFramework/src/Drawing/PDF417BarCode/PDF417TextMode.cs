@@ -74,10 +74,10 @@ namespace GarteTo.Framework.Drawing.PDF417BarCode
 		    int righth = 0;
 		    for (int i = 0; i < codesSymbol.Count; i += 2)
 		    {
-			    left = (int)codesSymbol[i];
-			    righth = (int)codesSymbol[i + 1];
+			    left = codesSymbol[i];
+			    righth = codesSymbol[i + 1];
 			    // Two base-30 values make one codeword; for example 1 and 2 give 1 * 30 + 2 = 32.
-			    resultCW.Add((int)( left * 30 + righth) );
+			    resultCW.Add(left * 30 + righth);
 		    }		
 		    return resultCW;
 	    }
