@@ -208,7 +208,7 @@ namespace GarteTo.Framework.Drawing.PDF417BarCode
 	    EscapeChars GetCodeRegister(TextCompactionMode currentMode, TextCompactionMode subStringMode)
 	    {
 		    EscapeChars result = EscapeChars.NULLChar;
-		    if ((1 & (int)subStringMode) == 1) 
+		    if ((TextCompactionMode.Alpha & subStringMode) == TextCompactionMode.Alpha) 
 		    {
                 switch (currentMode)
                 {
@@ -217,7 +217,7 @@ namespace GarteTo.Framework.Drawing.PDF417BarCode
                         break;
                 }
 		    }
-            else if ((16 & (int)subStringMode) == 16)
+            else if ((TextCompactionMode.Punctuation & subStringMode) == TextCompactionMode.Punctuation)
 			    switch (currentMode) 
 			    { 
 				    case TextCompactionMode.Alpha:
@@ -243,7 +243,7 @@ namespace GarteTo.Framework.Drawing.PDF417BarCode
                 return result;
             }
 
-            if ((1 & (int)subStringMode) == 1)
+            if ((TextCompactionMode.Alpha & subStringMode) == TextCompactionMode.Alpha)
             {
                 switch (currentMode)
                 {
@@ -261,7 +261,7 @@ namespace GarteTo.Framework.Drawing.PDF417BarCode
                         throw new Exception(currentMode.ToString() + " " + subStringMode.ToString());
                 }
             }
-            else if ((2 & (int)subStringMode) == 2)
+            else if ((TextCompactionMode.Lower & subStringMode) == TextCompactionMode.Lower)
             {
                 switch (currentMode)
                 {
@@ -275,7 +275,7 @@ namespace GarteTo.Framework.Drawing.PDF417BarCode
                         throw new Exception(currentMode.ToString() + " " + subStringMode.ToString());
                 }
             }
-            else if ((8 & (int)subStringMode) == 8)
+            else if ((TextCompactionMode.Mixed & subStringMode) == TextCompactionMode.Mixed)
             {
                 switch (currentMode)
                 {
@@ -289,7 +289,7 @@ namespace GarteTo.Framework.Drawing.PDF417BarCode
                         throw new Exception(currentMode.ToString() + " " + subStringMode.ToString());
                 }
             }
-            else if ((16 & (int)subStringMode) == 16)
+            else if ((TextCompactionMode.Punctuation & subStringMode) == TextCompactionMode.Punctuation)
             {
                 switch (currentMode)
                 {
