@@ -56,8 +56,8 @@ namespace GarteTo.InstrumentationPDA.Mathematics
         /// </summary>
         public static Vector FromPolar(decimal Lenght, decimal angle)
         {
-            return new Vector((decimal)(Lenght * (decimal)Math.Cos((double)angle)),
-                (decimal)(Lenght * (decimal)Math.Sin((double)angle)));
+            return new Vector(Lenght * (decimal)Math.Cos((double)angle),
+                Lenght * (decimal)Math.Sin((double)angle));
         }
 
         public override int GetHashCode()
