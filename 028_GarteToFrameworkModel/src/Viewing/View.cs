@@ -175,17 +175,17 @@ namespace GarteTo.Framework.Model.Viewing
 		/// <param name="element">Элемент документа, в котором производится поиск.</param>
 		protected void FindIntersectingElements(IElementCollection elements, VectorRectangle bounds, IElement element)
 		{
-			ICompositeElement temp = element as ICompositeElement;
-			if(temp != null)
+			ICompositeElement composite = element as ICompositeElement;
+			if(composite != null)
 			{
 				// Converts the rectangle into this composite's coordinate space before its
 				// children's boxes are compared with it.
-				Vector temp1 = ToElement(element, bounds.Location);
-				Vector temp2 = ToElement(element, bounds.BottomRight);
+				Vector topLeft = ToElement(element, bounds.Location);
+				Vector bottomRight = ToElement(element, bounds.BottomRight);
 
-				VectorRectangle newBounds = new VectorRectangle(temp1, temp2 - temp1);
+				VectorRectangle newBounds = new VectorRectangle(topLeft, bottomRight - topLeft);
 			
-				foreach(IElement ie in temp.Elements)
+				foreach(IElement ie in composite.Elements)
 				{
 					VectorRectangle ieBounds = ie.GetBoundedBox();
 					if(ieBounds != VectorRectangle.Empty)
