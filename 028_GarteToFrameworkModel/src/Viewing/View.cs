@@ -327,8 +327,8 @@ namespace GarteTo.Framework.Model.Viewing
 
 			// The larger ratio wins so that the whole rectangle fits. For example, a 200x100
 			// rectangle in a 400x400 client gives max(0.5, 0.25) = 0.5.
-			double scale = Math.Max(((double)rect.Width) / Manager.ClientSize.Width,
-				((double)rect.Height) / Manager.ClientSize.Height);
+			double scale = Math.Max(rect.Width / Manager.ClientSize.Width,
+				rect.Height / Manager.ClientSize.Height);
 			// Caps the factor so the resulting zoom, current scale divided by the factor, cannot
 			// go above maxZoom.
 			if(Zoom.Scale / scale > maxZoom)
