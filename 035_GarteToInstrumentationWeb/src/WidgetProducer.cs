@@ -258,7 +258,7 @@ namespace GarteTo.Instrumentation.Web
             return null;
         }
 
-        bool DM
+        bool IsDesignMode
         {
             get { return this.Site != null && this.Site.DesignMode; }
         }
@@ -281,7 +281,7 @@ namespace GarteTo.Instrumentation.Web
         {
             base.OnInit(e);
 
-            if (!DM)
+            if (!IsDesignMode)
                 Page.Init += new EventHandler(Page_Init);
         }
 
