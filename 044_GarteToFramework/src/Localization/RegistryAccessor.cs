@@ -24,14 +24,14 @@ namespace GarteTo.Framework.Localization
     public static void SetValue(string keyName, string value)
     {
       RegistryKey key = Registry.CurrentUser;
-      const string tempString = @"Software\Contoso Tools\Localization";
-      string[] mas = tempString.Split('\\');
-      for (int i = 0; i < mas.Length; i++)
+      const string keyPath = @"Software\Contoso Tools\Localization";
+      string[] segments = keyPath.Split('\\');
+      for (int i = 0; i < segments.Length; i++)
       {
         // Each segment is opened writable so the last key can take SetValue; a missing segment is
         // created, so the first save builds the whole path.
-        RegistryKey tempKey = key.OpenSubKey(mas[i], true);
-        if (tempKey == null) tempKey = key.CreateSubKey(mas[i]);
+        RegistryKey tempKey = key.OpenSubKey(segments[i], true);
+        if (tempKey == null) tempKey = key.CreateSubKey(segments[i]);
         key = tempKey;
       }
       key.SetValue(keyName, value);
@@ -48,10 +48,10 @@ namespace GarteTo.Framework.Localization
       // A blank or whitespace-only name returns the empty string without touching the registry.
       if (keyName.Trim().Length == 0) return value;
       RegistryKey key = Registry.CurrentUser;
-      const string tempString = @"Software\Contoso Tools\Localization";
-      string[] mas = tempString.Split('\\');
-      for (int i = 0; i < mas.Length; i++)
-        if (key != null) key = key.OpenSubKey(mas[i]);
+      const string keyPath = @"Software\Contoso Tools\Localization";
+      string[] segments = keyPath.Split('\\');
+      for (int i = 0; i < segments.Length; i++)
+        if (key != null) key = key.OpenSubKey(segments[i]);
         else return value;
       // A missing value comes back as the empty-string default; the cast throws if the stored
       // value is not a string.
@@ -65,14 +65,14 @@ namespace GarteTo.Framework.Localization
     public static string[] GetKeys()
     {
       RegistryKey key = Registry.CurrentUser;
-      const string tempString = @"Software\Contoso Tools\Localization";
-      string[] mas = tempString.Split('\\');
-      for (int i = 0; i < mas.Length; i++)
+      const string keyPath = @"Software\Contoso Tools\Localization";
+      string[] segments = keyPath.Split('\\');
+      for (int i = 0; i < segments.Length; i++)
       {
         // Stops at the first missing segment, so a path never saved yields an empty array rather
         // than an exception.
         if (key == null) break;
-        key = key.OpenSubKey(mas[i]);
+        key = key.OpenSubKey(segments[i]);
       }
       if (key != null) return key.GetValueNames();
       return new string[]{};
