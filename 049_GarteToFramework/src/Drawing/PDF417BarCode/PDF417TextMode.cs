@@ -130,11 +130,11 @@ namespace GarteTo.Framework.Drawing.PDF417BarCode
             for (int i = 0; i < cuttingDataString.Count; i++)
             {
                 int firstPiece = result.Count;
-                bool s1 = (currentMode == TextCompactionMode.Alpha && TextCodes.GetModeCode(cuttingDataString[i][0]).Mode == TextCompactionMode.Punctuation);
-                bool s2 = (currentMode == TextCompactionMode.Lower && TextCodes.GetModeCode(cuttingDataString[i][0]).Mode == TextCompactionMode.Alpha);
-                bool s3 = (currentMode == TextCompactionMode.Lower && TextCodes.GetModeCode(cuttingDataString[i][0]).Mode == TextCompactionMode.Punctuation);
-                bool s4 = s2 || s3;
-                if (s1 || s4)
+                bool alphaToPunctuation = (currentMode == TextCompactionMode.Alpha && TextCodes.GetModeCode(cuttingDataString[i][0]).Mode == TextCompactionMode.Punctuation);
+                bool lowerToAlpha = (currentMode == TextCompactionMode.Lower && TextCodes.GetModeCode(cuttingDataString[i][0]).Mode == TextCompactionMode.Alpha);
+                bool lowerToPunctuation = (currentMode == TextCompactionMode.Lower && TextCodes.GetModeCode(cuttingDataString[i][0]).Mode == TextCompactionMode.Punctuation);
+                bool shiftFromLower = lowerToAlpha || lowerToPunctuation;
+                if (alphaToPunctuation || shiftFromLower)
                 {
                    for (int j = 0; j < cuttingDataString[i].Length; j++)
                     {
