@@ -45,8 +45,7 @@ namespace GarteTo.InstrumentationPDA.Design
 				{
 					try
 					{
-						object result = pi.GetValue(m_this,index);
-						return result;
+						return pi.GetValue(m_this,index);
 					}
 					catch(Exception e)
 					{
@@ -113,8 +112,7 @@ namespace GarteTo.InstrumentationPDA.Design
 				{
 					try
 					{
-						object result = pi.Invoke(m_this, parameters);
-						return result;
+						return pi.Invoke(m_this, parameters);
 					}
 					catch
 					{ }
