@@ -106,13 +106,13 @@ namespace GarteTo.InstrumentationPDA.Design
 						tp[i] = parameters[i].GetType();
 					}
 				}
-				MethodInfo pi = m_type.GetMethod(name, tp);
+				MethodInfo method = m_type.GetMethod(name, tp);
 
-				if (pi != null)
+				if (method != null)
 				{
 					try
 					{
-						return pi.Invoke(m_this, parameters);
+						return method.Invoke(m_this, parameters);
 					}
 					catch
 					{ }
