@@ -22,13 +22,13 @@ namespace GarteTo.Framework.Expressions
 		/// Primary: bracketed expression, literal, or member. A bracketed expression may be
 		/// followed by member access, so "(a).b" is accepted.
 		/// </summary>
-		private AtomExp T7()
+		private AtomExp PrimaryExpression()
 		{
 			Lexeme lex = scaner.Scan ();
 			switch (lex.Token)
 			{
 				case Token.OpeningRoundBracket:
-					AtomExp exp = V ();
+					AtomExp exp = OrExpression ();
 					lex = scaner.Scan ();
 					if (lex.Token != Token.ClosingRoundBracket)
 						throw ExpressionExceptionBuilder.Expected (scaner.Position,")");
@@ -114,11 +114,11 @@ namespace GarteTo.Framework.Expressions
 			}
 			else if (lex.Token == Token.OpeningSquareBracket)
 			{
-				AtomExp exp1 = V ();
+				AtomExp exp1 = OrExpression ();
 				lex = scaner.Scan ();
 				if (lex.Token != Token.Comma)
 					throw ExpressionExceptionBuilder.Expected (scaner.Position,",");
-				AtomExp exp2 = V ();
+				AtomExp exp2 = OrExpression ();
 					
 				lex = scaner.Scan ();
 				if (lex.Token != Token.ClosingSquareBracket)
@@ -184,7 +184,7 @@ namespace GarteTo.Framework.Expressions
 				do
 				{
 					repeat = false;
-					list.Add (V ());
+					list.Add (OrExpression ());
 
 					lex = scaner.Scan ();
 					if (lex.Token == Token.Comma)
@@ -201,144 +201,144 @@ namespace GarteTo.Framework.Expressions
 
 		/// <summary>
 		/// Grammar levels from loosest to tightest: or, and, equality, comparison, additive,
-		/// multiplicative, unary. Each Tn parses one level and its Vn folds the operators of that
-		/// level.
+		/// multiplicative, unary. Each ...Expression method parses one level, and each ...Tail method
+		/// folds the operators of its level.
 		/// </summary>
-		private AtomExp V ()
+		private AtomExp OrExpression ()
 		{
-			AtomExp exp = T1 ();
-			return V1 (exp);
+			AtomExp exp = AndExpression ();
+			return OrTail (exp);
 		}
 
-		private AtomExp T1 ()
+		private AtomExp AndExpression ()
 		{
-			AtomExp exp = T2 ();
-			return V2 (exp);
+			AtomExp exp = EqualityExpression ();
+			return AndTail (exp);
 		}
 
-		private AtomExp V1 (AtomExp t1)
+		private AtomExp OrTail (AtomExp left)
 		{
 			Lexeme lex = scaner.Scan ();
 			if (lex.Token == Token.Or)
-				return V1 (new OrOperatorExp (t1, T1 ()));
+				return OrTail (new OrOperatorExp (left, AndExpression ()));
 			else
 				scaner.Back ();
-			return t1;
+			return left;
 		}
 
-		private AtomExp T2 ()
+		private AtomExp EqualityExpression ()
 		{
-			AtomExp exp = T3 ();
-			return V3 (exp);
+			AtomExp exp = ComparisonExpression ();
+			return EqualityTail (exp);
 		}
 
-		private AtomExp V2 (AtomExp t2)
+		private AtomExp AndTail (AtomExp left)
 		{
 			Lexeme lex = scaner.Scan ();
 			if (lex.Token == Token.And)
-				return V2 (new AndOperatorExp (t2, T2 ()));
+				return AndTail (new AndOperatorExp (left, EqualityExpression ()));
 			else
 				scaner.Back ();
-			return t2;
+			return left;
 		}
 
-		private AtomExp T3 ()
+		private AtomExp ComparisonExpression ()
 		{
-			AtomExp exp = T4 ();
-			return V4 (exp);
+			AtomExp exp = AdditiveExpression ();
+			return ComparisonTail (exp);
 		}
 
-		private AtomExp V3 (AtomExp t3)
+		private AtomExp EqualityTail (AtomExp left)
 		{
 			Lexeme lex = scaner.Scan ();
 			if (lex.Token == Token.Equals)
-				return V3 (new EqualsOperatorExp (t3, T3 ()));
+				return EqualityTail (new EqualsOperatorExp (left, ComparisonExpression ()));
 			else
 				if (lex.Token == Token.NotEquals)
-				return V3 (new NotEqualsOperatorExp (t3, T3 ()));
+				return EqualityTail (new NotEqualsOperatorExp (left, ComparisonExpression ()));
 			else
 				scaner.Back ();
-			return t3;
+			return left;
 		}
 
-		private AtomExp T4 ()
+		private AtomExp AdditiveExpression ()
 		{
-			AtomExp exp = T5 ();
-			return V5 (exp);
+			AtomExp exp = MultiplicativeExpression ();
+			return AdditiveTail (exp);
 		}
 
-		private AtomExp V4 (AtomExp t4)
+		private AtomExp ComparisonTail (AtomExp left)
 		{
 			Lexeme lex = scaner.Scan ();
 			if (lex.Token == Token.Less)
-				return V4 (new LessOperatorExp (t4, T4 ()));
+				return ComparisonTail (new LessOperatorExp (left, AdditiveExpression ()));
 			else
 				if (lex.Token == Token.LessEquals)
-				return V4 (new LessEqualsOperatorExp (t4, T4 ()));
+				return ComparisonTail (new LessEqualsOperatorExp (left, AdditiveExpression ()));
 			else
 				if (lex.Token == Token.Greater)
-				return V4 (new GreaterOperatorExp (t4, T4 ()));
+				return ComparisonTail (new GreaterOperatorExp (left, AdditiveExpression ()));
 			else
 				if (lex.Token == Token.GreaterEquals)
-				return V4 (new GreaterEqualsOperatorExp (t4, T4 ()));
+				return ComparisonTail (new GreaterEqualsOperatorExp (left, AdditiveExpression ()));
 			else
 				scaner.Back ();
-			return t4;
+			return left;
 		}
 
-		private AtomExp T5 ()
+		private AtomExp MultiplicativeExpression ()
 		{
-			AtomExp exp = T6 ();
-			return V6 (exp);
+			AtomExp exp = UnaryExpression ();
+			return MultiplicativeTail (exp);
 		}
 
-		private AtomExp V5 (AtomExp t5)
+		private AtomExp AdditiveTail (AtomExp left)
 		{
 			Lexeme lex = scaner.Scan ();
 			if (lex.Token == Token.Plus)
-				return V5 (new PlusOperatorExp (t5, T5 ()));
+				return AdditiveTail (new PlusOperatorExp (left, MultiplicativeExpression ()));
 			else
 				if (lex.Token == Token.Minus) 
-				return V5 (new MinusOperatorExp (t5, T5 ()));
+				return AdditiveTail (new MinusOperatorExp (left, MultiplicativeExpression ()));
 			else
 				if (lex.Token == Token.Concat)
-				return V5 (new ConcatOperatorExp (t5, T5 ()));
+				return AdditiveTail (new ConcatOperatorExp (left, MultiplicativeExpression ()));
 			else
 				scaner.Back ();
-			return t5;
+			return left;
 		}
 
 		/// <summary>
 		/// Unary operators bind tighter than '*', and each applies to a single primary, so "--x" is
 		/// not accepted.
 		/// </summary>
-		private AtomExp T6 ()
+		private AtomExp UnaryExpression ()
 		{
 			Lexeme lex = scaner.Scan ();
 			if (lex.Token == Token.Minus)
-				return new UnaryMinusOperatorExp (T7 ());
+				return new UnaryMinusOperatorExp (PrimaryExpression ());
 			if (lex.Token == Token.Plus)
-				return T7 ();
+				return PrimaryExpression ();
 			if (lex.Token == Token.Not)
-				return new NotOperatorExp (T7 ());
+				return new NotOperatorExp (PrimaryExpression ());
 			scaner.Back ();
-			return T7 ();
+			return PrimaryExpression ();
 		}
 
-		private AtomExp V6 (AtomExp t6)
+		private AtomExp MultiplicativeTail (AtomExp left)
 		{
 			Lexeme lex = scaner.Scan ();
 			if (lex.Token == Token.Multiply)
-				return V6 (new MultiplyOperatorExp (t6, T6 ()));
+				return MultiplicativeTail (new MultiplyOperatorExp (left, UnaryExpression ()));
 			else
 				if (lex.Token == Token.Divide)
-				return V6 (new DivideOperatorExp (t6, T6 ()));
+				return MultiplicativeTail (new DivideOperatorExp (left, UnaryExpression ()));
 			else
 				if (lex.Token == Token.Mod)
-				return V6 (new ModOperatorExp (t6, T6 ()));
+				return MultiplicativeTail (new ModOperatorExp (left, UnaryExpression ()));
 			else
 				scaner.Back ();
-			return t6;
+			return left;
 		}
 
 		///<summary>Process expression </summary>
@@ -352,7 +352,7 @@ namespace GarteTo.Framework.Expressions
 			scaner = new Scaner (text);
 			try
 			{
-				root = V ();
+				root = OrExpression ();
 				// After a complete expression, any leftover input is a syntax error, for example
 				// "1 2".
 				if(!scaner.IsScaned())
