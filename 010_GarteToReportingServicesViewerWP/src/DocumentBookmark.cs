@@ -90,11 +90,11 @@ namespace GarteTo.ReportingServices.Viewer.WPF
 
         public void SetLocalization(LocalizationManager localizationManager)
         {
-            System.Windows.Data.Binding temp = new System.Windows.Data.Binding("DocumentElementTitleBookmark");
-            temp.Source = localizationManager;
+            System.Windows.Data.Binding titleBinding = new System.Windows.Data.Binding("DocumentElementTitleBookmark");
+            titleBinding.Source = localizationManager;
             // Title is bound to the localization manager rather than copied, so later changes on
             // the manager can reach it.
-            this.SetBinding(NavigationDocumentElement.TitleProperty, temp);
+            this.SetBinding(NavigationDocumentElement.TitleProperty, titleBinding);
         }
 
         public override void OnApplyTemplate()
@@ -157,14 +157,14 @@ namespace GarteTo.ReportingServices.Viewer.WPF
         //Рекурсивный метод к считывания xml
         private ItemBookmark GetNode(System.Xml.Linq.XElement xmlnode)
         {
-            ItemBookmark temp = new ItemBookmark();
+            ItemBookmark bookmark = new ItemBookmark();
             // A missing attribute or non-numeric PageNumber is swallowed. The node keeps whatever
             // was set before the failure, reportRegion stays null, and its children are still
             // read.
             try
             {
-                temp.Name = xmlnode.Attribute("Text").Value;
-                temp.ElementId = xmlnode.Attribute("UniqueId").Value;
+                bookmark.Name = xmlnode.Attribute("Text").Value;
+                bookmark.ElementId = xmlnode.Attribute("UniqueId").Value;
                 // The XML page number is shifted by one, e.g. PageNumber="0" gives page index 1.
                 var pageindex = Int32.Parse(xmlnode.Attribute("PageNumber").Value) + 1;
 
@@ -173,7 +173,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
                     // No position inside the page comes from the XML. The region is a zero rect at
                     // the origin.
                     Rect rect = new Rect(0, 0, 0, 0);
-                    temp.reportRegion = new ReportRegion(pageindex, rect);
+                    bookmark.reportRegion = new ReportRegion(pageindex, rect);
                 }
                 catch
                 { 
@@ -188,11 +188,11 @@ namespace GarteTo.ReportingServices.Viewer.WPF
             {
                 foreach (var node in xmlnode.Elements())
                 {
-                    temp.Collection.Add(GetNode(node));
+                    bookmark.Collection.Add(GetNode(node));
                 }
             }
 
-            return temp;
+            return bookmark;
         }
 
         /// <summary>
@@ -225,11 +225,11 @@ namespace GarteTo.ReportingServices.Viewer.WPF
                 // Expects a rootelement holding one child element, which becomes the single
                 // top-level bookmark. Malformed XML makes Parse throw, and a missing element
                 // throws NullReferenceException.
-                var ddd = xml.Element("rootelement");
-                var ss = ddd.Element("child");
-                var test = ss.Elements();
+                var root = xml.Element("rootelement");
+                var child = root.Element("child");
+                var childElements = child.Elements();
 
-                Collection.Add(GetNode(ss));
+                Collection.Add(GetNode(child));
 
                 isLoadTree = true;                
             }
@@ -250,13 +250,13 @@ namespace GarteTo.ReportingServices.Viewer.WPF
             // Clears the loaded bookmarks even though only the given XML is inspected.
             Collection.Clear();
             System.Xml.Linq.XDocument xml = System.Xml.Linq.XDocument.Parse(xmlDocument);
-            var ddd = xml.Element("rootelement");
-            var ss = ddd.Element("child");
-            var test = ss.Elements();
+            var root = xml.Element("rootelement");
+            var child = root.Element("child");
+            var childElements = child.Elements();
 
             // True when the top child element has no nested elements, e.g. a child with attributes
             // only.
-            if (test.Count() == 0)
+            if (childElements.Count() == 0)
             {
                 return true;
             }
