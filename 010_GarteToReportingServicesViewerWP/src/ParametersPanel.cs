@@ -372,11 +372,11 @@ namespace GarteTo.ReportingServices.Viewer.WPF
         /// </summary>
         public List<ReportDataSourceCredential> SaveDataSourceCredentials()
         {
-            List<ReportDataSourceCredential> lcsd = new List<ReportDataSourceCredential>();
+            List<ReportDataSourceCredential> credentials = new List<ReportDataSourceCredential>();
 
             if (ContentPanel == null)
             {
-                return lcsd;
+                return credentials;
             }
 
             foreach (UIElement element in ContentPanel.Children)
@@ -391,12 +391,12 @@ namespace GarteTo.ReportingServices.Viewer.WPF
                     {
                         credential.UserName = control.UsernameValue;
                         credential.Password = control.PasswordValue;
-                        lcsd.Add(credential);
+                        credentials.Add(credential);
                     }
                 }
             }
 
-            return lcsd;
+            return credentials;
         }
 
         /// <summary>
@@ -408,11 +408,11 @@ namespace GarteTo.ReportingServices.Viewer.WPF
         /// </summary>
         public List<ReportDataSourceCredential> FillDataSourceCredentials(List<ReportDataSource> credentials, LocalizationManager localizationManager)
         {
-            List<ReportDataSourceCredential> lcsd = new List<ReportDataSourceCredential>();
+            List<ReportDataSourceCredential> dataSourceCredentials = new List<ReportDataSourceCredential>();
 
             if (ContentPanel == null)
             {
-                return lcsd;
+                return dataSourceCredentials;
             }
 
             this.ContentPanel.Children.Clear();
@@ -447,12 +447,12 @@ namespace GarteTo.ReportingServices.Viewer.WPF
                     control.Style = CredentialControlStyle;
                 }
 
-                lcsd.Add(dataSourceCredential);
+                dataSourceCredentials.Add(dataSourceCredential);
 
                 this.ContentPanel.Children.Add(control);
             }
 
-            return lcsd;
+            return dataSourceCredentials;
         }
 
         /// <summary>
