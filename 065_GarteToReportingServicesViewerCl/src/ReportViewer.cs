@@ -1711,9 +1711,9 @@ namespace GarteTo.ReportingServices.Viewer.Client
       if (documentView != null)
         documentView.UpdateView();
 
-      // Despite its name, hasTool is true only while a WaitTool is active, meaning a server
+      // waiting is true only while a WaitTool is active, meaning a server
       // round-trip is in progress. Almost every control below is disabled while it is true.
-      var hasTool = ViewManager.Tool is WaitTool;
+      var waiting = ViewManager.Tool is WaitTool;
       var hasDocument = DocumentManager != null && DocumentManager.Document != null;
       var hasViewModel = ViewManager.ViewModel is DocumentViewModel;
       // Most commands need both a loaded document and a document view model. An ErrorModel or
@@ -1725,31 +1725,31 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
       #region Backward / Forward / Refresh / ToolButtonEnable
       if (backwardButton != null)
-        backwardButton.IsEnabled = !hasTool && ViewManager.CanBackward && isViewModelAvail;
+        backwardButton.IsEnabled = !waiting && ViewManager.CanBackward && isViewModelAvail;
 
       if (forwardButton != null)
-        forwardButton.IsEnabled = !hasTool && ViewManager.CanForward && isViewModelAvail; 
+        forwardButton.IsEnabled = !waiting && ViewManager.CanForward && isViewModelAvail; 
 
       if (refreshButton != null)
-        refreshButton.IsEnabled = !hasTool && hasViewAndDocument;
+        refreshButton.IsEnabled = !waiting && hasViewAndDocument;
       #endregion
       #region PageView
       // First and previous share CanGoToPrevPage, and last and next share CanGoToNextPage, so each
       // pair always enables together.
       if (goToFirstPageButton != null)
-        goToFirstPageButton.IsEnabled = !hasTool && ViewManager.ViewModel.CanGoToPrevPage && hasViewAndDocument;
+        goToFirstPageButton.IsEnabled = !waiting && ViewManager.ViewModel.CanGoToPrevPage && hasViewAndDocument;
       if (goToPrevPageButton != null)
-        goToPrevPageButton.IsEnabled = !hasTool && ViewManager.ViewModel.CanGoToPrevPage && hasViewAndDocument;
+        goToPrevPageButton.IsEnabled = !waiting && ViewManager.ViewModel.CanGoToPrevPage && hasViewAndDocument;
       if (goToLastPageButton != null)
-        goToLastPageButton.IsEnabled = !hasTool && ViewManager.ViewModel.CanGoToNextPage && hasViewAndDocument;
+        goToLastPageButton.IsEnabled = !waiting && ViewManager.ViewModel.CanGoToNextPage && hasViewAndDocument;
       if (goToNextPageButton != null)
-        goToNextPageButton.IsEnabled = !hasTool && ViewManager.ViewModel.CanGoToNextPage && hasViewAndDocument; 
+        goToNextPageButton.IsEnabled = !waiting && ViewManager.ViewModel.CanGoToNextPage && hasViewAndDocument; 
       #endregion
       #region ZoomView
       if (increaseZoomButton != null)
-        increaseZoomButton.IsEnabled = !hasTool && hasViewAndDocument;
+        increaseZoomButton.IsEnabled = !waiting && hasViewAndDocument;
       if (decreaseZoomButton != null)
-        decreaseZoomButton.IsEnabled = !hasTool && hasViewAndDocument;
+        decreaseZoomButton.IsEnabled = !waiting && hasViewAndDocument;
       if (zoomSlider != null)
       {
         // The suspended flag is raised while UpdateControls writes the current zoom into the
@@ -1760,7 +1760,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
         // The slider is synchronised from the view model's scale. For example, a scale of 1.5 puts
         // the thumb at ln(1.5) ≈ 0.405.
         zoomSlider.Value = Math.Log(ViewManager.ViewModel.Zoom.Scale);
-        zoomSlider.IsEnabled = !hasTool && hasViewAndDocument;
+        zoomSlider.IsEnabled = !waiting && hasViewAndDocument;
         zoomSliderSuspended = false;
       }
       if (currentZoomLabel != null)
@@ -1769,7 +1769,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
       #region viewButton
       if (onePageViewButton != null)
       {
-        onePageViewButton.IsEnabled = !hasTool && hasViewAndDocument;
+        onePageViewButton.IsEnabled = !waiting && hasViewAndDocument;
         onePageViewButton.IsChecked = hasViewAndDocument && ViewManager.ViewModel is SinglePageModel;
       }
 
@@ -1777,17 +1777,17 @@ namespace GarteTo.ReportingServices.Viewer.Client
       {
         // The continued-page mode is disabled while the zoom is WholePage. The whole-page button
         // switches to single-page mode first, so the two modes are kept from combining.
-        continuedPageViewButton.IsEnabled = !hasTool && hasViewAndDocument != false && ViewManager.ViewModel.ZoomMode != ZoomMode.WholePage;
+        continuedPageViewButton.IsEnabled = !waiting && hasViewAndDocument != false && ViewManager.ViewModel.ZoomMode != ZoomMode.WholePage;
         // This checked state tests hasDocument rather than hasViewAndDocument, and it is also
         // cleared while waiting.
-        continuedPageViewButton.IsChecked = !hasTool && hasDocument != false && ViewManager.ViewModel is ContinuedPageModel;
+        continuedPageViewButton.IsChecked = !waiting && hasDocument != false && ViewManager.ViewModel is ContinuedPageModel;
       }
 
       if (multiPageViewButton != null)
       {
         // The multi-page button is always unchecked and collapsed here, whatever the template or
         // ViewOptions say. Its click handler has no body.
-        multiPageViewButton.IsEnabled = !hasTool && hasViewAndDocument;
+        multiPageViewButton.IsEnabled = !waiting && hasViewAndDocument;
         multiPageViewButton.IsChecked = false;
         multiPageViewButton.Visibility = Visibility.Collapsed;
       } 
@@ -1795,44 +1795,44 @@ namespace GarteTo.ReportingServices.Viewer.Client
       #region tools
       if (panToolButton != null)
       {
-        panToolButton.IsEnabled = !hasTool && hasViewAndDocument;
+        panToolButton.IsEnabled = !waiting && hasViewAndDocument;
         panToolButton.IsChecked = hasViewAndDocument && ViewManager.Tool is PanTool;
       }
       if (dynamicZoomToolButton != null)
       {
-        dynamicZoomToolButton.IsEnabled = !hasTool && hasViewAndDocument;
+        dynamicZoomToolButton.IsEnabled = !waiting && hasViewAndDocument;
         dynamicZoomToolButton.IsChecked = hasViewAndDocument && ViewManager.Tool is DynamicZoomTool;
       }
       if (regionZoomToolButton != null)
       {
-        regionZoomToolButton.IsEnabled = !hasTool && hasViewAndDocument;
+        regionZoomToolButton.IsEnabled = !waiting && hasViewAndDocument;
         regionZoomToolButton.IsChecked = hasViewAndDocument && ViewManager.Tool is RegionZoomTool;
       }
       if (zoomInToolButton != null)
       {
-        zoomInToolButton.IsEnabled = !hasTool && hasViewAndDocument;
+        zoomInToolButton.IsEnabled = !waiting && hasViewAndDocument;
         zoomInToolButton.IsChecked = hasViewAndDocument && ViewManager.Tool is ZoomInTool;
       }
       if (zoomOutToolButton != null)
       {
-        zoomOutToolButton.IsEnabled = !hasTool && hasViewAndDocument;
+        zoomOutToolButton.IsEnabled = !waiting && hasViewAndDocument;
         zoomOutToolButton.IsChecked = hasViewAndDocument && ViewManager.Tool is ZoomOutTool;
       } 
       #endregion 
       #region PageWidthZoomButton
       if (pageWidthZoomButton != null)
       {
-        pageWidthZoomButton.IsEnabled = !hasTool && hasViewAndDocument;
+        pageWidthZoomButton.IsEnabled = !waiting && hasViewAndDocument;
         pageWidthZoomButton.IsChecked = hasViewAndDocument && ViewManager.ViewModel.Zoom.Mode == ZoomMode.PageWidth;
       }
       if (wholePageZoomButton != null)
       {
-        wholePageZoomButton.IsEnabled = !hasTool && hasViewAndDocument;
+        wholePageZoomButton.IsEnabled = !waiting && hasViewAndDocument;
         wholePageZoomButton.IsChecked = hasViewAndDocument && ViewManager.ViewModel.Zoom.Mode == ZoomMode.WholePage;
       }
       if (zoom100Button != null)
       {
-        zoom100Button.IsEnabled = !hasTool && hasViewAndDocument;
+        zoom100Button.IsEnabled = !waiting && hasViewAndDocument;
         // The 100% toggle is checked only in Scale mode and only within 1% of 1.0. A scale of
         // 0.995 counts as 100%; 1.02 does not. Page-width and whole-page modes never check it,
         // even when their computed scale happens to be 1.
@@ -1842,7 +1842,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
       #region Search Buttons
       // Search commands need a non-empty search box. If the template has no search box, this text
       // condition is skipped and search depends only on the document state.
-      bool isSearchAvailable = !hasTool && hasViewAndDocument &&
+      bool isSearchAvailable = !waiting && hasViewAndDocument &&
         (searchTextBox == null || !string.IsNullOrEmpty(searchTextBox.Text));
       // Next and previous also require a previous search that found text, and the box must not be
       // showing the watermark. Typing sets TextNotFound, which disables them until a new search
@@ -1854,56 +1854,56 @@ namespace GarteTo.ReportingServices.Viewer.Client
       if (searchButton != null)
         searchButton.IsEnabled = isSearchAvailable && !DocumentManager.IsSearchWathermarkVisible;
       if (searchTextBox != null)
-        searchTextBox.IsEnabled = !hasTool && hasViewAndDocument; 
+        searchTextBox.IsEnabled = !waiting && hasViewAndDocument; 
       #endregion
       #region ExportsAndPrintButtons
       if (pdfExportButton != null)
-        pdfExportButton.IsEnabled = !hasTool && hasViewAndDocument;
+        pdfExportButton.IsEnabled = !waiting && hasViewAndDocument;
 
       if (rtfExportButton != null)
-        rtfExportButton.IsEnabled = !hasTool && hasViewAndDocument;
+        rtfExportButton.IsEnabled = !waiting && hasViewAndDocument;
 
       if (xpsExportButton != null)
-        xpsExportButton.IsEnabled = !hasTool && hasViewAndDocument;
+        xpsExportButton.IsEnabled = !waiting && hasViewAndDocument;
 
       if (excelExportButton != null)
-        excelExportButton.IsEnabled = !hasTool && hasViewAndDocument;
+        excelExportButton.IsEnabled = !waiting && hasViewAndDocument;
 
       if (htmlExportButton != null)
-        htmlExportButton.IsEnabled = !hasTool && hasViewAndDocument;
+        htmlExportButton.IsEnabled = !waiting && hasViewAndDocument;
 
       #region CurrentPage
       if (currentPageTextBox != null)
       {
-        currentPageTextBox.IsEnabled = !hasTool && hasViewAndDocument;
+        currentPageTextBox.IsEnabled = !waiting && hasViewAndDocument;
         // The page box is rewritten from the view model on every update. An invalid number typed
         // by the user is replaced with the current page as soon as UpdateControls runs.
         currentPageTextBox.Text = hasViewAndDocument ? ViewManager.ViewModel.PageNumber.ToString() : string.Empty;
       }
       #endregion
       if (xmlExportButton != null)
-        xmlExportButton.IsEnabled = !hasTool && hasViewAndDocument;
+        xmlExportButton.IsEnabled = !waiting && hasViewAndDocument;
 
       if (csvExportButton != null)
-        csvExportButton.IsEnabled = !hasTool && hasViewAndDocument;
+        csvExportButton.IsEnabled = !waiting && hasViewAndDocument;
 
       if (tiffExportButton != null)
-        tiffExportButton.IsEnabled = !hasTool && hasViewAndDocument;
+        tiffExportButton.IsEnabled = !waiting && hasViewAndDocument;
 
       if (mhtmlExportButton != null)
-        mhtmlExportButton.IsEnabled = !hasTool && hasViewAndDocument;
+        mhtmlExportButton.IsEnabled = !waiting && hasViewAndDocument;
 
       if (wordExportButton != null)
-        wordExportButton.IsEnabled = !hasTool && hasViewAndDocument;
+        wordExportButton.IsEnabled = !waiting && hasViewAndDocument;
 
       if (exportListControl != null)
-        exportListControl.IsEnabled = !hasTool && hasViewAndDocument;
+        exportListControl.IsEnabled = !waiting && hasViewAndDocument;
 
       if (exportExListControl != null)
-        exportExListControl.IsEnabled = !hasTool && hasViewAndDocument;
+        exportExListControl.IsEnabled = !waiting && hasViewAndDocument;
 
       if (printButton != null)
-        printButton.IsEnabled = !hasTool && hasViewAndDocument; 
+        printButton.IsEnabled = !waiting && hasViewAndDocument; 
       #endregion
 
       // A value of -1 clears the thumbnail selection when there is no document to show.
@@ -1917,7 +1917,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
     private void UpdateParametersControls()
     {
-      var hasTool = ViewManager.Tool is WaitTool;
+      var waiting = ViewManager.Tool is WaitTool;
       // Credentials can be entered only when the execution has data source prompts, and only from
       // a document, error or empty view. The empty view is included so that a report that failed
       // for missing credentials can still be completed.
@@ -1931,7 +1931,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
         canSetDataSourceCredentials &= credentialsArea.ContentPanel.Children.Count > 0 && credentialsArea.IsHidden;
 
       if (credentialsButton != null)
-          credentialsButton.IsEnabled = !hasTool && canSetDataSourceCredentials && (parametersArea == null || parametersArea.IsHidden);
+          credentialsButton.IsEnabled = !waiting && canSetDataSourceCredentials && (parametersArea == null || parametersArea.IsHidden);
          
       // The parameters rules mirror the credentials rules above, using Parameters instead of
       // DataSourcePrompts.
@@ -1943,7 +1943,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
         canSetParameters &= parametersArea.ContentPanel.Children.Count > 0 && parametersArea.IsHidden;
 
       if (parametersButton != null)
-        parametersButton.IsEnabled = !hasTool && canSetParameters && (credentialsArea == null || credentialsArea.IsHidden);
+        parametersButton.IsEnabled = !waiting && canSetParameters && (credentialsArea == null || credentialsArea.IsHidden);
     }
 
     private void LocalizeBindTooltip(FrameworkElement control, string localizeManagerProperty)
