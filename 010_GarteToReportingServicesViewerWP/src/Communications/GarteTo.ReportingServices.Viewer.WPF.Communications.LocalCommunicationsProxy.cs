@@ -900,13 +900,12 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Communications
         }
 
         /// <summary>
-        /// The second argument receives the drill-through id from LoadDrillthroughTargetAsync,
-        /// despite its name.
+        /// The second argument receives the drill-through id from LoadDrillthroughTargetAsync.
         /// </summary>
-        protected virtual ReportExecutionInfo LoadDrillthroughTarget(RequestCommonInfo requestCommonInfo, string reportName)
+        protected virtual ReportExecutionInfo LoadDrillthroughTarget(RequestCommonInfo requestCommonInfo, string drillThroughId)
         {
             string currentUlCulture = Thread.CurrentThread.CurrentUICulture.Name;
-            return _serviceProcessor.LoadDrillthroughTarget(requestCommonInfo.ExecutionID, reportName,
+            return _serviceProcessor.LoadDrillthroughTarget(requestCommonInfo.ExecutionID, drillThroughId,
                                                             currentUlCulture);
         }
 
