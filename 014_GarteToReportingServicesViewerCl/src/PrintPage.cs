@@ -154,10 +154,10 @@ namespace GarteTo.ReportingServices.Viewer.Client
         /// </summary>
         public bool IsLoading { get; internal set; }
         /// <summary>
-        /// True when no Loaded handler is attached yet, despite the name; callers use it to avoid
+        /// True when no Loaded handler is attached yet; callers use it to avoid
         /// attaching a second handler.
         /// </summary>
-        public bool IsLoadedEventSet
+        public bool IsLoadedEventUnset
         {
             get
             {

@@ -197,7 +197,7 @@ namespace GarteTo.ReportingServices.Viewer.Client.Printing
                     // only attaches it when no handler is set yet.
                     this.documentManager.PrintLoadPage(this.currentLoadPage);
 
-                    if (this.documentManager.PrintDocument.PrintPages[this.currentLoadPage].IsLoadedEventSet)
+                    if (this.documentManager.PrintDocument.PrintPages[this.currentLoadPage].IsLoadedEventUnset)
                     {
                         this.documentManager.PrintDocument.PrintPages[this.currentLoadPage].Loaded += new EventHandler(PrintClass_Loaded);
                     }
