@@ -34,7 +34,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
 		public static readonly DependencyProperty CloseIntervalProperty =
 			DependencyProperty.Register("CloseInterval", typeof(int), typeof(ToolBalloon),
-				new PropertyMetadata((int)3000, OnCloseIntervalChanged));
+				new PropertyMetadata(3000, OnCloseIntervalChanged));
 
 		public int CloseInterval
 		{
