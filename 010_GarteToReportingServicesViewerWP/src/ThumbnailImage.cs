@@ -142,7 +142,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
         }
 
         #region INotifyPropertyChanged Members
-        private PropertyChangedEventHandler nothing;
+        private PropertyChangedEventHandler propertyChangedHandler;
 
         /// <summary>
         /// Subscriptions go to the private delegate, and NotifyPropertyChanged raises it only when
@@ -150,14 +150,14 @@ namespace GarteTo.ReportingServices.Viewer.WPF
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged
         {
-            add { nothing += value; }
-            remove { nothing -= value; }
+            add { propertyChangedHandler += value; }
+            remove { propertyChangedHandler -= value; }
         }
         private void NotifyPropertyChanged(String info)
         {
-            if (nothing != null)
+            if (propertyChangedHandler != null)
             {
-                nothing(this, new PropertyChangedEventArgs(info));
+                propertyChangedHandler(this, new PropertyChangedEventArgs(info));
             }
         }
         #endregion
