@@ -20,8 +20,6 @@ namespace GarteTo.ReportingServices.Viewer.Client.ReportService {
         
         private string UserNameField;
         
-        private System.ComponentModel.PropertyChangedEventHandler propertyChangedHandler;
-        
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string DataSourceName {
             get {
@@ -61,31 +59,10 @@ namespace GarteTo.ReportingServices.Viewer.Client.ReportService {
             }
         }
         
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
-            add {
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged2;
-                do {
-                    propertyChanged2 = propertyChanged;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChanged3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(propertyChanged2, value)));
-                    propertyChanged = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedHandler, propertyChanged3, propertyChanged2);
-                }
-                    while ((object)propertyChanged != (object)propertyChanged2);
-            }
-            remove {
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged2;
-                do {
-                    propertyChanged2 = propertyChanged;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChanged3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(propertyChanged2, value)));
-                    propertyChanged = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedHandler, propertyChanged3, propertyChanged2);
-                }
-                    while ((object)propertyChanged != (object)propertyChanged2);
-            }
-        }
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
             if ((propertyChanged != null)) {
                 propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
             }
@@ -100,8 +77,6 @@ namespace GarteTo.ReportingServices.Viewer.Client.ReportService {
         private string DrillThroughIdField;
         
         private ReportExecutionInfo ExecutionInformationField;
-        
-        private System.ComponentModel.PropertyChangedEventHandler propertyChangedHandler;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string DrillThroughId {
@@ -129,31 +104,10 @@ namespace GarteTo.ReportingServices.Viewer.Client.ReportService {
             }
         }
         
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
-            add {
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged2;
-                do {
-                    propertyChanged2 = propertyChanged;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChanged3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(propertyChanged2, value)));
-                    propertyChanged = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedHandler, propertyChanged3, propertyChanged2);
-                }
-                    while ((object)propertyChanged != (object)propertyChanged2);
-            }
-            remove {
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged2;
-                do {
-                    propertyChanged2 = propertyChanged;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChanged3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(propertyChanged2, value)));
-                    propertyChanged = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedHandler, propertyChanged3, propertyChanged2);
-                }
-                    while ((object)propertyChanged != (object)propertyChanged2);
-            }
-        }
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
             if ((propertyChanged != null)) {
                 propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
             }
@@ -168,8 +122,6 @@ namespace GarteTo.ReportingServices.Viewer.Client.ReportService {
         private int HeightField;
         
         private int WidthField;
-        
-        private System.ComponentModel.PropertyChangedEventHandler propertyChangedHandler;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public int Height {
@@ -197,31 +149,10 @@ namespace GarteTo.ReportingServices.Viewer.Client.ReportService {
             }
         }
         
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
-            add {
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged2;
-                do {
-                    propertyChanged2 = propertyChanged;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChanged3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(propertyChanged2, value)));
-                    propertyChanged = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedHandler, propertyChanged3, propertyChanged2);
-                }
-                    while ((object)propertyChanged != (object)propertyChanged2);
-            }
-            remove {
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged2;
-                do {
-                    propertyChanged2 = propertyChanged;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChanged3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(propertyChanged2, value)));
-                    propertyChanged = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedHandler, propertyChanged3, propertyChanged2);
-                }
-                    while ((object)propertyChanged != (object)propertyChanged2);
-            }
-        }
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
             if ((propertyChanged != null)) {
                 propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
             }
@@ -238,8 +169,6 @@ namespace GarteTo.ReportingServices.Viewer.Client.ReportService {
         private string ExportFilterNameField;
         
         private byte[] PictureField;
-        
-        private System.ComponentModel.PropertyChangedEventHandler propertyChangedHandler;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string DisplayName {
@@ -280,31 +209,10 @@ namespace GarteTo.ReportingServices.Viewer.Client.ReportService {
             }
         }
         
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
-            add {
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged2;
-                do {
-                    propertyChanged2 = propertyChanged;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChanged3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(propertyChanged2, value)));
-                    propertyChanged = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedHandler, propertyChanged3, propertyChanged2);
-                }
-                    while ((object)propertyChanged != (object)propertyChanged2);
-            }
-            remove {
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged2;
-                do {
-                    propertyChanged2 = propertyChanged;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChanged3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(propertyChanged2, value)));
-                    propertyChanged = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedHandler, propertyChanged3, propertyChanged2);
-                }
-                    while ((object)propertyChanged != (object)propertyChanged2);
-            }
-        }
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
             if ((propertyChanged != null)) {
                 propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
             }
@@ -333,8 +241,6 @@ namespace GarteTo.ReportingServices.Viewer.Client.ReportService {
         private string TitleField;
         
         private string TreeField;
-        
-        private System.ComponentModel.PropertyChangedEventHandler propertyChangedHandler;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public System.Collections.Generic.Dictionary<string, int> Bookmark {
@@ -453,31 +359,10 @@ namespace GarteTo.ReportingServices.Viewer.Client.ReportService {
             }
         }
         
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
-            add {
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged2;
-                do {
-                    propertyChanged2 = propertyChanged;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChanged3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(propertyChanged2, value)));
-                    propertyChanged = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedHandler, propertyChanged3, propertyChanged2);
-                }
-                    while ((object)propertyChanged != (object)propertyChanged2);
-            }
-            remove {
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged2;
-                do {
-                    propertyChanged2 = propertyChanged;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChanged3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(propertyChanged2, value)));
-                    propertyChanged = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedHandler, propertyChanged3, propertyChanged2);
-                }
-                    while ((object)propertyChanged != (object)propertyChanged2);
-            }
-        }
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
             if ((propertyChanged != null)) {
                 propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
             }
@@ -491,8 +376,6 @@ namespace GarteTo.ReportingServices.Viewer.Client.ReportService {
         private float heightField;
         
         private float widthField;
-        
-        private System.ComponentModel.PropertyChangedEventHandler propertyChangedHandler;
         
         [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true)]
         public float height {
@@ -520,31 +403,10 @@ namespace GarteTo.ReportingServices.Viewer.Client.ReportService {
             }
         }
         
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
-            add {
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged2;
-                do {
-                    propertyChanged2 = propertyChanged;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChanged3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(propertyChanged2, value)));
-                    propertyChanged = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedHandler, propertyChanged3, propertyChanged2);
-                }
-                    while ((object)propertyChanged != (object)propertyChanged2);
-            }
-            remove {
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged2;
-                do {
-                    propertyChanged2 = propertyChanged;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChanged3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(propertyChanged2, value)));
-                    propertyChanged = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedHandler, propertyChanged3, propertyChanged2);
-                }
-                    while ((object)propertyChanged != (object)propertyChanged2);
-            }
-        }
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         private void RaisePropertyChanged(string propertyName) {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
             if ((propertyChanged != null)) {
                 propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
             }
@@ -577,8 +439,6 @@ namespace GarteTo.ReportingServices.Viewer.Client.ReportService {
         private string XamlTargetClientField;
         
         private int YDpiField;
-        
-        private System.ComponentModel.PropertyChangedEventHandler propertyChangedHandler;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string AcceptLanguage {
@@ -723,31 +583,10 @@ namespace GarteTo.ReportingServices.Viewer.Client.ReportService {
             }
         }
         
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
-            add {
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged2;
-                do {
-                    propertyChanged2 = propertyChanged;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChanged3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(propertyChanged2, value)));
-                    propertyChanged = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedHandler, propertyChanged3, propertyChanged2);
-                }
-                    while ((object)propertyChanged != (object)propertyChanged2);
-            }
-            remove {
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged2;
-                do {
-                    propertyChanged2 = propertyChanged;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChanged3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(propertyChanged2, value)));
-                    propertyChanged = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedHandler, propertyChanged3, propertyChanged2);
-                }
-                    while ((object)propertyChanged != (object)propertyChanged2);
-            }
-        }
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
             if ((propertyChanged != null)) {
                 propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
             }
@@ -764,8 +603,6 @@ namespace GarteTo.ReportingServices.Viewer.Client.ReportService {
         private string DocumentIdField;
         
         private int PageNumberField;
-        
-        private System.ComponentModel.PropertyChangedEventHandler propertyChangedHandler;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public byte[] CompresedXamlPage {
@@ -806,31 +643,10 @@ namespace GarteTo.ReportingServices.Viewer.Client.ReportService {
             }
         }
         
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
-            add {
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged2;
-                do {
-                    propertyChanged2 = propertyChanged;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChanged3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(propertyChanged2, value)));
-                    propertyChanged = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedHandler, propertyChanged3, propertyChanged2);
-                }
-                    while ((object)propertyChanged != (object)propertyChanged2);
-            }
-            remove {
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged2;
-                do {
-                    propertyChanged2 = propertyChanged;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChanged3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(propertyChanged2, value)));
-                    propertyChanged = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedHandler, propertyChanged3, propertyChanged2);
-                }
-                    while ((object)propertyChanged != (object)propertyChanged2);
-            }
-        }
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
             if ((propertyChanged != null)) {
                 propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
             }
@@ -842,8 +658,6 @@ namespace GarteTo.ReportingServices.Viewer.Client.ReportService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class InitialOptions : object, System.ComponentModel.INotifyPropertyChanged {
         private string ResourceServiceURLField;
-        
-        private System.ComponentModel.PropertyChangedEventHandler propertyChangedHandler;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
         public string ResourceServiceURL {
@@ -858,31 +672,10 @@ namespace GarteTo.ReportingServices.Viewer.Client.ReportService {
             }
         }
         
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged {
-            add {
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged2;
-                do {
-                    propertyChanged2 = propertyChanged;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChanged3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Combine(propertyChanged2, value)));
-                    propertyChanged = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedHandler, propertyChanged3, propertyChanged2);
-                }
-                    while ((object)propertyChanged != (object)propertyChanged2);
-            }
-            remove {
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
-                System.ComponentModel.PropertyChangedEventHandler propertyChanged2;
-                do {
-                    propertyChanged2 = propertyChanged;
-                    System.ComponentModel.PropertyChangedEventHandler propertyChanged3 = ((System.ComponentModel.PropertyChangedEventHandler)(System.Delegate.Remove(propertyChanged2, value)));
-                    propertyChanged = System.Threading.Interlocked.CompareExchange(ref this.propertyChangedHandler, propertyChanged3, propertyChanged2);
-                }
-                    while ((object)propertyChanged != (object)propertyChanged2);
-            }
-        }
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.propertyChangedHandler;
+            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
             if ((propertyChanged != null)) {
                 propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
             }
