@@ -1312,8 +1312,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
             }
             else
             {
-                var reportViewer1 = (ReportViewer)obj;
-                reportViewer1.NavigationPanelWidth = 36;
+                reportViewer.NavigationPanelWidth = 36;
             }
         }
 
