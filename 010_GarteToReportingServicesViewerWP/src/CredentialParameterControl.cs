@@ -9,7 +9,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
     /// Takes a user name and password. It keeps no Values list and raises no change events; the
     /// entries are read through UsernameValue and PasswordValue.
     /// </summary>
-    [TemplatePart(Name="PasswordValue", Type=typeof(PasswordBox)), TemplatePart(Name="UsernameValue", Type=typeof(TextBox))]
+    [TemplatePart(Name=CredentialParameterControl.PasswordValueTextBoxName, Type=typeof(PasswordBox)), TemplatePart(Name=CredentialParameterControl.UsernameValueTextBoxName, Type=typeof(TextBox))]
     public class CredentialParameterControl : BaseParameterControl
     {
         // Fields
@@ -38,8 +38,8 @@ namespace GarteTo.ReportingServices.Viewer.WPF
         public override void OnApplyTemplate()
         {
             base.OnApplyTemplate();
-            this._usernameValueTextBox = base.GetTemplateChild("UsernameValue") as TextBox;
-            this._passwordValueTextBox = base.GetTemplateChild("PasswordValue") as PasswordBox;
+            this._usernameValueTextBox = base.GetTemplateChild(UsernameValueTextBoxName) as TextBox;
+            this._passwordValueTextBox = base.GetTemplateChild(PasswordValueTextBoxName) as PasswordBox;
             if (base._needFocus)
             {
                 this.SetFocus();

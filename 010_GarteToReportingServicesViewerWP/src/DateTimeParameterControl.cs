@@ -22,7 +22,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
     using System.Linq;
     using GarteTo.ReportingServices.Viewer.Core;
 
-    [TemplatePart(Name="Value", Type=typeof(DatePicker)), TemplatePart(Name="IsRequired", Type=typeof(TextBlock)), TemplatePart(Name="Nullable", Type=typeof(CheckBox))]
+    [TemplatePart(Name=DateTimeParameterControl.ValueDatePickerName, Type=typeof(DatePicker)), TemplatePart(Name=DateTimeParameterControl.IsRequiredTextBlockName, Type=typeof(TextBlock)), TemplatePart(Name=DateTimeParameterControl.NullableCheckBoxName, Type=typeof(CheckBox))]
     public class DateTimeParameterControl : ReportParameterControl
     {
         // Fields
@@ -145,14 +145,14 @@ namespace GarteTo.ReportingServices.Viewer.WPF
         public override void OnApplyTemplate()
         {
             base.OnApplyTemplate();
-            this._nullableCheckBox = this.GetTemplateChild("Nullable") as CheckBox;
+            this._nullableCheckBox = this.GetTemplateChild(NullableCheckBoxName) as CheckBox;
             if (this._nullableCheckBox != null)
             {
                 this._nullableCheckBox.Visibility = this.IsNullable ? Visibility.Visible : Visibility.Collapsed;
                 this._nullableCheckBox.Checked += new RoutedEventHandler(this._nullableCheckBox_Checked);
                 this._nullableCheckBox.Unchecked += new RoutedEventHandler(this._nullableCheckBox_Checked);
             }
-            this._valueDatePicker = this.GetTemplateChild("Value") as DatePicker;
+            this._valueDatePicker = this.GetTemplateChild(ValueDatePickerName) as DatePicker;
             if (this._valueDatePicker != null)
             {
                 // The inner text box exists only after the picker's own template is applied, so
@@ -165,7 +165,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
                 this._valueDatePicker.SelectedDateChanged += new EventHandler<SelectionChangedEventArgs>(this._valueDatePicker_SelectedDateChanged);
 
             }
-            this._isRequiredTextBlock = this.GetTemplateChild("IsRequired") as TextBlock;
+            this._isRequiredTextBlock = this.GetTemplateChild(IsRequiredTextBlockName) as TextBlock;
             if (this._isRequiredTextBlock != null)
             {
                 this._isRequiredTextBlock.Visibility = this.IsRequired ? Visibility.Visible : Visibility.Collapsed;
