@@ -17,17 +17,12 @@ namespace GarteTo.ReportingServices.Viewer.WPF
         // Methods
         public Progress()
         {
-            System.Windows.RoutedEventHandler handler = null;
             this.DefaultStyleKey = typeof(Progress);
-            if (handler == null)
-            {
-                handler = (s, e) =>
+            this.Loaded += (s, e) =>
                 {
                     isLoaded = true;
                     UpdateVisualState(false);
                 };
-            }
-            this.Loaded += handler;
         }
 
         /// <summary>
