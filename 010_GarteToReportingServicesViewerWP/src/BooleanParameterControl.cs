@@ -142,7 +142,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
             {
                 _trueValueRadioButton.Focus();
             }
-            else if (_nullableCheckBox != null && _nullableCheckBox.IsChecked.GetValueOrDefault() && null != _nullableCheckBox.IsChecked)
+            else if (_nullableCheckBox != null && _nullableCheckBox.IsChecked == true)
             {
                 _nullableCheckBox.Focus();
             }

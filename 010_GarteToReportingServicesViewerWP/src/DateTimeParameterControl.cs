@@ -233,7 +233,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
             {
                 this._valueDatePicker.Focus();
             }
-            else if (this._nullableCheckBox != null && this._nullableCheckBox.IsChecked.GetValueOrDefault() && (this._nullableCheckBox.IsChecked != null))
+            else if (this._nullableCheckBox != null && this._nullableCheckBox.IsChecked == true)
             {
                 this._nullableCheckBox.Focus();
             }

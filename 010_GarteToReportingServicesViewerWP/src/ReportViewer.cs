@@ -1978,10 +1978,9 @@ namespace GarteTo.ReportingServices.Viewer.WPF
             saveFileDialog.DefaultExt = fileExtension;
             saveFileDialog.Filter = string.Format("Document ({0})|*{0}", fileExtension);
 
-            bool? dResult;
             // ShowDialog returns null or false when the user cancels, and in both cases nothing is
             // written.
-            if ((dResult = saveFileDialog.ShowDialog()).GetValueOrDefault() && dResult.HasValue)
+            if (saveFileDialog.ShowDialog() == true)
             {
                 string fileName = saveFileDialog.FileName;
                 File.WriteAllBytes(fileName, data);
