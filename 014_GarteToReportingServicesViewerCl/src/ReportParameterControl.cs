@@ -260,7 +260,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
                 _trueValueRadioButton.Focus();
             }
             else 
-            if (_nullableCheckBox != null && _nullableCheckBox.IsChecked.GetValueOrDefault() && _nullableCheckBox.IsChecked.HasValue)
+            if (_nullableCheckBox != null && _nullableCheckBox.IsChecked == true)
             {
                 _nullableCheckBox.Focus();
             }

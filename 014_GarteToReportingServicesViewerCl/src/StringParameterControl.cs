@@ -158,8 +158,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
 				this._valueTextBox.Focus();
 			}
 			else if (this._nullableCheckBox != null &&
-				this._nullableCheckBox.IsChecked.GetValueOrDefault() && 
-				this._nullableCheckBox.IsChecked.HasValue)
+				this._nullableCheckBox.IsChecked == true)
 			{
 				this._nullableCheckBox.Focus();
 			}
