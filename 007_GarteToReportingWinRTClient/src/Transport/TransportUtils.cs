@@ -26,9 +26,8 @@ namespace GarteTo.Reporting.WinRT.Client.Transport
                     string result = sr.ReadToEnd();
                     // Encoding to UTF-8 and decoding back returns the same text, so the result
                     // equals the string read from the stream.
-                    byte[] sjis = System.Text.Encoding.UTF8.GetBytes(result);
-                    string nstr = System.Text.Encoding.UTF8.GetString(sjis, 0, sjis.Length);
-                    return nstr;
+                    byte[] utf8Bytes = System.Text.Encoding.UTF8.GetBytes(result);
+                    return System.Text.Encoding.UTF8.GetString(utf8Bytes, 0, utf8Bytes.Length);
                 }
             }
         }
@@ -53,9 +52,8 @@ namespace GarteTo.Reporting.WinRT.Client.Transport
                 using (StreamReader sr = new StreamReader(ms))
                 {
                     string result = sr.ReadToEnd();
-                    byte[] sjis = System.Text.Encoding.UTF8.GetBytes(result);
-                    string nstr = System.Text.Encoding.UTF8.GetString(sjis, 0, sjis.Length);
-                    return nstr;
+                    byte[] utf8Bytes = System.Text.Encoding.UTF8.GetBytes(result);
+                    return System.Text.Encoding.UTF8.GetString(utf8Bytes, 0, utf8Bytes.Length);
                 }
             }
         }
