@@ -155,7 +155,7 @@ namespace GarteTo.Reporting.WinRT.Client.Managing
 		{
 			// процесс получения отчета:
 			Dictionary<string, object> parametersDictionary = parameters.ToDictionary(
-				(Parameter c) => c.Name, (Parameter c) => (object)c.Value
+				c => c.Name, c => c.Value
 			);
 
 			this._reportName = reportName;
@@ -186,7 +186,7 @@ namespace GarteTo.Reporting.WinRT.Client.Managing
 					return;
 				}
 
-				paramsInfo.MergeWithValues(parameters.Select((Parameter x) => new ReportParameterValue()
+				paramsInfo.MergeWithValues(parameters.Select(x => new ReportParameterValue()
 				{
 					Name = x.Name,
 					Value = Convert.ToString(x.Value)
@@ -383,7 +383,7 @@ namespace GarteTo.Reporting.WinRT.Client.Managing
 		protected override async Task DoSetParametersAsync(ObservableCollection<ReportParameterValue> parameters)
 		{
 			var parametersDictionary = parameters
-				.Select((ReportParameterValue x) =>
+				.Select(x =>
 				{
 					return new
 					{
