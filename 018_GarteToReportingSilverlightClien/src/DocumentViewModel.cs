@@ -92,7 +92,7 @@ namespace GarteTo.Reporting.Silverlight.Client
         /// <summary>
         /// This recomputes the scale from the page the view is on when the mode is WholePage or
         /// PageWidth, and it leaves the Scale mode untouched. The result is always clamped to the
-        /// range MinZoom to 10.
+        /// range MinZoom to MaxZoom.
         /// </summary>
         protected void CalculateZoom()
         {
@@ -131,9 +131,9 @@ namespace GarteTo.Reporting.Silverlight.Client
                 }
             }
 
-            if (scale > 10)
+            if (scale > MaxZoom)
             {
-                scale = 10;
+                scale = MaxZoom;
             }
 
             if (scale < MinZoom)
@@ -373,9 +373,9 @@ namespace GarteTo.Reporting.Silverlight.Client
         /// </summary>
         public override void ChangeZoom(Point center, double scale, bool useAnimation)
         {
-            if (scale > 10)
+            if (scale > MaxZoom)
             {
-                scale = 10;
+                scale = MaxZoom;
             }
 
             if (scale < MinZoom)
