@@ -125,7 +125,7 @@ namespace GarteTo.Reporting.WPF
         /// <summary>
         /// Recomputes the scale for the fit modes from the current page's size and the client area
         /// minus the margins on both sides. In Scale mode the stored scale is kept. The result is
-        /// always clamped to the range MinZoom to 10.
+        /// always clamped to the range MinZoom to MaxZoom.
         /// </summary>
         protected void CalculateZoom()
         {
@@ -163,8 +163,8 @@ namespace GarteTo.Reporting.WPF
 
             // Clamping runs after OnZoomChanged. A clamped scale can therefore differ from the
             // scale the origin was adjusted for.
-            if (scale > 10.0)
-                scale = 10.0;
+            if (scale > MaxZoom)
+                scale = MaxZoom;
 
             if (scale < MinZoom)
                 scale = MinZoom;
@@ -442,8 +442,8 @@ namespace GarteTo.Reporting.WPF
         /// </summary>
         public override void ChangeZoom(System.Windows.Point center, Double scale, Boolean useAnimation)
         {
-            if (scale > 10.0)
-                scale = 10.0;
+            if (scale > MaxZoom)
+                scale = MaxZoom;
 
             if (scale < MinZoom)
                 scale = MinZoom;
