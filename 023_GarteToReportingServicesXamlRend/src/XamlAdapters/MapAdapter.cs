@@ -69,22 +69,22 @@ namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
                     bool actionOnRectangle = true;
                     // Any circle or polygon in the area suppresses every rectangle; otherwise only
                     // the first rectangle is drawn.
-                    foreach (var item1 in map.ImageMapAreaInstances)
+                    foreach (var areaInstance in map.ImageMapAreaInstances)
                     {
-                        if (item1.Shape == ImageMapArea.ImageMapAreaShape.Circle || item1.Shape == ImageMapArea.ImageMapAreaShape.Polygon)
+                        if (areaInstance.Shape == ImageMapArea.ImageMapAreaShape.Circle || areaInstance.Shape == ImageMapArea.ImageMapAreaShape.Polygon)
                         {
                             actionOnRectangle = false;
                             break;
                         }
                     }
-                    foreach (var item2 in map.ImageMapAreaInstances)
+                    foreach (var areaInstance in map.ImageMapAreaInstances)
                     {
-                        if (item2.Shape == ImageMapArea.ImageMapAreaShape.Polygon)
-                            WritePolygon(writer, w, h, action, item2);
-                        else if (item2.Shape == ImageMapArea.ImageMapAreaShape.Rectangle)
-                            actionOnRectangle = WriteRectangle(writer, w, h, action, actionOnRectangle, item2);
-                        else if (item2.Shape == ImageMapArea.ImageMapAreaShape.Circle)
-                            WriteEllipse(writer, w, h, action, item2);
+                        if (areaInstance.Shape == ImageMapArea.ImageMapAreaShape.Polygon)
+                            WritePolygon(writer, w, h, action, areaInstance);
+                        else if (areaInstance.Shape == ImageMapArea.ImageMapAreaShape.Rectangle)
+                            actionOnRectangle = WriteRectangle(writer, w, h, action, actionOnRectangle, areaInstance);
+                        else if (areaInstance.Shape == ImageMapArea.ImageMapAreaShape.Circle)
+                            WriteEllipse(writer, w, h, action, areaInstance);
                     }
                 }
                 writer.WriteEndElement();
@@ -96,12 +96,12 @@ namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
         /// its height may not match the image. Example: w 200, coordinates 50,50,10 give centre 100
         /// and diameter 40.
         /// </summary>
-        private static void WriteEllipse(XamlWriter writer, double w, double h, Action action, ImageMapAreaInstance item2)
+        private static void WriteEllipse(XamlWriter writer, double w, double h, Action action, ImageMapAreaInstance areaInstance)
         {
             writer.WriteStartElement("Ellipse");
-            double x = w * item2.Coordinates[0] / percentAmount;
-            double y = h * item2.Coordinates[1] / percentAmount;
-            double radius = w * item2.Coordinates[2] / percentAmount;
+            double x = w * areaInstance.Coordinates[0] / percentAmount;
+            double y = h * areaInstance.Coordinates[1] / percentAmount;
+            double radius = w * areaInstance.Coordinates[2] / percentAmount;
             // The almost transparent colour keeps the shape invisible while still being
             // hit-testable, unlike a null brush.
             writer.WriteAttributeString("Stroke", "#01010101");
@@ -122,7 +122,7 @@ namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
         /// Returns the updated flag so the caller draws no further rectangles for this area after
         /// the first.
         /// </summary>
-        private static bool WriteRectangle(XamlWriter writer, double w, double h, Action action, bool actionOnRectangle, ImageMapAreaInstance item2)
+        private static bool WriteRectangle(XamlWriter writer, double w, double h, Action action, bool actionOnRectangle, ImageMapAreaInstance areaInstance)
         {
             if (actionOnRectangle)
             {
@@ -134,18 +134,18 @@ namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
                 {
                     StyleHelper.WriteAction(writer, action);
                 }
-                if (!string.IsNullOrEmpty(item2.ToolTip))
+                if (!string.IsNullOrEmpty(areaInstance.ToolTip))
                 {
-                    writer.WriteAttributeString("ToolTipService.ToolTip", item2.ToolTip);
+                    writer.WriteAttributeString("ToolTipService.ToolTip", areaInstance.ToolTip);
                 }
                 StringBuilder sb = new StringBuilder();
                 {
                     // Coordinates are left, top, right, bottom percentages. Example: w 300, h 200,
                     // coordinates 10,20,50,60 give corners 30,40 and 150,120.
-                    double firstX = w * item2.Coordinates[0] / percentAmount;
-                    double firstY = h * item2.Coordinates[1] / percentAmount;
-                    double secondX = w * item2.Coordinates[2] / percentAmount;
-                    double secondY = h * item2.Coordinates[3] / percentAmount;
+                    double firstX = w * areaInstance.Coordinates[0] / percentAmount;
+                    double firstY = h * areaInstance.Coordinates[1] / percentAmount;
+                    double secondX = w * areaInstance.Coordinates[2] / percentAmount;
+                    double secondY = h * areaInstance.Coordinates[3] / percentAmount;
                     sb.Append(string.Format("M{0},{1} ", writer.ConvertToString(firstX), writer.ConvertToString(firstY)));
                     sb.Append(string.Format("L{0},{1} ", writer.ConvertToString(secondX), writer.ConvertToString(firstY)));
                     sb.Append(string.Format("L{0},{1} ", writer.ConvertToString(secondX), writer.ConvertToString(secondY)));
@@ -164,7 +164,7 @@ namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
             return actionOnRectangle;
         }
 
-        private static void WritePolygon(XamlWriter writer, double w, double h, Action action, ImageMapAreaInstance item2)
+        private static void WritePolygon(XamlWriter writer, double w, double h, Action action, ImageMapAreaInstance areaInstance)
         {
             writer.WriteStartElement("Path");
             writer.WriteAttributeString("Stroke", "#01010101");
@@ -174,21 +174,21 @@ namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
                 StyleHelper.WriteAction(writer, action);
             }
             StringBuilder buffer = new StringBuilder();
-            if (!string.IsNullOrEmpty(item2.ToolTip))
+            if (!string.IsNullOrEmpty(areaInstance.ToolTip))
             {
-                writer.WriteAttributeString("ToolTipService.ToolTip", item2.ToolTip);
+                writer.WriteAttributeString("ToolTipService.ToolTip", areaInstance.ToolTip);
             }
             // Coordinates are read as x,y pairs; an odd-length array would overrun on the last i +
             // 1.
-            for (int i = 0; i < item2.Coordinates.Length; i += 2)
+            for (int i = 0; i < areaInstance.Coordinates.Length; i += 2)
             {
                 if (i == 0)
                 {
-                    buffer.Append(string.Format("M{0},{1} ", writer.ConvertToString(w * item2.Coordinates[i] / percentAmount), writer.ConvertToString(h * item2.Coordinates[i + 1] / percentAmount)));
+                    buffer.Append(string.Format("M{0},{1} ", writer.ConvertToString(w * areaInstance.Coordinates[i] / percentAmount), writer.ConvertToString(h * areaInstance.Coordinates[i + 1] / percentAmount)));
                 }
                 else
                 {
-                    buffer.Append(string.Format("L{0},{1} ", writer.ConvertToString(w * item2.Coordinates[i] / percentAmount), writer.ConvertToString(h * item2.Coordinates[i + 1] / percentAmount)));
+                    buffer.Append(string.Format("L{0},{1} ", writer.ConvertToString(w * areaInstance.Coordinates[i] / percentAmount), writer.ConvertToString(h * areaInstance.Coordinates[i + 1] / percentAmount)));
                 }
             }
             // The closing segment is always appended, so the buffer is never empty and the
