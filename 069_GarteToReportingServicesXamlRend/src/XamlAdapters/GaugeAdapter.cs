@@ -71,20 +71,20 @@ namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
                         }
                     }
                     // Write either polygons or circles or an area with actions.
-                    foreach (var item2 in action.ImageMapAreaInstances)
+                    foreach (var areaInstance in action.ImageMapAreaInstances)
                     {
-                        switch (item2.Shape)
+                        switch (areaInstance.Shape)
                         {
                             case ImageMapArea.ImageMapAreaShape.Polygon:
-                                WritePolygon(writer, w, h, singleAction, item2);
+                                WritePolygon(writer, w, h, singleAction, areaInstance);
                                 break;
                             case ImageMapArea.ImageMapAreaShape.Rectangle:
                                 // The returned flag is fed back into the loop so that only one
                                 // rectangle is written per action.
-                                actionOnRectangle = WriteRectangle(writer, w, h, singleAction, actionOnRectangle, item2);
+                                actionOnRectangle = WriteRectangle(writer, w, h, singleAction, actionOnRectangle, areaInstance);
                                 break;
                             case ImageMapArea.ImageMapAreaShape.Circle:
-                                WriteEllipse(writer, w, h, singleAction, item2);
+                                WriteEllipse(writer, w, h, singleAction, areaInstance);
                                 break;
                         }
                     }
@@ -101,18 +101,18 @@ namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
         /// <param name="w">Gauge width</param>
         /// <param name="h">Gauge height</param>
         /// <param name="action">Object of Action type that contains an action info to write</param>
-        /// <param name="item2">ImageMapInformation</param>
-        private static void WriteEllipse(XamlWriter writer, double w, double h, Action action, ImageMapAreaInstance item2)
+        /// <param name="areaInstance">ImageMapInformation</param>
+        private static void WriteEllipse(XamlWriter writer, double w, double h, Action action, ImageMapAreaInstance areaInstance)
         {
             writer.WriteStartElement("Ellipse");
 
             // Map coordinates are percentages of the image size. For example, with w = 200 and
             // Coordinates[0] = 25, x = 50 pixels. This method reads centre x, centre y and radius.
-            var x = w * item2.Coordinates[0] / percentAmount;
-            var y = h * item2.Coordinates[1] / percentAmount;
+            var x = w * areaInstance.Coordinates[0] / percentAmount;
+            var y = h * areaInstance.Coordinates[1] / percentAmount;
             // The radius is scaled by the width only, so the overlay stays a circle even when w
             // and h differ.
-            var r = w * item2.Coordinates[2] / percentAmount;
+            var r = w * areaInstance.Coordinates[2] / percentAmount;
 
             writer.WriteAttributeString("Stroke", invisibleColor);
             writer.WriteAttributeString("Fill", invisibleColor);
@@ -140,9 +140,9 @@ namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
         /// <param name="h">Gauge height</param>
         /// <param name="action">Object of Action type that contains an action info to write</param>
         /// <param name="actionOnRectangle">Boolean variable shows if there's an allocated region in this entire gauge</param>
-        /// <param name="item2">ImageMapInformation about current rectangle</param>
+        /// <param name="areaInstance">ImageMapInformation about current rectangle</param>
         /// <returns>Boolean value that shows if a rectangle may still be written for this gauge</returns>
-        private static bool WriteRectangle(XamlWriter writer, double w, double h, Action action, bool actionOnRectangle, ImageMapAreaInstance item2)
+        private static bool WriteRectangle(XamlWriter writer, double w, double h, Action action, bool actionOnRectangle, ImageMapAreaInstance areaInstance)
         {
             // We need to write only one last rectangle.
             if (actionOnRectangle)
@@ -159,19 +159,19 @@ namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
                 }
 
                 // Write a tooltip if we have one
-                if (!string.IsNullOrEmpty(item2.ToolTip))
+                if (!string.IsNullOrEmpty(areaInstance.ToolTip))
                 {
-                    writer.WriteAttributeString("ToolTipService.ToolTip", item2.ToolTip);
+                    writer.WriteAttributeString("ToolTipService.ToolTip", areaInstance.ToolTip);
                 }
 
                 var sb = new StringBuilder();
                 // The four coordinates are treated as two corners in percent: (x, y) and (wide,
                 // height). The path below joins the two corners with absolute points, not an
                 // offset and size.
-                var x = w * item2.Coordinates[0] / percentAmount;
-                var y = h * item2.Coordinates[1] / percentAmount;
-                var wide = w * item2.Coordinates[2] / percentAmount;
-                var height = h * item2.Coordinates[3] / percentAmount;
+                var x = w * areaInstance.Coordinates[0] / percentAmount;
+                var y = h * areaInstance.Coordinates[1] / percentAmount;
+                var wide = w * areaInstance.Coordinates[2] / percentAmount;
+                var height = h * areaInstance.Coordinates[3] / percentAmount;
 
                 sb.Append(string.Format("M{0},{1} ", writer.ConvertToString(x), writer.ConvertToString(y)));
                 sb.Append(string.Format("L{0},{1} ", writer.ConvertToString(wide), writer.ConvertToString(y)));
@@ -198,8 +198,8 @@ namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
         /// <param name="w">Gauge width</param>
         /// <param name="h">Gauge height</param>
         /// <param name="action">Object of Action type that contains an action info to write</param>
-        /// <param name="item2">ImageMapInformation about current polygon</param>
-        private static void WritePolygon(XamlWriter writer, double w, double h, Action action, ImageMapAreaInstance item2)
+        /// <param name="areaInstance">ImageMapInformation about current polygon</param>
+        private static void WritePolygon(XamlWriter writer, double w, double h, Action action, ImageMapAreaInstance areaInstance)
         {
             writer.WriteStartElement("Path");
             writer.WriteAttributeString("Stroke", invisibleColor);
@@ -210,23 +210,23 @@ namespace GarteTo.ReportingServices.XamlRendering.XamlAdapters
             }
 
             var sb = new StringBuilder();
-            if (!string.IsNullOrEmpty(item2.ToolTip))
+            if (!string.IsNullOrEmpty(areaInstance.ToolTip))
             {
-                writer.WriteAttributeString("ToolTipService.ToolTip", item2.ToolTip);
+                writer.WriteAttributeString("ToolTipService.ToolTip", areaInstance.ToolTip);
             }
 
             // Coordinates alternate as x, y pairs in percent, so the array length is expected to
             // be even. An odd count would read past the end at i + 1.
-            for (var i = 0; i < item2.Coordinates.Length; i += 2)
+            for (var i = 0; i < areaInstance.Coordinates.Length; i += 2)
             {
                 // "M" works as "move", "L" - draw a line to the next point, "z" - close the polygon.
                 if (i == 0)
                 {
-                    sb.Append(string.Format("M{0},{1} ", writer.ConvertToString(w * item2.Coordinates[i] / percentAmount), writer.ConvertToString(h * item2.Coordinates[i + 1] / percentAmount)));
+                    sb.Append(string.Format("M{0},{1} ", writer.ConvertToString(w * areaInstance.Coordinates[i] / percentAmount), writer.ConvertToString(h * areaInstance.Coordinates[i + 1] / percentAmount)));
                 }
                 else
                 {
-                    sb.Append(string.Format("L{0},{1} ", writer.ConvertToString(w * item2.Coordinates[i] / percentAmount), writer.ConvertToString(h * item2.Coordinates[i + 1] / percentAmount)));
+                    sb.Append(string.Format("L{0},{1} ", writer.ConvertToString(w * areaInstance.Coordinates[i] / percentAmount), writer.ConvertToString(h * areaInstance.Coordinates[i + 1] / percentAmount)));
                 }
             }
             sb.Append(" z");
