@@ -1360,9 +1360,9 @@ namespace GarteTo.WinRT.Viewer
                     // Hit testing runs only in the flip and semantic zoom styles, and only when no
                     // work is in progress. Any element under the pointer that carries a non-empty
                     // link string shows the hand cursor.
-                    IEnumerable<UIElement> test = VisualTreeHelper.FindElementsInHostCoordinates(point, this);
+                    IEnumerable<UIElement> hits = VisualTreeHelper.FindElementsInHostCoordinates(point, this);
                     bool isHandled = false;
-                    foreach (UIElement t in test)
+                    foreach (UIElement t in hits)
                     {
                         var data = t.GetValue(ActionInfo.ValueProperty);
 
@@ -1373,10 +1373,10 @@ namespace GarteTo.WinRT.Viewer
                             // value wins.
                             if (t is TextBlock)
                             {
-                                var res = ((TextBlock)t).Inlines;
-                                for (int i = 0; i < res.Count; i++)
+                                var inlines = ((TextBlock)t).Inlines;
+                                for (int i = 0; i < inlines.Count; i++)
                                 {
-                                    data = res[i].GetValue(ActionInfo.ValueProperty);
+                                    data = inlines[i].GetValue(ActionInfo.ValueProperty);
                                     if (data != null) break;
                                 }
                             }
@@ -1411,9 +1411,9 @@ namespace GarteTo.WinRT.Viewer
             {
                 var point = e.GetPosition(this);
 
-                IEnumerable<UIElement> test = VisualTreeHelper.FindElementsInHostCoordinates(point, this);
+                IEnumerable<UIElement> hits = VisualTreeHelper.FindElementsInHostCoordinates(point, this);
                 bool isHandled;
-                foreach (UIElement t in test)
+                foreach (UIElement t in hits)
                 {
                     // The elements are tried from front to back, and the first element that
                     // handles the tap ends the search.
@@ -1434,10 +1434,10 @@ namespace GarteTo.WinRT.Viewer
             {
                 if (element is TextBlock)
                 {
-                    var res = ((TextBlock)element).Inlines;
-                    for (int i = 0; i < res.Count; i++)
+                    var inlines = ((TextBlock)element).Inlines;
+                    for (int i = 0; i < inlines.Count; i++)
                     {
-                        data = res[i].GetValue(ActionInfo.ValueProperty);
+                        data = inlines[i].GetValue(ActionInfo.ValueProperty);
                         if (data != null) break;
                     }
                 }
