@@ -350,11 +350,11 @@ namespace GarteTo.Reporting.Silverlight.Client
                 using (MemoryStream ms = new MemoryStream(result.CompresedXamlPage))
                 using (System.IO.Compression.ZipArchive zip = new System.IO.Compression.ZipArchive(ms))
                 {
-                    using (StreamReader sr2 = new StreamReader(zip.GetEntry("Data").Open()))
+                    using (StreamReader sr = new StreamReader(zip.GetEntry("Data").Open()))
                     {
                         // Page numbers from the server index Document.Pages directly, so they must
                         // match the indexes created in GetDocumentInfoCompleted.
-                        Document.Pages[result.PageNumber].XamlContent = sr2.ReadToEnd();
+                        Document.Pages[result.PageNumber].XamlContent = sr.ReadToEnd();
                     }
                 }
                 ViewManager.GetService<IReportViewer>().RaisePageLoaded(new PageLoadedEventArgs { Document = Document, PageNumber = result.PageNumber });
@@ -401,9 +401,9 @@ namespace GarteTo.Reporting.Silverlight.Client
                 using (MemoryStream ms = new MemoryStream(result.CompresedXamlPage))
                 using (System.IO.Compression.ZipArchive zip = new System.IO.Compression.ZipArchive(ms))
                 {
-                    using (StreamReader sr2 = new StreamReader(zip.GetEntry("Data").Open()))
+                    using (StreamReader sr = new StreamReader(zip.GetEntry("Data").Open()))
                     {
-                        PrintDocument.Pages[result.PageNumber].XamlContent = sr2.ReadToEnd();
+                        PrintDocument.Pages[result.PageNumber].XamlContent = sr.ReadToEnd();
                     }
                 }
             }
