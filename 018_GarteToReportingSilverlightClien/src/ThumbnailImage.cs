@@ -93,32 +93,32 @@ namespace GarteTo.Reporting.Silverlight.Client {
 		public bool Loaded { get; set; }
 	
 		//Implementation of INotifyPropertyChanged
-		private PropertyChangedEventHandler dg;
+		private PropertyChangedEventHandler propertyChanged;
 		public event PropertyChangedEventHandler PropertyChanged {
 			add {
 				// Lock-free subscribe: it retries until no other thread has swapped the delegate
 				// between the read and the CompareExchange.
-				PropertyChangedEventHandler p=this.dg;
-				PropertyChangedEventHandler p2;
+				PropertyChangedEventHandler current=this.propertyChanged;
+				PropertyChangedEventHandler expected;
 				do {
-					p2=p;
-					PropertyChangedEventHandler p3=(PropertyChangedEventHandler)Delegate.Combine(p2,value);
-					p=Interlocked.CompareExchange<PropertyChangedEventHandler>(ref dg,p3,p2);
-				} while(p!=p2);
+					expected=current;
+					PropertyChangedEventHandler updated=(PropertyChangedEventHandler)Delegate.Combine(expected,value);
+					current=Interlocked.CompareExchange<PropertyChangedEventHandler>(ref propertyChanged,updated,expected);
+				} while(current!=expected);
 			}
 			remove {
-				PropertyChangedEventHandler p=this.dg;
-				PropertyChangedEventHandler p2;
+				PropertyChangedEventHandler current=this.propertyChanged;
+				PropertyChangedEventHandler expected;
 				do {
-					p2=p;
-					PropertyChangedEventHandler p3=(PropertyChangedEventHandler)Delegate.Remove(p2,value);
-					p=Interlocked.CompareExchange<PropertyChangedEventHandler>(ref dg,p3,p2);
-				} while(p!=p2);
+					expected=current;
+					PropertyChangedEventHandler updated=(PropertyChangedEventHandler)Delegate.Remove(expected,value);
+					current=Interlocked.CompareExchange<PropertyChangedEventHandler>(ref propertyChanged,updated,expected);
+				} while(current!=expected);
 			}
 		}
 		private void NotifyPropertyChanged(string info) {
-			if(dg!=null) {
-				dg(this,new PropertyChangedEventArgs(info));
+			if(propertyChanged!=null) {
+				propertyChanged(this,new PropertyChangedEventArgs(info));
 			}
 		}
 	}
