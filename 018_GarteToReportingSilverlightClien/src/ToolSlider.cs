@@ -15,10 +15,10 @@ namespace GarteTo.Reporting.Silverlight.Client
             base.OnApplyTemplate();
             // These are the thumb names of the standard Slider template. A template without them
             // never raises DragCompleted.
-            Thumb thumb = GetTemplateChild("HorizontalThumb") as Thumb;
-            if (thumb != null) thumb.DragCompleted += new DragCompletedEventHandler(Thumb_DragCompleted);
-            Thumb thumb1 = GetTemplateChild("VerticalThumb") as Thumb;
-            if (thumb1 != null) thumb1.DragCompleted += new DragCompletedEventHandler(Thumb_DragCompleted);
+            Thumb horizontalThumb = GetTemplateChild("HorizontalThumb") as Thumb;
+            if (horizontalThumb != null) horizontalThumb.DragCompleted += new DragCompletedEventHandler(Thumb_DragCompleted);
+            Thumb verticalThumb = GetTemplateChild("VerticalThumb") as Thumb;
+            if (verticalThumb != null) verticalThumb.DragCompleted += new DragCompletedEventHandler(Thumb_DragCompleted);
         }
 
         void Thumb_DragCompleted(object sender, DragCompletedEventArgs e)
