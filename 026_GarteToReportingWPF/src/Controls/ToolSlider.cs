@@ -17,16 +17,16 @@ namespace GarteTo.Reporting.WPF.Controls
 
             // The template part names must match exactly. Either thumb may be missing, and then
             // only the other one reports drag completion.
-            var thumb1 = GetTemplateChild("HorizontalThumb") as Thumb;
-            if (thumb1 != null)
+            var horizontalThumb = GetTemplateChild("HorizontalThumb") as Thumb;
+            if (horizontalThumb != null)
             {
-                thumb1.DragCompleted += Thumb_DragCompleted;
+                horizontalThumb.DragCompleted += Thumb_DragCompleted;
             }
 
-            var thumb2 = GetTemplateChild("VerticalThumb") as Thumb;
-            if (thumb2 != null)
+            var verticalThumb = GetTemplateChild("VerticalThumb") as Thumb;
+            if (verticalThumb != null)
             {
-                thumb2.DragCompleted += Thumb_DragCompleted;
+                verticalThumb.DragCompleted += Thumb_DragCompleted;
             }
         }
         
