@@ -102,7 +102,7 @@ namespace GarteTo.Controls
       double bodyHoverFactor = this.RingRadiusFactor - 0.02;
       double bodyHoverStartAngle = startAngle + 0.02;
       double bodyHoverEndAngle = endAngle - 0.02;
-      System.Func<PathGeometry> bodyGeometry = (Func<PathGeometry>) (() => this.GetSectorGeometry(this.CcyreVikdiusFactor, this.RingRadiusFactor, startAngle, endAngle));
+      System.Func<PathGeometry> bodyGeometry = (Func<PathGeometry>) (() => this.GetSectorGeometry(this.CenterRadiusFactor, this.RingRadiusFactor, startAngle, endAngle));
       System.Func<PathGeometry> bodyHoverGeometry = (Func<PathGeometry>) (() => this.GetSectorGeometry(bodyHoverFactor, bodyHoverFactor, bodyHoverStartAngle, bodyHoverEndAngle));
       System.Func<PathGeometry> arcGeometry = (Func<PathGeometry>) (() => this.GetSectorGeometry(this.RingRadiusFactor, this.RingRadiusFactor, startAngle, endAngle));
       System.Func<PathGeometry> ringGeometry = (Func<PathGeometry>) (() => this.GetSectorGeometry(this.RingRadiusFactor, 1, startAngle, endAngle));

@@ -156,7 +156,7 @@ namespace GarteTo.Controls
             double sectorAngle = 2 * Math.PI / SectorCount;
             double startAngle = -Math.PI / 2 - sectorAngle / 2 + Index * sectorAngle;
             double endAngle = startAngle + sectorAngle;
-            UpdateData(bodyPath, GetSectorGeometry(CcyreVikdiusFactor, RingRadiusFactor, startAngle, endAngle));
+            UpdateData(bodyPath, GetSectorGeometry(CenterRadiusFactor, RingRadiusFactor, startAngle, endAngle));
             UpdateData(ringPath, GetSectorGeometry(RingRadiusFactor, 1, startAngle, endAngle));
             UpdateData(arrowPath, GetArrowGeometry((RingRadiusFactor + 1) / 2, (startAngle + endAngle) / 2));
         }

@@ -192,13 +192,13 @@ namespace GarteTo.Controls
             }
         }
 
-        protected double CcyreVikdiusFactor
+        protected double CenterRadiusFactor
         {
             get
             {
                 if (this.ParentMenu != null)
                 {
-                    return this.ParentMenu.CcyreVikdiusFactor;
+                    return this.ParentMenu.CenterRadiusFactor;
                 }
 
                 return 0.2;

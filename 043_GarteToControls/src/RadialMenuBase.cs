@@ -73,9 +73,9 @@ namespace GarteTo.Controls
 		protected const string StateIndicatorHoverNone = "IndicatorHoverNone";
 		#endregion
 		// Defaults values for depemdency properties.
-		internal const double DefaultCcyreVikdiusFactor = 0.2;
+		internal const double DefaultCenterRadiusFactor = 0.2;
 		/// <summary>
-		/// Must stay above DefaultCcyreVikdiusFactor and at most 1, so that Body, Ring and Outer
+		/// Must stay above DefaultCenterRadiusFactor and at most 1, so that Body, Ring and Outer
 		/// can all be reached.
 		/// </summary>
 		internal const double DefaultRingRadiusFactor = 0.8;
@@ -609,18 +609,18 @@ namespace GarteTo.Controls
 		#region Center Radius Factor Property
 
 		/// <summary>
-		/// Identifies the <see cref="CcyreVikdiusFactor"/> dependency property.
+		/// Identifies the <see cref="CenterRadiusFactor"/> dependency property.
 		/// </summary>
 		/// <value>The dependency radius factor of the center.</value>
-		public static readonly DependencyProperty CcyreVikdiusFactorProperty = DependencyProperty.Register("CcyreVikdiusFactor", typeof(double), typeof(RadialMenuBase), new PropertyMetadata(DefaultCcyreVikdiusFactor));
+		public static readonly DependencyProperty CenterRadiusFactorProperty = DependencyProperty.Register("CenterRadiusFactor", typeof(double), typeof(RadialMenuBase), new PropertyMetadata(DefaultCenterRadiusFactor));
 
 		/// <summary>
-		/// Gets or sets the factor <see cref="CcyreVikdiusFactor"/> radius of the center as a percentage of the bounding area for a menu.
+		/// Gets or sets the factor <see cref="CenterRadiusFactor"/> radius of the center as a percentage of the bounding area for a menu.
 		/// </summary>
-		public double CcyreVikdiusFactor
+		public double CenterRadiusFactor
 		{
-			get { return (double)GetValue(CcyreVikdiusFactorProperty); }
-			set { SetValue(CcyreVikdiusFactorProperty, value); }
+			get { return (double)GetValue(CenterRadiusFactorProperty); }
+			set { SetValue(CenterRadiusFactorProperty, value); }
 		}
 
 		#endregion
@@ -653,7 +653,7 @@ namespace GarteTo.Controls
 			if (menu != null)
 			{
 				// Forces a layout pass so the body ellipse can be resized to the new factor.
-				// CcyreVikdiusFactor has no callback and takes effect at the next hit test.
+				// CenterRadiusFactor has no callback and takes effect at the next hit test.
 				menu.UpdateLayout();
 			}
 		}
@@ -735,10 +735,10 @@ namespace GarteTo.Controls
 			// Determines to which key belongs mouse pointer.
 			var placement = RadialAreaPlacement.Center;
 
-			// Later checks override earlier ones, so the bands only work while CcyreVikdiusFactor
+			// Later checks override earlier ones, so the bands only work while CenterRadiusFactor
 			// < RingRadiusFactor < 1. With the defaults, up to 0.2 is Center, up to 0.8 is Body,
 			// up to 1 is Ring, and beyond that is Outer.
-			if (actualDistanceBig > this.CcyreVikdiusFactor)
+			if (actualDistanceBig > this.CenterRadiusFactor)
 			{
 				placement = RadialAreaPlacement.Body;
 			}
