@@ -51,17 +51,17 @@ namespace GarteTo.Controls
       }
       set
       {
-        this.SetValue(RadialColorPickerItem.ColorItemsProperty, (object) value);
+        this.SetValue(RadialColorPickerItem.ColorItemsProperty, value);
       }
     }
     public RadialColorPickerItem()
     {
       System.EventHandler<PropertyChangedEventArgs<int>> indexChangedHandler = null;
-      this.DefaultStyleKey = (object) typeof (RadialColorPickerItem);
+      this.DefaultStyleKey = typeof (RadialColorPickerItem);
       this.ColorItems = new ObservableCollection<RadialColorPickerItem>();
       if (indexChangedHandler == null)
       {
-        indexChangedHandler = (System.EventHandler<PropertyChangedEventArgs<int>>) ((sender, args) => this.RefreshLayout());
+        indexChangedHandler = (sender, args) => this.RefreshLayout();
       }
       // Moving to another index changes the slice angles, so the layout is redrawn.
       this.IndexChanged += indexChangedHandler;
@@ -91,21 +91,21 @@ namespace GarteTo.Controls
       }
       // Each sector gets an equal share of the full circle (2π radians); with 6 siblings,
       // sectorAngle = 2π/6 ≈ 1.047 radians, or 60 degrees.
-      double sectorAngle = 6.2831853071795862 / ((double) this.SectorCount);
+      double sectorAngle = 6.2831853071795862 / this.SectorCount;
       // Starts at -π/2 (straight up) and backs off half a sector, so sector 0 is centered on the
       // top of the circle and later indices follow at sectorAngle steps. With 4 sectors, index 0
       // spans -135° to -45°.
-      double startAngle = -1.5707963267948966 - sectorAngle / 2 + ((double) this.Index) * sectorAngle;
+      double startAngle = -1.5707963267948966 - sectorAngle / 2 + this.Index * sectorAngle;
       double endAngle = startAngle + sectorAngle;
       // The hover body is drawn at a single radius just inside the ring and trimmed by 0.02
       // radians on each side, so it stays inside the sector's edges.
       double bodyHoverFactor = this.RingRadiusFactor - 0.02;
       double bodyHoverStartAngle = startAngle + 0.02;
       double bodyHoverEndAngle = endAngle - 0.02;
-      System.Func<PathGeometry> bodyGeometry = (Func<PathGeometry>) (() => this.GetSectorGeometry(this.CenterRadiusFactor, this.RingRadiusFactor, startAngle, endAngle));
-      System.Func<PathGeometry> bodyHoverGeometry = (Func<PathGeometry>) (() => this.GetSectorGeometry(bodyHoverFactor, bodyHoverFactor, bodyHoverStartAngle, bodyHoverEndAngle));
-      System.Func<PathGeometry> arcGeometry = (Func<PathGeometry>) (() => this.GetSectorGeometry(this.RingRadiusFactor, this.RingRadiusFactor, startAngle, endAngle));
-      System.Func<PathGeometry> ringGeometry = (Func<PathGeometry>) (() => this.GetSectorGeometry(this.RingRadiusFactor, 1, startAngle, endAngle));
+      System.Func<PathGeometry> bodyGeometry = () => this.GetSectorGeometry(this.CenterRadiusFactor, this.RingRadiusFactor, startAngle, endAngle);
+      System.Func<PathGeometry> bodyHoverGeometry = () => this.GetSectorGeometry(bodyHoverFactor, bodyHoverFactor, bodyHoverStartAngle, bodyHoverEndAngle);
+      System.Func<PathGeometry> arcGeometry = () => this.GetSectorGeometry(this.RingRadiusFactor, this.RingRadiusFactor, startAngle, endAngle);
+      System.Func<PathGeometry> ringGeometry = () => this.GetSectorGeometry(this.RingRadiusFactor, 1, startAngle, endAngle);
       this.UpdateData(this.bodyPath, bodyGeometry());
       this.UpdateData(this.bodyHoverPath, bodyHoverGeometry());
       this.UpdateData(this.arcPath, arcGeometry());
