@@ -857,7 +857,7 @@ namespace GarteTo.Reporting.MSChart
 					finally
 					{
 						if (g != null)
-							((System.IDisposable)(g)).Dispose();
+							g.Dispose();
 					}
 					return image;
 				}
