@@ -89,7 +89,7 @@ public class FlashWriter
 		// Write file lentgth
 		binaryWriter.Seek (4, System.IO.SeekOrigin.Begin);
 		binaryWriter.Write ((uint)binaryWriter.BaseStream.Length);
-		binaryWriter.Seek ((int)0, System.IO.SeekOrigin.End);
+		binaryWriter.Seek (0, System.IO.SeekOrigin.End);
 	}
 	
 	
@@ -110,7 +110,7 @@ public class FlashWriter
 		
 		rect.ValidateForText ();
 		
-		ushort id = (ushort)0;
+		ushort id = 0;
 		// Fonts are keyed by name only, so each name gets one definition and one ID, while style
 		// and size are set per text field.
 		if (!this.fontIDs.Contains (font.Name)) 
@@ -442,7 +442,7 @@ public class FlashWriter
 		
 		BinaryWriter.Write ((byte)0xFF);
 		BinaryWriter.Write ((byte)0xD8);
-		BinaryWriter.Write ((byte[])data);
+		BinaryWriter.Write (data);
 		BinaryWriter.Write ((byte)0xFF);
 		BinaryWriter.Write ((byte)0xD9);
 		
@@ -557,7 +557,7 @@ public class FlashWriter
 				// Repeating bitmap fill with an unscaled matrix, so the 200 by 200 tile repeats at
 				// its own size.
 				this.binaryWriter.Write ((byte)0x40);	// tiling add the repeated bitmap fill style
-				this.binaryWriter.Write ((ushort)bitmapID);
+				this.binaryWriter.Write (bitmapID);
 				this.WriteMATRIX (1, 1, 0, 0, 0);
 			}
 		}
@@ -671,8 +671,8 @@ public class FlashWriter
 		// depth and then as the character, so each placed object gets its own depth, unique
 		// because IDs are unique.
 		BinaryWriter.Write((byte)0x06);
-		BinaryWriter.Write((ushort)characterID);
-		BinaryWriter.Write((ushort)characterID);
+		BinaryWriter.Write(characterID);
+		BinaryWriter.Write(characterID);
 	    
 		// Cloned so that Multiply leaves the stack untouched; the combined matrix applies to this
 		// placement only.
@@ -914,7 +914,7 @@ public class FlashWriter
 			// offset to bit after tag header
 		binaryWriter.Seek ((int)(0 - offsetToCurrPlace - 6), System.IO.SeekOrigin.Current);
 		this.WriteTagHeader (offsetToCurrPlace, tagType);
-		binaryWriter.Seek ((int)0, System.IO.SeekOrigin.End);
+		binaryWriter.Seek (0, System.IO.SeekOrigin.End);
 	}
 	
 	
