@@ -240,8 +240,8 @@ namespace GarteTo.Olap
             // fall back to a solid brush.
             if ((style.Gradient != Gradient.None) && (bounds.Height >= 1) && (bounds.Width >= 1))
             {
-                LinearGradientMode glmode = (style.Gradient == Gradient.Horizontal ? (LinearGradientMode)LinearGradientMode.Horizontal :
-                    (LinearGradientMode)LinearGradientMode.Vertical);
+                LinearGradientMode glmode = (style.Gradient == Gradient.Horizontal ? LinearGradientMode.Horizontal :
+                    LinearGradientMode.Vertical);
                 backBrush = new LinearGradientBrush(bounds, style.BackColor, style.GradientBackColor, glmode);
             }
             else

@@ -54,7 +54,7 @@ namespace GarteTo.Olap.Export
 				if (text != value)
 				{
 					txt = value;
-					text = (string)value;
+					text = value;
 					// Marks the text for re-measuring; CalculateTextHeight only works while this
 					// flag is set.
 					textChange = true;
