@@ -122,7 +122,7 @@ namespace GarteTo.Olap.Export
 					TextFormat format = new TextFormat();
 					Font font = style.Font;
 					this.width = width;
-					StringBuilder str1 = new StringBuilder();
+					StringBuilder wrappedText = new StringBuilder();
 
 					if(AutoFormat)
 					{
@@ -152,23 +152,23 @@ namespace GarteTo.Olap.Export
 							if(counter >= neededCountSign)
 							{
 								counter = 0;
-								str1.AppendLine();
-								str1.Append(text[i]);
+								wrappedText.AppendLine();
+								wrappedText.Append(text[i]);
 							}
 							else if(txt[i] == '\r' && txt[i + 1] == '\n')
 							{
 								counter = 0;
 								i++;
-								str1.AppendLine();
+								wrappedText.AppendLine();
 							}
 							else 
 							{
-								str1.Append(text[i]);
+								wrappedText.Append(text[i]);
 								counter++;
 							}
 						}
 
-						text = str1.ToString();
+						text = wrappedText.ToString();
 					}
 					else width = Int32.MaxValue;
 
