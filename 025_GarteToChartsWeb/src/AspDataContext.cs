@@ -31,8 +31,7 @@ namespace GarteTo.Charts.Web
 
 		public string[] GetDataListNames()
 		{
-			string[] names = new string[] { "MainDataSource" };
-			return names;
+			return new string[] { "MainDataSource" };
 		}
 		#endregion
 	}
