@@ -123,8 +123,7 @@ namespace GarteTo.Controls
             // 100x50 child rotated by 90 degrees reports 50x100.
             var bounds = RectTransform(new Rect(0, 0, layoutRoot.DesiredSize.Width, layoutRoot.DesiredSize.Height), matrix);
 
-            var result = new Size(bounds.Width, bounds.Height);
-            return result;
+            return new Size(bounds.Width, bounds.Height);
         }
 
         protected override Size ArrangeOverride(Size finalSize)
@@ -319,8 +318,7 @@ namespace GarteTo.Controls
             double maxX = MathHelper.Max(p0.X, p1.X, p2.X, p3.X);
             double maxY = MathHelper.Max(p0.Y, p1.Y, p2.Y, p3.Y);
 
-            var rectResult = new Rect(minX, minY, maxX - minX, maxY - minY);
-            return rectResult;
+            return new Rect(minX, minY, maxX - minX, maxY - minY);
         }
 
         private static bool IsDegenerate(Matrix matrix)
