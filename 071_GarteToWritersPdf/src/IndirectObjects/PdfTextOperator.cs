@@ -26,8 +26,7 @@ namespace GarteTo.Writers.Pdf.IndirectObjects
 		public override string ToString()
 		{
 			// Encoding waits until the page is written.
-			string str = this.font.GetCodingText(this.text);
-			return str;
+			return this.font.GetCodingText(this.text);
 		}
 
 		#region IDisposable Members

@@ -88,8 +88,7 @@ namespace GarteTo.Writers.Pdf.Utilities
 		public int ReadUInt8()
 		{
 			// Returns -1 at end of stream instead of throwing.
-			int value = stream.ReadByte();
-			return value;
+			return stream.ReadByte();
 		}
 
 		/// <summary>
