@@ -883,8 +883,8 @@ namespace GarteTo.Olap
                         {
                             // When the cell is clipped at the right edge, its width never drops
                             // below the width of the fact in the first visible column.
-                            int zz = (columnPosition < ColumnShift) ? ColumnShift - columnPosition : columnPosition;
-                            wid = Math.Max(x1 - x - z, facts[zz % facts.Count].Width);
+                            int firstVisibleColumn = (columnPosition < ColumnShift) ? ColumnShift - columnPosition : columnPosition;
+                            wid = Math.Max(x1 - x - z, facts[firstVisibleColumn % facts.Count].Width);
                         }
                         //Строим ячейку.
                         Field field = dim[fieldIndex];
