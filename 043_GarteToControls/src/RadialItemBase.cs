@@ -188,7 +188,7 @@ namespace GarteTo.Controls
                     return this.ParentMenu.SectorCount;
                 }
 
-                return 8;
+                return RadialMenuBase.DefaultSectorCount;
             }
         }
 
@@ -201,7 +201,7 @@ namespace GarteTo.Controls
                     return this.ParentMenu.CenterRadiusFactor;
                 }
 
-                return 0.2;
+                return RadialMenuBase.DefaultCenterRadiusFactor;
             }
         }
 
@@ -214,7 +214,7 @@ namespace GarteTo.Controls
                     return this.ParentMenu.RingRadiusFactor;
                 }
 
-                return 0.8;
+                return RadialMenuBase.DefaultRingRadiusFactor;
             }
         }
 
