@@ -1227,12 +1227,12 @@ public class FlashWriter
 	{
 		// Values are truncated toward zero before counting, so 1.9 counts as 1; the fraction is
 		// covered by the 16 bits added at the end.
-		long[] bitLength = new long[args.Length];
+		long[] integerParts = new long[args.Length];
 		for (int i = 0; i < args.Length; i += 1) 
 		{
-			bitLength[i] = (long)args[i];
+			integerParts[i] = (long)args[i];
 		}
-		return FlashWriter.GetMinBitsLength (bitLength) + FlashWriter.fractialPartLength;
+		return FlashWriter.GetMinBitsLength (integerParts) + FlashWriter.fractialPartLength;
 	}
 	
 	/// <summary>
