@@ -958,7 +958,7 @@ public class FlashWriter
 	private static BitArray BinaryRadix (long input) 
 	{
 		// Convert number to absolut value
-		BitArray randomBits = BinaryRadix ((ulong)System.Math.Abs ((long)input));
+		BitArray randomBits = BinaryRadix ((ulong)System.Math.Abs (input));
 	
 		int n = randomBits.Length;
 	
