@@ -958,15 +958,15 @@ public class FlashWriter
 	private static BitArray BinaryRadix (long input) 
 	{
 		// Convert number to absolut value
-		BitArray randomBits = BinaryRadix ((ulong)System.Math.Abs (input));
+		BitArray magnitudeBits = BinaryRadix ((ulong)System.Math.Abs (input));
 	
-		int n = randomBits.Length;
+		int n = magnitudeBits.Length;
 	
 		BitArray SignExtendedbits = new BitArray (n+1);
 	
 		for(short i = 0; i < n; i++) 
 		{
-		    SignExtendedbits.Set (i, randomBits[i]);
+		    SignExtendedbits.Set (i, magnitudeBits[i]);
 
 		}
 	
