@@ -242,21 +242,21 @@ public class FlashWriter
 		
 		// The text goes out as HTML because the HTML flag is set. The paragraph carries the
 		// alignment, and italic, bold and underline are opened before the text.
-		System.Text.StringBuilder txt3 = new System.Text.StringBuilder ();
+		System.Text.StringBuilder htmlText = new System.Text.StringBuilder ();
 		
-		txt3.Append("<p align=\"");
-		txt3.Append(textAlignString);
-		txt3.Append("\">");
+		htmlText.Append("<p align=\"");
+		htmlText.Append(textAlignString);
+		htmlText.Append("\">");
 
-		if (font.Italic) txt3.Append("<i>");
-		if (font.Bold) txt3.Append("<b>");
-		if (font.Underline) txt3.Append("<u>");
-		txt3.Append(System.Security.SecurityElement.Escape(text));
+		if (font.Italic) htmlText.Append("<i>");
+		if (font.Bold) htmlText.Append("<b>");
+		if (font.Underline) htmlText.Append("<u>");
+		htmlText.Append(System.Security.SecurityElement.Escape(text));
 		
-		txt3.Append("</p>");
+		htmlText.Append("</p>");
 		
 		// The text is written as UTF-8 bytes, followed by a zero terminator.
-		byte[] n = System.Text.Encoding.UTF8.GetBytes(txt3.ToString());
+		byte[] n = System.Text.Encoding.UTF8.GetBytes(htmlText.ToString());
 		
 		for(int i = 0; i < n.Length; i++) 
 		{
