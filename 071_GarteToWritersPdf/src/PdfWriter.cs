@@ -650,7 +650,7 @@ namespace GarteTo.Writers.Pdf
 			return Thread.CurrentThread.CurrentCulture.TwoLetterISOLanguageName == "ja" ? 1 : 0;
 		}
 
-		internal void SetFlag_ArrayList(bool flag)
+		internal void SetReplacementsRecording(bool flag)
 		{
 			valuesFlag = flag;
 		}
@@ -658,7 +658,7 @@ namespace GarteTo.Writers.Pdf
 		/// <summary>
 		/// While the flag is set, records the value for the next count bytes; -1 keeps a byte.
 		/// </summary>
-		internal void SetValue_ArrayList(int value, int count)
+		internal void AddReplacements(int value, int count)
 		{
 			if (valuesFlag)
 			{
@@ -669,17 +669,17 @@ namespace GarteTo.Writers.Pdf
 			}
 		}
 
-		internal int GetValue_ArrayList(int index)
+		internal int GetReplacement(int index)
 		{
 			return index < values.Count ? (int)values[index] : -1;
 		}
 
-		internal int GetCount_ArrayList()
+		internal int GetReplacementCount()
 		{
 			return values.Count;
 		}
 
-		internal void Clear_ArrayList()
+		internal void ClearReplacements()
 		{
 			values.Clear();
 		}

@@ -68,11 +68,11 @@ namespace GarteTo.Writers.Pdf.IndirectObjects
 		{
 			// When the writer holds entries, byte i is replaced in place by entry i unless that
 			// entry is -1. The caller's array is changed too.
-			if (PdfWriter.GetCount_ArrayList() > 0)
+			if (PdfWriter.GetReplacementCount() > 0)
 			{
 				for (int i = 0; i < buff.Length; i++)
 				{
-					int k = PdfWriter.GetValue_ArrayList(i);
+					int k = PdfWriter.GetReplacement(i);
 					if (k != -1){
 						Logger.WriteDebug(String.Format("WS {0} : {1} -> {2}", i, buff[i], k));
 						buff[i] = (byte)k;	
@@ -472,25 +472,25 @@ namespace GarteTo.Writers.Pdf.IndirectObjects
 			// others pass 1, which matches the length of the returned text. Codes of 128 and above
 			// pass their own value, and the rest pass -1, which WriteStream leaves unchanged.
 			if (index == 92) {
-				PdfWriter.SetValue_ArrayList(-1, 2);
+				PdfWriter.AddReplacements(-1, 2);
 			} else if (index == 13) {
-				PdfWriter.SetValue_ArrayList(-1, 2);
+				PdfWriter.AddReplacements(-1, 2);
 			} else if (index == 40) {
-				PdfWriter.SetValue_ArrayList(-1, 2);
+				PdfWriter.AddReplacements(-1, 2);
 			} else if (index == 41) {
-				PdfWriter.SetValue_ArrayList(-1, 2);
+				PdfWriter.AddReplacements(-1, 2);
 			} else if (index == 9) {
-				PdfWriter.SetValue_ArrayList(-1, 2);
+				PdfWriter.AddReplacements(-1, 2);
 			} else if (index == 8) {
-				PdfWriter.SetValue_ArrayList(-1, 2);
+				PdfWriter.AddReplacements(-1, 2);
 			} else if (index == 10) {
-				PdfWriter.SetValue_ArrayList(-1, 2);
+				PdfWriter.AddReplacements(-1, 2);
 			} else if (index == 12) {
-				PdfWriter.SetValue_ArrayList(-1, 2);
+				PdfWriter.AddReplacements(-1, 2);
 			} else if (index < 128) {
-				PdfWriter.SetValue_ArrayList(-1, 1);
+				PdfWriter.AddReplacements(-1, 1);
 			} else {
-				PdfWriter.SetValue_ArrayList(index, 1);
+				PdfWriter.AddReplacements(index, 1);
 			}			
 			
 			// Backslash, parentheses and these control codes are escaped for a PDF literal string.
@@ -558,7 +558,7 @@ namespace GarteTo.Writers.Pdf.IndirectObjects
 
 			System.Text.StringBuilder ret = new StringBuilder();
 
-            PdfWriter.SetValue_ArrayList(-1, 1);
+            PdfWriter.AddReplacements(-1, 1);
 
 			for (int i = 0; i < text.Length; i++)
 			{
@@ -578,8 +578,8 @@ namespace GarteTo.Writers.Pdf.IndirectObjects
 				ret.Append(GetIndex(index2));
 			}
 
-            PdfWriter.SetValue_ArrayList(-1, 1);
-            PdfWriter.SetFlag_ArrayList(false);
+            PdfWriter.AddReplacements(-1, 1);
+            PdfWriter.SetReplacementsRecording(false);
 
 			return "(" + ret.ToString() + ")";
 		}

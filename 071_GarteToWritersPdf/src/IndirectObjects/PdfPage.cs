@@ -47,7 +47,7 @@ namespace GarteTo.Writers.Pdf.IndirectObjects
 			StringBuilder enc = new StringBuilder();
 
 			// When GetCultureID returns 1, the writer is told each operator's output length
-			// between SetFlag_ArrayList calls. Otherwise operators are simply joined in the order
+			// between SetReplacementsRecording calls. Otherwise operators are simply joined in the order
 			// added.
 			if (PdfWriter.GetCultureID() != 1)
 			{
@@ -60,11 +60,11 @@ namespace GarteTo.Writers.Pdf.IndirectObjects
 			{
 				foreach (object op in this.operators)
 				{
-					this.PdfWriter.SetFlag_ArrayList(true);
+					this.PdfWriter.SetReplacementsRecording(true);
 						string s = op.ToString();
 					enc.Append(s);
-						this.PdfWriter.SetValue_ArrayList(-1, s.Length);
-					this.PdfWriter.SetFlag_ArrayList(false);
+						this.PdfWriter.AddReplacements(-1, s.Length);
+					this.PdfWriter.SetReplacementsRecording(false);
 				}
 			}
 
@@ -186,7 +186,7 @@ namespace GarteTo.Writers.Pdf.IndirectObjects
 			this.WriteStream(writer, System.Text.Encoding.GetEncoding("iso-8859-1").GetBytes(enc), this.contentNum);
 
 			// Cleared after each page so recorded lengths do not carry into the next page.
-			this.PdfWriter.Clear_ArrayList();
+			this.PdfWriter.ClearReplacements();
 		}
 
 		/// <summary>
