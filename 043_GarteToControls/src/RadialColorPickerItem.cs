@@ -56,15 +56,10 @@ namespace GarteTo.Controls
     }
     public RadialColorPickerItem()
     {
-      System.EventHandler<PropertyChangedEventArgs<int>> indexChangedHandler = null;
       this.DefaultStyleKey = typeof (RadialColorPickerItem);
       this.ColorItems = new ObservableCollection<RadialColorPickerItem>();
-      if (indexChangedHandler == null)
-      {
-        indexChangedHandler = (sender, args) => this.RefreshLayout();
-      }
       // Moving to another index changes the slice angles, so the layout is redrawn.
-      this.IndexChanged += indexChangedHandler;
+      this.IndexChanged += (sender, args) => this.RefreshLayout();
       this.UpdateVisualState(false);
     }
     protected override void OnApplyTemplate()
