@@ -20,10 +20,10 @@ namespace SecurityInterfacer
 
         public void Open(string FilePath)
         {
-            int num = 0;
+            int mruCount = 0;
             string line = string.Empty;
-            string str2 = string.Empty;
-            string str3 = string.Empty;
+            string key = string.Empty;
+            string value = string.Empty;
             // OpenOrCreate creates an empty file when none exists, so a first run reads nothing
             // and the defaults stay.
             System.IO.Stream stream = new System.IO.FileStream(FilePath, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Read);
@@ -36,52 +36,52 @@ namespace SecurityInterfacer
                     // runs again for the last key seen.
                     if (line.Contains("="))
                     {
-                        str2 = line.Split(new char[] { '=' })[0].Trim();
+                        key = line.Split(new char[] { '=' })[0].Trim();
                         // Only the text between the first and second '=' is kept, so a value that
                         // itself contains '=' is cut short.
-                        str3 = line.Split(new char[] { '=' })[1].Trim();
+                        value = line.Split(new char[] { '=' })[1].Trim();
                     }
-                    switch (str2)
+                    switch (key)
                     {
                         case "Last Serial Port Used":
-                            this.LastSerialPortUsed = str3;
+                            this.LastSerialPortUsed = value;
                             break;
 
                         case "Current Directory":
-                            this.CurrentDirectory = str3;
+                            this.CurrentDirectory = value;
                             break;
 
                         case "MRUList Count":
-                            if (str3 != string.Empty)
+                            if (value != string.Empty)
                             {
                                 // int.Parse throws on a value that is not numeric.
-                                num = int.Parse(str3);
-                                if (num > 5)
+                                mruCount = int.Parse(value);
+                                if (mruCount > 5)
                                 {
-                                    num = 5;
+                                    mruCount = 5;
                                 }
                             }
                             break;
 
                         // MRU entries are read by position, not by key: from this line on, the
-                        // next num lines are taken as paths whatever their keys say. So "MRUList
+                        // next mruCount lines are taken as paths whatever their keys say. So "MRUList
                         // Count" must come before "MRUList #0", and at most five entries are
                         // loaded.
                         case "MRUList #0":
                             {
-                                if (num > 5)
+                                if (mruCount > 5)
                                 {
-                                    num = 5;
+                                    mruCount = 5;
                                 }
-                                for (int i = 0; i < num; i++)
+                                for (int i = 0; i < mruCount; i++)
                                 {
-                                    this.MRUList.Add(str3);
+                                    this.MRUList.Add(value);
                                     if (reader.Peek() >= 0)
                                     {
                                         line = reader.ReadLine();
                                         if (line.Contains("="))
                                         {
-                                            str3 = line.Split(new char[] { '=' })[1].Trim();
+                                            value = line.Split(new char[] { '=' })[1].Trim();
                                         }
                                     }
                                 }
