@@ -135,8 +135,8 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Managing
                     ParametersLanguage = this.parametersLanguage,
                     Culture = SSRSRenderingCulture,
                     XamlTargetClient = XamlClientName,
-                    XDpi = (int)XDpi,
-                    YDpi = (int)YDpi,
+                    XDpi = XDpi,
+                    YDpi = YDpi,
                 });
             return return_value;
         }
@@ -210,8 +210,8 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Managing
                             ParametersLanguage = parametersLanguage,
                             Culture = SSRSRenderingCulture,
                             XamlTargetClient = XamlClientName,
-                            XDpi = (int)XDpi,
-                            YDpi = (int)YDpi,
+                            XDpi = XDpi,
+                            YDpi = YDpi,
                         });
                     // CurrentExecutionInfo is replaced even when the document has expired. Only
                     // the display and remembered state are skipped in that case.
@@ -321,8 +321,8 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Managing
                         ParametersLanguage = parametersLanguage,
                         Culture = SSRSRenderingCulture,
                         XamlTargetClient = XamlClientName,
-                        XDpi = (int)XDpi,
-                        YDpi = (int)YDpi,
+                        XDpi = XDpi,
+                        YDpi = YDpi,
                     });
         }
 
@@ -341,8 +341,8 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Managing
                         HistoryId = this.historyID,
                         DataSourceCredentials = collecition == null ? null : collecition.ToArray(),
                         XamlTargetClient = XamlClientName,
-                        XDpi = (int)XDpi,
-                        YDpi = (int)YDpi,
+                        XDpi = XDpi,
+                        YDpi = YDpi,
                     });
             CurrentExecutionInfo = info;
             ReceiveExecutionInfo(CurrentExecutionInfo);
@@ -365,8 +365,8 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Managing
                         ReportParameterValues = collection == null ? null : collection.ToArray(),
                         ParametersLanguage = parametersLanguage,
                         XamlTargetClient = XamlClientName,
-                        XDpi = (int)XDpi,
-                        YDpi = (int)YDpi,
+                        XDpi = XDpi,
+                        YDpi = YDpi,
                     });
             CurrentExecutionInfo = info;
             ReceiveExecutionInfo(CurrentExecutionInfo);
@@ -386,8 +386,8 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Managing
                         ParametersLanguage = parametersLanguage,
                         Culture = SSRSRenderingCulture,
                         XamlTargetClient = XamlClientName,
-                        XDpi = (int)XDpi,
-                        YDpi = (int)YDpi,
+                        XDpi = XDpi,
+                        YDpi = YDpi,
                     });
         }
 
