@@ -1459,7 +1459,7 @@ namespace GarteTo.Reporting.WebViewer.Server
 
 		private static double GetDocumentDPI()
 		{
-			return 300;
+			return DocumentDPI;
 		}
 
 		private static int GetSystemDPI()
