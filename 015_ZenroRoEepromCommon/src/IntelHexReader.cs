@@ -377,7 +377,7 @@ namespace ZenroRo.Eeprom.Common
             }
 
             // This trims the result to the bytes actually decoded.
-            var result = new byte[index - 1 + 1];
+            var result = new byte[index];
             Array.Copy(bytes, result, result.Length);
             return result;
         }
@@ -394,7 +394,7 @@ namespace ZenroRo.Eeprom.Common
             // Every data byte takes two characters in the file, so half the remaining length is an
             // upper bound on the decoded size. For example, 100 remaining characters give a
             // 50-byte array.
-            var bytes = new byte[(int)((stream.Length - stream.Position) / 2) - 1 + 1];
+            var bytes = new byte[(int)((stream.Length - stream.Position) / 2)];
             // The whole rest of the stream is read in one call and decoded from memory.
             var buffer = new byte[(int)(stream.Length - stream.Position - 1L) + 1];
 
@@ -424,7 +424,7 @@ namespace ZenroRo.Eeprom.Common
                     throw new FileFormatException(Resources.IntelHexUnexpectedEofMessage);
             }
 
-            var result = new byte[index - 1 + 1];
+            var result = new byte[index];
             Array.Copy(bytes, result, result.Length);
             return result;
         }

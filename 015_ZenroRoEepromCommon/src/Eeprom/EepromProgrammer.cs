@@ -380,7 +380,7 @@ namespace ZenroRo.Eeprom.Common.Eeprom
                     SendCommand(part, EepromCommand.StartTransmission, null);
                     // Holds GetDataLength bytes: 511 for C66, 2047 for C86, and none for an
                     // unknown part, in which case no data is requested.
-                    id = new byte[GetDataLength(part) - 1 + 1];
+                    id = new byte[GetDataLength(part)];
                     var packet = new byte[1];
                     while (!IsCancelled && position < id.Length)
                     {
@@ -452,7 +452,7 @@ namespace ZenroRo.Eeprom.Common.Eeprom
                 // The packet is length, part, command, payload, checksum, so its size is four plus
                 // the payload. Seventeen payload bytes give 21, matching PacketLength.Data; no
                 // payload gives 4.
-                buffer = new byte[4 + data.Length - 1 + 1];
+                buffer = new byte[4 + data.Length];
                 System.Array.Copy(data, 0, buffer, 3, data.Length);
             }
             else
@@ -564,7 +564,7 @@ namespace ZenroRo.Eeprom.Common.Eeprom
                     return;
                 // Everything available is read under portLock, so Disconnect's drain loop sees an
                 // empty buffer only after this handler has taken the bytes.
-                buffer = new byte[port.BytesToRead - 1 + 1];
+                buffer = new byte[port.BytesToRead];
                 port.Read(buffer, 0, buffer.Length);
             }
 
@@ -603,7 +603,7 @@ namespace ZenroRo.Eeprom.Common.Eeprom
                                 return false;
                             // Data bytes are the length less the four framing bytes (length, part,
                             // code, checksum): 21 gives 17, 5 gives 1, and 4 gives 0.
-                            response = new byte[(int)curByte - (byte)PacketLength.Command - 1 + 1];
+                            response = new byte[(int)curByte - (byte)PacketLength.Command];
                             respIndex = 0;
                             respChecksum = curByte;
                             respAwaiting = State.Part;
