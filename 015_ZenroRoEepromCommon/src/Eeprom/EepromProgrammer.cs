@@ -343,10 +343,9 @@ namespace ZenroRo.Eeprom.Common.Eeprom
                 }
                 catch (TransmissionFailedException ex)
                 {
-                    var writerEx = ex;
                     // Rebuilt with position / 16 so the error carries a block count along with the
                     // device's code.
-                    errorEx = new TransmissionFailedException(writerEx.Error, position / 16, writerEx.Message, writerEx.InnerException);
+                    errorEx = new TransmissionFailedException(ex.Error, position / 16, ex.Message, ex.InnerException);
                 }
                 catch (System.Exception ex)
                 {
@@ -406,8 +405,7 @@ namespace ZenroRo.Eeprom.Common.Eeprom
                 }
                 catch (TransmissionFailedException ex)
                 {
-                    var eex = ex;
-                    errorEx = new TransmissionFailedException(eex.Error, position / 16, eex.Message, eex.InnerException);
+                    errorEx = new TransmissionFailedException(ex.Error, position / 16, ex.Message, ex.InnerException);
                 }
                 catch (System.Exception ex)
                 {
