@@ -567,8 +567,8 @@ namespace ZenroRo.Eeprom.Common.Eeprom
             }
 
             int i = 0;
-            int loopTo1 = buffer.Length - 1;
-            for (i = i; i <= loopTo1; i++)
+            int lastIndex = buffer.Length - 1;
+            for (i = i; i <= lastIndex; i++)
             {
                 bool result = ProcessByte(buffer[i]);
                 // AutoResetEvent does not count sets, so several complete packets before a wait
