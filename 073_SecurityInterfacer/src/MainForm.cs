@@ -1167,10 +1167,10 @@ namespace SecurityInterfacer
 					direction = this.sortOrders.UserName;
 					break;
 				default:
-					p = (JobFile.JobSortProperty)(-1);
+					p = JobFile.JobSortProperty.Invalid;
 					break;
 			}
-			if ((int)p != -1
+			if (p != JobFile.JobSortProperty.Invalid
 				&& ApplicationData.CurrentElevator != null)
 			{
 				ApplicationData.CurrentElevator.Cards.Sort(p, direction);
@@ -1211,10 +1211,10 @@ namespace SecurityInterfacer
 					direction = this.sortOrders.InElevatorFile;
 					break;
 				default:
-					p = (JobFile.JobSortProperty)(-1);
+					p = JobFile.JobSortProperty.Invalid;
 					break;
 			}
-			if ((int)p != -1
+			if (p != JobFile.JobSortProperty.Invalid
 				&& ApplicationData.CurrentJob != null)
 			{
 				ApplicationData.CurrentJob.Cards.Sort(p, direction);
