@@ -543,12 +543,12 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Managing
                             HasReportToDisplay = false;
                             RaiseDocumentStateChanged();
                         }
-                        var collection1 = new ObservableCollection<ReportDataSource>(CurrentExecutionInfo.DataSourcePrompts);
+                        var dataSourcePrompts = new ObservableCollection<ReportDataSource>(CurrentExecutionInfo.DataSourcePrompts);
                         // The flag is true only if some data source has no credential stored in
                         // CredentialsManager. With an empty prompt list it stays false, and the
                         // list is still raised.
                         bool credentialsRequired = false;
-                        foreach (var item in collection1)
+                        foreach (var item in dataSourcePrompts)
                         {
                             if (CredentialsManager.Instance.GetCredential(item.Name) == null)
                             {
@@ -556,7 +556,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Managing
                                 break;
                             }
                         }
-                        RaiseCredentialsListPrapared(new List<ReportDataSource>(collection1), credentialsRequired);
+                        RaiseCredentialsListPrapared(new List<ReportDataSource>(dataSourcePrompts), credentialsRequired);
                     }
                     else if (CurrentExecutionInfo.ParametersRequired)
                     {
