@@ -89,19 +89,19 @@ namespace GarteTo.ReportingServices.Viewer.Core.Utils
         {
             // IndexOf returns -1 when the key is missing, so the start becomes 3 rather than an
             // error.
-            var index1 = str.IndexOf("?id=") + "?id=".Length;
-            var index2 = str.IndexOf("resourceId=") + "resourceId=".Length;
-            // The id value must be followed by "&"; otherwise index3 is -1 and Substring throws.
-            var index3 = str.IndexOf("&", index1);
-            var index4 = str.IndexOf("&", index2);
+            var idStart = str.IndexOf("?id=") + "?id=".Length;
+            var resourceIdStart = str.IndexOf("resourceId=") + "resourceId=".Length;
+            // The id value must be followed by "&"; otherwise idEnd is -1 and Substring throws.
+            var idEnd = str.IndexOf("&", idStart);
+            var resourceIdEnd = str.IndexOf("&", resourceIdStart);
 
-            var id = str.Substring(index1, index3 - index1);
+            var id = str.Substring(idStart, idEnd - idStart);
             var resourceId = string.Empty;
             // resourceId may be the last parameter, so it then runs to the end of the string.
-            if (index4 != -1)
-                resourceId = str.Substring(index2, index4 - index2);
+            if (resourceIdEnd != -1)
+                resourceId = str.Substring(resourceIdStart, resourceIdEnd - resourceIdStart);
             else
-                resourceId = str.Substring(index2, str.Length - index2);
+                resourceId = str.Substring(resourceIdStart, str.Length - resourceIdStart);
 
             return new IDSet(id, resourceId);
         }
