@@ -28,7 +28,7 @@ namespace GarteTo.Reporting.Silverlight.Server
         {
             exportFilter.Export(doc, ms);
             // doc must be a ReportComponent, and a web operation context must be current.
-            SetWebOperationContext(ms.Length, ((ReportComponent)doc).Name);
+            SetWebOperationContext(ms.Length, doc.Name);
             ms.Position = 0;
         }
 

@@ -32,7 +32,7 @@ namespace GarteTo.Reporting.Silverlight.Server
             var context = new SlHtmlContext(ms, (HtmlExportFilter)exportFilter, docId);
             ((HtmlExportFilter)exportFilter).Export(doc, context);
             ms.Position = 0;
-            SetWebOperationContext(ms.Length, ((ReportComponent)doc).Name);
+            SetWebOperationContext(ms.Length, doc.Name);
         }
 
         /// <summary>
