@@ -1480,8 +1480,8 @@ namespace GarteTo.Reporting.WebViewer.Server
 			Image result = null;
 
 			double scaling = (double)dpi / GetSystemDPI();
-			double imageWidth = (double)(control.VisualBounds.Width / GetDocumentDPI() * dpi);
-			double imageHeight = (double)(control.VisualBounds.Height / GetDocumentDPI() * dpi);
+			double imageWidth = control.VisualBounds.Width / GetDocumentDPI() * dpi;
+			double imageHeight = control.VisualBounds.Height / GetDocumentDPI() * dpi;
 
 			double borderOffsetX = 0;
 			double borderOffsetY = 0;
@@ -1534,8 +1534,8 @@ namespace GarteTo.Reporting.WebViewer.Server
 				return null;
 			}
 
-			double imageWidth = (double)(control.Size.Width / GetDocumentDPI() * dpi);
-			double imageHeight = (double)(control.Size.Height / GetDocumentDPI() * dpi);
+			double imageWidth = control.Size.Width / GetDocumentDPI() * dpi;
+			double imageHeight = control.Size.Height / GetDocumentDPI() * dpi;
 
 			Bitmap bmp = new Bitmap((int)Math.Round(imageWidth)+1, (int)Math.Round(imageHeight) + 1);
 			using (Graphics graphics = Graphics.FromImage(bmp))
