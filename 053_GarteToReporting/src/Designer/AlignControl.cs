@@ -18,14 +18,14 @@ namespace GarteTo.Reporting.Designer
         private FlowLayoutPanel flowLayoutPanel1;
         private RadioButton hAlignNoneRadioButton;
         private RadioButton hAlignLeftRadioButton;
-        private RadioButton hAlignCcyreVikdioButton;
+        private RadioButton hAlignCenterRadioButton;
         private RadioButton hAlignRightRadioButton;
         private RadioButton hAlignJustifyRadioButton;
         private GroupBox vAlignGroupBox;
         private TableLayoutPanel tableLayoutPanel2;
         private RadioButton vAlignNoneRadioButton;
         private RadioButton vAlignTopRadioButton;
-        private RadioButton vAlignCcyreVikdioButton;
+        private RadioButton vAlignCenterRadioButton;
         private RadioButton vAlignBottomRadioButton;
         private RadioButton vAlignJustifyRadioButton;
         private GroupBox withinGroupBox;
@@ -83,7 +83,7 @@ namespace GarteTo.Reporting.Designer
                 {
                     return AlignAction.Near;
                 }
-                else if (hAlignCcyreVikdioButton.Checked)
+                else if (hAlignCenterRadioButton.Checked)
                 {
                     return AlignAction.Center;
                 }
@@ -105,7 +105,7 @@ namespace GarteTo.Reporting.Designer
                 doFireChangeEvent = false;
                 hAlignLeftRadioButton.Checked = value == AlignAction.Near;
 
-                hAlignCcyreVikdioButton.Checked = value == AlignAction.Center;
+                hAlignCenterRadioButton.Checked = value == AlignAction.Center;
 
                 hAlignRightRadioButton.Checked = value == AlignAction.Far;
 
@@ -136,7 +136,7 @@ namespace GarteTo.Reporting.Designer
                 {
                     return AlignAction.Near;
                 }
-                else if (vAlignCcyreVikdioButton.Checked)
+                else if (vAlignCenterRadioButton.Checked)
                 {
                     return AlignAction.Center;
                 }
@@ -159,7 +159,7 @@ namespace GarteTo.Reporting.Designer
 
                 vAlignTopRadioButton.Checked = value == AlignAction.Near;
 
-                vAlignCcyreVikdioButton.Checked = value == AlignAction.Center;
+                vAlignCenterRadioButton.Checked = value == AlignAction.Center;
 
                 vAlignBottomRadioButton.Checked = value == AlignAction.Far;
 
@@ -243,14 +243,14 @@ namespace GarteTo.Reporting.Designer
             flowLayoutPanel1 = new FlowLayoutPanel();
             hAlignNoneRadioButton = new RadioButton();
             hAlignLeftRadioButton = new RadioButton();
-            hAlignCcyreVikdioButton = new RadioButton();
+            hAlignCenterRadioButton = new RadioButton();
             hAlignRightRadioButton = new RadioButton();
             hAlignJustifyRadioButton = new RadioButton();
             vAlignGroupBox = new GroupBox();
             tableLayoutPanel2 = new TableLayoutPanel();
             vAlignNoneRadioButton = new RadioButton();
             vAlignTopRadioButton = new RadioButton();
-            vAlignCcyreVikdioButton = new RadioButton();
+            vAlignCenterRadioButton = new RadioButton();
             vAlignBottomRadioButton = new RadioButton();
             vAlignJustifyRadioButton = new RadioButton();
             withinGroupBox = new GroupBox();
@@ -309,7 +309,7 @@ namespace GarteTo.Reporting.Designer
             flowLayoutPanel1.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             flowLayoutPanel1.Controls.Add(hAlignNoneRadioButton);
             flowLayoutPanel1.Controls.Add(hAlignLeftRadioButton);
-            flowLayoutPanel1.Controls.Add(hAlignCcyreVikdioButton);
+            flowLayoutPanel1.Controls.Add(hAlignCenterRadioButton);
             flowLayoutPanel1.Controls.Add(hAlignRightRadioButton);
             flowLayoutPanel1.Controls.Add(hAlignJustifyRadioButton);
             flowLayoutPanel1.Dock = DockStyle.Fill;
@@ -347,18 +347,18 @@ namespace GarteTo.Reporting.Designer
             hAlignLeftRadioButton.UseVisualStyleBackColor = true;
             hAlignLeftRadioButton.CheckedChanged += AlignComponent_CheckedChanged;
             // 
-            // hAlignCcyreVikdioButton
+            // hAlignCenterRadioButton
             // 
-            hAlignCcyreVikdioButton.AutoSize = true;
-            lp.SetLocalization(hAlignCcyreVikdioButton, CreateBinds(lp, TextBind("Center", "Center")));
-            hAlignCcyreVikdioButton.Location = new Point(123, 3);
-            hAlignCcyreVikdioButton.Margin = new Padding(3, 3, 10, 3);
-            hAlignCcyreVikdioButton.Name = "hAlignCcyreVikdioButton";
-            hAlignCcyreVikdioButton.Size = new Size(56, 17);
-            hAlignCcyreVikdioButton.TabIndex = 2;
-            hAlignCcyreVikdioButton.Text = "Center";
-            hAlignCcyreVikdioButton.UseVisualStyleBackColor = true;
-            hAlignCcyreVikdioButton.CheckedChanged += AlignComponent_CheckedChanged;
+            hAlignCenterRadioButton.AutoSize = true;
+            lp.SetLocalization(hAlignCenterRadioButton, CreateBinds(lp, TextBind("Center", "Center")));
+            hAlignCenterRadioButton.Location = new Point(123, 3);
+            hAlignCenterRadioButton.Margin = new Padding(3, 3, 10, 3);
+            hAlignCenterRadioButton.Name = "hAlignCenterRadioButton";
+            hAlignCenterRadioButton.Size = new Size(56, 17);
+            hAlignCenterRadioButton.TabIndex = 2;
+            hAlignCenterRadioButton.Text = "Center";
+            hAlignCenterRadioButton.UseVisualStyleBackColor = true;
+            hAlignCenterRadioButton.CheckedChanged += AlignComponent_CheckedChanged;
             // 
             // hAlignRightRadioButton
             // 
@@ -407,7 +407,7 @@ namespace GarteTo.Reporting.Designer
             tableLayoutPanel2.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100f));
             tableLayoutPanel2.Controls.Add(vAlignNoneRadioButton, 0, 0);
             tableLayoutPanel2.Controls.Add(vAlignTopRadioButton, 0, 1);
-            tableLayoutPanel2.Controls.Add(vAlignCcyreVikdioButton, 0, 2);
+            tableLayoutPanel2.Controls.Add(vAlignCenterRadioButton, 0, 2);
             tableLayoutPanel2.Controls.Add(vAlignBottomRadioButton, 0, 3);
             tableLayoutPanel2.Controls.Add(vAlignJustifyRadioButton, 0, 4);
             tableLayoutPanel2.Dock = DockStyle.Fill;
@@ -454,19 +454,19 @@ namespace GarteTo.Reporting.Designer
             vAlignTopRadioButton.UseVisualStyleBackColor = true;
             vAlignTopRadioButton.CheckedChanged += AlignComponent_CheckedChanged;
             // 
-            // vAlignCcyreVikdioButton
+            // vAlignCenterRadioButton
             // 
-            vAlignCcyreVikdioButton.AutoSize = true;
-            vAlignCcyreVikdioButton.Dock = DockStyle.Fill;
-            lp.SetLocalization(vAlignCcyreVikdioButton, CreateBinds(lp, TextBind("Center", "Center")));
-            vAlignCcyreVikdioButton.Location = new Point(3, 49);
-            vAlignCcyreVikdioButton.Margin = new Padding(3, 3, 10, 3);
-            vAlignCcyreVikdioButton.Name = "vAlignCcyreVikdioButton";
-            vAlignCcyreVikdioButton.Size = new Size(58, 17);
-            vAlignCcyreVikdioButton.TabIndex = 2;
-            vAlignCcyreVikdioButton.Text = "Center";
-            vAlignCcyreVikdioButton.UseVisualStyleBackColor = true;
-            vAlignCcyreVikdioButton.CheckedChanged += AlignComponent_CheckedChanged;
+            vAlignCenterRadioButton.AutoSize = true;
+            vAlignCenterRadioButton.Dock = DockStyle.Fill;
+            lp.SetLocalization(vAlignCenterRadioButton, CreateBinds(lp, TextBind("Center", "Center")));
+            vAlignCenterRadioButton.Location = new Point(3, 49);
+            vAlignCenterRadioButton.Margin = new Padding(3, 3, 10, 3);
+            vAlignCenterRadioButton.Name = "vAlignCenterRadioButton";
+            vAlignCenterRadioButton.Size = new Size(58, 17);
+            vAlignCenterRadioButton.TabIndex = 2;
+            vAlignCenterRadioButton.Text = "Center";
+            vAlignCenterRadioButton.UseVisualStyleBackColor = true;
+            vAlignCenterRadioButton.CheckedChanged += AlignComponent_CheckedChanged;
             // 
             // vAlignBottomRadioButton
             // 

@@ -14,14 +14,14 @@ namespace GarteTo.Reporting.Designer
         private FlowLayoutPanel flowLayoutPanel1;
         private KryptonRadioButton hAlignNoneRadioButton;
         private KryptonRadioButton hAlignLeftRadioButton;
-        private KryptonRadioButton hAlignCcyreVikdioButton;
+        private KryptonRadioButton hAlignCenterRadioButton;
         private KryptonRadioButton hAlignRightRadioButton;
         private KryptonRadioButton hAlignJustifyRadioButton;
         private KryptonGroupBox vAlignGroupBox;
         private TableLayoutPanel tableLayoutPanel2;
         private KryptonRadioButton vAlignNoneRadioButton;
         private KryptonRadioButton vAlignTopRadioButton;
-        private KryptonRadioButton vAlignCcyreVikdioButton;
+        private KryptonRadioButton vAlignCenterRadioButton;
         private KryptonRadioButton vAlignBottomRadioButton;
         private KryptonRadioButton vAlignJustifyRadioButton;
         private KryptonGroupBox withinGroupBox;
@@ -44,7 +44,7 @@ namespace GarteTo.Reporting.Designer
                 // value.
                 if (hAlignLeftRadioButton.Checked)
                     return AlignAction.Near;
-                else if (hAlignCcyreVikdioButton.Checked)
+                else if (hAlignCenterRadioButton.Checked)
                     return AlignAction.Center;
                 else if (hAlignRightRadioButton.Checked)
                     return AlignAction.Far;
@@ -59,7 +59,7 @@ namespace GarteTo.Reporting.Designer
                 // value without it coming back as a user change.
                 doFireChangeEvent = false;
                 hAlignLeftRadioButton.Checked = value == AlignAction.Near;
-                hAlignCcyreVikdioButton.Checked = value == AlignAction.Center;
+                hAlignCenterRadioButton.Checked = value == AlignAction.Center;
                 hAlignRightRadioButton.Checked = value == AlignAction.Far;
                 hAlignJustifyRadioButton.Checked = value == AlignAction.Justify;
                 // None is set last. If the value matches no button, all are cleared and the getter
@@ -76,7 +76,7 @@ namespace GarteTo.Reporting.Designer
             {
                 if (vAlignTopRadioButton.Checked)
                     return AlignAction.Near;
-                else if (vAlignCcyreVikdioButton.Checked)
+                else if (vAlignCenterRadioButton.Checked)
                     return AlignAction.Center;
                 else if (vAlignBottomRadioButton.Checked)
                     return AlignAction.Far;
@@ -89,7 +89,7 @@ namespace GarteTo.Reporting.Designer
             {
                 doFireChangeEvent = false;
                 vAlignTopRadioButton.Checked = value == AlignAction.Near;
-                vAlignCcyreVikdioButton.Checked = value == AlignAction.Center;
+                vAlignCenterRadioButton.Checked = value == AlignAction.Center;
                 vAlignBottomRadioButton.Checked = value == AlignAction.Far;
                 vAlignJustifyRadioButton.Checked = value == AlignAction.Justify;
                 vAlignNoneRadioButton.Checked = value == AlignAction.None;
@@ -173,14 +173,14 @@ namespace GarteTo.Reporting.Designer
             this.flowLayoutPanel1 = new FlowLayoutPanel();
             this.hAlignNoneRadioButton = new KryptonRadioButton();
             this.hAlignLeftRadioButton = new KryptonRadioButton();
-            this.hAlignCcyreVikdioButton = new KryptonRadioButton();
+            this.hAlignCenterRadioButton = new KryptonRadioButton();
             this.hAlignRightRadioButton = new KryptonRadioButton();
             this.hAlignJustifyRadioButton = new KryptonRadioButton();
             this.vAlignGroupBox = new KryptonGroupBox();
             this.tableLayoutPanel2 = new TableLayoutPanel();
             this.vAlignNoneRadioButton = new KryptonRadioButton();
             this.vAlignTopRadioButton = new KryptonRadioButton();
-            this.vAlignCcyreVikdioButton = new KryptonRadioButton();
+            this.vAlignCenterRadioButton = new KryptonRadioButton();
             this.vAlignBottomRadioButton = new KryptonRadioButton();
             this.vAlignJustifyRadioButton = new KryptonRadioButton();
             this.withinGroupBox = new KryptonGroupBox();
@@ -241,7 +241,7 @@ namespace GarteTo.Reporting.Designer
             this.flowLayoutPanel1.AutoSizeMode = AutoSizeMode.GrowAndShrink;
             this.flowLayoutPanel1.Controls.Add(this.hAlignNoneRadioButton);
             this.flowLayoutPanel1.Controls.Add(this.hAlignLeftRadioButton);
-            this.flowLayoutPanel1.Controls.Add(this.hAlignCcyreVikdioButton);
+            this.flowLayoutPanel1.Controls.Add(this.hAlignCenterRadioButton);
             this.flowLayoutPanel1.Controls.Add(this.hAlignRightRadioButton);
             this.flowLayoutPanel1.Controls.Add(this.hAlignJustifyRadioButton);
             this.flowLayoutPanel1.Dock = DockStyle.Fill;
@@ -277,17 +277,17 @@ namespace GarteTo.Reporting.Designer
             this.hAlignLeftRadioButton.Text = "Left";
             this.hAlignLeftRadioButton.CheckedChanged += new EventHandler(this.AlignComponent_CheckedChanged);
             // 
-            // hAlignCcyreVikdioButton
+            // hAlignCenterRadioButton
             // 
-            this.hAlignCcyreVikdioButton.AutoSize = true;
-            this.lp.SetLocalization(this.hAlignCcyreVikdioButton, TextBind("Center"));
-            this.hAlignCcyreVikdioButton.Location = new Point(123, 3);
-            this.hAlignCcyreVikdioButton.Margin = new Padding(3, 3, 10, 3);
-            this.hAlignCcyreVikdioButton.Name = "hAlignCcyreVikdioButton";
-            this.hAlignCcyreVikdioButton.Size = new Size(56, 17);
-            this.hAlignCcyreVikdioButton.TabIndex = 2;
-            this.hAlignCcyreVikdioButton.Text = "Center";
-            this.hAlignCcyreVikdioButton.CheckedChanged += new EventHandler(this.AlignComponent_CheckedChanged);
+            this.hAlignCenterRadioButton.AutoSize = true;
+            this.lp.SetLocalization(this.hAlignCenterRadioButton, TextBind("Center"));
+            this.hAlignCenterRadioButton.Location = new Point(123, 3);
+            this.hAlignCenterRadioButton.Margin = new Padding(3, 3, 10, 3);
+            this.hAlignCenterRadioButton.Name = "hAlignCenterRadioButton";
+            this.hAlignCenterRadioButton.Size = new Size(56, 17);
+            this.hAlignCenterRadioButton.TabIndex = 2;
+            this.hAlignCenterRadioButton.Text = "Center";
+            this.hAlignCenterRadioButton.CheckedChanged += new EventHandler(this.AlignComponent_CheckedChanged);
             // 
             // hAlignRightRadioButton
             // 
@@ -336,7 +336,7 @@ namespace GarteTo.Reporting.Designer
             this.tableLayoutPanel2.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             this.tableLayoutPanel2.Controls.Add(this.vAlignNoneRadioButton, 0, 0);
             this.tableLayoutPanel2.Controls.Add(this.vAlignTopRadioButton, 0, 1);
-            this.tableLayoutPanel2.Controls.Add(this.vAlignCcyreVikdioButton, 0, 2);
+            this.tableLayoutPanel2.Controls.Add(this.vAlignCenterRadioButton, 0, 2);
             this.tableLayoutPanel2.Controls.Add(this.vAlignBottomRadioButton, 0, 3);
             this.tableLayoutPanel2.Controls.Add(this.vAlignJustifyRadioButton, 0, 4);
             this.tableLayoutPanel2.Dock = DockStyle.Fill;
@@ -381,18 +381,18 @@ namespace GarteTo.Reporting.Designer
             this.vAlignTopRadioButton.Text = "Top";
             this.vAlignTopRadioButton.CheckedChanged += new EventHandler(this.AlignComponent_CheckedChanged);
             // 
-            // vAlignCcyreVikdioButton
+            // vAlignCenterRadioButton
             // 
-            this.vAlignCcyreVikdioButton.AutoSize = true;
-            this.vAlignCcyreVikdioButton.Dock = DockStyle.Fill;
-            this.lp.SetLocalization(this.vAlignCcyreVikdioButton, TextBind("Center"));
-            this.vAlignCcyreVikdioButton.Location = new Point(3, 49);
-            this.vAlignCcyreVikdioButton.Margin = new Padding(3, 3, 10, 3);
-            this.vAlignCcyreVikdioButton.Name = "vAlignCcyreVikdioButton";
-            this.vAlignCcyreVikdioButton.Size = new Size(58, 17);
-            this.vAlignCcyreVikdioButton.TabIndex = 2;
-            this.vAlignCcyreVikdioButton.Text = "Center";
-            this.vAlignCcyreVikdioButton.CheckedChanged += new EventHandler(this.AlignComponent_CheckedChanged);
+            this.vAlignCenterRadioButton.AutoSize = true;
+            this.vAlignCenterRadioButton.Dock = DockStyle.Fill;
+            this.lp.SetLocalization(this.vAlignCenterRadioButton, TextBind("Center"));
+            this.vAlignCenterRadioButton.Location = new Point(3, 49);
+            this.vAlignCenterRadioButton.Margin = new Padding(3, 3, 10, 3);
+            this.vAlignCenterRadioButton.Name = "vAlignCenterRadioButton";
+            this.vAlignCenterRadioButton.Size = new Size(58, 17);
+            this.vAlignCenterRadioButton.TabIndex = 2;
+            this.vAlignCenterRadioButton.Text = "Center";
+            this.vAlignCenterRadioButton.CheckedChanged += new EventHandler(this.AlignComponent_CheckedChanged);
             // 
             // vAlignBottomRadioButton
             // 
