@@ -148,9 +148,9 @@ namespace GarteTo.Reporting.Silverlight.Client
         public bool IsLoading { get; internal set; }
 
         /// <summary>
-        /// True when no Loaded handler is attached, despite the name.
+        /// True when no Loaded handler is attached.
         /// </summary>
-        public bool IsLoadedEventSet
+        public bool IsLoadedEventUnset
         {
             get
             {

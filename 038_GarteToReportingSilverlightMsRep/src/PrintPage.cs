@@ -100,10 +100,10 @@ namespace GarteTo.Reporting.Silverlight.MsReporting.Client
         public event EventHandler SizeChanged;
 
         /// <summary>
-        /// Despite its name, this returns true when no Loaded handler is attached yet; PrintClass
+        /// True when no Loaded handler is attached yet; PrintClass
         /// uses it to avoid subscribing twice.
         /// </summary>
-        public bool IsLoadedEventSet
+        public bool IsLoadedEventUnset
         {
             get { return Loaded == null; }
         }

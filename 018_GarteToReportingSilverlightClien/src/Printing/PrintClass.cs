@@ -238,9 +238,9 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
                     // completes synchronously raises Loaded before this class is listening and the
                     // chain is not continued for it.
                     this.documentManager.PrintLoadPage(currentLoadPage);
-                    // IsLoadedEventSet is true when no handler is attached yet; the check keeps a
+                    // IsLoadedEventUnset is true when no handler is attached yet; the check keeps a
                     // second handler from being added to the same page.
-                    if (this.documentManager.PrintDocument.Pages[currentLoadPage].IsLoadedEventSet)
+                    if (this.documentManager.PrintDocument.Pages[currentLoadPage].IsLoadedEventUnset)
                     {
                         this.documentManager.PrintDocument.Pages[currentLoadPage].Loaded += new EventHandler(PrintClass_Loaded);
                     }

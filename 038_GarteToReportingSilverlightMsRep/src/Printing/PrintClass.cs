@@ -116,7 +116,7 @@ namespace GarteTo.Reporting.Silverlight.MsReporting.Client.Printing
                     documentManager.PrintLoadPage(currentLoadPage);
                     // The handler is attached only when the page has none, so a page is not
                     // advanced twice.
-                    if (documentManager.PrintDocument.Pages[currentLoadPage].IsLoadedEventSet)
+                    if (documentManager.PrintDocument.Pages[currentLoadPage].IsLoadedEventUnset)
                     {
                         documentManager.PrintDocument.Pages[currentLoadPage].Loaded += PrintClass_Loaded;
                     }
