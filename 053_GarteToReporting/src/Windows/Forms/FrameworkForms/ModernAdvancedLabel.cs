@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using ComponentFactory.Krypton.Toolkit;
-using M__ = GarteTo.Framework.Drawing.Vector;
+using Vector = GarteTo.Framework.Drawing.Vector;
 
 namespace GarteTo.Reporting.Windows.Forms.FrameworkForms
 {
@@ -101,14 +101,14 @@ namespace GarteTo.Reporting.Windows.Forms.FrameworkForms
 						// control is 80 wide with a minimum of 60. 80 - 30 = 50 is below 60, so dw
 						// becomes 20. The control moves right 20 and ends 60 wide. A shrinking
 						// label gives a negative dw, and the control grows by that amount.
-						LinkControl.Location = (Point)(new M__(LinkControl.Location) + new M__(dw, 0));
-						LinkControl.Size = (Size)(new M__(LinkControl.Size) + new M__(-dw, 0));
+						LinkControl.Location = (Point)(new Vector(LinkControl.Location) + new Vector(dw, 0));
+						LinkControl.Size = (Size)(new Vector(LinkControl.Size) + new Vector(-dw, 0));
 					}
 					else if ((LinkControl.Anchor & AnchorStyles.Right) == 0)
 					{
 						// A control not anchored right keeps its size and sits right after the
 						// label's right edge.
-						LinkControl.Location = (Point)new M__(Left + Width, LinkControl.Top);
+						LinkControl.Location = (Point)new Vector(Left + Width, LinkControl.Top);
 					}
 				}
 				
