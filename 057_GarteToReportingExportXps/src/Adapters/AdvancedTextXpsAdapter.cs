@@ -258,8 +258,8 @@ namespace GarteTo.Reporting.Export.Xps.Adapters
 			// A line height of 1.0 keeps WPF from adding its own spacing between lines.
 			flowDocument.LineHeight = 1.0;
 			FormattedText text = ((AdvancedText)control).GetFormattedText();
-			VectorRectangle text1 = advancedText.ContentRectangle;
-			XpsFormattedTextBuilder builder = new XpsFormattedTextBuilder(flowDocument, text1, advancedText);
+			VectorRectangle contentRectangle = advancedText.ContentRectangle;
+			XpsFormattedTextBuilder builder = new XpsFormattedTextBuilder(flowDocument, contentRectangle, advancedText);
 			// Layout happens in a rectangle at the origin sized to the control minus its margins;
 			// placement on the page is done later by GetLocation.
 			VectorRectangle rect = new VectorRectangle(0, 0, control.Size.Width - advancedText.Margins.Left - advancedText.Margins.Right,
