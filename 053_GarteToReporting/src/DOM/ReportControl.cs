@@ -675,8 +675,7 @@ namespace GarteTo.Reporting.DOM
 		/// </summary>
 		public virtual object Clone()
 		{
-			object copy = XSerializationManager.Clone(this);
-			return copy;
+			return XSerializationManager.Clone(this);
 		}
 
 		#endregion

@@ -21,8 +21,7 @@ namespace GarteTo.Reporting.Data
         public override DataNavigator GetFieldNavigator(string name)
         {
             XPathNavigator nodeNavigatorValue = this.ValidRecord as XPathNavigator;
-            DataNavigator result = GetRecordFieldValue(nodeNavigatorValue, name);
-            return result; 
+            return GetRecordFieldValue(nodeNavigatorValue, name);
         }
         /// <summary>
         /// Lookup order: the "GetText()" name returns the node's text; otherwise an attribute, then

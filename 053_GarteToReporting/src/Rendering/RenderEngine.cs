@@ -730,8 +730,7 @@ namespace GarteTo.Reporting.Rendering
 			string path = band.DataSource;
 			if (path.Length == 0)
 			{
-				DataNavigator range = new RangeDataNavigator(band.InstanceCount);
-				return range;
+				return new RangeDataNavigator(band.InstanceCount);
 			}
 			return dataNavigationManager.StartNavigator(path, band.Name);
 		}
