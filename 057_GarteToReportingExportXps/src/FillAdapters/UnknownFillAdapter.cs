@@ -58,8 +58,7 @@ namespace GarteTo.Reporting.Export.Xps.FillAdapters
 				imgSource.StreamSource = memoryStream;
 				imgSource.EndInit();
 
-				ImageBrush imgBrush = new ImageBrush(imgSource);
-				return imgBrush;
+				return new ImageBrush(imgSource);
 			}
 		}
 	}
