@@ -406,7 +406,7 @@ namespace GarteTo.Reporting.DOM
 				if (IsRecordSection(band))
 					band.Render();
 			if (innermost != this)
-				foreach (IRegularBand band in GetSortedBands(((ContainerControl)innermost).Controls))
+				foreach (IRegularBand band in GetSortedBands(innermost.Controls))
 					if (IsRecordSection(band))
 						band.Render();
 		}

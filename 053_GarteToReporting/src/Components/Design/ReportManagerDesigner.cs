@@ -70,7 +70,7 @@ namespace GarteTo.Reporting.Components.Design
 						if (rs != null)
     						form.ReferenceService = rs;	
 					}
-					DialogResult res = ((IFormBase) form).ShowDialog();
+					DialogResult res = form.ShowDialog();
 					if (res == DialogResult.OK)
 					{
 						try

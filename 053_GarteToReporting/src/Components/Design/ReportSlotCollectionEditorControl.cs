@@ -363,7 +363,7 @@ namespace GarteTo.Reporting.Components.Design
 					form.Designer.DataSourceManager = new CompositeDataSourceManager(Objects, document);
 					form.Designer.SubReportsResolver = Manager;
 					form.Designer.DataSourceResolver = Manager;
-					form.Designer.AttachDocument((IEditableTemplateSource)slot, document);
+					form.Designer.AttachDocument(slot, document);
 					form.WindowState = FormWindowState.Maximized;
 					form.ShowDialog();
 					// Setting Document through the property descriptor rather than directly lets

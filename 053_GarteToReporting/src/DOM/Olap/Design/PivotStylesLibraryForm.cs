@@ -36,7 +36,7 @@ namespace GarteTo.Reporting.DOM.Olap.Design
 
 		protected override void OnLoad( EventArgs e )
 		{
-			((Form)this).TrySetDesignerIcon();
+			this.TrySetDesignerIcon();
 			this.Text = Language.CurrentLanguage.GetString( "Reporting.DOM.Design.PivotAppearanceForm", "LibraryText", "Pivot Table Styles Library" );
 			okButton.Text = Language.CurrentLanguage.GetString( "Common.Dialogs", "OK", "OK" );
 			cancelButton.Text = Language.CurrentLanguage.GetString( "Common.Dialogs", "Cancel", "Cancel" );

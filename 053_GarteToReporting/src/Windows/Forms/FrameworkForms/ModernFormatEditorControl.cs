@@ -1527,7 +1527,7 @@ namespace GarteTo.Reporting.Windows.Forms.FrameworkForms
 					// These are fixed sample values for each style. Number uses a double with
 					// three decimals, so the rounding at the chosen number of places can be seen.
 					// Currency uses decimal 123456345 with scale 3, which is 123456.345.
-					obj = (object)123456.345;
+					obj = 123456.345;
 					break;
 				case 2:
 					obj = new decimal(123456345, 0, 0, false, 3);
