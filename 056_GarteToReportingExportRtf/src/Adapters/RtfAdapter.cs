@@ -134,7 +134,7 @@ namespace GarteTo.Reporting.Export.Rtf.Adapters
             {
                 if (fill == null || fill.GetType() == Fill.Empty.GetType())
                     fill = new SolidFill(Color.White);
-                Rectangle r = new Rectangle(0, 0, (int) bmp.Width, (int) bmp.Height);
+                Rectangle r = new Rectangle(0, 0, bmp.Width, bmp.Height);
                 G.FillRectangle(fill.CreateBrush(r), r);
 
                 if (image != null)
