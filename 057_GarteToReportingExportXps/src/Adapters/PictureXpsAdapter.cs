@@ -122,7 +122,7 @@ namespace GarteTo.Reporting.Export.Xps.Adapters
 					// Top and left are the image offset inside the control plus the control
 					// location, both converted to pixels.
 					Canvas.SetTop(imageControl, imageInternalSizeX +
-										  Unit.Convert(((ReportControl)picture).Location.Y, Unit.InternalUnit, Unit.Pixel));
+										  Unit.Convert(picture.Location.Y, Unit.InternalUnit, Unit.Pixel));
 					Canvas.SetLeft(imageControl, imageInternalSizeY +
 										   Unit.Convert(picture.Location.X, Unit.InternalUnit, Unit.Pixel));
 
