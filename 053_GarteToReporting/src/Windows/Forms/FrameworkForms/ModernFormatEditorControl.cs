@@ -1520,39 +1520,39 @@ namespace GarteTo.Reporting.Windows.Forms.FrameworkForms
 		private void UpdateSample()
 		{
 			// This default text is used for General (index 0) and when nothing is selected.
-			object obj = Language.CurrentLanguage.GetString("Framework.Text.Design.FormatEditorControl", "SampleText", "text");
+			object sampleValue = Language.CurrentLanguage.GetString("Framework.Text.Design.FormatEditorControl", "SampleText", "text");
 			switch (formatsListBox.SelectedIndex)
 			{
 				case 1:
 					// These are fixed sample values for each style. Number uses a double with
 					// three decimals, so the rounding at the chosen number of places can be seen.
 					// Currency uses decimal 123456345 with scale 3, which is 123456.345.
-					obj = 123456.345;
+					sampleValue = 123456.345;
 					break;
 				case 2:
-					obj = new decimal(123456345, 0, 0, false, 3);
+					sampleValue = new decimal(123456345, 0, 0, false, 3);
 					break;
 				case 3:
-					obj = new DateTime(2002, 11, 05);
+					sampleValue = new DateTime(2002, 11, 05);
 					break;
 				case 4:
 					// The time sample is a string, not a DateTime, so the result depends on how
 					// FormatValue treats string input.
-					obj = "15:55";
+					sampleValue = "15:55";
 					break;
 				case 5:
 					// 0.3456789 is used as the percentage sample; a percent format scales it by
 					// 100, giving about 34.57 at two places.
-					obj = 0.3456789;
+					sampleValue = 0.3456789;
 					break;
 				case 6:
-					obj = string.Empty;
+					sampleValue = string.Empty;
 					break;
 			}
 			// Reading TextFormat here builds a new TextFormat from the controls through
 			// MakeTextFormat, so the sample always reflects the current control state rather than
 			// any stored object.
-			sampleLabel.Text = TextFormat.FormatValue(obj);
+			sampleLabel.Text = TextFormat.FormatValue(sampleValue);
 			sampleLabel.Update();
 		}
 
