@@ -22,10 +22,9 @@ namespace GarteTo.Reporting.View.V6.Controls
 		private int _max = 100;
 		private int _value;
 		/// <summary>
-		/// Horizontal inset of the track from both edges; the name says vertical, but it is applied
-		/// along X.
+		/// Horizontal inset of the track from both edges.
 		/// </summary>
-		private int _verticalMargins = 5;
+		private int _horizontalMargins = 5;
 		private int _halfTrackHeight = 2;
 		private int _halfSliderHeight = 4;
 		private int _halfSliderWidth = 2;
@@ -101,8 +100,8 @@ namespace GarteTo.Reporting.View.V6.Controls
 		{
 			// The track is centred vertically and is 4 px tall; with Width 142 and margin 5 it
 			// spans x 5 to 137.
-			graphics.FillRectangle(_trackFill, new Rectangle(_verticalMargins, Height / 2 - _halfTrackHeight, Width - _verticalMargins * 2, _halfTrackHeight * 2));
-			graphics.DrawRectangle(_trackBorder, new Rectangle(_verticalMargins, Height / 2 - _halfTrackHeight, Width - _verticalMargins * 2, _halfTrackHeight * 2));
+			graphics.FillRectangle(_trackFill, new Rectangle(_horizontalMargins, Height / 2 - _halfTrackHeight, Width - _horizontalMargins * 2, _halfTrackHeight * 2));
+			graphics.DrawRectangle(_trackBorder, new Rectangle(_horizontalMargins, Height / 2 - _halfTrackHeight, Width - _horizontalMargins * 2, _halfTrackHeight * 2));
 
 			Rectangle sliderRectangle = GetSliderRectangle();
 			graphics.FillRectangle(_sliderFill, sliderRectangle);
@@ -114,7 +113,7 @@ namespace GarteTo.Reporting.View.V6.Controls
 			double partPosition = GetPartPosition();
 			// Maps the fraction onto the inner track; value 0 in [-200, 200] gives 0.5 * 132 + 5 =
 			// 71.
-			int xCoord = Convert.ToInt32(partPosition * (Width - _verticalMargins * 2)) + _verticalMargins;
+			int xCoord = Convert.ToInt32(partPosition * (Width - _horizontalMargins * 2)) + _horizontalMargins;
 			return new Rectangle(xCoord - _halfSliderWidth, Height / 2 - _halfSliderHeight, 
 				_halfSliderWidth * 2, _halfSliderHeight * 2);
 		}
@@ -141,10 +140,10 @@ namespace GarteTo.Reporting.View.V6.Controls
 			//2. Рассчитать относительную позицию щелчка мыши на участке
 			//3. Получить масштаб с учетом минимального и максимального уровней
 			//4. Требуется перерисовка
-			if (point.X < _verticalMargins || point.X > Width - _verticalMargins)
+			if (point.X < _horizontalMargins || point.X > Width - _horizontalMargins)
 				return;
 			// For Width 142, x 71 gives (71 - 5) / 132 = 0.5, so Value = -200 + 200 = 0.
-			double partPosition = 1.0f * (point.X - _verticalMargins) / (Width - _verticalMargins * 2);
+			double partPosition = 1.0f * (point.X - _horizontalMargins) / (Width - _horizontalMargins * 2);
 			Value = _min + Convert.ToInt32(partPosition * (_max - _min));
 			// ValueChanged is raised only from mouse input; setting Value from code stays silent.
 			PerformValueChanged();
