@@ -3,7 +3,7 @@ using GarteTo.Framework.Drawing;
 namespace GarteTo.Reporting.Export
 {
     /// <summary>
-    /// Inner spacing of an exported element; values are in internal units until ConvertToPixel is
+    /// Inner spacing of an exported element; values are in internal units until ConvertToPoints is
     /// called.
     /// </summary>
     public class ElementPadding
@@ -25,9 +25,9 @@ namespace GarteTo.Reporting.Export
         }
 
         /// <summary>
-        /// Despite the name, values convert to points, rounding up, e.g. 2.2 becomes 3.
+        /// Converts the values to points, rounding up, e.g. 2.2 becomes 3.
         /// </summary>
-        public ElementPadding ConvertToPixel()
+        public ElementPadding ConvertToPoints()
         {
             return new ElementPadding
             {

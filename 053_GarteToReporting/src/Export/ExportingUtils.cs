@@ -89,7 +89,7 @@ namespace GarteTo.Reporting.Export
 				}
 			}
 
-			return padding.ConvertToPixel();
+			return padding.ConvertToPoints();
 		}
 
 		/// <summary>
