@@ -354,8 +354,8 @@ namespace GarteTo.Reporting.Designer.RibbonUI.Forms
             {
                 // Tag encodes the choice: -2 is whole page, -1 is page width, 0 is custom, and any
                 // other value is a percentage, e.g. "75" gives scale 0.75.
-                int num = int.Parse(this.checkedRadioButton.Tag.ToString());
-                switch (num)
+                int percent = int.Parse(this.checkedRadioButton.Tag.ToString());
+                switch (percent)
                 {
                     case -2:
                         this.Zoom = new Zoom(ZoomMode.WholePage);
@@ -375,16 +375,16 @@ namespace GarteTo.Reporting.Designer.RibbonUI.Forms
                         // that int.Parse cannot overflow.
                         if (string.IsNullOrEmpty(this.zoomCustomTextBox.Text))
                         {
-                            num = 0;
+                            percent = 0;
                         }
                         else
                         {
-                            num = int.Parse(this.zoomCustomTextBox.Text);
+                            percent = int.Parse(this.zoomCustomTextBox.Text);
                         }
-                        this.Zoom = new Zoom(ZoomMode.Scale, (double) (((float) num) / 100f));
+                        this.Zoom = new Zoom(ZoomMode.Scale, percent / 100f);
                         return;
                 }
-                this.Zoom = new Zoom(ZoomMode.Scale, (double) (((float) num) / 100f));
+                this.Zoom = new Zoom(ZoomMode.Scale, percent / 100f);
                 this.zoomCustomRadioButton.Checked = false;
             }
         }
@@ -424,10 +424,10 @@ namespace GarteTo.Reporting.Designer.RibbonUI.Forms
         {
             if (!string.IsNullOrEmpty(this.zoomCustomTextBox.Text))
             {
-                int num;
-                if (int.TryParse(this.zoomCustomTextBox.Text, out num))
+                int percent;
+                if (int.TryParse(this.zoomCustomTextBox.Text, out percent))
                 {
-                    this.zoomCustomTextBox.Text = num.ToString();
+                    this.zoomCustomTextBox.Text = percent.ToString();
                 }
                 else
                 {
