@@ -220,7 +220,7 @@ namespace GarteTo.Reporting.Designer.RibbonUI.ContextTabs
             if (isOnlyValue)
             {
                 _shift = Unit.Convert(
-                    Convert.ToDouble((double)value), 
+                    (double)value, 
                     Unit.InternalUnit, _designer.Document.MetricUnit);
             }
             else
