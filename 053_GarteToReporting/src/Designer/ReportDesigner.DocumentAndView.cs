@@ -934,25 +934,25 @@ namespace GarteTo.Reporting.Designer
 			{
 				Detail section = new Detail();
 
-				string temp = section.GetType().Name;
+				string typeName = section.GetType().Name;
 
 				section.Size = section.DefaultSize;
 
 				Vector newSectLocation = rc.Location;
-				ReportControl ppp = container as ReportControl;
+				ReportControl ancestor = container as ReportControl;
 				// The drop point is in page coordinates, so the location of each ancestor up to
 				// the page is subtracted to make it container-relative.
-				while (!(ppp is Page))
+				while (!(ancestor is Page))
 				{
-					newSectLocation -= ppp.Location;
-					ppp = ppp.Parent as ReportControl;
+					newSectLocation -= ancestor.Location;
+					ancestor = ancestor.Parent as ReportControl;
 				}
 				section.Location = newSectLocation;
 				if (GridEnabled)
 				{
 					section.Location = section.Location.Quant(GridStep, GridStep);
 				}
-				section.Name = GetNewName(temp.Substring(0, 1).ToLower() + temp.Substring(1));
+				section.Name = GetNewName(typeName.Substring(0, 1).ToLower() + typeName.Substring(1));
 				// The section's add is recorded through AddCommand, which puts it into the open
 				// group if there is one, while the control's own add goes into cmd.
 				AddCommand(new AddCommand(section, container.Controls, container.Controls.Count));
@@ -964,8 +964,8 @@ namespace GarteTo.Reporting.Designer
 
 		private bool TryInsertControl(ReportControl rc, Vector location, CompositeCommand cmd)
 		{
-			string temp = rc.GetType().Name;
-			rc.Name = GetNewName(temp.Substring(0, 1).ToLower() + temp.Substring(1));
+			string typeName = rc.GetType().Name;
+			rc.Name = GetNewName(typeName.Substring(0, 1).ToLower() + typeName.Substring(1));
 			rc.Location = location;
 			// Data bands keep their existing size; every other control is reset to its default
 			// size.
@@ -979,11 +979,11 @@ namespace GarteTo.Reporting.Designer
 			{
 				if (container.IsValidChild(rc) && rc.IsValidParent(container as ReportControl))
 				{
-					ReportControl ppp = container as ReportControl;
-					while (!(ppp is Page))
+					ReportControl ancestor = container as ReportControl;
+					while (!(ancestor is Page))
 					{
-						rc.Location -= ppp.Location;
-						ppp = ppp.Parent as ReportControl;
+						rc.Location -= ancestor.Location;
+						ancestor = ancestor.Parent as ReportControl;
 					}
 					if (GridEnabled)
 					{

@@ -450,17 +450,17 @@ namespace GarteTo.Reporting.Designer
 
 		private void SetNewName(ReportControl r)
 		{
-			string grafname = r.GetType().Name;
+			string baseName = r.GetType().Name;
 			// The type name gets a lowercase first letter and the first free number from 1. For
 			// example, TextBox becomes textBox1, or textBox2 if textBox1 is taken.
-			grafname = grafname.Substring(0, 1).ToLower() + grafname.Substring(1);
+			baseName = baseName.Substring(0, 1).ToLower() + baseName.Substring(1);
 			int i = 1;
 			for (; i < Int32.MaxValue; i++)
 			{
-				if (!nameList.ContainsKey(grafname + i.ToString())) break;
+				if (!nameList.ContainsKey(baseName + i.ToString())) break;
 			}
 
-			r.Name = grafname + i.ToString();
+			r.Name = baseName + i.ToString();
 			// The new name is registered straight away so that the next bad name in the same pass
 			// cannot receive it too.
 			nameList.Add(r.Name, r);
@@ -1023,8 +1023,8 @@ namespace GarteTo.Reporting.Designer
 			int oldPageNum = PageNumber;
 			
 			Page p = new Page();
-			string grafname = Language.CurrentLanguage.GetString("Reporting.Controls", "Page", "Page");
-			p.Name = GetNewName(grafname.Substring(0, 1).ToLower() + grafname.Substring(1));
+			string baseName = Language.CurrentLanguage.GetString("Reporting.Controls", "Page", "Page");
+			p.Name = GetNewName(baseName.Substring(0, 1).ToLower() + baseName.Substring(1));
 			// The page is added before the commands are built, so Count - 1 is its index for both
 			// the add and the page-number change.
 			Document.Pages.Add(p);

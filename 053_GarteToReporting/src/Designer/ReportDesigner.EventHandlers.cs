@@ -527,7 +527,7 @@ namespace GarteTo.Reporting.Designer
 			// This is the pan step for Shift+arrows. It shrinks as the view grows: with
 			// ScaleFactor 1 and zoom scale 2 it is 0.5, while plain arrows pan by a full grid
 			// step.
-			double crediting = 1.0 / ViewController.ScaleFactor / ViewController.Zoom.Scale;
+			double panStep = 1.0 / ViewController.ScaleFactor / ViewController.Zoom.Scale;
 			//замораживает элем в перемещении для того, чтобы можно было сменить объект(ячейку таблицы)
 			if ((MouseMode is SelectMouseMode) == true)
 			{
@@ -704,22 +704,22 @@ namespace GarteTo.Reporting.Designer
 						{
 							case Keys.Up:
 								{
-									ViewController.PanView(0, crediting);
+									ViewController.PanView(0, panStep);
 									break;
 								}
 							case Keys.Down:
 								{
-									ViewController.PanView(0, -crediting);
+									ViewController.PanView(0, -panStep);
 									break;
 								}
 							case Keys.Left:
 								{
-									ViewController.PanView(crediting, 0);
+									ViewController.PanView(panStep, 0);
 									break;
 								}
 							case Keys.Right:
 								{
-									ViewController.PanView(-crediting, 0);
+									ViewController.PanView(-panStep, 0);
 									break;
 								}
 						}

@@ -237,11 +237,11 @@ namespace GarteTo.Reporting.Designer
                                                                                   propertyType);
                     if (propertyDescriptor == null) continue;
                     object oldValue = propertyDescriptor.GetValue(component);
-                    object newValue2 = getNewValueMethod(propertyDescriptor.GetValue(component), newValue);
-                    if (EqualsObjects(newValue2, oldValue)) continue;
-                    propertyDescriptor.SetValue(component, newValue2);
-                    newValue2 = propertyDescriptor.GetValue(component);
-                    cmd.Commands.Add(new ChangePropertyCommand(component, propertyName, newValue2, oldValue));
+                    object componentValue = getNewValueMethod(propertyDescriptor.GetValue(component), newValue);
+                    if (EqualsObjects(componentValue, oldValue)) continue;
+                    propertyDescriptor.SetValue(component, componentValue);
+                    componentValue = propertyDescriptor.GetValue(component);
+                    cmd.Commands.Add(new ChangePropertyCommand(component, propertyName, componentValue, oldValue));
                 }
                 listener.UpdateElements();
             }
