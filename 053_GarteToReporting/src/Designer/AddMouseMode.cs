@@ -87,14 +87,14 @@ namespace GarteTo.Reporting.Designer
 					// makes it unique.
 					string name = Framework.Localization.Language.CurrentLanguage.GetString("Reporting.Controls", controlType.Name, controlType.Name);
 
-					string[] paths = name.Split(new char[] { ' ', '-' });
+					string[] words = name.Split(new char[] { ' ', '-' });
 					name = string.Empty;
 
-					foreach (string path in paths)
+					foreach (string word in words)
 					{
-						if (!string.IsNullOrEmpty(path))
+						if (!string.IsNullOrEmpty(word))
 						{
-							name += path.Substring(0, 1).ToUpper() + path.Substring(1);
+							name += word.Substring(0, 1).ToUpper() + word.Substring(1);
 						}
 					}
 
