@@ -188,7 +188,7 @@ namespace GarteTo.Reporting.Designer.RibbonUI
             KryptonRibbonGroup tablesGroup = new KryptonRibbonGroup();
             // Index 1 puts the tables group second in the Insert tab.
             this._rtInsert.Groups.Insert(1, tablesGroup);
-            tablesGroup.Image = (Image)RibbonResources.TableWizard16;
+            tablesGroup.Image = RibbonResources.TableWizard16;
             tablesGroup.AllowCollapsed = true;
             tablesGroup.DialogBoxLauncher = false;
             tablesGroup.KeyTipGroup = "W";
