@@ -186,8 +186,8 @@ namespace GarteTo.Reporting.Designer.Wizard
 				}
 
 				// The children of the reached navigator are the fields offered for sorting.
-				var navigators2 = navigator.GetChildNavigators();
-				foreach (var childNavigator in navigators2)
+				var fieldNavigators = navigator.GetChildNavigators();
+				foreach (var childNavigator in fieldNavigators)
 				{
 					_dataSourceFields.Add(childNavigator.Name);
 				}
