@@ -305,9 +305,9 @@ namespace GarteTo.Reporting.Designer.Wizard
 					}
 				}
 
-				DataNavigator [] childNavigators1 = dataNavigator.GetChildNavigators ();
+				DataNavigator [] fieldNavigators = dataNavigator.GetChildNavigators ();
 
-				foreach (DataNavigator nav in childNavigators1)
+				foreach (DataNavigator nav in fieldNavigators)
 				{
 					_dataSourceFields.Add (nav.Name);
 
