@@ -167,16 +167,16 @@ namespace GarteTo.Reporting.Designer.RibbonUI.SyntaxEditor.Search
 				return false;
 			}
 
-			bool findInSecond2 = false;
+			bool startPanelReached = false;
 
 			// This loop always runs forward, even when the saved options have BackwardSearch set.
 			for ( int index = 0; index < _scriptPanels.StackControls.Count; index++ )
 			{
 				Controls.ModernExpandHeading c = _scriptPanels.StackControls[ index ] as Controls.ModernExpandHeading;
 
-				if ( c == modernExpandHeading || ( findInSecond2 && c != null ) )
+				if ( c == modernExpandHeading || ( startPanelReached && c != null ) )
 				{
-					findInSecond2 = true;
+					startPanelReached = true;
 					// findInSecond is false only for the starting panel, which continues with
 					// FindNext from its current match. Each later panel gets a fresh Find using
 					// the saved text, options and expression.
