@@ -780,7 +780,7 @@ namespace GarteTo.Reporting.Designer.RibbonUI.ContextTabs
                     {
                         _btOrderDesc.Checked = true;
                     }
-                    else if (_order == 0)
+                    else if (_order == GroupOrder.KeepOriginal)
                     {
                         _btOrderMisc.Checked = true;
                     }
