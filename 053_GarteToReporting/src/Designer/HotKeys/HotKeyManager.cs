@@ -107,16 +107,16 @@ namespace GarteTo.Reporting.Designer.HotKeys
             ActionByKey = new Dictionary<Keys, Action>();
             // The cast throws if the designer item stored under this name is not an Action, and
             // the lookup throws if the name is absent.
-            ActionByKey.Add(Keys.F | Keys.Shift | Keys.Control, (Action)designer.ActionByItem["FontDialog"]);
-            ActionByKey.Add(Keys.B | Keys.Shift | Keys.Control, (Action)designer.ActionByItem["BorderDialog"]);
-            ActionByKey.Add(Keys.M | Keys.Shift | Keys.Control, (Action)designer.ActionByItem["MarginsDialog"]);
-            ActionByKey.Add(Keys.L | Keys.Shift | Keys.Control, (Action)designer.ActionByItem["FillDialog"]);
-            ActionByKey.Add(Keys.T | Keys.Shift | Keys.Control, (Action)designer.ActionByItem["TextFormatDialog"]);
-            ActionByKey.Add(Keys.OemPeriod | Keys.Shift | Keys.Control, (Action)designer.ActionByItem["tablesize++"]);
-            ActionByKey.Add(Keys.Oemcomma | Keys.Shift | Keys.Control, (Action)designer.ActionByItem["tablesize--"]);
-            ActionByKey.Add(Keys.OemCloseBrackets | Keys.Shift | Keys.Control, (Action)designer.ActionByItem["Clockwise"]);
-            ActionByKey.Add(Keys.OemOpenBrackets | Keys.Shift | Keys.Control, (Action)designer.ActionByItem["CounterClockwise"]);
-            ActionByKey.Add(Keys.A | Keys.Control, (Action)designer.ActionByItem["SelectAll"]);
+            ActionByKey.Add(Keys.F | Keys.Shift | Keys.Control, designer.ActionByItem["FontDialog"]);
+            ActionByKey.Add(Keys.B | Keys.Shift | Keys.Control, designer.ActionByItem["BorderDialog"]);
+            ActionByKey.Add(Keys.M | Keys.Shift | Keys.Control, designer.ActionByItem["MarginsDialog"]);
+            ActionByKey.Add(Keys.L | Keys.Shift | Keys.Control, designer.ActionByItem["FillDialog"]);
+            ActionByKey.Add(Keys.T | Keys.Shift | Keys.Control, designer.ActionByItem["TextFormatDialog"]);
+            ActionByKey.Add(Keys.OemPeriod | Keys.Shift | Keys.Control, designer.ActionByItem["tablesize++"]);
+            ActionByKey.Add(Keys.Oemcomma | Keys.Shift | Keys.Control, designer.ActionByItem["tablesize--"]);
+            ActionByKey.Add(Keys.OemCloseBrackets | Keys.Shift | Keys.Control, designer.ActionByItem["Clockwise"]);
+            ActionByKey.Add(Keys.OemOpenBrackets | Keys.Shift | Keys.Control, designer.ActionByItem["CounterClockwise"]);
+            ActionByKey.Add(Keys.A | Keys.Control, designer.ActionByItem["SelectAll"]);
             // Entries from designer.Actions need no cast, unlike those taken from ActionByItem.
             ActionByKey.Add(Keys.C | Keys.Control, designer.Actions["CopyObjects"]);
             ActionByKey.Add(Keys.X | Keys.Control, designer.Actions["CutObjects"]);
@@ -125,15 +125,15 @@ namespace GarteTo.Reporting.Designer.HotKeys
             ActionByKey.Add(Keys.Insert | Keys.Control, designer.Actions["CopyObjects"]);
             // Ctrl+[ maps to size++ and Ctrl+] to size--, the reverse of the rotation keys just
             // above, where ] is clockwise.
-            ActionByKey.Add(Keys.OemOpenBrackets | Keys.Control, (Action)designer.ActionByItem["size++"]);
-            ActionByKey.Add(Keys.OemCloseBrackets | Keys.Control, (Action)designer.ActionByItem["size--"]);
+            ActionByKey.Add(Keys.OemOpenBrackets | Keys.Control, designer.ActionByItem["size++"]);
+            ActionByKey.Add(Keys.OemCloseBrackets | Keys.Control, designer.ActionByItem["size--"]);
             ActionByKey.Add(Keys.V | Keys.Control, designer.Actions["PasteObjects"]);
-            ActionByKey.Add(Keys.B | Keys.Control, (Action)designer.ActionByItem["BoldFontStyleChange"]);
-            ActionByKey.Add(Keys.I | Keys.Control, (Action)designer.ActionByItem["ItalicFontStyleChange"]);
-            ActionByKey.Add(Keys.U | Keys.Control, (Action)designer.ActionByItem["UnderlineFontStyleChange"]);
-            ActionByKey.Add(Keys.L | Keys.Control, (Action)designer.ActionByItem["TextAlignleft"]);
-            ActionByKey.Add(Keys.R | Keys.Control, (Action)designer.ActionByItem["TextAlignright"]);
-            ActionByKey.Add(Keys.E | Keys.Control, (Action)designer.ActionByItem["TextAligncenter"]);
+            ActionByKey.Add(Keys.B | Keys.Control, designer.ActionByItem["BoldFontStyleChange"]);
+            ActionByKey.Add(Keys.I | Keys.Control, designer.ActionByItem["ItalicFontStyleChange"]);
+            ActionByKey.Add(Keys.U | Keys.Control, designer.ActionByItem["UnderlineFontStyleChange"]);
+            ActionByKey.Add(Keys.L | Keys.Control, designer.ActionByItem["TextAlignleft"]);
+            ActionByKey.Add(Keys.R | Keys.Control, designer.ActionByItem["TextAlignright"]);
+            ActionByKey.Add(Keys.E | Keys.Control, designer.ActionByItem["TextAligncenter"]);
             ActionByKey.Add(Keys.F | Keys.Control | Keys.Alt, designer.Actions["BringToFront"]);
             ActionByKey.Add(Keys.B | Keys.Control | Keys.Alt, designer.Actions["SendToBack"]);
             ActionByKey.Add(Keys.Insert | Keys.Shift, designer.Actions["PasteObjects"]);
@@ -148,14 +148,14 @@ namespace GarteTo.Reporting.Designer.HotKeys
             ActionByKey.Add(Keys.F12, designer.Actions["SaveAs"]);
             ActionByKey.Add(Keys.P | Keys.Control | Keys.Alt, designer.Actions["PageProperties"]);
             ActionByKey.Add(Keys.T | Keys.Control | Keys.Alt, designer.Actions["DocumentProperties"]);
-            ActionByKey.Add(Keys.PageUp | Keys.Control, (Action)designer.ActionByItem["NextDocumentPage"]);
-            ActionByKey.Add(Keys.PageDown | Keys.Control, (Action)designer.ActionByItem["PredDocumentPage"]);
-            ActionByKey.Add(Keys.V | Keys.Control | Keys.Alt, (Action)designer.ActionByItem["InsertIntoNewPage"]);
-            ActionByKey.Add(Keys.Enter | Keys.Control, (Action)designer.ActionByItem["ReportControlEdit"]);
+            ActionByKey.Add(Keys.PageUp | Keys.Control, designer.ActionByItem["NextDocumentPage"]);
+            ActionByKey.Add(Keys.PageDown | Keys.Control, designer.ActionByItem["PredDocumentPage"]);
+            ActionByKey.Add(Keys.V | Keys.Control | Keys.Alt, designer.ActionByItem["InsertIntoNewPage"]);
+            ActionByKey.Add(Keys.Enter | Keys.Control, designer.ActionByItem["ReportControlEdit"]);
             // Plain Enter, Ctrl+Enter and F2 all open the same edit action.
-            ActionByKey.Add(Keys.Enter, (Action)designer.ActionByItem["ReportControlEdit"]);
-            ActionByKey.Add(Keys.F2, (Action)designer.ActionByItem["ReportControlEdit"]);
-            ActionByKey.Add(Keys.A | Keys.Shift | Keys.Control, (Action)designer.ActionByItem["SelectBrothersSelectParent"]);
+            ActionByKey.Add(Keys.Enter, designer.ActionByItem["ReportControlEdit"]);
+            ActionByKey.Add(Keys.F2, designer.ActionByItem["ReportControlEdit"]);
+            ActionByKey.Add(Keys.A | Keys.Shift | Keys.Control, designer.ActionByItem["SelectBrothersSelectParent"]);
             // Plain Delete deletes, while Shift+Delete cuts.
             ActionByKey.Add(Keys.Delete, designer.Actions["DeleteObjects"]);
         }
