@@ -172,9 +172,8 @@ namespace GarteTo.Reporting.Designer.Wizard
 		/// </summary>
 		protected string CreateElementName(Type controlType, string dataSource, string dataMember)
 		{
-			string name = controlType.Name.Substring(0, 1).ToLower() + controlType.Name.Substring(1) +
+			return controlType.Name.Substring(0, 1).ToLower() + controlType.Name.Substring(1) +
 				Identifier(dataSource) + Identifier(dataMember);
-			return name;
 		}
 
 		private static string Identifier(string text)
