@@ -28,9 +28,7 @@ namespace GarteTo.Reporting.Designer.Actions
 
         private object NewValueMethod(object oldValue, object newValue)
         {
-            Data.Olap.DataCubeLayout cubeLayout = 
-                (Data.Olap.DataCubeLayout) Framework.Serialization.XSerializationManager.Read(new System.IO.StringReader(newValue as string));
-            return cubeLayout;
+            return (Data.Olap.DataCubeLayout) Framework.Serialization.XSerializationManager.Read(new System.IO.StringReader(newValue as string));
         }
 
         private object OldValueMethod(object OldValue)
