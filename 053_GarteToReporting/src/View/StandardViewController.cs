@@ -30,7 +30,7 @@ namespace GarteTo.Reporting.View
 
 		private ZoomMode zoomMode = ZoomMode.PageWidth;
 		private double zoomScale = 1;
-		private Vector origin = new Vector(4, 4);
+		private Vector origin = new Vector(MinMargin, MinMargin);
         private Size clientSize;
 
         #endregion Private Fields
@@ -142,8 +142,8 @@ namespace GarteTo.Reporting.View
 				{
 					// With alignTop, the control's top is placed at the 4-pixel margin and the
 					// page at the left margin.
-					newOrigin.Y -= viewRectnagle.Top - 4;
-					newOrigin.X = 4;
+					newOrigin.Y -= viewRectnagle.Top - MinMargin;
+					newOrigin.X = MinMargin;
 				}
 				this.Origin = newOrigin;
 			}
@@ -195,28 +195,28 @@ namespace GarteTo.Reporting.View
 			// If the page fits across with the 4-pixel margin it is centred. Otherwise the origin
 			// is kept between the left margin of 4 and the point where the right edge of the page
 			// meets the client edge less 4.
-			if (ClientSize.Width - 4 > VisibleAreaSizeToScreen.X)
+			if (ClientSize.Width - MinMargin > VisibleAreaSizeToScreen.X)
 			{
 				origin.X = ClientSize.Width / 2 - VisibleAreaSizeToScreen.X / 2;
 			}
 			else
 			{
 				// Вернуться назад к левой границе (4, из-за реквизитов).
-				origin.X = Math.Min(4, Origin.X);
+				origin.X = Math.Min(MinMargin, Origin.X);
 				// Не давать крутить вправо, если справа и так все видно.
-                origin.X = Math.Max(ClientSize.Width - 4 - VisibleAreaSizeToScreen.X, Origin.X);
+                origin.X = Math.Max(ClientSize.Width - MinMargin - VisibleAreaSizeToScreen.X, Origin.X);
 			}
 
-			if (ClientSize.Height - 4 > VisibleAreaSizeToScreen.Y)
+			if (ClientSize.Height - MinMargin > VisibleAreaSizeToScreen.Y)
 			{
                 origin.Y = ClientSize.Height / 2 - VisibleAreaSizeToScreen.Y / 2;
 			}
 			else
 			{
 				// Вернуться назад к верхней границе (4, из-за реквизитов).
-				origin.Y = Math.Min(4, Origin.Y);
+				origin.Y = Math.Min(MinMargin, Origin.Y);
 				// Не давать крутить вниз, если снизу так все видно.
-				origin.Y = Math.Max(ClientSize.Height - 4 - VisibleAreaSizeToScreen.Y, Origin.Y);
+				origin.Y = Math.Max(ClientSize.Height - MinMargin - VisibleAreaSizeToScreen.Y, Origin.Y);
 			}
 		}
 
@@ -230,23 +230,23 @@ namespace GarteTo.Reporting.View
                 case ZoomMode.PageWidth:
 					// Reserves 4 pixels on each side, matching the margin of 4 used for the
 					// origin.
-					ChangeZoomScale((ClientSize.Width - 8) / VisibleAreaSize.Width / ScaleFactor);
+					ChangeZoomScale((ClientSize.Width - 2 * MinMargin) / VisibleAreaSize.Width / ScaleFactor);
                     break;
                 case ZoomMode.WholePage:
 					if (CurrentPage == null)
 						break;
-					double zoomWidth = (ClientSize.Width - 8) / MaxPageSize.Width / ScaleFactor;
-					double zoomHeight = (ClientSize.Height - 8) / MaxPageSize.Height / ScaleFactor;
+					double zoomWidth = (ClientSize.Width - 2 * MinMargin) / MaxPageSize.Width / ScaleFactor;
+					double zoomHeight = (ClientSize.Height - 2 * MinMargin) / MaxPageSize.Height / ScaleFactor;
 					ChangeZoomScale(Math.Min(zoomWidth, zoomHeight));
                     break;
             }
 
             // Keeps the scale within 0.1 to 100 whatever mode computed it. Scale mode values set
             // through Zoom are clamped here too on the next invalidate.
-            if (zoomScale < 0.1f)
-                zoomScale = 0.1f;
-            if (zoomScale > 100)
-                zoomScale = 100;
+            if (zoomScale < MinZoom)
+                zoomScale = MinZoom;
+            if (zoomScale > MaxZoom)
+                zoomScale = MaxZoom;
         }
 
         #endregion Calculate routines
@@ -269,7 +269,7 @@ namespace GarteTo.Reporting.View
 		{
 			get
 			{
-				return (ClientSize.Width - 4 < VisibleAreaSizeToScreen.X) && ClientSize.Width > 0;
+				return (ClientSize.Width - MinMargin < VisibleAreaSizeToScreen.X) && ClientSize.Width > 0;
 			}
 		}
 
@@ -290,7 +290,7 @@ namespace GarteTo.Reporting.View
 			// Ratio between scroll bar units and pixels of horizontal offset. The page overhang
 			// plus 8 gives the span the origin can move through. The ratio is never negative.
 			return Math.Max(ClientSize.Width / 
-				(VisibleAreaSizeToScreen.Width - ClientSize.Width + 8),
+				(VisibleAreaSizeToScreen.Width - ClientSize.Width + 2 * MinMargin),
                 0);
 		}
 
@@ -306,7 +306,7 @@ namespace GarteTo.Reporting.View
 		{
 			get
 			{
-				return ClientSize.Width / 8;
+				return ClientSize.Width / WheelStep;
 			}
 		}
 
@@ -318,7 +318,7 @@ namespace GarteTo.Reporting.View
 				{
 					// The offset from the left margin of 4 becomes the bar position. The setter
 					// below inverts this mapping.
-					return (4 - origin.X) * GetHScrollK();
+					return (MinMargin - origin.X) * GetHScrollK();
 				}
 				return 0;
 			}
@@ -332,7 +332,7 @@ namespace GarteTo.Reporting.View
 						value = 0;
 					if (value > HScrollBarMaximum)
 						value = HScrollBarMaximum;
-					Origin = new Vector(4 - value / GetHScrollK(),
+					Origin = new Vector(MinMargin - value / GetHScrollK(),
 						Origin.Y);
 				}
 			}
@@ -347,7 +347,7 @@ namespace GarteTo.Reporting.View
 
 		void ChangeZoomScale(double newZoomScale)
 		{
-			ChangeZoomScale(new Point(4, 4), newZoomScale);
+			ChangeZoomScale(new Point(MinMargin, MinMargin), newZoomScale);
 		}
 
 		protected virtual void ChangeZoomScale(Point center, double newZoomScale)
@@ -391,8 +391,8 @@ namespace GarteTo.Reporting.View
 
 			// Limits the factor so that the new scale, old scale divided by the factor, is at most
 			// 100, matching the upper clamp in CalculateZoom.
-			if (Zoom.Scale / zoomScale > 100)
-				zoomScale = Zoom.Scale / 100;
+			if (Zoom.Scale / zoomScale > MaxZoom)
+				zoomScale = Zoom.Scale / MaxZoom;
 
 			origin.Y += gapHeight;
 
