@@ -386,26 +386,26 @@ namespace GarteTo.Reporting.View
 			// Shrink factor is the larger of the width and height ratios, so the whole of rect
 			// fits. Example: a 200x100 rect in an 800x600 client gives max(0.25, 0.167) = 0.25,
 			// i.e. four times the scale.
-			double zoomScale = Math.Max((double)rect.Width / (double)ClientSize.Width,
+			double shrink = Math.Max((double)rect.Width / (double)ClientSize.Width,
 				(double)rect.Height / (double)ClientSize.Height);
 
 			// Limits the factor so that the new scale, old scale divided by the factor, is at most
 			// 100, matching the upper clamp in CalculateZoom.
-			if (Zoom.Scale / zoomScale > MaxZoom)
-				zoomScale = Zoom.Scale / MaxZoom;
+			if (Zoom.Scale / shrink > MaxZoom)
+				shrink = Zoom.Scale / MaxZoom;
 
 			origin.Y += gapHeight;
 
 			// Moves the origin so that rect, divided by the factor, is centred in the client area.
 			// Both this and the assignment of zoomScale below read the old scale through
 			// Zoom.Scale.
-			origin = (origin - new Vector(rect.Location)) / zoomScale
-				+ new Vector(ClientSize) / 2 - new Vector(rect.Size) / 2 / zoomScale;
+			origin = (origin - new Vector(rect.Location)) / shrink
+				+ new Vector(ClientSize) / 2 - new Vector(rect.Size) / 2 / shrink;
 
 			origin.Y -= gapHeight;
 
 			this.zoomMode = ZoomMode.Scale;
-			this.zoomScale = Zoom.Scale / zoomScale;
+			this.zoomScale = Zoom.Scale / shrink;
 			Invalidate();
 		}
 
