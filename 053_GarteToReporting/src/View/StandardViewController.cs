@@ -425,7 +425,7 @@ namespace GarteTo.Reporting.View
 				}
 				else
 				{
-					IContainerControl containerControlTemp = control as IContainerControl;
+					IContainerControl childContainer = control as IContainerControl;
 
                     VectorRectangle pos2d = control.Bounds;
                     // A container's hit area is extended 45 units above its bounds.
@@ -433,14 +433,14 @@ namespace GarteTo.Reporting.View
                     pos2d.Height += 45;
                     // The point is converted to the container's own coordinates for the recursive
                     // search of its children.
-                    PointF controll = new PointF((float)(pt.X - control.Location.X), (float)(pt.Y - control.Location.Y));
+                    PointF childPoint = new PointF((float)(pt.X - control.Location.X), (float)(pt.Y - control.Location.Y));
 					if (pos2d.Contains(pt))
 					{
                         lst.Add(control);
 					}
 
-					if (containerControlTemp != null)
-						GetControlsAtPoint(containerControlTemp, lst, (Vector)controll);
+					if (childContainer != null)
+						GetControlsAtPoint(childContainer, lst, (Vector)childPoint);
 				}
 			}
 		}
