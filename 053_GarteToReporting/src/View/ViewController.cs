@@ -31,7 +31,7 @@ namespace GarteTo.Reporting.View
     /// <summary>
     /// Минимальный Zoom
     /// </summary>
-    public const float MinZoom = (float)0.1;
+    public const float MinZoom = 0.1f;
 
     /// <summary>
     /// Fallback of 96 DPI, kept whenever the static constructor cannot read the real value.
