@@ -126,12 +126,12 @@ namespace GarteTo.Reporting.View.V6.Controls
 			//1. Позиция на внутренней части
 			//2. Если значения одинаковы, то делим на 1
 			//3. Нормирование
-			int gamma = ( this._max - this._min );
+			int range = ( this._max - this._min );
 			// When Min equals Max, dividing by 1 instead avoids division by zero and puts the
 			// slider at the left end.
-			if ( gamma == 0 )
-				gamma = 1;
-			return 1.0f * ( this._value - this._min ) / gamma;
+			if ( range == 0 )
+				range = 1;
+			return 1.0f * ( this._value - this._min ) / range;
 		}
 
 		private void SetValueFromPosition(Point point)
