@@ -40,15 +40,15 @@ namespace GarteTo.Reporting.Wizards {
 		internal string CheckName(string name) {
 			name = PrepareName(name);
 			int count = 1;
-			string cs = string.Empty;
+			string suffix = string.Empty;
 			// The first free name wins: "Title", then "Title1", "Title2", and so on; the bare name
 			// is tried before any digit.
-			while(names.Contains(name + cs)) {
-				cs = count.ToString();
+			while(names.Contains(name + suffix)) {
+				suffix = count.ToString();
 				count++;
 			}
-			names.Add(name + cs, name + cs);
-			return name + cs;
+			names.Add(name + suffix, name + suffix);
+			return name + suffix;
 		}
 		
 		/// <summary>
