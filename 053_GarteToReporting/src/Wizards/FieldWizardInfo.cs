@@ -25,7 +25,7 @@ namespace GarteTo.Reporting.Wizards
         public string DataMember { get { return dataMember; } set { dataMember = value; } }
 
         /// <summary>
-        /// Measured in inches; the default of 1 must stay in step with DefaultValue((float)1) or a
+        /// Measured in inches; the default of 1 must stay in step with DefaultValue(1f) or a
         /// width of 1 will be written out or dropped wrongly. Zero and negative values are not
         /// rejected.
         /// </summary>
@@ -33,7 +33,7 @@ namespace GarteTo.Reporting.Wizards
         /// <summary>
         /// Ширина в дюймах.
         /// </summary>
-        [XSerializable, DefaultValue((float)1)]
+        [XSerializable, DefaultValue(1f)]
         public float Width { get { return width; } set { width = value; } }
 
 
