@@ -391,10 +391,10 @@ namespace GarteTo.Reporting.Wizards
 
 		private void CreateNestedSections(DataWizardInfo dataSection, DataBandBase dataBand, string postfix, int level)
 		{
-			int propId = 1;
+			int nestedNumber = 1;
 			foreach (DataWizardInfo nested in dataSection.NestedSections)
 			{
-				DataBand nestedSection = CreateDataSection(nested, postfix + "_" + (propId++).ToString(), level + 1);
+				DataBand nestedSection = CreateDataSection(nested, postfix + "_" + (nestedNumber++).ToString(), level + 1);
 
 				dataBand.Controls.Add(nestedSection);
 				// Each nested section is placed below the band's current content, and the band is
