@@ -13,9 +13,9 @@ namespace GarteTo.Reporting.View
     {        
         private FindTextArgument findTextArgument;
                 
-        public FindEventArgs(FindTextArgument text)
+        public FindEventArgs(FindTextArgument argument)
         {
-            findTextArgument = text;
+            findTextArgument = argument;
         }
 
         public FindTextArgument FindTextArgument
