@@ -78,11 +78,11 @@ namespace GarteTo.Reporting.Export.Tracing
             int middle = (left + right) / 2;
             while(Math.Abs(right - left) > 1)
             {
-                if ((double)(this[middle]) < value - delta)
+                if (this[middle] < value - delta)
                 {
                     left = middle;
                 }
-                else if ((double)(this[middle]) > value + delta)
+                else if (this[middle] > value + delta)
                 {
                     right = middle;
                 }
@@ -94,11 +94,11 @@ namespace GarteTo.Reporting.Export.Tracing
             }
             if(left >= 0 && right >= 0)
             {
-                if(Math.Abs((double)this[left] - value) < delta)
+                if(Math.Abs(this[left] - value) < delta)
                 {
                     return left;
                 }
-                if (Math.Abs((double)this[right] - value) < delta)
+                if (Math.Abs(this[right] - value) < delta)
                 {
                     return right;
                 }
@@ -121,11 +121,11 @@ namespace GarteTo.Reporting.Export.Tracing
                 int middle = (left + right) / 2;
                 while (Math.Abs(right - left) > 1)
                 {
-                    if ((double)(this[middle]) < value)
+                    if (this[middle] < value)
                     {
                         left = middle;
                     }
-                    else if ((double)(this[middle]) > value)
+                    else if (this[middle] > value)
                     {
                         right = middle;
                     }
@@ -133,11 +133,11 @@ namespace GarteTo.Reporting.Export.Tracing
                 }
                 if (left >= 0 && right >= 0)
                 {
-                    if (value > (double)this[Count - 1])
+                    if (value > this[Count - 1])
                     {
                         return this.values.Count;
                     }
-                    else if ((double)this[left] < value && (double)this[right] > value)
+                    else if (this[left] < value && this[right] > value)
                     {
                         return right;
                     }
@@ -165,11 +165,11 @@ namespace GarteTo.Reporting.Export.Tracing
                 int middle = (left + right) / 2;
                 while (Math.Abs(right - left) > 1)
                 {
-                    if ((double)(this[middle]) < value)
+                    if (this[middle] < value)
                     {
                         left = middle;
                     }
-                    else if ((double)(this[middle]) > value)
+                    else if (this[middle] > value)
                     {
                         right = middle;
                     }
@@ -177,11 +177,11 @@ namespace GarteTo.Reporting.Export.Tracing
                 }
                 if (left >= 0 && right >= 0)
                 {
-                    if (value > (double)this[Count - 1])
+                    if (value > this[Count - 1])
                     {
                         return this.values.Count - 1;
                     }
-                    else if ((double)this[left] < value && (double)this[right] > value)
+                    else if (this[left] < value && this[right] > value)
                     {
                         return left;
                     }
