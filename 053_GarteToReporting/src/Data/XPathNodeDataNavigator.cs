@@ -8,7 +8,7 @@ namespace GarteTo.Reporting.Data
     {
         #region INIT/DISPOSE
         public XPathNodeDataNavigator(XPathNodeIterator nodeIterator)
-            : base((object)nodeIterator)
+            : base(nodeIterator)
         {
         }
         #endregion
