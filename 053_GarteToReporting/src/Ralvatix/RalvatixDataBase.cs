@@ -80,7 +80,7 @@ namespace GarteTo.Reporting.Ralvatix
             var result = new Dictionary<uint, List<DataRow>>();
             // Column 2 of the pen table holds the owning recorder id. Recorders without pens get
             // no entry.
-            var table = (DataTable)GetTable(720899);
+            var table = GetTable(720899);
             foreach (DataRow row in table.Rows)
             {
                 var recorderId = Convert.ToUInt32(row[2]);
