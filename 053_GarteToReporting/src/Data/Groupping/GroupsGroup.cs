@@ -63,7 +63,7 @@ namespace GarteTo.Reporting.Data.Groupping
 			if (order != GroupOrder.KeepOriginal)
 			{
 				List<Group> sorted = new List<Group>(groups);
-				MergeSort(sorted);
+				InsertionSort(sorted);
 				groups.Clear();
 				groups.AddRange(sorted);
 			}
@@ -71,7 +71,7 @@ namespace GarteTo.Reporting.Data.Groupping
 				group.SortElements(comparison, sortElements);
 		}
 
-		private void MergeSort(List<Group> list)
+		private void InsertionSort(List<Group> list)
 		{
 			// A stable insertion sort keeps groups with equal sort values in the order met.
 			for (int i = 1; i < list.Count; i++)
