@@ -13,7 +13,7 @@ namespace GarteTo.Reporting.Data
 		/// Initializes a navigator over the rows of a view.
 		/// </summary>
 		public DataTableDataNavigator(DataView view)
-			: base((System.Collections.IList)view)
+			: base(view)
 		{
 			this.view = view;
 			if (view.Table != null)
