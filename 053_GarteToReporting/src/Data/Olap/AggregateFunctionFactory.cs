@@ -1038,12 +1038,12 @@ namespace GarteTo.Reporting.Data.Olap
                     // written.
                     if (index == list.Length)
                     {
-                        var newList = list;
+                        var oldList = list;
 
                         list = new Number<T>[list.Length * 2];
-                        for (int i = 0; i < newList.Length; i++)
+                        for (int i = 0; i < oldList.Length; i++)
                         {
-                            list[i] = newList[i];
+                            list[i] = oldList[i];
                         }
                     }
 
