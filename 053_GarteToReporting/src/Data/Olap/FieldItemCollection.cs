@@ -50,8 +50,7 @@ namespace GarteTo.Reporting.Data.Olap
 				{
 					if( index == Count-1 )
 						return this[index] ;
-					int value = Count-2-index ;
-					return this[value] ;
+					return this[Count-2-index] ;
 				}
 				else
 				{
