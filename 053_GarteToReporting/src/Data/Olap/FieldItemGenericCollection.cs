@@ -61,8 +61,8 @@ namespace GarteTo.Reporting.Data.Olap
 		protected override void OnInsertComplete(int index, object value)
 		{
 			base.OnInsertComplete(index, value);
-			if (cn != null)
-				cn(this, new EventArgs());
+			if (collectionChanged != null)
+				collectionChanged(this, new EventArgs());
 		}
 
 		/// <summary>
@@ -73,8 +73,8 @@ namespace GarteTo.Reporting.Data.Olap
 		protected override void OnRemoveComplete(int index, object value)
 		{
 			base.OnRemoveComplete(index, value);
-			if (cn != null)
-				cn(this, new EventArgs());
+			if (collectionChanged != null)
+				collectionChanged(this, new EventArgs());
 		}
 
 		#endregion exclude code documentation
@@ -88,12 +88,12 @@ namespace GarteTo.Reporting.Data.Olap
 		/// Backing field for CollectionChanged; it stays null until a handler is added, hence the
 		/// null checks before raising.
 		/// </summary>
-		private CollectionChangeEventHandler cn;
+		private CollectionChangeEventHandler collectionChanged;
 
 		public event CollectionChangeEventHandler CollectionChanged
 		{
-			add { cn += value; }
-			remove { cn -= value; }
+			add { collectionChanged += value; }
+			remove { collectionChanged -= value; }
 		}
 
 		#endregion Event for list change
