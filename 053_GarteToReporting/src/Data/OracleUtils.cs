@@ -95,13 +95,13 @@ namespace GarteTo.Reporting.Data
 			try
 			{
 				OracleDataSource ods = new OracleDataSource();
-				using (DbConnection poc = ods.CreateConnection())
+				using (DbConnection connection = ods.CreateConnection())
 				{
-					poc.ConnectionString = connectionString;
-					poc.Open();
+					connection.ConnectionString = connectionString;
+					connection.Open();
 					// Open normally throws on failure; this check covers a provider that returns
 					// without opening.
-					if (poc.State == ConnectionState.Open)
+					if (connection.State == ConnectionState.Open)
 						return string.Empty;
 
 					return Language.CurrentLanguage.GetString("Common.Strings", "ConnectionWasNotEstablished", 
