@@ -314,9 +314,9 @@ namespace GarteTo.Reporting.Data.Olap
 				node = null ;
 			return node ;
 		}
-		private Exception GetCalculateException( string s, Exception ex )
+		private Exception GetCalculateException( string stage, Exception ex )
 		{
-			return new Exception("An error was occurs during " + s + ": " + ex.Message) ;
+			return new Exception("An error was occurs during " + stage + ": " + ex.Message) ;
 		}
 		private SortedList GetNestedFieldNames( NestedFieldCollection nestedFields )
 		{
