@@ -134,7 +134,7 @@ namespace GarteTo.Reporting.Components.Design
         {
             object item;
             string name;
-            ObjectPointerCollection newReport = new ObjectPointerCollection(new string[0], new object[0]);
+            ObjectPointerCollection objects = new ObjectPointerCollection(new string[0], new object[0]);
             for (int i = 0; i < nameListBox.Items.Count; i++)
             {
                 // Every list item must be an ObjectPointer. The add and edit dialogs insert their
@@ -142,9 +142,9 @@ namespace GarteTo.Reporting.Components.Design
                 ObjectPointer objectPointer = (ObjectPointer)nameListBox.Items[i];
                 name = objectPointer.Name;
                 item = objectPointer.Item;
-                newReport.Add(name, item);
+                objects.Add(name, item);
             }
-            return newReport;
+            return objects;
         }
         
         private void UpdateObjects(ObjectPointerCollection obj)
@@ -202,14 +202,14 @@ namespace GarteTo.Reporting.Components.Design
         {
             if (nameListBox.SelectedIndex != -1)
             {
-                ObjectPointer classNames = (ObjectPointer)nameListBox.SelectedItem;
+                ObjectPointer pointer = (ObjectPointer)nameListBox.SelectedItem;
                 if (reference != null)
                 {
-                    using (IEditObjectNameForm editName = ReportingFormFactory.Factory.CreateEditObjectNameForm(reference, classNames))
+                    using (IEditObjectNameForm editName = ReportingFormFactory.Factory.CreateEditObjectNameForm(reference, pointer))
                         EditName(editName);
                 }
                 else
-                    using (IEditObjectNameForm editName = ReportingFormFactory.Factory.CreateEditObjectNameForm(context, classNames))
+                    using (IEditObjectNameForm editName = ReportingFormFactory.Factory.CreateEditObjectNameForm(context, pointer))
                         EditName(editName);
 
             }
