@@ -27,11 +27,11 @@ namespace GarteTo.Reporting.DOM.Wrappers
 
             // Copies each vector into a new metric, so later changes to the vector list do not
             // show here.
-            MetricList vectorsStr = (MetricList)vectorList;
+            MetricList metrics = (MetricList)vectorList;
 
-            if (keyStr != null && vectorsStr != null)
+            if (keyStr != null && metrics != null)
             {
-                Add(keyStr, vectorsStr);
+                Add(keyStr, metrics);
                 return true;
             }
 
