@@ -160,7 +160,7 @@ namespace GarteTo.Reporting.Data.Design
         private void advancedButton_Click(object sender, EventArgs e)
         {
             // The advanced form edits a copy, so Cancel leaves the current settings untouched.
-            var cbs = new OdbcConnectionStringBuilder(this._connectionStringBuilder.ToString());
+            var builderCopy = new OdbcConnectionStringBuilder(this._connectionStringBuilder.ToString());
             // This callback builds the preview text shown by the advanced form. It works on its
             // own copy, so masking PWD never changes the value being edited.
             var advancedForm = new ModernConnectionStringAdvancedSettingsForm((connectionStringBuilder) =>
@@ -173,7 +173,7 @@ namespace GarteTo.Reporting.Data.Design
                 return csb.ConnectionString;
             });
             advancedForm.Owner = this;
-            advancedForm.ConnectionStringBuilder = cbs;
+            advancedForm.ConnectionStringBuilder = builderCopy;
             if (advancedForm.ShowDialog() == DialogResult.OK)
             {
                 // The result is applied to the builder directly instead of through
