@@ -188,15 +188,13 @@ namespace GarteTo.Reporting.Components.Design
         /// </summary>
         private bool CorrectName(string name)
         {
-            bool b = true;
+            bool correct = true;
             if (string.IsNullOrEmpty(name)) return false;
-            char ch;
             foreach (char c in name)
             {
-                ch = c;
-                b = b && (char.IsLetterOrDigit(ch) || ch == '_');
+                correct = correct && (char.IsLetterOrDigit(c) || c == '_');
             }
-            return b;
+            return correct;
         }
 
         private void dataSourceOnlyCheckBox_CheckedChanged(object sender, EventArgs e)
