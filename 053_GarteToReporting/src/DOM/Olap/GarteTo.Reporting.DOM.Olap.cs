@@ -283,8 +283,7 @@ namespace GarteTo.Reporting.DOM.Olap
             }
             set
             {
-                GarteTo.Reporting.DOM.Olap.CellInfo cell = value;
-                this.table[i, j] = cell;
+                this.table[i, j] = value;
             }
         }
         
