@@ -141,11 +141,11 @@ namespace GarteTo.Reporting.Components
         {
             add
             {
-                this.CancelRenderEvent = (EventHandler) Delegate.Combine(this.CancelRenderEvent, value);
+                this.CancelRenderEvent += value;
             }
             remove
             {
-                this.CancelRenderEvent = (EventHandler) Delegate.Remove(this.CancelRenderEvent, value);
+                this.CancelRenderEvent -= value;
             }
         }
 
@@ -153,11 +153,11 @@ namespace GarteTo.Reporting.Components
         {
             add
             {
-                this.HandleExceptionEvent = (ErrorEventHandler) Delegate.Combine(this.HandleExceptionEvent, value);
+                this.HandleExceptionEvent += value;
             }
             remove
             {
-                this.HandleExceptionEvent = (ErrorEventHandler) Delegate.Remove(this.HandleExceptionEvent, value);
+                this.HandleExceptionEvent -= value;
             }
         }
 
@@ -165,11 +165,11 @@ namespace GarteTo.Reporting.Components
         {
             add
             {
-                this.ProgressEndEvent = (EventHandler) Delegate.Combine(this.ProgressEndEvent, value);
+                this.ProgressEndEvent += value;
             }
             remove
             {
-                this.ProgressEndEvent = (EventHandler) Delegate.Remove(this.ProgressEndEvent, value);
+                this.ProgressEndEvent -= value;
             }
         }
 
@@ -177,11 +177,11 @@ namespace GarteTo.Reporting.Components
         {
             add
             {
-                this.ProgressStartEvent = (EventHandler) Delegate.Combine(this.ProgressStartEvent, value);
+                this.ProgressStartEvent += value;
             }
             remove
             {
-                this.ProgressStartEvent = (EventHandler) Delegate.Remove(this.ProgressStartEvent, value);
+                this.ProgressStartEvent -= value;
             }
         }
 
@@ -189,11 +189,11 @@ namespace GarteTo.Reporting.Components
         {
             add
             {
-                this.ShowErrorEvent = (ErrorEventHandler) Delegate.Combine(this.ShowErrorEvent, value);
+                this.ShowErrorEvent += value;
             }
             remove
             {
-                this.ShowErrorEvent = (ErrorEventHandler) Delegate.Remove(this.ShowErrorEvent, value);
+                this.ShowErrorEvent -= value;
             }
         }
 
@@ -201,11 +201,11 @@ namespace GarteTo.Reporting.Components
         {
             add
             {
-                this.ShowProgressEvent = (ShowProgressDelegate) Delegate.Combine(this.ShowProgressEvent, value);
+                this.ShowProgressEvent += value;
             }
             remove
             {
-                this.ShowProgressEvent = (ShowProgressDelegate) Delegate.Remove(this.ShowProgressEvent, value);
+                this.ShowProgressEvent -= value;
             }
         }
 
