@@ -339,11 +339,11 @@ namespace GarteTo.Reporting.Components
         {
             add
             {
-                this.HyperlinkClickEvent = (HyperlinkEventHandler) Delegate.Combine(this.HyperlinkClickEvent, value);
+                this.HyperlinkClickEvent += value;
             }
             remove
             {
-                this.HyperlinkClickEvent = (HyperlinkEventHandler) Delegate.Remove(this.HyperlinkClickEvent, value);
+                this.HyperlinkClickEvent -= value;
             }
         }
 
@@ -351,11 +351,11 @@ namespace GarteTo.Reporting.Components
         {
             add
             {
-                this.GetReportParameterEvent = (GetReportParameterEventHandler) Delegate.Combine(this.GetReportParameterEvent, value);
+                this.GetReportParameterEvent += value;
             }
             remove
             {
-                this.GetReportParameterEvent = (GetReportParameterEventHandler) Delegate.Remove(this.GetReportParameterEvent, value);
+                this.GetReportParameterEvent -= value;
             }
         }
 
@@ -363,11 +363,11 @@ namespace GarteTo.Reporting.Components
         {
             add
             {
-                this.RenderCanceledEvent = (EventHandler) Delegate.Combine(this.RenderCanceledEvent, value);
+                this.RenderCanceledEvent += value;
             }
             remove
             {
-                this.RenderCanceledEvent = (EventHandler) Delegate.Remove(this.RenderCanceledEvent, value);
+                this.RenderCanceledEvent -= value;
             }
         }
 
@@ -375,11 +375,11 @@ namespace GarteTo.Reporting.Components
         {
             add
             {
-                this.RenderCompletedEvent = (EventHandler) Delegate.Combine(this.RenderCompletedEvent, value);
+                this.RenderCompletedEvent += value;
             }
             remove
             {
-                this.RenderCompletedEvent = (EventHandler) Delegate.Remove(this.RenderCompletedEvent, value);
+                this.RenderCompletedEvent -= value;
             }
         }
 
@@ -387,11 +387,11 @@ namespace GarteTo.Reporting.Components
         {
             add
             {
-                this.RenderingErrorEvent = (EventHandler<RenderingErrorEventArgs>) Delegate.Combine(this.RenderingErrorEvent, value);
+                this.RenderingErrorEvent += value;
             }
             remove
             {
-                this.RenderingErrorEvent = (EventHandler<RenderingErrorEventArgs>) Delegate.Remove(this.RenderingErrorEvent, value);
+                this.RenderingErrorEvent -= value;
             }
         }
 
