@@ -313,8 +313,7 @@ namespace GarteTo.Reporting.Components
             {
                 // An unset DocumentGuid gets a new value before rendering. An existing guid is
                 // kept.
-                Guid empty = Guid.Empty;
-                if (empty.Equals(template.DocumentGuid))
+                if (Guid.Empty.Equals(template.DocumentGuid))
                 {
                     template.DocumentGuid = Guid.NewGuid();
                 }
