@@ -188,9 +188,9 @@ namespace GarteTo.Reporting.Export
 		/// <summary>
 		/// Rounds up so padding never falls short of the measured gap, e.g. 2.1 becomes 3.
 		/// </summary>
-		private static int RoundValue(double p)
+		private static int RoundValue(double value)
 		{
-			return ToInt32(Ceiling(p));
+			return ToInt32(Ceiling(value));
 		}
 	}
 }
