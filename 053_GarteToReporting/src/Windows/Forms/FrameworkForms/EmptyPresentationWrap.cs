@@ -24,11 +24,11 @@ namespace GarteTo.Reporting.Windows.Forms.FrameworkForms
 
 		public static object GetObject(object emptyPresentationWrap)
 		{
-			EmptyPresentationWrap obj = emptyPresentationWrap as EmptyPresentationWrap;
+			EmptyPresentationWrap wrap = emptyPresentationWrap as EmptyPresentationWrap;
 			// Anything that is not a wrapper, including an unwrapped item, returns null.
-			if (obj == null)
+			if (wrap == null)
 				return null;
-			return obj._decoratedObject;
+			return wrap._decoratedObject;
 		}
 
 		private EmptyPresentationWrap(object decoratedObject)
