@@ -58,7 +58,7 @@ namespace GarteTo.Reporting.Ralvatix
         public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
         {
             // Throws InvalidCastException if value is not a string.
-            var v = (string)value;
+            var text = (string)value;
             if (Language.LocalizeProperties)
             {
                 // Reverse lookup: the first member whose translated text equals the input wins.
@@ -69,7 +69,7 @@ namespace GarteTo.Reporting.Ralvatix
                         return Enum.Parse(_enumType, name);
                 }
             }
-            return Enum.Parse(_enumType, v);
+            return Enum.Parse(_enumType, text);
         }
     }
 }
