@@ -143,7 +143,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
             : this(viewManager, null, logger)
         {
             _settingsProvider = settingsProvider;
-            _сlient = client;
+            _client = client;
         }
 
         // Для печати необрабатываемых данных
@@ -213,8 +213,8 @@ namespace GarteTo.ReportingServices.Viewer.WPF
 
         private CommunicationsProxy Client
         {
-            get { return _сlient; }
-            set { _сlient = value; }
+            get { return _client; }
+            set { _client = value; }
         }
 
         public Dictionary<string, int> BookmarkDictionary { set; get; }
@@ -1794,7 +1794,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
         #endregion
 
         #region мелочи
-        CommunicationsProxy _сlient;
+        CommunicationsProxy _client;
         private Viewer.WPF.Model.ISettingsProvider _settingsProvider;
         #endregion
     }

@@ -75,7 +75,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
         /// </summary>
         private List<StoredReportParameterValue> parametersCollection = new List<StoredReportParameterValue>();
 
-        private GarteTo.ReportingServices.Viewer.Client.ReportService.ReportServiceClient _сlient;
+        private GarteTo.ReportingServices.Viewer.Client.ReportService.ReportServiceClient _client;
 
         internal DocumentManager(ViewManager viewManager)
             : this(viewManager, null)
@@ -149,8 +149,8 @@ namespace GarteTo.ReportingServices.Viewer.Client
         
         private GarteTo.ReportingServices.Viewer.Client.ReportService.ReportServiceClient Client
         {
-            get{ return _сlient; } 
-            set{ _сlient = value; }
+            get{ return _client; } 
+            set{ _client = value; }
         }
 
         private GarteTo.ReportingServices.Viewer.Client.ReportService.ReportServiceClient PrintClient
