@@ -148,9 +148,9 @@ namespace GarteTo.ReportingServices.Viewer.Client
             {
                 var textBlock = (TextBlock)element;
                 var inlines = textBlock.Inlines;
-                for (int i1 = 0; i1 < inlines.Count; i1++)
+                for (int i = 0; i < inlines.Count; i++)
                 {
-                    hyperlink = inlines.ElementAt(i1).GetValue(ActionInfo.ValueProperty);
+                    hyperlink = inlines.ElementAt(i).GetValue(ActionInfo.ValueProperty);
                     if (hyperlink != null)
                         break;
                 }
@@ -239,9 +239,9 @@ namespace GarteTo.ReportingServices.Viewer.Client
                 {
                     var textBlock = (TextBlock) element;
                     var inlines = textBlock.Inlines;
-                    for (int i1 = 0; i1 < inlines.Count; i1++)
+                    for (int i = 0; i < inlines.Count; i++)
                     {
-                        hyperlink = inlines.ElementAt(i1).GetValue(ActionInfo.ValueProperty);
+                        hyperlink = inlines.ElementAt(i).GetValue(ActionInfo.ValueProperty);
                         if (hyperlink != null)
                             break;
                     }
