@@ -92,8 +92,8 @@ namespace GarteTo.ReportingServices.Viewer.Client
         /// </summary>
         public void UnSelect()
         {
-            bool? flag = selectAll.IsChecked;
-            if (flag.HasValue)
+            bool? isChecked = selectAll.IsChecked;
+            if (isChecked.HasValue)
             {
                 if (this.selectAll.IsChecked.Value)
                 {
