@@ -69,8 +69,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
 
             foreach (var item in xList)
             {
-                var item1 = item;
-                if (yList.Count(vv => vv.Value == item1.Value) == 0)
+                if (yList.Count(vv => vv.Value == item.Value) == 0)
                     return false;
             }
             return true;
