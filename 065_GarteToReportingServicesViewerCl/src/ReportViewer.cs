@@ -1948,21 +1948,21 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
     private void LocalizeBindTooltip(FrameworkElement control, string localizeManagerProperty)
     {
-      Binding searchPrevToolTipBinding = new Binding(localizeManagerProperty);
-      searchPrevToolTipBinding.Source = ViewManager.LocalizationManager;
+      Binding tooltipBinding = new Binding(localizeManagerProperty);
+      tooltipBinding.Source = ViewManager.LocalizationManager;
 
       // ToggleToolButton is checked first, then ToolButton. Other controls get their text through
       // the ToolTip set in the template and are left without a tooltip if it has none.
       if (control is ToggleToolButton)
-        control.SetBinding(ToggleToolButton.TooltipTextProperty, searchPrevToolTipBinding);
+        control.SetBinding(ToggleToolButton.TooltipTextProperty, tooltipBinding);
       else if (control is ToolButton)
-        control.SetBinding(ToolButton.TooltipTextProperty, searchPrevToolTipBinding);
+        control.SetBinding(ToolButton.TooltipTextProperty, tooltipBinding);
       else
       {
         ToolTip toolTip = (ToolTip)ToolTipService.GetToolTip(control);
         if (toolTip != null)
         {
-          toolTip.SetBinding(ContentControl.ContentProperty, searchPrevToolTipBinding);
+          toolTip.SetBinding(ContentControl.ContentProperty, tooltipBinding);
         }
       }
     }
