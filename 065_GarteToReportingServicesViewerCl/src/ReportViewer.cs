@@ -2011,7 +2011,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
 
       if (exportListControl != null)
       {
-        List<ToolButton> exp = new List<ToolButton>();
+        List<ToolButton> visibleExportItems = new List<ToolButton>();
 
         // The drop-down list is rebuilt from only the buttons that are still visible. If none
         // remain, the whole list is collapsed. The first item is selected when nothing is selected
@@ -2019,12 +2019,12 @@ namespace GarteTo.ReportingServices.Viewer.Client
         foreach (ToolButton tool in exportListControl.ExportItems)
         {
           if (tool.Visibility != Visibility.Collapsed)
-            exp.Add(tool);
+            visibleExportItems.Add(tool);
         }
 
-        if (exp.Count > 0)
+        if (visibleExportItems.Count > 0)
         {
-          exportListControl.ExportItems = exp;
+          exportListControl.ExportItems = visibleExportItems;
           if (exportListControl.SelectedIndex == -1) exportListControl.SelectedIndex = 0;
           exportListControl.Visibility = Visibility.Visible;
         }
@@ -3081,12 +3081,12 @@ namespace GarteTo.ReportingServices.Viewer.Client
       {
         if (exportList != null && exportList.Count > 0)
         {
-          List<ToolButton> exp = new List<ToolButton>();
+          List<ToolButton> exportItems = new List<ToolButton>();
 
           foreach (string key in exportList.Keys)
-            exp.Add(exportList[key]);
+            exportItems.Add(exportList[key]);
 
-          exportExListControl.ExportItems = exp;
+          exportExListControl.ExportItems = exportItems;
           if (exportExListControl.SelectedIndex == -1)
             exportExListControl.SelectedIndex = 0;
           exportExListControl.Visibility = Visibility.Visible;
