@@ -367,20 +367,20 @@ namespace GarteTo.ReportingServices.Viewer.Client
                     // Joins values with the same ", " separator the getter splits on, so text
                     // written here reads back as the same values when no value itself contains ",
                     // ".
-                    var str = string.Empty;
+                    var text = string.Empty;
                     foreach (var validValue in value)
                     {
-                        if (string.IsNullOrEmpty(str))
+                        if (string.IsNullOrEmpty(text))
                         {
-                            str = Convert.ToString(validValue.Value);
+                            text = Convert.ToString(validValue.Value);
                         }
                         else
                         {
-                            str = str + ", " + validValue.Value;
+                            text = text + ", " + validValue.Value;
                         }
                     }
 
-                    _valueTextBox.Text = str;
+                    _valueTextBox.Text = text;
                 }
             }
         }
