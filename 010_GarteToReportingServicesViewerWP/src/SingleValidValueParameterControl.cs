@@ -56,10 +56,10 @@ namespace GarteTo.ReportingServices.Viewer.WPF
 
                     // The matching item from ValidValues is selected, since the combo box's items
                     // are those objects; with no match the selection is unchanged.
-                    var f = ValidValues.FirstOrDefault(vv => vv.Value == val);
+                    var matchingValue = ValidValues.FirstOrDefault(vv => vv.Value == val);
 
-                    if (f != null)
-                        _valueComboBox.SelectedItem = f;
+                    if (matchingValue != null)
+                        _valueComboBox.SelectedItem = matchingValue;
 
                 }
             } 

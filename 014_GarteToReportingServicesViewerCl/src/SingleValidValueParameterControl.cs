@@ -39,9 +39,9 @@ namespace GarteTo.ReportingServices.Viewer.Client {
                     object val = value[0].Value;
                     // Matched by Value rather than by reference, because the given values are
                     // separate objects from those in the items list.
-                    StoredValidValue sVal = ValidValues.FirstOrDefault(vv => vv.Value == null ? val == null : vv.Value.Equals(val));
-                    if(sVal != null)
-                        _valueComboBox.SelectedItem = sVal;
+                    StoredValidValue matchingValue = ValidValues.FirstOrDefault(vv => vv.Value == null ? val == null : vv.Value.Equals(val));
+                    if(matchingValue != null)
+                        _valueComboBox.SelectedItem = matchingValue;
                 }
             }
         }
