@@ -685,12 +685,11 @@ namespace GarteTo.ReportingServices.Viewer.WPF
                     var newPramerters = new List<ReportParameterValue>();
                     foreach (var reportParameter in CurrentExecutionInfo.Parameters)
                     {
-                        var current = reportParameter;
                         // Keeps only the supplied values whose name matches a parameter the report
                         // declares, and drops null values. One name can contribute several
                         // entries, which is how multi-value parameters are sent.
                         var relatedParameters = parameters.
-                            Where(_ => _.Name == current.Name).Where(p => p.Value != null).Select(
+                            Where(_ => _.Name == reportParameter.Name).Where(p => p.Value != null).Select(
                                 p => new ReportParameterValue() { Name = p.Name, Value = p.Value.ToString() }).ToList();
                                 newPramerters.AddRange(relatedParameters);
                     }
