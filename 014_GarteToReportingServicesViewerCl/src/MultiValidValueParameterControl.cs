@@ -98,11 +98,10 @@ namespace GarteTo.ReportingServices.Viewer.Client {
                 foreach(var checkedData in _validValuesCollection.Where(item => item.IsChecked).ToList())
                     checkedData.IsChecked = false;
                 foreach(var vv in value) {
-                    var validValue = vv;
                     // Items checked earlier were cleared above, so only the given values stay
                     // checked. Labels are appended in the order of the given values, e.g. values B
                     // then A give "B, A".
-                    foreach(var newData in _validValuesCollection.Where(item => item.Value == null ? validValue == null : item.Value.Equals(validValue.Value)).ToList()) {
+                    foreach(var newData in _validValuesCollection.Where(item => item.Value == null ? vv == null : item.Value.Equals(vv.Value)).ToList()) {
                         newData.IsChecked = true;
                         if(string.IsNullOrEmpty(details))
                             details = newData.Label;
