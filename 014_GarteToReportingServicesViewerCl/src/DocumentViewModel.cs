@@ -382,9 +382,9 @@ namespace GarteTo.ReportingServices.Viewer.WPF
         /// </summary>
         private double RepareOrigin(Point center, double scale)
         {
-            if (scale > 10)
+            if (scale > MaxZoom)
             {
-                scale = 10;
+                scale = MaxZoom;
             }
             if (scale < MinZoom)
             {
@@ -431,9 +431,9 @@ namespace GarteTo.ReportingServices.Viewer.WPF
             double zoom = Math.Max(rect.Width / ClientSize.Width, rect.Height / ClientSize.Height);
             // Caps the resulting scale at 10, the same cap RepareOrigin uses. There is no lower
             // cap here.
-            if (Zoom.Scale / zoom > 10)
+            if (Zoom.Scale / zoom > MaxZoom)
             {
-                zoom = Zoom.Scale / 10;
+                zoom = Zoom.Scale / MaxZoom;
             }
 
             origin = origin.Add(gap);
