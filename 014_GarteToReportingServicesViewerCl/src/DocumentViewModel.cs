@@ -353,8 +353,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
             {
                 var viewer = ViewManager.GetService<IReportViewer>();
                 Duration duration = viewer.AnimationDuration;
-                Storyboard storyboard = new Storyboard{Duration = duration};
-                return storyboard;
+                return new Storyboard{Duration = duration};
             }
             return null;
         }
