@@ -85,8 +85,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
 
         public override ViewModel Clone()
         {
-            SinglePageModel model = new SinglePageModel(ViewManager) { origin = origin, pageNumber = pageNumber, _scale = _scale, _mode = _mode, _searchResult = _searchResult };
-            return model;
+            return new SinglePageModel(ViewManager) { origin = origin, pageNumber = pageNumber, _scale = _scale, _mode = _mode, _searchResult = _searchResult };
         }
 
         protected override Size GetGap(Point center)

@@ -181,8 +181,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
         {
             // Matches on _Index, not on position in the list. First throws
             // InvalidOperationException when no thumbnail has that index.
-            ThumbnailImage image =this.First(u=>u._Index==index);
-            return image;
+            return this.First(u=>u._Index==index);
         }
 
         /// <summary>
