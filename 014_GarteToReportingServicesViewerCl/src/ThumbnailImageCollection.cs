@@ -12,8 +12,7 @@ namespace GarteTo.ReportingServices.Viewer.Client
         public ThumbnailImage GetImage(int index)
         {
             // First throws InvalidOperationException when no item has that index.
-            ThumbnailImage result = this.First(u => u._Index == index);
-            return result;
+            return this.First(u => u._Index == index);
         }
 
         public new ThumbnailImage this[int index]

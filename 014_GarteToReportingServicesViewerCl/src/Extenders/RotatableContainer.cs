@@ -169,8 +169,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Extenders
 
             Rect resultRect = RectTransform(new Rect(0, 0, _layoutRoot.DesiredSize.Width, _layoutRoot.DesiredSize.Height),
                                             _transformation);
-            var finalSize = new Size(resultRect.Width, resultRect.Height);
-            return finalSize;
+            return new Size(resultRect.Width, resultRect.Height);
         }
 
         /// <summary>
@@ -311,8 +310,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Extenders
             double right = System.Math.Max(System.Math.Max(tl.X, tr.X), System.Math.Max(bl.X, br.X));
             double bottom = System.Math.Max(System.Math.Max(tl.Y, tr.Y), System.Math.Max(bl.Y, br.Y));
 
-            var result = new Rect(left, top, right - left, bottom - top);
-            return result;
+            return new Rect(left, top, right - left, bottom - top);
         }
     }
 }

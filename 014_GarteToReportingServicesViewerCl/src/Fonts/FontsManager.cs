@@ -51,8 +51,7 @@ namespace GarteTo.ReportingServices.Viewer.Client.Fonts
         /// </summary>
         internal static FontsManager GetInstance(Action<string, Action<string, byte[]>> asyncFontSourceQueryMethod)
         {
-            var fontsManager = new FontsManager(asyncFontSourceQueryMethod);
-            return fontsManager;
+            return new FontsManager(asyncFontSourceQueryMethod);
         }
 
         public static bool IsDefaultFont(string fontFamily)
