@@ -464,15 +464,15 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Communications
                     {
                         try
                         {
-                            ReportDataSourceCredential[] array = null;
+                            ReportDataSourceCredential[] credentials = null;
                             if (collection != null)
                             {
-                                array = collection.ToArray();
+                                credentials = collection.ToArray();
                             }
 
                             try
                             {
-                                callBack(SetDataSourcesCredentials(requestCommonInfo, array), null);
+                                callBack(SetDataSourcesCredentials(requestCommonInfo, credentials), null);
                             }
                             catch (SoapException ex)
                             {
@@ -483,7 +483,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Communications
                                 // The retry result carries the new execution id, which
                                 // SetDataSourcesCredentialsFullRequest also reports through
                                 // OnExecutionChanged.
-                                callBack(SetDataSourcesCredentialsFullRequest(requestCommonInfo, array), null);
+                                callBack(SetDataSourcesCredentialsFullRequest(requestCommonInfo, credentials), null);
                             }
                         }
 
