@@ -59,7 +59,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Communications
             _serviceProcessor.ConnectionSettings.SerivceUrl = settingsProvider.ServiceUrl;
             // The cast requires the provider's Credentials to be an ICredentials instance; any
             // other type throws InvalidCastException here, at construction.
-            _serviceProcessor.ConnectionSettings.Credentials = (System.Net.ICredentials)settingsProvider.Credentials;
+            _serviceProcessor.ConnectionSettings.Credentials = settingsProvider.Credentials;
             _serviceProcessor.ConnectionSettings.Timeout = settingsProvider.Timeout;
             _serviceProcessor.ThumbnailSize = settingsProvider.ThumbnailSize;
         }
