@@ -238,8 +238,7 @@ namespace GarteTo.Reporting.Silverlight.Client
                 {
                     String str = sr.ReadToEnd();
                     byte[] bytes = UTF8Encoding.UTF8.GetBytes(str);
-                    String result = UTF8Encoding.UTF8.GetString(bytes, 0, bytes.Length);
-                    return result;
+                    return UTF8Encoding.UTF8.GetString(bytes, 0, bytes.Length);
                 }
             }
         }
@@ -264,8 +263,7 @@ namespace GarteTo.Reporting.Silverlight.Client
                 {
                     String str = sr.ReadToEnd();
                     byte[] bytes = UTF8Encoding.UTF8.GetBytes(str);
-                    String result = UTF8Encoding.UTF8.GetString(bytes, 0, bytes.Length);
-                    return result;
+                    return UTF8Encoding.UTF8.GetString(bytes, 0, bytes.Length);
                 }
             }
         }
