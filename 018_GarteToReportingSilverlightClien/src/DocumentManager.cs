@@ -247,17 +247,17 @@ namespace GarteTo.Reporting.Silverlight.Client
         /// Each entry is "assembly full name#type full name", the form the server needs to load the
         /// type; the list is serialized the same way as the parameters.
         /// </summary>
-        private String ParamTypeToString(List<Type> listp)
+        private String ParamTypeToString(List<Type> parameterTypes)
         {
-            List<String> lstn = new List<string>();
-            for (int i = 0; i < listp.Count; i++)
+            List<String> typeNames = new List<string>();
+            for (int i = 0; i < parameterTypes.Count; i++)
             {
-                lstn.Add(string.Format("{0}#{1}", listp[i].Assembly.FullName, listp[i].FullName));
+                typeNames.Add(string.Format("{0}#{1}", parameterTypes[i].Assembly.FullName, parameterTypes[i].FullName));
             }
             using (MemoryStream ms = new MemoryStream())
             {
                 var ser = new DataContractSerializer(typeof(List<string>), new List<Type> { typeof(List<string>), });
-                ser.WriteObject(ms, lstn);
+                ser.WriteObject(ms, typeNames);
                 ms.Seek(0, SeekOrigin.Begin);
                 using (StreamReader sr = new StreamReader(ms))
                 {
