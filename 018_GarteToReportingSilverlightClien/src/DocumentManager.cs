@@ -170,9 +170,9 @@ namespace GarteTo.Reporting.Silverlight.Client
                 // raised for that page.
                 if (result != null)
                 {
-                    var b = result.ThumbnailImage;
+                    var thumbnailBytes = result.ThumbnailImage;
                     var ms = new MemoryStream();
-                    ms.Write(b, 0, b.Length);
+                    ms.Write(thumbnailBytes, 0, thumbnailBytes.Length);
                     ms.Seek(0, SeekOrigin.Begin);
                     BitmapImage image = new BitmapImage();
                     image.BeginInit();
