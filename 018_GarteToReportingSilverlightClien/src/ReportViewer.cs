@@ -2761,15 +2761,15 @@ namespace GarteTo.Reporting.Silverlight.Client
                 
                 // The indents are bound, not copied, so later changes to PrintingPageIndentHeight
                 // and PrintingPageIndentWidth still apply to this PrintClass.
-                System.Windows.Data.Binding indX = new System.Windows.Data.Binding("PrintingPageIndentHeight");
-                indX.Source = this;
+                System.Windows.Data.Binding indentHeightBinding = new System.Windows.Data.Binding("PrintingPageIndentHeight");
+                indentHeightBinding.Source = this;
 
-                printClass.SetBinding(PrintClass.PrintingPageIndentHeightProperty, indX);
+                printClass.SetBinding(PrintClass.PrintingPageIndentHeightProperty, indentHeightBinding);
                 
-                System.Windows.Data.Binding indY = new System.Windows.Data.Binding("PrintingPageIndentWidth");
-                indY.Source = this;
+                System.Windows.Data.Binding indentWidthBinding = new System.Windows.Data.Binding("PrintingPageIndentWidth");
+                indentWidthBinding.Source = this;
 
-                printClass.SetBinding(PrintClass.PrintingPageIndentWidthProperty, indY);
+                printClass.SetBinding(PrintClass.PrintingPageIndentWidthProperty, indentWidthBinding);
 
                 printClass.AutoRotate = DetectPrintOrientation;
                 printClass.ScaleToFit = ScaleToFit;
