@@ -600,7 +600,7 @@ namespace GarteTo.Reporting.WPF
             {
                 oldValue.RenderCompleted -= Source_RenderCompleted;
                 oldValue.RenderingError -= SourceRenderingError;
-                oldValue.RenderCanceled -= newValue_RenderCanceled;
+                oldValue.RenderCanceled -= Source_RenderCanceled;
                 if (oldValue is INotifyRenderingStarted)
                 {
                     (oldValue as INotifyRenderingStarted).RenderingStarted -= ReportViewer_RenderingStarted;
@@ -615,7 +615,7 @@ namespace GarteTo.Reporting.WPF
             {
                 newValue.RenderCompleted += Source_RenderCompleted;
                 newValue.RenderingError += SourceRenderingError;
-                newValue.RenderCanceled += newValue_RenderCanceled;
+                newValue.RenderCanceled += Source_RenderCanceled;
 
                 if (newValue is INotifyRenderingStarted)
                 {
@@ -637,7 +637,7 @@ namespace GarteTo.Reporting.WPF
             }
         }
 
-        private void newValue_RenderCanceled(object sender, EventArgs e)
+        private void Source_RenderCanceled(object sender, EventArgs e)
         {
             // Source events may be raised off the UI thread, so the switch to no-report mode is
             // queued on the dispatcher.
