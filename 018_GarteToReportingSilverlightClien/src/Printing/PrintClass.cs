@@ -131,17 +131,17 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
             printingDialog.PrintEvent += new EventHandler(printingDialog_PrintEvent);
             printingDialog.CancelEvent += new EventHandler(printingDialog_CancelEvent);
 
-            Binding binding = new Binding("PrintingDialogStyle");
-            binding.Source = rv;
-            printingDialog.SetBinding(StyleProperty, binding);
+            Binding styleBinding = new Binding("PrintingDialogStyle");
+            styleBinding.Source = rv;
+            printingDialog.SetBinding(StyleProperty, styleBinding);
 
-            Binding binding1 = new Binding("PrintingDialogChromeBrush");
-            binding1.Source = rv;
-            printingDialog.SetBinding(PrintingDialog.ChromeProperty, binding1);
+            Binding chromeBrushBinding = new Binding("PrintingDialogChromeBrush");
+            chromeBrushBinding.Source = rv;
+            printingDialog.SetBinding(PrintingDialog.ChromeProperty, chromeBrushBinding);
 
-            Binding binding2 = new Binding("PrintingDialogBorderBrush");
-            binding2.Source = rv;
-            printingDialog.SetBinding(PrintingDialog.ContentRootProperty, binding2);
+            Binding borderBrushBinding = new Binding("PrintingDialogBorderBrush");
+            borderBrushBinding.Source = rv;
+            printingDialog.SetBinding(PrintingDialog.ContentRootProperty, borderBrushBinding);
         }
 
         void printDocument_EndPrint(object sender, EndPrintEventArgs e)
