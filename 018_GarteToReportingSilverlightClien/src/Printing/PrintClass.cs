@@ -502,8 +502,8 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
             }
             else
             {
-                var count1 = 0;
-                var count2 = 0;
+                var uprightSheetCount = 0;
+                var rotatedSheetCount = 0;
 
                 var x1 = 0;
                 var y1 = 0;
@@ -518,7 +518,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
                 var yint = (int)y;
                 y1 = Math.Abs(yint - y) < offset ? yint : yint + 1;
 
-                count1 = x1 * y1;
+                uprightSheetCount = x1 * y1;
 
 
                 x = canvas.ActualHeight / pe.PrintableArea.Width;
@@ -531,16 +531,16 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
                 y1 = Math.Abs(yint - y) < offset ? yint : yint + 1;
 
 
-                count2 = x1 * y1;
+                rotatedSheetCount = x1 * y1;
 
 
 
                 // A tie in sheet counts under ExpandToFit falls back to matching orientation;
                 // other ties favour upright.
-                if (this.ScaleToFit == ScaleToFitMode.ExpandToFit && count2 == count1)
+                if (this.ScaleToFit == ScaleToFitMode.ExpandToFit && rotatedSheetCount == uprightSheetCount)
                     return (pe.PrintableArea.Height / pe.PrintableArea.Width < 1.0D) == (canvas.ActualHeight / canvas.ActualWidth < 1.0d);
                 else
-                    return count1 <= count2;
+                    return uprightSheetCount <= rotatedSheetCount;
 
             }
         }
