@@ -720,13 +720,13 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
         private bool LimitCounter(PrintPageEventArgs pe, double printPanelActualHeight, double printPanelActualWidth)
         {
             Size printableSize = pe.PrintableArea;
-            bool r = false;
+            bool hasMorePages = false;
 
             if (printPanelActualWidth > this.sumWidth + printPanelActualWidth * this.PrintingPageIndentWidth)
             {
                 this.x += printableSize.Width;
                 pe.HasMorePages = true;
-                r = true;
+                hasMorePages = true;
             }
             else
             {
@@ -737,15 +737,15 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
                 {
                     this.y = this.y + printableSize.Height;
                     pe.HasMorePages = true;
-                    r = true;
+                    hasMorePages = true;
                 }
                 else
                 {
                     pe.HasMorePages = false;
-                    r = false;
+                    hasMorePages = false;
                 }
             }
-            return r;
+            return hasMorePages;
         }
 
         bool saveHasMore = false;
