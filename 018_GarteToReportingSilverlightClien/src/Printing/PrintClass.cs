@@ -597,14 +597,14 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
                 double maxX = ((panel.ActualHeight - printableSize.Width - thickness.Right - thickness.Left) / 2d);
                 double minY = ((panel.ActualWidth - printableSize.Height - thickness.Bottom - thickness.Top) / 2d);
 
-                var clip1 = new RectangleGeometry();
+                var clip = new RectangleGeometry();
                 // The extra unit added to each clip side keeps the edge row or column of pixels
                 // from being cut.
-                clip1.Rect = new Rect(thickness.Top + minY, thickness.Right + maxX, printableSize.Height + indent, printableSize.Width + indent);
+                clip.Rect = new Rect(thickness.Top + minY, thickness.Right + maxX, printableSize.Height + indent, printableSize.Width + indent);
 
                 uIElement.RenderTransform = GetLandscapeTransform(panel.ActualWidth / 2d, panel.ActualWidth / 2d,
                     -maxX - thickness.Right, -minY - thickness.Top);
-                uIElement.Clip = clip1;
+                uIElement.Clip = clip;
             }
 
             pe.PageVisual = uIElement;
@@ -650,8 +650,8 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
                 double maxY = ((panel.ActualHeight - printableSize.Height - thickness.Bottom - thickness.Top) / 2d);
 
 
-                var clip1 = new RectangleGeometry();
-                clip1.Rect = new Rect(thickness.Right + maxX, thickness.Top + maxY, printableSize.Width + indent, printableSize.Height + indent);
+                var clip = new RectangleGeometry();
+                clip.Rect = new Rect(thickness.Right + maxX, thickness.Top + maxY, printableSize.Width + indent, printableSize.Height + indent);
 
 
                 uIElement.RenderTransform = new TranslateTransform()
@@ -660,7 +660,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
                     Y = (-maxY - thickness.Top)
                 };
 
-                uIElement.Clip = clip1;
+                uIElement.Clip = clip;
 
             }
                 pe.PageVisual = uIElement;
@@ -683,8 +683,8 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
             
             Panel p = uIElement as Panel;
 
-            var clip1 = new RectangleGeometry();
-            clip1.Rect = new Rect(y, x, printableSize.Height + 1, printableSize.Width + 1);
+            var clip = new RectangleGeometry();
+            clip.Rect = new Rect(y, x, printableSize.Height + 1, printableSize.Width + 1);
 
 
             double lY = 0;
@@ -704,7 +704,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
             // Width and height are passed swapped to match the rotated layout.
             result = LimitCounter(pe, p.ActualWidth, p.ActualHeight);
          
-            p.Clip = clip1;
+            p.Clip = clip;
 
             pe.PageVisual = p;
 
@@ -766,8 +766,8 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
 
             Panel p = uIElement as Panel;
 
-            var clip1 = new RectangleGeometry();
-            clip1.Rect = new Rect(x, y, printableSize.Width + 1, printableSize.Height + 1);
+            var clip = new RectangleGeometry();
+            clip.Rect = new Rect(x, y, printableSize.Width + 1, printableSize.Height + 1);
 
 
 
@@ -782,7 +782,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
             result = LimitCounter(pe, p.ActualHeight, p.ActualWidth);
 
 
-            p.Clip = clip1;
+            p.Clip = clip;
 
             pe.PageVisual = p;
 
