@@ -318,8 +318,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
                         {
                             // Clearing CreateOptions drops DelayCreation, so the bitmap decodes
                             // now and PixelWidth can show whether it is actually present.
-                            var options = BitmapCreateOptions.None;
-                            source.CreateOptions = options;       
+                            source.CreateOptions = BitmapCreateOptions.None;       
 
                             if (source.PixelWidth <= 0)
                             {
