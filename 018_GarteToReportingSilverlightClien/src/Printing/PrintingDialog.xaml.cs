@@ -103,28 +103,28 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
             add
             {
                 EventHandler current = this.printClicked;
-                EventHandler handler;
+                EventHandler expected;
                 do
                 {
-                    handler = current;
-                    EventHandler handler2 = (EventHandler)Delegate.Combine(handler, value);
-                    current = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this.printClicked, handler2, handler);
+                    expected = current;
+                    EventHandler updated = (EventHandler)Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this.printClicked, updated, expected);
                 }
-                while (current != handler);
+                while (current != expected);
             }
-            // Same retry pattern for removal. Removing a handler that was never added leaves an
+            // Same retry pattern for removal. Removing a expected that was never added leaves an
             // equal list, and the loop still ends after one pass.
             remove
             {
                 EventHandler current = this.printClicked;
-                EventHandler handler;
+                EventHandler expected;
                 do
                 {
-                    handler = current;
-                    EventHandler handler2 = (EventHandler)Delegate.Remove(handler, value);
-                    current = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this.printClicked, handler2, handler);
+                    expected = current;
+                    EventHandler updated = (EventHandler)Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this.printClicked, updated, expected);
                 }
-                while (current != handler);
+                while (current != expected);
             }
         }
 
@@ -137,27 +137,27 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
             add
             {
                 EventHandler current = this.cancelClicked;
-                EventHandler handler;
+                EventHandler expected;
                 do
                 {
-                    handler = current;
-                    EventHandler handler2 = (EventHandler)Delegate.Combine(handler, value);
-                    current = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this.cancelClicked, handler2, handler);
+                    expected = current;
+                    EventHandler updated = (EventHandler)Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this.cancelClicked, updated, expected);
                 }
-                while (current != handler);
+                while (current != expected);
             }
             // Mirror of the PrintEvent removal.
             remove
             {
                 EventHandler current = this.cancelClicked;
-                EventHandler handler;
+                EventHandler expected;
                 do
                 {
-                    handler = current;
-                    EventHandler handler2 = (EventHandler)Delegate.Remove(handler, value);
-                    current = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this.cancelClicked, handler2, handler);
+                    expected = current;
+                    EventHandler updated = (EventHandler)Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange<EventHandler>(ref this.cancelClicked, updated, expected);
                 }
-                while (current != handler);
+                while (current != expected);
             }
         }
         #endregion
