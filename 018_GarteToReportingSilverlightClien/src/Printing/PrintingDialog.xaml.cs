@@ -184,7 +184,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
             {
                 // Properties are registered without metadata, so each getter returns null until a
                 // value is set. Setting these does not change the UI by itself.
-                return (Brush)GetValue(PrintingDialog.ChromeProperty) as Brush;
+                return (Brush)GetValue(PrintingDialog.ChromeProperty);
             }
             set
             {
@@ -196,7 +196,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
         {
             get
             {
-                return (Brush)GetValue(PrintingDialog.ContentRootProperty) as Brush;
+                return (Brush)GetValue(PrintingDialog.ContentRootProperty);
             }
             set
             {
@@ -208,7 +208,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
         {
             get
             {
-                return (Style)GetValue(PrintingDialog.PrintingDialogStyleProperty) as Style;
+                return (Style)GetValue(PrintingDialog.PrintingDialogStyleProperty);
             }
             set
             {
@@ -223,7 +223,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
         {
             get
             {
-                return (string)GetValue(PrintingDialog.PrintingDialogTitleProperty) as string;
+                return (string)GetValue(PrintingDialog.PrintingDialogTitleProperty);
             }
             set
             {
@@ -234,7 +234,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
         {
             get
             {
-                return (string)GetValue(PrintingDialog.PrintingDialogLoadingPageProperty) as string;
+                return (string)GetValue(PrintingDialog.PrintingDialogLoadingPageProperty);
             }
             set
             {
@@ -245,7 +245,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
         {
             get
             {
-                return (string)GetValue(PrintingDialog.PrintingDialogLoadedProperty) as string;
+                return (string)GetValue(PrintingDialog.PrintingDialogLoadedProperty);
             }
             set
             {
@@ -267,7 +267,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
         {
             get
             {
-                return (string)GetValue(PrintingDialog.PrintingDialogPrintButtonProperty) as string;
+                return (string)GetValue(PrintingDialog.PrintingDialogPrintButtonProperty);
             }
             set
             {
@@ -278,7 +278,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
         {
             get
             {
-                return (string)GetValue(PrintingDialog.PrintingDialogCancelButtonProperty) as string;
+                return (string)GetValue(PrintingDialog.PrintingDialogCancelButtonProperty);
             }
             set
             {
@@ -289,7 +289,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
         {
             get
             {
-                return (string)GetValue(PrintingDialog.PrintingDialogClickToPrintProperty) as string;
+                return (string)GetValue(PrintingDialog.PrintingDialogClickToPrintProperty);
             }
             set
             {
@@ -300,7 +300,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
         {
             get
             {
-                return (string)GetValue(PrintingDialog.PrintingDialogPrintingProperty) as string;
+                return (string)GetValue(PrintingDialog.PrintingDialogPrintingProperty);
             }
             set
             {
@@ -311,7 +311,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
         {
             get
             {
-                return (string)GetValue(PrintingDialog.PrintingDialogOfProperty) as string;
+                return (string)GetValue(PrintingDialog.PrintingDialogOfProperty);
             }
             set
             {
