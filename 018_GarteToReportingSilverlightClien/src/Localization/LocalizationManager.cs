@@ -433,7 +433,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Localization
                 // Only a 200 response with a non-empty body is parsed. Any other status, or an
                 // empty body, leaves the current dictionary untouched. The null test comes before
                 // Length so that a missing stream is not dereferenced.
-                if (200 == (int)response.StatusCode && null != stream && stream.Length > 0 && null != stream)
+                if (HttpStatusCode.OK == response.StatusCode && null != stream && stream.Length > 0 && null != stream)
                 {
                     var dictionary = LoadDictionary(stream);
                     if (null != dictionary)
