@@ -533,7 +533,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Export
         protected override void OnClosed(EventArgs e)
         {
             base.OnClosed(e);
-            ((DependencyObject)Application.Current.MainWindow).SetValue(IsEnabledProperty, true);
+            Application.Current.MainWindow.SetValue(IsEnabledProperty, true);
         }
                 
         private bool isLoaded;
