@@ -31,7 +31,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Export
 		private ReportViewer reportViewer;
 
 		private bool _pagesRangeFL;
-		private bool _accuracyFL;
+		private bool _isAccuracyValid;
 
 		public string DocumentOnSheet
 		{
@@ -117,7 +117,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Export
 		private void accuracy_TextChanged(object sender, TextChangedEventArgs e)
 		{
 			ValidateValue();
-			if (!_accuracyFL)
+			if (!_isAccuracyValid)
 			{
 				this.accuracy.Foreground = new SolidColorBrush(Colors.Red);
 			}
@@ -204,7 +204,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Export
 
 		/// <summary>
 		/// Checks only that the accuracy text parses as a float, with no range limits, so a
-		/// negative value or zero passes. Empty text fails. _accuracyFL keeps the result for
+		/// negative value or zero passes. Empty text fails. _isAccuracyValid keeps the result for
 		/// colouring.
 		/// </summary>
 		private bool ValidateValue()
@@ -214,11 +214,11 @@ namespace GarteTo.Reporting.Silverlight.Client.Export
 
 			if (float.TryParse(accuracy.Text, out accuracyTest))
 			{
-				_accuracyFL = true;
+				_isAccuracyValid = true;
 			}
 			else
 			{
-				_accuracyFL = false;
+				_isAccuracyValid = false;
 				retVal = false;
 			}
 			return retVal;

@@ -231,7 +231,7 @@ namespace GarteTo.Reporting.WPF.Export
         /// True when the accuracy text parses as a float; it drives the text colour and is
         /// refreshed on every edit and on OK.
         /// </summary>
-        private bool _accuracyFL;
+        private bool _isAccuracyValid;
 
         /// <summary>
         /// Editing accuracy also rechecks the page-range mark, using the range control's last
@@ -240,7 +240,7 @@ namespace GarteTo.Reporting.WPF.Export
         private void accuracy_TextChanged(object sender, TextChangedEventArgs e)
         {
             ValidateValue();
-            if (!_accuracyFL)
+            if (!_isAccuracyValid)
                 _accuracyTextBox.Foreground = new SolidColorBrush(Colors.Red);
             else _accuracyTextBox.Foreground = new SolidColorBrush(Colors.Black);
             if (!_pagesRangeControl.IsValid)
@@ -338,10 +338,10 @@ namespace GarteTo.Reporting.WPF.Export
             bool valid = true;
             float value;
             if (float.TryParse(_accuracyTextBox.Text, out value))
-                _accuracyFL = true;
+                _isAccuracyValid = true;
             else
             {
-                _accuracyFL = false;
+                _isAccuracyValid = false;
                 valid = false;
             }
             return valid;
