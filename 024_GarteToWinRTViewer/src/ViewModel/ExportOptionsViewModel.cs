@@ -124,8 +124,8 @@ namespace GarteTo.WinRT.Viewer.ViewModel
             // Whole-string shape check: one number or range, then any number of ", number" or ",
             // number-number" items with optional spaces. Letters, empty items or a trailing comma
             // fail here.
-            var emptypageracccord = new Regex(@"^(\d+\s*|\d+\s*-\s*\d+\s*){1}(,{1}\s*\d+\s*|,{1}\s*\d+\s*-\s*\d+\s*)*?$");
-            if (!emptypageracccord.IsMatch(pageRange))
+            var pageRangeShape = new Regex(@"^(\d+\s*|\d+\s*-\s*\d+\s*){1}(,{1}\s*\d+\s*|,{1}\s*\d+\s*-\s*\d+\s*)*?$");
+            if (!pageRangeShape.IsMatch(pageRange))
                 return false;
 
             
