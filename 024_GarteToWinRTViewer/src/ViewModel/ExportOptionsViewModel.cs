@@ -156,10 +156,10 @@ namespace GarteTo.WinRT.Viewer.ViewModel
             mc = simpleRageRegexp.Matches(simpleRanges);
             foreach (var m in mc)
             {
-                int num;
-                if (!int.TryParse(m.ToString(), out num))
+                int pageNumber;
+                if (!int.TryParse(m.ToString(), out pageNumber))
                     return false;
-                if (num <= 0 || num > _documentManager.Document.Pages.Count)
+                if (pageNumber <= 0 || pageNumber > _documentManager.Document.Pages.Count)
                     return false;
             }
 
