@@ -136,11 +136,11 @@ namespace GarteTo.WinRT.Viewer.ViewModel
             {
                 // Split on '-' leaves surrounding spaces in the parts; int.TryParse accepts leading
                 // and trailing white space, so "3 - 5" gives 3 and 5.
-                var cm = m.ToString().Split('-');
+                var rangeBounds = m.ToString().Split('-');
                 // A very long digit run passes the shape check but does not fit an int, so the
                 // range is rejected here.
                 int left, right;
-                if (!int.TryParse(cm[0], out left) || !int.TryParse(cm[1], out right))
+                if (!int.TryParse(rangeBounds[0], out left) || !int.TryParse(rangeBounds[1], out right))
                     return false;
                 // Example with 10 pages: "2-7" passes, "7-2" fails on order, "0-3" fails on zero
                 // and "5-11" fails on the page count.
