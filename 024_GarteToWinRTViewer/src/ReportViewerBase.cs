@@ -1326,7 +1326,7 @@ namespace GarteTo.WinRT.Viewer
 
         private void UpdateNavigationControls()
         {
-            bool isWaitingTemp = ReportViewerStyleKey == FlipStyleName || ReportViewerStyleKey == SemanticZoomStyleName;  
+            bool isFlipOrSemanticZoomStyle = ReportViewerStyleKey == FlipStyleName || ReportViewerStyleKey == SemanticZoomStyleName;  
             bool busy = IsWaiting;
 
             // Thumbnails are allowed only when neither panel is open; a missing panel counts as
@@ -1334,7 +1334,7 @@ namespace GarteTo.WinRT.Viewer
             bool isPanelHidden = (_parametersArea == null || _parametersArea.IsHidden) && (_credentialsArea == null || _credentialsArea.IsHidden);
 
             ((ReportViewerCommand<object>)Commands.ShowThumbnailsPanelCommand).IsEnabled =
-                !isWaitingTemp || busy ? false : isPanelHidden;
+                !isFlipOrSemanticZoomStyle || busy ? false : isPanelHidden;
         }
 
         private void UpdateMenuControlsVisibility()
