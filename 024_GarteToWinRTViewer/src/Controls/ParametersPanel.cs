@@ -615,13 +615,13 @@ namespace GarteTo.WinRT.Viewer.Controls
                     // added to the result further down, so it is sent without being shown.
                     if (parameter.Prompt != string.Empty)
                     {
-                        BaseParameterControl result1 = null;
+                        BaseParameterControl parameterControl = null;
 
                         if (parameter.MultiValue)
                         {
                             if (parameter.ValidValues != null)
                             {
-                                result1 = new MultiValidValueParameterControl
+                                parameterControl = new MultiValidValueParameterControl
                                               {
                                                   DataContext = parameter,
                                                   PromptText = parameter.Prompt,
@@ -640,7 +640,7 @@ namespace GarteTo.WinRT.Viewer.Controls
                             }
                             else
                             {
-                                result1 = new MultiValueParameterControl
+                                parameterControl = new MultiValueParameterControl
                                               {
                                                   DataContext = parameter,
                                                   PromptText = parameter.Prompt,
@@ -658,7 +658,7 @@ namespace GarteTo.WinRT.Viewer.Controls
                         {
                             if (parameter.ValidValues != null)
                             {
-                                result1 = new SingleValidValueParameterControl
+                                parameterControl = new SingleValidValueParameterControl
                                               {
                                                   DataContext = parameter,
                                                   PromptText = parameter.Prompt,
@@ -681,7 +681,7 @@ namespace GarteTo.WinRT.Viewer.Controls
                                     case ParameterTypeEnum.String:
                                     case ParameterTypeEnum.Integer:
                                     case ParameterTypeEnum.Float:
-                                        result1 = new StringParameterControl
+                                        parameterControl = new StringParameterControl
                                         {
                                             DataContext = parameter,
                                             PromptText = parameter.Prompt,
@@ -693,7 +693,7 @@ namespace GarteTo.WinRT.Viewer.Controls
                                         };
                                         break;
                                     case ParameterTypeEnum.DateTime:
-                                        result1 = new DateTimeParameterControl
+                                        parameterControl = new DateTimeParameterControl
                                                       {
                                                           DataContext = parameter,
                                                           PromptText = parameter.Prompt,
@@ -704,7 +704,7 @@ namespace GarteTo.WinRT.Viewer.Controls
                                                       };
                                         break;
                                     case ParameterTypeEnum.Boolean:
-                                        result1 = new BooleanParameterControl
+                                        parameterControl = new BooleanParameterControl
                                                       {
                                                           DataContext = parameter,
                                                           PromptText = parameter.Prompt,
@@ -722,17 +722,17 @@ namespace GarteTo.WinRT.Viewer.Controls
                             }
                         }
 
-                        if (result1 != null)
+                        if (parameterControl != null)
                         {
-                            result1.ParametersPanel = this;
-                            result1.ParameterValueChanged += control_ParameterValueChanged;
+                            parameterControl.ParametersPanel = this;
+                            parameterControl.ParameterValueChanged += control_ParameterValueChanged;
                             // Lookups by name in findControlByName and ValidateParametersPanel
                             // match controls to parameters through this Name, so it has to equal
                             // parameter.Name.
-                            result1.Name = parameter.Name; // its need for setting Focus for current control
+                            parameterControl.Name = parameter.Name; // its need for setting Focus for current control
 
-                            result1.ValueIsInvalid = parameter.IsInvalid;
-                            result1.ValidationErrorText = parameter.ValidationErrorMessage;
+                            parameterControl.ValueIsInvalid = parameter.IsInvalid;
+                            parameterControl.ValidationErrorText = parameter.ValidationErrorMessage;
 
                             // Each shown control starts out marked invalid, so the accept button
                             // stays disabled until a change event or UpdateAcceptButtonState
@@ -744,24 +744,24 @@ namespace GarteTo.WinRT.Viewer.Controls
                             // control its own copy.
                             if (values.Count > 0)
                             {
-                                result1.Values = values.ToList().OfType<ValidValue>().ToList();
+                                parameterControl.Values = values.ToList().OfType<ValidValue>().ToList();
                             }
 
                             if (dependencies.Contains(parameter.Name))
                             {
-                                result1.DependencyParameterValueChanged += control_DependencyParameterValueChanged;
+                                parameterControl.DependencyParameterValueChanged += control_DependencyParameterValueChanged;
                             }
 
                             if (parameter.Visibility)
                             {
-                                result1.Visibility = Visibility.Visible;
+                                parameterControl.Visibility = Visibility.Visible;
                             }
                             else
                             {
-                                result1.Visibility = Visibility.Collapsed;
+                                parameterControl.Visibility = Visibility.Collapsed;
                             }
 
-                            ContentPanel.Children.Add(result1);
+                            ContentPanel.Children.Add(parameterControl);
                         }
                     }
                 }
