@@ -1055,9 +1055,9 @@ namespace GarteTo.WinRT.Viewer.Managing
         /// </summary>
         private void OnSearchCompleted(SearchResult searchResult)
         {
-            SearchResult tempSearchResult = _searchResult;
+            SearchResult previousSearchResult = _searchResult;
             _searchResult = searchResult;
-            _oldSearchResult = tempSearchResult;
+            _oldSearchResult = previousSearchResult;
 
             // WaitingStarted is raised here, after the search has finished. WaitingStopped is
             // raised at the end of this method.
@@ -1077,14 +1077,14 @@ namespace GarteTo.WinRT.Viewer.Managing
             else if (_searchResult != null && _searchResult.SearchType == SearchTypeEnum.Local && !_searchResult.FromBegining)
             {
                 // With needRestart set, a forward search starts again at page 0.
-                SearchPrevNext(tempSearchResult, true);
+                SearchPrevNext(previousSearchResult, true);
             }
             else
             {
                 TextNotFound = true;
-                EventHandler<EventArgs> eh1 = SearchFailed;
-                if (eh1 != null)
-                    eh1(this, EventArgs.Empty);
+                EventHandler<EventArgs> searchFailed = SearchFailed;
+                if (searchFailed != null)
+                    searchFailed(this, EventArgs.Empty);
 
             }
 
