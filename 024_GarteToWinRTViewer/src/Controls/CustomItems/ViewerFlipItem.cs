@@ -754,7 +754,7 @@ namespace GarteTo.WinRT.Viewer.Controls.CustomItems
                 List<CanvasChildren> list = new List<CanvasChildren>();
                 for (int i = 0; i < itemsCount; i++)
                 {
-                    DependencyObject visual = VisualTreeHelper.GetChild(current, i) as DependencyObject;
+                    DependencyObject visual = VisualTreeHelper.GetChild(current, i);
                     // Positions are divided by NormalizationOrder (10) and rounded, so cells whose
                     // Top or Left differ by less than about 5 units sort as the same row or
                     // column. Example: Top 104 and Top 96 both become 10, so their order is then
@@ -779,7 +779,7 @@ namespace GarteTo.WinRT.Viewer.Controls.CustomItems
             {
                 for (int i = 0; i < itemsCount; i++)
                 {
-                    DependencyObject visual = VisualTreeHelper.GetChild(current, i) as DependencyObject;
+                    DependencyObject visual = VisualTreeHelper.GetChild(current, i);
                     FillVisuals(visual, textBlocks);
                 }
             }
