@@ -759,18 +759,18 @@ namespace GarteTo.WinRT.Viewer.Controls.CustomItems
                     // Top or Left differ by less than about 5 units sort as the same row or
                     // column. Example: Top 104 and Top 96 both become 10, so their order is then
                     // decided by Left alone.
-                    CanvasChildren temp = new CanvasChildren()
+                    CanvasChildren cell = new CanvasChildren()
                     {
                         Top =
                                            (int)Math.Round(Canvas.GetTop(visual as UIElement) / NormalizationOrder),
 						Left =
                                            (int)Math.Round(Canvas.GetLeft(visual as UIElement) / NormalizationOrder)
                     };
-                    this.FillVisuals(visual, temp.Children);
+                    this.FillVisuals(visual, cell.Children);
                     // Children holding no TextBlock are dropped, so empty cells take no part in
                     // the sort.
-                    if((temp.Children).Count > 0)
-                        list.Add(temp);
+                    if((cell.Children).Count > 0)
+                        list.Add(cell);
                 }
                 list.Sort();
                 textBlocks.AddRange(list.SelectMany(x => x.Children));
