@@ -51,9 +51,9 @@ namespace GarteTo.WinRT.Viewer.Extenders
 
             // The clip keeps the child's overflow inside the panel's own Width and Height, which
             // matters when the child was measured with unbounded height.
-            var clip1 = new Windows.UI.Xaml.Media.RectangleGeometry();
-            clip1.Rect = new Windows.Foundation.Rect(new Windows.Foundation.Point(0, 0), GetElementSize(Width, Height));
-            this.Clip = clip1;
+            var clip = new Windows.UI.Xaml.Media.RectangleGeometry();
+            clip.Rect = new Windows.Foundation.Rect(new Windows.Foundation.Point(0, 0), GetElementSize(Width, Height));
+            this.Clip = clip;
 
             // The panel reports its explicit Width and Height whatever the available size; an
             // unset Width or Height yields NaN here.
