@@ -811,11 +811,11 @@ namespace GarteTo.WinRT.Viewer.ViewModel
         /// Subscribers to ParametersFilled can return validation errors. Any error sends the values
         /// back to the manager as a failure and keeps the panel open.
         /// </summary>
-        internal void AcceptParameters(IParametersPanel obj)
+        internal void AcceptParameters(IParametersPanel parametersPanel)
         {
             RememberStyle();
 
-            List<ReportParameterValue> values = obj.GetParameterValues();
+            List<ReportParameterValue> values = parametersPanel.GetParameterValues();
             Dictionary<string, string> validationErrors = OnParametersFilled(values);
             if (validationErrors.Keys.Count > 0)
             {
@@ -831,15 +831,15 @@ namespace GarteTo.WinRT.Viewer.ViewModel
         /// Dependent parameters are sent back in the ParameterDefining state, so the manager can
         /// refresh the dependent lists without rendering. The panel stays open.
         /// </summary>
-        internal void AcceptDependentParameters(IParametersPanel obj)
+        internal void AcceptDependentParameters(IParametersPanel parametersPanel)
         {
-            List<ReportParameterValue> values = obj.GetParameterValues();
+            List<ReportParameterValue> values = parametersPanel.GetParameterValues();
             _documentManager.SetParameters(values, DocumentState.ParameterDefining);
         }
 
-        internal void AcceptCredentials(IParametersPanel obj)
+        internal void AcceptCredentials(IParametersPanel parametersPanel)
         {
-            List<ReportDataSourceCredential> values = obj.GetCredentials();
+            List<ReportDataSourceCredential> values = parametersPanel.GetCredentials();
             _documentManager.SetCredentials(values);
             NeedShowCredentialsPanel = false;
         }
