@@ -975,12 +975,11 @@ namespace GarteTo.WinRT.Viewer.ViewModel
         {
             IsSearching = false;
             _hasSearchResults = true;
-            int i = DocumentManager.SearchResult.PageIndex;
+            int index = DocumentManager.SearchResult.PageIndex;
             // Pages is indexed by SearchResult.PageIndex, so the result must be within the current
             // page collection.
-            if (!Pages[i].IsLoaded)
+            if (!Pages[index].IsLoaded)
             {
-                int index = i;
                 if (CurrentReportStyle == FlipStyleName)
                     SwitchToFlipView(index);
                 else
@@ -988,7 +987,6 @@ namespace GarteTo.WinRT.Viewer.ViewModel
             }
             else
             {
-                int index = i;
                 if (CurrentReportStyle == FlipStyleName)
                     SwitchToFlipView(index);
                 else
