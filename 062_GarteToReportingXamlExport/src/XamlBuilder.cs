@@ -503,8 +503,8 @@ namespace GarteTo.Reporting.Xaml.Export
 
             System.Windows.Point start =
                 new System.Windows.Point(
-                    (contentRectangle.Width / 2) - delta * Math.Cos((((SphericalFill)fill).Angle - 180) / (180 / Math.PI)),
-                    (contentRectangle.Height / 2) - delta * Math.Sin((((SphericalFill)fill).Angle - 180) / (180 / Math.PI)));
+                    (contentRectangle.Width / 2) - delta * Math.Cos((sphericalFile.Angle - 180) / (180 / Math.PI)),
+                    (contentRectangle.Height / 2) - delta * Math.Sin((sphericalFile.Angle - 180) / (180 / Math.PI)));
 
             start.X -= xOffset;
             start.Y -= yOffset;
