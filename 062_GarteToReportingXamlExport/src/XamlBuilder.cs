@@ -490,11 +490,11 @@ namespace GarteTo.Reporting.Xaml.Export
 
             element.AppendChild(fillElement);
 
-            XmlElement lgbElement =
+            XmlElement radialBrushElement =
                 CreateChildElement(
                     fillElement, "RadialGradientBrush");
 
-            lgbElement.SetAttribute("MappingMode", "Absolute");
+            radialBrushElement.SetAttribute("MappingMode", "Absolute");
 
             double delta =
                 Math.Sqrt(
@@ -509,9 +509,9 @@ namespace GarteTo.Reporting.Xaml.Export
             start.X -= xOffset;
             start.Y -= yOffset;
 
-            lgbElement.SetAttribute(
+            radialBrushElement.SetAttribute(
                 "GradientOrigin", string.Format("{0} {1}", XamlBuilder.ToFormattedString(start.X), XamlBuilder.ToFormattedString(start.Y)));
-            lgbElement.SetAttribute(
+            radialBrushElement.SetAttribute(
                 "Center", string.Format("{0} {1}", XamlBuilder.ToFormattedString(start.X), XamlBuilder.ToFormattedString(start.Y)));
 
             // These are the squared distances from the centre to the four box corners.
@@ -525,14 +525,14 @@ namespace GarteTo.Reporting.Xaml.Export
             // ellipse and no pad area shows.
             double r = Math.Sqrt(Math.Max(Math.Max(d0, d1), Math.Max(d2, d3)));
 
-            lgbElement.SetAttribute(
+            radialBrushElement.SetAttribute(
                 "RadiusX", XamlBuilder.ToFormattedString(r));
-            lgbElement.SetAttribute(
+            radialBrushElement.SetAttribute(
                 "RadiusY", XamlBuilder.ToFormattedString(r));
 
             XmlElement gsCollectionElement =
                 CreateChildElement(
-                    lgbElement, "RadialGradientBrush" + "." + "GradientStops");
+                    radialBrushElement, "RadialGradientBrush" + "." + "GradientStops");
 
             XmlElement gsElement =
                 CreateChildElement(
