@@ -844,18 +844,13 @@ namespace GarteTo.Reporting.Xaml.Export
                 XmlElement lineElement =
                     CreateChildElement(pageTag, "Line");
 
-                double adjusted_x1 = x1;
-                double adjusted_x2 = x2;
-                double adjusted_y1 = y1;
-                double adjusted_y2 = y2;
-
                 // The coordinates pass through unchanged, apart from the internal-unit to pixel
                 // conversion.
-                lineElement.SetAttribute("X1", XamlBuilder.ConvertInternalUnitToPixel(adjusted_x1));
-                lineElement.SetAttribute("Y1", XamlBuilder.ConvertInternalUnitToPixel(adjusted_y1));
+                lineElement.SetAttribute("X1", XamlBuilder.ConvertInternalUnitToPixel(x1));
+                lineElement.SetAttribute("Y1", XamlBuilder.ConvertInternalUnitToPixel(y1));
 
-                lineElement.SetAttribute("X2", XamlBuilder.ConvertInternalUnitToPixel(adjusted_x2));
-                lineElement.SetAttribute("Y2", XamlBuilder.ConvertInternalUnitToPixel(adjusted_y2));
+                lineElement.SetAttribute("X2", XamlBuilder.ConvertInternalUnitToPixel(x2));
+                lineElement.SetAttribute("Y2", XamlBuilder.ConvertInternalUnitToPixel(y2));
 
                 WriteLineStyle(lineElement, borderLine);
 
