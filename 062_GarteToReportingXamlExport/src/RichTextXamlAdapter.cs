@@ -22,7 +22,7 @@ namespace GarteTo.Reporting.Xaml.Export
 			// получаем Xaml-поток из rtf-текста
 			var xamlStream = GetXamlStream(rtfBox.Rtf);
 
-			var stringReader = XmlReader.Create(xamlStream);
+			var xamlReader = XmlReader.Create(xamlStream);
 
 			var textTag = XamlBuilder.CreateChildElement(pageTag, "StackPanel");
 			textTag.SetAttribute("Canvas.Left", XamlBuilder.ConvertInternalUnitToPixel(reportControl.Location.X));
@@ -58,12 +58,12 @@ namespace GarteTo.Reporting.Xaml.Export
 			var parents = new Stack<XmlElement>();
 			XmlElement textBlockTag = textTag;
 			parents.Push(textBlockTag);
-			while (stringReader.Read())
+			while (xamlReader.Read())
 			{
 				// выходим из конца элемента
-				if (stringReader.NodeType == XmlNodeType.EndElement)
+				if (xamlReader.NodeType == XmlNodeType.EndElement)
 				{
-					if (stringReader.LocalName == "Paragraph")
+					if (xamlReader.LocalName == "Paragraph")
 					{
 						// Paragraph elements are not pushed on the stack; closing a paragraph
 						// returns straight to the outer StackPanel.
@@ -72,46 +72,46 @@ namespace GarteTo.Reporting.Xaml.Export
 
 					// Underline is pushed when opened but popped here only for Span and Run end
 					// elements.
-					if (stringReader.LocalName == "Span" || stringReader.LocalName == "Run")
+					if (xamlReader.LocalName == "Span" || xamlReader.LocalName == "Run")
 						textBlockTag = parents.Pop();
 				}
 				else
 				{
-					switch (stringReader.LocalName)
+					switch (xamlReader.LocalName)
 					{
 						case "Paragraph":
 							textBlockTag = XamlBuilder.CreateChildElement(textBlockTag, "TextBlock");
 							textBlockTag.SetAttribute("TextWrapping", "Wrap");
 
-							WriteAttributeStringChecked(textBlockTag, "FontFamily", stringReader.GetAttribute("FontFamily"));
-							WriteAttributeStringChecked(textBlockTag, "Margin", stringReader.GetAttribute("Margin"));
-							WriteAttributeStringChecked(textBlockTag, "TextAlignment", stringReader.GetAttribute("TextAlignment"));
-							WriteAttributeStringChecked(textBlockTag, "FontSize", stringReader.GetAttribute("FontSize"));
-							WriteAttributeStringChecked(textBlockTag, "FontStyle", stringReader.GetAttribute("FontStyle"));
-							WriteAttributeStringChecked(textBlockTag, "FontWeight", stringReader.GetAttribute("FontWeight"));
+							WriteAttributeStringChecked(textBlockTag, "FontFamily", xamlReader.GetAttribute("FontFamily"));
+							WriteAttributeStringChecked(textBlockTag, "Margin", xamlReader.GetAttribute("Margin"));
+							WriteAttributeStringChecked(textBlockTag, "TextAlignment", xamlReader.GetAttribute("TextAlignment"));
+							WriteAttributeStringChecked(textBlockTag, "FontSize", xamlReader.GetAttribute("FontSize"));
+							WriteAttributeStringChecked(textBlockTag, "FontStyle", xamlReader.GetAttribute("FontStyle"));
+							WriteAttributeStringChecked(textBlockTag, "FontWeight", xamlReader.GetAttribute("FontWeight"));
 							break;
 
 						case "Run":
 							var runTag = XamlBuilder.CreateChildElement(textBlockTag, "Run");
 
-							if (stringReader.GetAttribute("TextDecorations") == "Underline")
+							if (xamlReader.GetAttribute("TextDecorations") == "Underline")
 								WriteAttributeStringChecked(runTag, "TextDecorations", "Underline");
 
-							WriteAttributeStringChecked(runTag, "Foreground", stringReader.GetAttribute("Foreground"));
-							WriteAttributeStringChecked(runTag, "FontWeight", stringReader.GetAttribute("FontWeight"));
-							WriteAttributeStringChecked(runTag, "FontStyle", stringReader.GetAttribute("FontStyle"));
+							WriteAttributeStringChecked(runTag, "Foreground", xamlReader.GetAttribute("Foreground"));
+							WriteAttributeStringChecked(runTag, "FontWeight", xamlReader.GetAttribute("FontWeight"));
+							WriteAttributeStringChecked(runTag, "FontStyle", xamlReader.GetAttribute("FontStyle"));
 							parents.Push(textBlockTag);
 							textBlockTag = runTag;
 							break;
 
 						case "Span":
 							XmlElement spanTag = XamlBuilder.CreateChildElement(textBlockTag, "Span");
-							if (stringReader.GetAttribute("TextDecorations") == "Underline")
+							if (xamlReader.GetAttribute("TextDecorations") == "Underline")
 								WriteAttributeStringChecked(spanTag, "TextDecorations", "Underline");
 
-							WriteAttributeStringChecked(spanTag, "Foreground", stringReader.GetAttribute("Foreground"));
-							WriteAttributeStringChecked(spanTag, "FontWeight", stringReader.GetAttribute("FontWeight"));
-							WriteAttributeStringChecked(spanTag, "FontStyle", stringReader.GetAttribute("FontStyle"));
+							WriteAttributeStringChecked(spanTag, "Foreground", xamlReader.GetAttribute("Foreground"));
+							WriteAttributeStringChecked(spanTag, "FontWeight", xamlReader.GetAttribute("FontWeight"));
+							WriteAttributeStringChecked(spanTag, "FontStyle", xamlReader.GetAttribute("FontStyle"));
 							parents.Push(textBlockTag);
 							textBlockTag = spanTag;
 							break;
@@ -119,7 +119,7 @@ namespace GarteTo.Reporting.Xaml.Export
 						// Text nodes have an empty LocalName; their value becomes the Text
 						// attribute of the current element.
 						case "":
-							WriteAttributeStringChecked(textBlockTag, "Text", stringReader.Value);
+							WriteAttributeStringChecked(textBlockTag, "Text", xamlReader.Value);
 							break;
 
 						case "LineBreak":
