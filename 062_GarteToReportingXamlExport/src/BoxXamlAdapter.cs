@@ -120,16 +120,16 @@ namespace GarteTo.Reporting.Xaml.Export
 				if (box.Border.AllLinesSameStyle)
 				{
 					// Вычисляем координаты элемента наиболее подходящие для отрисовки границ всеми линиями одного стиля
-					double borderLine = Unit.Convert(box.Border.BottomLine.Width, Unit.Pixel,
+					double borderWidth = Unit.Convert(box.Border.BottomLine.Width, Unit.Pixel,
 													 Unit.InternalUnit);
 					// A stroke is centred on the rectangle edge, so the rectangle is grown by half
 					// the line width on each side to keep the line centred on the box outline. For
 					// a 2 px line the rectangle starts 1 px further left and up and is 2 px wider
 					// and taller.
-					rectTag.SetAttribute("Canvas.Left", XamlBuilder.ConvertInternalUnitToPixel((box.Location.X - borderLine / 2)));
-					rectTag.SetAttribute("Canvas.Top", XamlBuilder.ConvertInternalUnitToPixel((box.Location.Y - borderLine / 2)));
-					rectTag.SetAttribute("Width", XamlBuilder.ConvertInternalUnitToPixel((box.Size.Width + borderLine)));
-					rectTag.SetAttribute("Height", XamlBuilder.ConvertInternalUnitToPixel((box.Size.Height + borderLine)));
+					rectTag.SetAttribute("Canvas.Left", XamlBuilder.ConvertInternalUnitToPixel((box.Location.X - borderWidth / 2)));
+					rectTag.SetAttribute("Canvas.Top", XamlBuilder.ConvertInternalUnitToPixel((box.Location.Y - borderWidth / 2)));
+					rectTag.SetAttribute("Width", XamlBuilder.ConvertInternalUnitToPixel((box.Size.Width + borderWidth)));
+					rectTag.SetAttribute("Height", XamlBuilder.ConvertInternalUnitToPixel((box.Size.Height + borderWidth)));
 
 					// The bottom line stands for all four, since they share one style here.
 					XamlBuilder.WriteLineStyle(rectTag, box.Border.BottomLine);
