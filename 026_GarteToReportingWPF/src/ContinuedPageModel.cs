@@ -205,41 +205,41 @@ namespace GarteTo.Reporting.WPF
             ContinuedPageModel prev = prevViewModel as ContinuedPageModel;
             Int32 begin = GetFirstPage();
             Int32 end = GetLastPage();
-            Int32 begin1 = 0;
-            Int32 end1 = 0;
-            Int32 begin2 = begin;
-            Int32 end2 = end;
+            Int32 prevBegin = 0;
+            Int32 prevEnd = 0;
+            Int32 loadBegin = begin;
+            Int32 loadEnd = end;
             
             if (prev != null) 
             {
-                begin1 = prev.GetFirstPage();
-                end1 = prev.GetLastPage();
+                prevBegin = prev.GetFirstPage();
+                prevEnd = prev.GetLastPage();
             }
 
             // Animates only when the old and new visible ranges (the new one widened by one page)
             // overlap. The union of both ranges is set up so pages leaving the view also animate.
             if (useAnimation)
-                useAnimation = (prev != null && Intersect(begin - 1, end + 1, begin1, end1));
+                useAnimation = (prev != null && Intersect(begin - 1, end + 1, prevBegin, prevEnd));
 
             if (useAnimation)
             {
-                begin2 = Math.Min(begin, begin1);
-                end2 = Math.Max(end, end1);
+                loadBegin = Math.Min(begin, prevBegin);
+                loadEnd = Math.Max(end, prevEnd);
             }
 
             System.Windows.Media.Animation.Storyboard storyboard = CreateStoryboard(useAnimation);
             DeleteUnusedPages();
 
-            for (int i = begin2; i <= end2; i++)
+            for (int i = loadBegin; i <= loadEnd; i++)
             {
                 LoadPage(useAnimation, prev, storyboard, i, true);
             }
 
             // One unprioritized neighbour on each side is loaded ahead of time, without animation.
-            if (begin2 > 1)
-                LoadPage(false, prev, storyboard, begin2 - 1, false);
-            if (end2 < Document.Pages.Count)
-                LoadPage(false, prev, storyboard, end2 + 1, false);
+            if (loadBegin > 1)
+                LoadPage(false, prev, storyboard, loadBegin - 1, false);
+            if (loadEnd < Document.Pages.Count)
+                LoadPage(false, prev, storyboard, loadEnd + 1, false);
 
             StartAnimation(storyboard);
         }
