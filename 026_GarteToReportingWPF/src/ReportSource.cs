@@ -411,9 +411,7 @@ namespace GarteTo.Reporting.WPF
             {
                 using (StringReader reader = new StringReader(_subreports[name].LoadDocument()))
                 {
-                    Document document = (Document)XSerializationManager.Read(reader);
-
-                    return document;
+                    return (Document)XSerializationManager.Read(reader);
                 }
             }
 
