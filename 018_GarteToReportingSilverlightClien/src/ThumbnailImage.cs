@@ -130,8 +130,7 @@ namespace GarteTo.Reporting.Silverlight.Client {
 		/// <returns>Image container object</returns>
 		public ThumbnailImage GetImage(int index) {
 			// First throws InvalidOperationException when no thumbnail has this page index.
-			var image=this.First(u => u._Index==index);
-			return image;
+			return this.First(u => u._Index==index);
 		}
 		/// <summary>
 		/// Gets image for given page 
