@@ -131,8 +131,7 @@ namespace GarteTo.Reporting.WPF.Model
         /// </summary>
         public ThumbnailImage GetImage(int index)
         {
-            var image = this.First((u => u._Index == index));
-            return image;
+            return this.First((u => u._Index == index));
         }
 
         /// <summary>
