@@ -55,8 +55,7 @@ namespace GarteTo.WinRT.Viewer.Controls
                 var enumName = stringCode.Substring(0, splittedString);
                 var enumValue = stringCode.Substring(splittedString + 1);
                 var myEnum = Type.GetType(enumName);
-                var resultValue = Enum.Parse(myEnum, enumValue);
-                return resultValue;
+                return Enum.Parse(myEnum, enumValue);
             }
             catch (Exception)
             { 

@@ -323,8 +323,7 @@ namespace GarteTo.WinRT.Viewer.Extenders
 
 		private Text.LineBreak CreateLineBreak()
 		{
-			Text.LineBreak r = new Text.LineBreak();
-			return r;
+			return new Text.LineBreak();
 		}
 
 		

@@ -34,8 +34,7 @@ namespace GarteTo.WinRT.Viewer.Model
         /// </summary>
         public ThumbnailImage GetImage(int index)
         {
-            ThumbnailImage i = this.First(u => u._Index == index);
-            return i;
+            return this.First(u => u._Index == index);
         }
         public void SetImage(int index, BitmapImage image)
         {
