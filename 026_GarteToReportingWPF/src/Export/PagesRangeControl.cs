@@ -238,15 +238,15 @@ namespace GarteTo.Reporting.WPF.Export
                 {
                     if (intervals[i].IndexOf("-") == -1)
                     {
-                        int resultIndent;
+                        int pageNumber;
                         // Trimmed int parse. Zero and negatives pass here because only the upper
                         // bound against PageCount is checked.
-                        if (!Int32.TryParse(intervals[i].Trim(), out resultIndent))
+                        if (!Int32.TryParse(intervals[i].Trim(), out pageNumber))
                         {
                             IsValid = false;
                             return false;
                         }
-                        if (resultIndent > reportViewer.PageCount)
+                        if (pageNumber > reportViewer.PageCount)
                         {
                             IsValid = false;
                             return false;
