@@ -254,18 +254,18 @@ namespace GarteTo.Reporting.WPF.Export
                     }
                     else
                     {
-                        string[] pageRangeIntegervals = intervals[i].Split('-');
+                        string[] rangeBounds = intervals[i].Split('-');
                         int res;
                         // The untrimmed parse still succeeds on padded numbers, since
                         // Int32.TryParse allows surrounding whitespace by default.
-                        if (pageRangeIntegervals[0].Trim() == "" || Int32.TryParse(pageRangeIntegervals[0], out res))
-                            if (pageRangeIntegervals[1].Trim() == "" || Int32.TryParse(pageRangeIntegervals[1], out res))
+                        if (rangeBounds[0].Trim() == "" || Int32.TryParse(rangeBounds[0], out res))
+                            if (rangeBounds[1].Trim() == "" || Int32.TryParse(rangeBounds[1], out res))
                             {
-                                int start = (pageRangeIntegervals[0].Trim() == "") ? 1 : Int32.Parse(pageRangeIntegervals[0].Trim());
-                                int finish = (pageRangeIntegervals[1].Trim() == "") ? reportViewer.PageCount : Int32.Parse(pageRangeIntegervals[1].Trim());
+                                int start = (rangeBounds[0].Trim() == "") ? 1 : Int32.Parse(rangeBounds[0].Trim());
+                                int finish = (rangeBounds[1].Trim() == "") ? reportViewer.PageCount : Int32.Parse(rangeBounds[1].Trim());
                                 // "1-2-3" reaches here with three parts and is rejected by the
                                 // length test.
-                                if (finish >= start && pageRangeIntegervals.Length <= 2 && finish <= reportViewer.PageCount && start <= reportViewer.PageCount) continue;
+                                if (finish >= start && rangeBounds.Length <= 2 && finish <= reportViewer.PageCount && start <= reportViewer.PageCount) continue;
                                 IsValid = false;
                                 return false;
                             }
