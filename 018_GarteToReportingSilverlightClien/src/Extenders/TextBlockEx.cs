@@ -132,15 +132,15 @@ namespace GarteTo.Reporting.Silverlight.Client.Extenders
 			{
 				// With wrapping, the width is fixed and height overflow is tested. Without
 				// wrapping, width overflow is tested.
-				bool depend = TextWrapping == TextWrapping.Wrap;
-				Size size = depend ? new Size(availableSize.Width, double.PositiveInfinity) : new Size(double.PositiveInfinity, availableSize.Height);
+				bool isWrapping = TextWrapping == TextWrapping.Wrap;
+				Size size = isWrapping ? new Size(availableSize.Width, double.PositiveInfinity) : new Size(double.PositiveInfinity, availableSize.Height);
 				string text = Text;
 				SetFormatedText(_textBlock, text);
 			
 				Size measure = base.MeasureOverride(size);
 				if (TextTrimming != StringTrimming.None)
 				{
-					if (depend ? measure.Height > availableSize.Height : measure.Width > availableSize.Width)
+					if (isWrapping ? measure.Height > availableSize.Height : measure.Width > availableSize.Width)
 					{
 						// The step halves and rounds up, so a length of 10 probes with steps 5, 3,
 						// 2 and 1. The index drops after an overflow and rises after a fit.
@@ -152,7 +152,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Extenders
 						while (delta > 1)
 						{
 							delta = delta / 2 + delta % 2;
-							if (depend ? measure.Height > availableSize.Height : measure.Width > availableSize.Width)
+							if (isWrapping ? measure.Height > availableSize.Height : measure.Width > availableSize.Width)
 							{
 								index -= delta;
 								index = Math.Max(index, 0);
@@ -174,7 +174,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Extenders
 						}
 						// The last probe is measured after the loop's final check, so it is
 						// recorded here.
-						if (!(depend ? measure.Height > availableSize.Height : measure.Width > availableSize.Width) && maxLen < _textBlock.Text.Length)
+						if (!(isWrapping ? measure.Height > availableSize.Height : measure.Width > availableSize.Width) && maxLen < _textBlock.Text.Length)
 						{
 							maxIndex = index;
 							maxLen = _textBlock.Text.Length;
