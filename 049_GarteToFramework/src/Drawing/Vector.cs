@@ -84,7 +84,7 @@ namespace GarteTo.Framework.Drawing
             {
                 // Atan2 gives (-PI, PI]; negatives are shifted up by 2*PI, so (0,-1) gives 3*PI/2.
                 // The zero vector gives 0.
-                double alpha = (double)Math.Atan2(y, x);
+                double alpha = Math.Atan2(y, x);
                 if (alpha < 0.0)
                     alpha += 2.0 * Math.PI;
                 return alpha;
@@ -188,7 +188,7 @@ namespace GarteTo.Framework.Drawing
         /// </summary>
         public static Vector FromPolar(double Length, double angle)
         {
-            return new Vector(Length * (double)Math.Cos(angle), Length * (double)Math.Sin(angle));
+            return new Vector(Length * Math.Cos(angle), Length * Math.Sin(angle));
         }
 
         /// <summary>
@@ -228,7 +228,7 @@ namespace GarteTo.Framework.Drawing
         /// </summary>
         public double Abs()
         {
-            return (double)Math.Sqrt(x * x + y * y);
+            return Math.Sqrt(x * x + y * y);
         }
 
         /// <summary>
@@ -240,11 +240,11 @@ namespace GarteTo.Framework.Drawing
             double newX, newY;
             // A zero grid leaves that component as it is, which avoids dividing by zero.
             if (xGrid != 0)
-                newX = (double)Math.Round(x / xGrid) * xGrid;
+                newX = Math.Round(x / xGrid) * xGrid;
             else
                 newX = x;
             if (yGrid != 0)
-                newY = (double)Math.Round(y / yGrid) * yGrid;
+                newY = Math.Round(y / yGrid) * yGrid;
             else
                 newY = y;
 
