@@ -142,9 +142,7 @@ namespace GarteTo.Framework.Text
 					{
 						Logging.Logger.WriteDebug("Cannot set decimal places " + ex);
 					}
-					TextMetric metric;
-					metric = new TextMetric(width, lineSpacing, height);
-					return metric;
+					return new TextMetric(width, lineSpacing, height);
 				}
 			}
 		}
