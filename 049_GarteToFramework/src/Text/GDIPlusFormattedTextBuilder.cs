@@ -117,11 +117,11 @@ namespace GarteTo.Framework.Text
 				{
 					// The font size is converted from points into the internal unit, then scaled
 					// by the font family's design metrics relative to the em height.
-					double fontSizeInPoints = font.SizeInPoints * Unit.Point.K / Unit.InternalUnit.K;
+					double fontSizeInInternalUnits = font.SizeInPoints * Unit.Point.K / Unit.InternalUnit.K;
 					float emHeigth = font.FontFamily.GetEmHeight(font.Style);
 					double height =
-						fontSizeInPoints * font.FontFamily.GetCellAscent(font.Style) / emHeigth;
-					double lineSpacing = fontSizeInPoints * font.FontFamily.GetLineSpacing(font.Style) / emHeigth;
+						fontSizeInInternalUnits * font.FontFamily.GetCellAscent(font.Style) / emHeigth;
+					double lineSpacing = fontSizeInInternalUnits * font.FontFamily.GetLineSpacing(font.Style) / emHeigth;
 
 					double width = 0.0;
 					try
