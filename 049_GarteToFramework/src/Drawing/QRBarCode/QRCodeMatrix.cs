@@ -307,8 +307,8 @@ namespace GarteTo.Framework.Drawing.QRBarCode
                     }
                 }
             }
-            double divisor = (double)blackCount / count * 100 - 50;
-            double dark5 = Math.Abs(Math.Truncate(divisor));
+            double darkDeviation = (double)blackCount / count * 100 - 50;
+            double dark5 = Math.Abs(Math.Truncate(darkDeviation));
 
             penalties += (int)(dark5 / 5 * 10);
 
