@@ -14,16 +14,16 @@ namespace GarteTo.Framework.Drawing.QRBarCode
             AddMicroPads(settings.Version, settings.ErrorCorrectionLevel, dataCodeWordList);
             ObjectErrorCorrection microCorrection = ErrorCorrectionCharacteristics.GetMicroObjectErrorCorrection(settings.Version, settings.ErrorCorrectionLevel);
 
-            int tmpDataCapacity = 0;
+            int totalCodewords = 0;
 
             foreach (ErrorCorrectionPerBlock item in microCorrection.ErrorCorrectionPerBlock)
             {
                 // CodePerBlock[0] is the total codewords per block and CodePerBlock[1] the data
                 // codewords per block, so total minus ErrorCodewords gives the data count.
-                tmpDataCapacity += (item.ErrorBlocks * item.CodePerBlock[0]);
+                totalCodewords += (item.ErrorBlocks * item.CodePerBlock[0]);
             }
 
-            if (dataCodeWordList.Count != (tmpDataCapacity - microCorrection.ErrorCodewords))
+            if (dataCodeWordList.Count != (totalCodewords - microCorrection.ErrorCodewords))
             {
                 throw ExceptionBuilder.GetDataCodewordsException();
             }
@@ -147,22 +147,22 @@ namespace GarteTo.Framework.Drawing.QRBarCode
         {
             ObjectErrorCorrection correction = ErrorCorrectionCharacteristics.GetObjectErrorCorrection(settings.Version, settings.ErrorCorrectionLevel);
 
-            int tmpDataCapacity = 0;
+            int totalCodewords = 0;
 
             foreach (ErrorCorrectionPerBlock item in correction.ErrorCorrectionPerBlock)
             {
-                tmpDataCapacity += (item.ErrorBlocks * item.CodePerBlock[0]);
+                totalCodewords += (item.ErrorBlocks * item.CodePerBlock[0]);
             }
 
             // Capacity is passed in bits (data codewords times 8) so the terminator can be limited
             // to what fits.
-            List<Codeword> dataCodeWordList = GetDataCodewords(value, settings, 8 * (tmpDataCapacity - correction.ErrorCodewords));
+            List<Codeword> dataCodeWordList = GetDataCodewords(value, settings, 8 * (totalCodewords - correction.ErrorCodewords));
 
             AddPads(settings.Version, settings.ErrorCorrectionLevel, dataCodeWordList);
 
             // Raises when the encoded data overflows the version's data capacity, since padding
             // only ever grows the list.
-            if (dataCodeWordList.Count != (tmpDataCapacity - correction.ErrorCodewords))
+            if (dataCodeWordList.Count != (totalCodewords - correction.ErrorCodewords))
             {
                 throw ExceptionBuilder.GetDataCodewordsException();
             }
