@@ -458,17 +458,17 @@ namespace GarteTo.Framework.Drawing.QRBarCode
             List<byte> byteList = new List<byte>(StringHead.GetModeIndicator(settings, QRCodeMode.Kanji, value));
             for (int i = 0; i < value.Length; i++)
             {
-                int tmpUnicodeSymbol = ShiftJISToUnicode.GetShiftJISFromUnicode(value[i]);
+                int shiftJisCode = ShiftJISToUnicode.GetShiftJISFromUnicode(value[i]);
                 // Shift JIS values in the two kanji ranges are rebased so that the high and low
                 // bytes fit the 13-bit packing below.
-                if (tmpUnicodeSymbol >= 0x8140 && tmpUnicodeSymbol <= 0x9FFC)
+                if (shiftJisCode >= 0x8140 && shiftJisCode <= 0x9FFC)
                 {
-                    tmpUnicodeSymbol -= 0x8140;
+                    shiftJisCode -= 0x8140;
 
                 }
-                else if (tmpUnicodeSymbol >= 0xE040 && tmpUnicodeSymbol <= 0xEBBF)
+                else if (shiftJisCode >= 0xE040 && shiftJisCode <= 0xEBBF)
                 {
-                    tmpUnicodeSymbol -= 0xC140;
+                    shiftJisCode -= 0xC140;
                 }
                 else
                 {
@@ -477,7 +477,7 @@ namespace GarteTo.Framework.Drawing.QRBarCode
                     return new byte[0];
                 }
 
-                byte[] tmpTSBytes = BitConverter.GetBytes(tmpUnicodeSymbol);
+                byte[] tmpTSBytes = BitConverter.GetBytes(shiftJisCode);
                 // Packs as high byte * 0xC0 + low byte into 13 bits; e.g. 0x935F rebased to 0x121F
                 // gives 0x12*0xC0+0x1F = 0xD9F.
                 int tmpVal = tmpTSBytes[1] * 0xC0;
