@@ -678,11 +678,11 @@ namespace GarteTo.Framework.Drawing.QRBarCode
 
             for (int j = 0; j < sequenceLenght && j < value.Length; j++)
             {
-                QRCodeMode tmpScale = GetSymbolExclusiveMode(value[j]);
-                if (tmpScale != QRCodeMode.AlphanumericMode)
+                QRCodeMode symbolMode = GetSymbolExclusiveMode(value[j]);
+                if (symbolMode != QRCodeMode.AlphanumericMode)
                 {
                     checkSequenceTrue = false;
-                    if (tmpScale == QRCodeMode.ByteMode)
+                    if (symbolMode == QRCodeMode.ByteMode)
                     {
                         checkSequenceERROR = true;
                     }
@@ -711,11 +711,11 @@ namespace GarteTo.Framework.Drawing.QRBarCode
 
             for (int j = 0; j < sequenceLenght && j < value.Length; j++)
             {
-                QRCodeMode tmpScale = GetSymbolExclusiveMode(value[j]);
-                if (tmpScale != QRCodeMode.NumericMode)
+                QRCodeMode symbolMode = GetSymbolExclusiveMode(value[j]);
+                if (symbolMode != QRCodeMode.NumericMode)
                 {
                     checkSequenceTrue = false;
-                    if (tmpScale == QRCodeMode.ByteMode)
+                    if (symbolMode == QRCodeMode.ByteMode)
                     {
                         checkSequenceERROR = true;
                     }
@@ -738,11 +738,11 @@ namespace GarteTo.Framework.Drawing.QRBarCode
 
             for (int j = 0; j < sequenceLenght && j < value.Length; j++)
             {
-                QRCodeMode tmpScale = GetSymbolExclusiveMode(value[j]);
-                if (tmpScale != QRCodeMode.NumericMode)
+                QRCodeMode symbolMode = GetSymbolExclusiveMode(value[j]);
+                if (symbolMode != QRCodeMode.NumericMode)
                 {
                     checkSequenceTrue = false;
-                    if (tmpScale == QRCodeMode.AlphanumericMode)
+                    if (symbolMode == QRCodeMode.AlphanumericMode)
                     {
                         checkSequenceAM = true;
                     }
@@ -863,9 +863,9 @@ namespace GarteTo.Framework.Drawing.QRBarCode
         {
             // Assumes every block gets the same number of EC codewords, so the total divides
             // evenly; the micro path passes 1 block and gets the whole total.
-            int tmpDataTakesPlaceEC = correction.ErrorCodewords / bloksCount;
+            int errorCodewordsPerBlock = correction.ErrorCodewords / bloksCount;
 
-            int[] _codewords = new int[tmpDataTakesPlaceEC + blockDataCodeword.Count];
+            int[] _codewords = new int[errorCodewordsPerBlock + blockDataCodeword.Count];
 
             
 
@@ -885,12 +885,12 @@ namespace GarteTo.Framework.Drawing.QRBarCode
 
                     // The generator has EC-count plus one coefficients, which is why the array was
                     // sized data plus EC count and the loop runs inclusive.
-                    for (int j = 0; j <= tmpDataTakesPlaceEC; j++)
+                    for (int j = 0; j <= errorCodewordsPerBlock; j++)
                     {
                         // Generator coefficients are held as exponents; adding the leading term's
                         // exponent multiplies the generator by it, and the modulo 255 keeps the
                         // exponent inside the alpha table.
-                        int index = GeneratorPolynomials.GetPolynomial(tmpDataTakesPlaceEC)[j] + k;
+                        int index = GeneratorPolynomials.GetPolynomial(errorCodewordsPerBlock)[j] + k;
                         index = index % 255;
 
                         _codewords[j] ^= GFTables.GetAlphaTo(index);
@@ -906,7 +906,7 @@ namespace GarteTo.Framework.Drawing.QRBarCode
 
             List<Codeword> retData = new List<Codeword>();
 
-            for (int i = 0; i < tmpDataTakesPlaceEC; i++)
+            for (int i = 0; i < errorCodewordsPerBlock; i++)
             {
                 retData.Add(new Codeword(_codewords[i]));
             }
