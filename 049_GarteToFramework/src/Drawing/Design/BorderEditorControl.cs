@@ -157,14 +157,14 @@ namespace GarteTo.Framework.Drawing.Design
 		/// Draws a list swatch with the current colour and width, not the width stored in the
 		/// border.
 		/// </summary>
-		private void DrawOneLine( Graphics g, float xx, float yy, float width, LineStyle lineStyle )
+		private void DrawOneLine( Graphics g, float x, float y, float width, LineStyle lineStyle )
 		{
 			using( Pen pen = new BorderLine( lineStyle, 
 				this.colorButton.BackColor,
 				(float)this.lineWidthNumericUpDown.Value ).CreatePen(
 				new Unit( "", "", 1.3333333333333333 ) ) )
 				if ( pen != null )
-				g.DrawLine( pen, xx, yy, xx + width, yy );
+				g.DrawLine( pen, x, y, x + width, y );
 		}
 
 		#endregion
@@ -537,8 +537,8 @@ namespace GarteTo.Framework.Drawing.Design
 
 			
 			// This is the vertical centre of the item. The line is inset 5 px on each side.
-			float xx = e.Bounds.Top + e.Bounds.Height / 2;
-			float xRight = e.Bounds.Left + 5;
+			float centerY = e.Bounds.Top + e.Bounds.Height / 2;
+			float xLeft = e.Bounds.Left + 5;
 			float width = e.Bounds.Width - 10;
 
 			// The case order must match the item order, GetLineStyle and GetStyleIndex. An index
@@ -557,27 +557,27 @@ namespace GarteTo.Framework.Drawing.Design
 				}
 				case 1 :
 				{
-					DrawOneLine( g, xRight, xx, width, LineStyle.Solid );
+					DrawOneLine( g, xLeft, centerY, width, LineStyle.Solid );
 					break;
 				}
 				case 2 :
 				{
-					DrawOneLine( g, xRight, xx, width, LineStyle.Dot );
+					DrawOneLine( g, xLeft, centerY, width, LineStyle.Dot );
 					break;
 				}
 				case 3 :
 				{
-					DrawOneLine( g, xRight, xx, width, LineStyle.Dash );
+					DrawOneLine( g, xLeft, centerY, width, LineStyle.Dash );
 					break;
 				}
 				case 4 :
 				{
-					DrawOneLine( g, xRight, xx, width, LineStyle.DashDot );
+					DrawOneLine( g, xLeft, centerY, width, LineStyle.DashDot );
 					break;
 				}
 				case 5 :
 				{
-					DrawOneLine( g, xRight, xx, width, LineStyle.DashDotDot );
+					DrawOneLine( g, xLeft, centerY, width, LineStyle.DashDotDot );
 					break;
 				}
 
