@@ -406,12 +406,12 @@ namespace GarteTo.Framework.Drawing
     {
       if (obj is Border)
       {
-        Border line = obj as Border;
+        Border border = obj as Border;
         // Equality is by value over all four lines, matching Clone, which copies the four lines.
-        return (line.BottomLine.Equals(this.BottomLine) &&
-                line.TopLine.Equals(this.TopLine) &&
-                line.LeftLine.Equals(this.LeftLine) &&
-                line.RightLine.Equals(this.RightLine));
+        return (border.BottomLine.Equals(this.BottomLine) &&
+                border.TopLine.Equals(this.TopLine) &&
+                border.LeftLine.Equals(this.LeftLine) &&
+                border.RightLine.Equals(this.RightLine));
       }
       return false;
     }
