@@ -244,11 +244,11 @@ namespace GarteTo.Framework.Drawing {
 			}
 		}
 
-		private bool PaintDigit(Graphics g, PointF pos, Segments digit, float textWidth) {
+		private bool PaintDigit(Graphics g, PointF pos, Segments digit, float rightEdge) {
 			int dig = (int)digit;
 			// This is computed from the start position before drawing. When it is false the digit
 			// is still drawn, and the string stops after it.
-			bool result = (textWidth - pos.X) > digitWidth;
+			bool result = (rightEdge - pos.X) > digitWidth;
 			// Lit segments are twice the configured thickness, while unlit segments are drawn
 			// dotted at the base thickness.
 			using (Pen onPen = new Pen(activeColor, (float)(2d * segmentThickness)))
