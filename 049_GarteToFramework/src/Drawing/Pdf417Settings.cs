@@ -128,7 +128,7 @@ namespace GarteTo.Framework.Drawing
 			// Besides ByteMode and NumericMode, only the enum member whose underlying value is 0
 			// gets past this check; any other value returns the type message here, before the
 			// switch below.
-			if ((typeBarCode != PDF417BarCode.TypeBarCode.ByteMode) && (typeBarCode != PDF417BarCode.TypeBarCode.NumericMode) && ((int)typeBarCode != 0))
+			if ((typeBarCode != PDF417BarCode.TypeBarCode.ByteMode) && (typeBarCode != PDF417BarCode.TypeBarCode.NumericMode) && (typeBarCode != PDF417BarCode.TypeBarCode.TextMode))
 			{
 				return Language.CurrentLanguage.GetString("Pdf417Settings.IsValid", "Invalid type of bar code", "Invalid type of bar code");
 			}
