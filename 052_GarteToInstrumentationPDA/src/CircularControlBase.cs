@@ -241,7 +241,7 @@ namespace GarteTo.InstrumentationPDA
 				angle = StartAngle + TotalAngle*ValueToPercent(value);
 
 			// Convert to polar coordinates
-			Vector toReturn = Vector.FromPolar(radius, angle * 0.0174532925199433m);
+			Vector toReturn = Vector.FromPolar(radius, angle * Math2.Degrees);
 
 			// Displacement relative to the center
 			toReturn.X += CenterPoint.X;
