@@ -1043,27 +1043,27 @@ namespace GarteTo.Olap
 		/// </summary>
 		private string SplitLine(string str)
 		{
-			int lastSlash = 0;
-			int tmp = 0;
+			int lastBreak = 0;
+			int lastSeparator = 0;
 			StringBuilder sb = new StringBuilder();
 			for(int i =0; i< str.Length; i++)
 			{
 				if (char.IsSeparator(str[i]))
-					tmp = i;
+					lastSeparator = i;
 				else if (str[i] == '\n')
-					lastSlash = i;
+					lastBreak = i;
 				sb.Append(str[i]);
-				if (i - lastSlash > 100)
+				if (i - lastBreak > 100)
 				{
-					if (tmp < i && tmp > lastSlash)
+					if (lastSeparator < i && lastSeparator > lastBreak)
 					{
-						sb.Insert(tmp+1, "\n");
-						lastSlash = tmp+1;
+						sb.Insert(lastSeparator+1, "\n");
+						lastBreak = lastSeparator+1;
 					}
 					else
 					{
 						sb.Append("\n");
-						lastSlash = i;
+						lastBreak = i;
 					}
 				}
 			}
