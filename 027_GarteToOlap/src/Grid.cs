@@ -1211,9 +1211,9 @@ namespace GarteTo.Olap
                 int rowCount = position - RowShift;
                 //высота видимых строк
                 int rheight = rowCount * rowHeight;
-                int rowsCount = this.GetVisibleRowHeight();
+                int visibleRowHeight = this.GetVisibleRowHeight();
                 //координата Y начала таблицы фактов
-                int rightWidth = this.GetFactsTableBounds().Location.Y;
+                int factsTableTop = this.GetFactsTableBounds().Location.Y;
 
 
                 int wi = this.GetVisibleColumnsWidth() + vertCaptionBounds.Width;
