@@ -842,9 +842,9 @@ namespace GarteTo.Reporting.MSChart
 				{
 					tmpimage = GetChartPicture(paintChart, paintResolution);
 				}
-				catch (Exception e2)
+				catch (Exception ex)
 				{
-					GarteTo.Framework.Logging.Logger.WriteError("Error rendering chart control high res: " + e2.ToString());
+					GarteTo.Framework.Logging.Logger.WriteError("Error rendering chart control high res: " + ex.ToString());
 					paintChart.Width = width;
 					paintChart.Height = height;
 					Bitmap image = new Bitmap(width, height);
