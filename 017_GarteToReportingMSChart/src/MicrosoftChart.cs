@@ -510,7 +510,7 @@ namespace GarteTo.Reporting.MSChart
 		
 		System.Data.DataTable _previewDataTable = new System.Data.DataTable();
 		
-		int _previewColumnCount = 5;
+		int _previewRowCount = 5;
 		int _previewMaxValue = 10;
 
 		void InitBasicChart()
@@ -518,13 +518,13 @@ namespace GarteTo.Reporting.MSChart
 		}
 
 		/// <summary>
-		/// The table starts with _previewColumnCount rows whose "ID" holds 1 to 5. Later preview
+		/// The table starts with _previewRowCount rows whose "ID" holds 1 to 5. Later preview
 		/// columns fill these rows and never add new ones.
 		/// </summary>
 		void InitPreviewDataTable()
 		{
 			_previewDataTable.Columns.Add("ID", typeof(double));
-			for (int i = 0; i < _previewColumnCount; i++)
+			for (int i = 0; i < _previewRowCount; i++)
 			{
 				_previewDataTable.Rows.Add(_previewDataTable.NewRow());
 				_previewDataTable.Rows[i][0] = i + 1;
@@ -585,10 +585,10 @@ namespace GarteTo.Reporting.MSChart
 				if (_previewDataTable.Columns.IndexOf(columnName) == -1)
 				{
 					_previewDataTable.Columns.Add(new DataColumn(columnName, typeof(double)));
-					for (int i = 0; i < _previewColumnCount; i++)
+					for (int i = 0; i < _previewRowCount; i++)
 					{
 						// The column just added is the last one, so Count - 1 addresses it. The
-						// loop relies on the table holding exactly _previewColumnCount rows, as
+						// loop relies on the table holding exactly _previewRowCount rows, as
 						// InitPreviewDataTable creates them.
 						_previewDataTable.Rows[i][_previewDataTable.Columns.Count - 1] = r.Next(_previewMaxValue);
 					}
