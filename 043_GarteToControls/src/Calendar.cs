@@ -130,7 +130,7 @@ namespace GarteTo.Controls
 
 		private bool isOnListViewSelectionChangedActive = true;
 
-		private bool suppressFlag; 
+		private bool isUpdateViewSuppressed; 
 
 		#endregion
 
@@ -455,16 +455,16 @@ namespace GarteTo.Controls
 			this.isForciblyRunning = false;
 			// Clearing the flag here ends the batch opened by SuppressUpdateView, so later
 			// property changes rebuild the view again.
-			this.suppressFlag = false;
+			this.isUpdateViewSuppressed = false;
 		}
 
 		private void SuppressUpdateView()
 		{
-			suppressFlag = true;
+			isUpdateViewSuppressed = true;
 		}
 		private void UpdateView()
 		{
-			if (suppressFlag)
+			if (isUpdateViewSuppressed)
 			{
 				return;
 			}
