@@ -107,8 +107,8 @@ namespace GarteTo.Controls
 
         private static void OnColorPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var obj = (ColorEditor)d;
-            obj.OnColorChanged(new PropertyChangedEventArgs<Color>(e.OldValue, e.NewValue));
+            var editor = (ColorEditor)d;
+            editor.OnColorChanged(new PropertyChangedEventArgs<Color>(e.OldValue, e.NewValue));
         }
 
         /// <summary>

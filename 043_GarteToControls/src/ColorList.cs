@@ -119,8 +119,8 @@ namespace GarteTo.Controls
         /// </summary>
         private static void OnColorPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var obj = (ColorList)d;
-            obj.OnColorChanged(new PropertyChangedEventArgs<Color>(e.OldValue, e.NewValue));
+            var list = (ColorList)d;
+            list.OnColorChanged(new PropertyChangedEventArgs<Color>(e.OldValue, e.NewValue));
         }
 
         /// <summary>
