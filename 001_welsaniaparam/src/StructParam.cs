@@ -101,11 +101,11 @@ namespace welsania.param
                     // An existing destination child is filled in place, and a missing one is
                     // created by the child itself.
                     DataParam dstChild = dst.GetParam(paramChild);
-                    DataParam x = child.MapData(dstChild, ch_mappings);
+                    DataParam mappedChild = child.MapData(dstChild, ch_mappings);
 
                     // Add replaces a child with the same code, so the mapped result takes its slot
                     // in the destination.
-                    dst.Add(x);                    
+                    dst.Add(mappedChild);                    
                 }
             }
 
@@ -120,9 +120,9 @@ namespace welsania.param
 
             foreach (DataParam child in this.children)
             {
-                DataParam x = paramDst.GetParam(child.ParamCode);
-                if (x != null)
-                    child.MapExists(x);
+                DataParam dstChild = paramDst.GetParam(child.ParamCode);
+                if (dstChild != null)
+                    child.MapExists(dstChild);
             }
         }
 
