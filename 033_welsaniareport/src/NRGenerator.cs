@@ -143,12 +143,12 @@ namespace welsania.report {
 		public string GetDocument() {
 			// The builder starts at 8192 characters and grows as the serialized document needs.
 			System.Text.StringBuilder str=new System.Text.StringBuilder(8192);
-			Document stream=slot.Document;
-			using(StringWriter m_Writer=new StringWriter(str)){
+			Document document=slot.Document;
+			using(StringWriter writer=new StringWriter(str)){
 				XSerializationManager manager=new XSerializationManager();
 				// Disposing the StringWriter when the block ends flushes the XmlWriter's output
 				// into str.
-				manager.Serialize(stream,XmlWriter.Create(m_Writer));
+				manager.Serialize(document,XmlWriter.Create(writer));
 			}
 			return str.ToString();
 		}
