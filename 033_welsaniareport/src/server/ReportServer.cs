@@ -62,7 +62,7 @@ namespace welsania.report.server {
 			ps.Copies=param.Copies;
 			// The request's printer name is replaced by its configured mapping when one exists;
 			// otherwise it is used as given.
-			ps.PrinterName=(PrinterConfig.Attributes.ContainsKey(printername)?(string)PrinterConfig[printername]:printername);
+			ps.PrinterName=(PrinterConfig.Attributes.ContainsKey(printername)?PrinterConfig[printername]:printername);
 
 			return ps;
 		}
@@ -223,8 +223,7 @@ namespace welsania.report.server {
 				
 				// если запрошен вывод документа
 				if ((tparam.ActionType&TemplateParam.ACTION_Preview)!=0) {
-					String str=generator.GetDocument();
-					reportdocument.Value=str;
+					reportdocument.Value=generator.GetDocument();
 				}
 
 				// удалить неиспользуемые объекты
