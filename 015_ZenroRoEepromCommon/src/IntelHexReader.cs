@@ -504,7 +504,7 @@ namespace ZenroRo.Eeprom.Common
         {
             switch (value)
             {
-                case ':':
+                case LineStartChar:
                     {
                         // A ':' begins a new record, so the data count and the checksum restart
                         // here.
