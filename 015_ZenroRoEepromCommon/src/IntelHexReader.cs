@@ -602,8 +602,8 @@ namespace ZenroRo.Eeprom.Common
                             // "0800" gives 0x08000000.
                             this._extAddress = Convert.ToUInt32(this.ParseHexInt64(this.buffer) << 16);
 
-                            this.checksum += ByteSplitter.LowByte(ByteSplitter.HighWord((uint)this._extAddress));
-                            this.checksum += ByteSplitter.HighByte(ByteSplitter.HighWord((uint)this._extAddress));
+                            this.checksum += ByteSplitter.LowByte(ByteSplitter.HighWord(this._extAddress));
+                            this.checksum += ByteSplitter.HighByte(ByteSplitter.HighWord(this._extAddress));
 
                             this.NextState(LineState.Checksum);
                         }
