@@ -396,7 +396,7 @@ namespace ZenroRo.Eeprom.Common
             // 50-byte array.
             var bytes = new byte[(int)((stream.Length - stream.Position) / 2)];
             // The whole rest of the stream is read in one call and decoded from memory.
-            var buffer = new byte[(int)(stream.Length - stream.Position - 1L) + 1];
+            var buffer = new byte[(int)(stream.Length - stream.Position)];
 
             var bytesRead = stream.Read(buffer, 0, buffer.Length);
             if (bytesRead <= 0)
