@@ -368,7 +368,7 @@ namespace ZenroRo.Eeprom.Common.Eeprom
         {
             // Starts empty so handlers get a non-null result even when the read fails or is
             // cancelled early.
-            byte[] id = new byte[0];
+            byte[] data = new byte[0];
             System.Exception errorEx = null;
             if (!IsCancelled)
             {
@@ -379,26 +379,26 @@ namespace ZenroRo.Eeprom.Common.Eeprom
                     SendCommand(part, EepromCommand.StartTransmission, null);
                     // Holds GetDataLength bytes: 511 for C66, 2047 for C86, and none for an
                     // unknown part, in which case no data is requested.
-                    id = new byte[GetDataLength(part)];
+                    data = new byte[GetDataLength(part)];
                     var packet = new byte[1];
-                    while (!IsCancelled && position < id.Length)
+                    while (!IsCancelled && position < data.Length)
                     {
                         // The request carries the current position as a single byte.
                         packet[0] = (byte)position;
                         SendCommand(part, EepromCommand.ReadData, packet);
                         // The reply size is set by the device's length byte, so the final reply is
                         // trimmed to the space left.
-                        if (position + response.Length > id.Length)
+                        if (position + response.Length > data.Length)
                         {
-                            System.Array.Copy(response, 0, id, position, id.Length - position);
+                            System.Array.Copy(response, 0, data, position, data.Length - position);
                         }
                         else
                         {
-                            System.Array.Copy(response, 0, id, position, response.Length);
+                            System.Array.Copy(response, 0, data, position, response.Length);
                         }
 
                         position += response.Length;
-                        asyncOp.Post(DelegateProgressChanged, new System.ComponentModel.ProgressChangedEventArgs((int)System.Math.Round(100 * position / (double)id.Length), asyncOp.UserSuppliedState));
+                        asyncOp.Post(DelegateProgressChanged, new System.ComponentModel.ProgressChangedEventArgs((int)System.Math.Round(100 * position / (double)data.Length), asyncOp.UserSuppliedState));
                     }
 
                     SendCommand(part, EepromCommand.TransmissionComplete, null);
@@ -413,7 +413,7 @@ namespace ZenroRo.Eeprom.Common.Eeprom
                 }
             }
 
-            asyncOp.PostOperationCompleted(DelegateReadCompleted, new ReadCompletedEventArgs(id, errorEx, IsCancelled, asyncOp.UserSuppliedState));
+            asyncOp.PostOperationCompleted(DelegateReadCompleted, new ReadCompletedEventArgs(data, errorEx, IsCancelled, asyncOp.UserSuppliedState));
         }
 
         private void DelegateReadCompleted(object state)
