@@ -601,7 +601,7 @@ namespace ZenroRo.Eeprom.Common.Eeprom
                                 return false;
                             // Data bytes are the length less the four framing bytes (length, part,
                             // code, checksum): 21 gives 17, 5 gives 1, and 4 gives 0.
-                            response = new byte[(int)curByte - (byte)PacketLength.Command];
+                            response = new byte[curByte - (byte)PacketLength.Command];
                             respIndex = 0;
                             respChecksum = curByte;
                             respAwaiting = State.Part;
