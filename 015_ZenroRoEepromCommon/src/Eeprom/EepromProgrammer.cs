@@ -566,9 +566,8 @@ namespace ZenroRo.Eeprom.Common.Eeprom
                 port.Read(buffer, 0, buffer.Length);
             }
 
-            int i = 0;
             int lastIndex = buffer.Length - 1;
-            for (i = i; i <= lastIndex; i++)
+            for (int i = 0; i <= lastIndex; i++)
             {
                 bool result = ProcessByte(buffer[i]);
                 // AutoResetEvent does not count sets, so several complete packets before a wait
