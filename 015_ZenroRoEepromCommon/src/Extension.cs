@@ -113,7 +113,7 @@ namespace ZenroRo.Eeprom.Common
             var filter = new StringBuilder();
             // Stops one short of the last entry so it is appended without a trailing separator: "A
             // (*.a)|*.a|B (*.b)|*.b".
-            for (int i = 0, loopTo = extensions.Length - 1 - 1; i <= loopTo; i++)
+            for (int i = 0; i < extensions.Length - 1; i++)
             {
                 filter.Append(extensions[i].ToFileDialogFilter());
                 filter.Append("|");
