@@ -166,12 +166,10 @@ namespace ZenroRo.Eeprom.Common
             if (!File.Exists(fileName))
                 throw new FileNotFoundException("Could not find the redirection table for this job.");
 
-            byte[] result;
             using (var reader = new OldBinaryRedirectionReader(fileName))
             {
-                result = reader.ReadToEnd();
+                return reader.ReadToEnd();
             }
-            return result;
         }
 
         /// <summary>
