@@ -93,8 +93,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Communications.Direct
 		{
 			var executionInfo = _infoKeep.GetExecution(id);
 			var doc = _infoKeep.GetDocument(executionInfo.DocumentId);
-			var documentInfo = ExtractDocumentInfo(doc);
-			return documentInfo;
+			return ExtractDocumentInfo(doc);
 		}
 		
 		private DocumentInfo ExtractDocumentInfo(DocumentEx doc)
@@ -130,8 +129,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Communications.Direct
 		{
 			var executionInfo = _infoKeep.GetExecution(id);
 			var doc = _infoKeep.GetDocument(executionInfo.DocumentId);
-			var pageInfo = ExtractPageInfo(doc.Pages[pageNumber]);
-			return pageInfo;
+			return ExtractPageInfo(doc.Pages[pageNumber]);
 		}
 
 		private string ReadPageBytes(byte[] pageBytes)
@@ -140,8 +138,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Communications.Direct
 			{
 				using (var reader = new StreamReader(page))
 				{
-					var sPage = reader.ReadToEnd();
-					return sPage;
+					return reader.ReadToEnd();
 				}
 			}
 		}
@@ -160,8 +157,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Communications.Direct
 		
 		public  async Task<ExportResult> ExportToStream(ReportExecutionInfo executionInfo, string format)
 		{
-			var reportStream = await this.Export(executionInfo.ExecutionID, executionInfo.ReportName, format);
-			return reportStream;
+			return await this.Export(executionInfo.ExecutionID, executionInfo.ReportName, format);
 
 		}
 		
@@ -227,8 +223,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Communications.Direct
 		{
 			var stream = UnzipDocument(zip);
 			stream.Seek(0, SeekOrigin.Begin);
-			DocumentEx doc = new XmlSerializer(typeof(DocumentEx)).Deserialize(stream) as DocumentEx;
-			return doc;
+			return new XmlSerializer(typeof(DocumentEx)).Deserialize(stream) as DocumentEx;
 		}
 
 		public Stream UnzipDocument(byte[] data)
@@ -302,8 +297,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Communications.Direct
 
 		public async Task<bool> ToggleItemAsync(string id, string elementId)
 		{
-			bool result = await _client.ToggleItemAsync(elementId);
-			return result;
+			return await _client.ToggleItemAsync(elementId);
 		}
 
 		public async Task<int> SortAsync(string id, string elementId, SSRS.SortDirectionEnum sortDirection)
@@ -348,8 +342,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Communications.Direct
 		{
 			var executionInfo = _infoKeep.GetExecution(id);
 			var doc = _infoKeep.GetDocument(executionInfo.DocumentId);
-			var thumbnailInfo = new ThumbnailInfo() { PageNumber = pageNumber, ThumbnailImage = doc.Pages[pageNumber].Thumbnail};
-			return thumbnailInfo;
+			return new ThumbnailInfo() { PageNumber = pageNumber, ThumbnailImage = doc.Pages[pageNumber].Thumbnail};
 		}
 
 		public async Task<SearchResult> Find(ReportExecutionInfo executionInfo, string userLanguage, FindOptions options)
