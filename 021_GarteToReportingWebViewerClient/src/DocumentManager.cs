@@ -461,8 +461,7 @@ namespace GarteTo.Reporting.WebViewer.Client {
         }
         public string GetExportLink(string format, ExportOptions options)
         {
-            string link = GenerateExportLink(GetServiceUrl(), _documentId, format, options);
-            return link;
+            return GenerateExportLink(GetServiceUrl(), _documentId, format, options);
         }
         private string GenerateExportLink(string serviceUrl, string documentId, string format, ExportOptions options) {
             string result = string.Format("{0}/Export?documentId={1}&format={2}", serviceUrl, documentId, format);

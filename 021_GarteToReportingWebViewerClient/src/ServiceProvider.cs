@@ -175,8 +175,7 @@ namespace GarteTo.Reporting.WebViewer.Client
 		/// </summary>
 		private string GetRequestData(object request)
 		{
-			string data = Json.Stringify(PrepareDataForRequest(request));
-			return data;
+			return Json.Stringify(PrepareDataForRequest(request));
 		}
 
 		private object PrepareDataForRequest(object obj)
