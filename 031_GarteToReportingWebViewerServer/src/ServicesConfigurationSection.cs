@@ -18,8 +18,7 @@ namespace GarteTo.Reporting.WebViewer.Server
                 // Returns an element even when it is absent from web.config, because
                 // ConfigurationElement properties default to an empty instance. Its Value is then
                 // null.
-                HostURLConfigurationElement hostURL = this["HostURL"] as HostURLConfigurationElement;
-                  return hostURL;
+                return this["HostURL"] as HostURLConfigurationElement;
             }
             set { this["HostURL"] = value; }
         }
@@ -33,8 +32,7 @@ namespace GarteTo.Reporting.WebViewer.Server
             get
             {
                 // Same as HostURL: the element is never null, but its Value may be.
-                ReportServiceURLConfigurationElement reportServiceURL = this["ReportServiceURL"] as ReportServiceURLConfigurationElement;
-                return reportServiceURL;
+                return this["ReportServiceURL"] as ReportServiceURLConfigurationElement;
             }
             set { this["ReportServiceURL"] = value; }
         }
@@ -48,8 +46,7 @@ namespace GarteTo.Reporting.WebViewer.Server
             get
             {
                 // An absent element gives an empty instance whose Value is null.
-                ReportServiceResourcesURLConfigurationElement reportServiceResourcesURL = this["ReportServiceResourcesURL"] as ReportServiceResourcesURLConfigurationElement;
-                return reportServiceResourcesURL;
+                return this["ReportServiceResourcesURL"] as ReportServiceResourcesURLConfigurationElement;
             }
             set { this["ReportServiceResourcesURL"] = value; }
         }
