@@ -534,7 +534,7 @@ namespace SecurityInterfacer
         {
             // Reads up to the end of the 0x1000-byte space, e.g. StartIndex 0x100 reads 0xF00
             // bytes.
-            ReadEepromAsync(MasterCode, DestAddress, StartIndex, (int)0x1000 - StartIndex);
+            ReadEepromAsync(MasterCode, DestAddress, StartIndex, 0x1000 - StartIndex);
         }
 
         public void WriteFileAsync(Int16 Index, byte[] MasterCode, string fileName, byte destAddress)
