@@ -563,7 +563,7 @@ namespace SecurityInterfacer
 							cType = "User";
 						}
 
-						Card newCard = new Card(Code.ToString(), string.Empty, string.Empty, Relays, RelaysTwo, cType, string.Empty);
+						Card newCard = new Card(Code, string.Empty, string.Empty, Relays, RelaysTwo, cType, string.Empty);
 						ApplicationData.CurrentElevator.Cards.Add(newCard);
 					}
 				}
@@ -698,7 +698,7 @@ namespace SecurityInterfacer
 			// floors0 = 0x00 and floors1 = 0x05 set bits 0 and 2, giving relays 1 and 3 on the
 			// first board or 17 and 19 on the second.
 			ushort cardFloors = (ushort)((floors0 << 8) | floors1);
-			ushort currentFloor = (ushort)1;
+			ushort currentFloor = 1;
 			for (int j = 0; j < 16; j++)
 			{
 				if ((cardFloors & currentFloor) != 0)
