@@ -1034,8 +1034,7 @@ namespace SecurityInterfacer
 			TryingToEdit = true;
 
 			// Set the User Code character count. If supervisor, the code is 5, otherwise 6
-			DataGridViewTextBoxCell ucCell = new DataGridViewTextBoxCell();
-			ucCell = (DataGridViewTextBoxCell)ElevatorFileGridView.Rows[e.RowIndex].Cells["UserCode"];
+			DataGridViewTextBoxCell ucCell = (DataGridViewTextBoxCell)ElevatorFileGridView.Rows[e.RowIndex].Cells["UserCode"];
 			// The limit follows the row's code type: 5 digits for supervisor and 6 for user,
 			// matching the A nibble rule in RetrieveCards.
 			if (this.ElevatorFileGridView.Rows[e.RowIndex].Cells["CodeType"].Value.ToString().ToLower() == "supervisor")
