@@ -84,9 +84,9 @@ namespace SecurityInterfacer
         {
             // Nothing here checks the length or the marker bytes at 3 to 7. The caller must pass
             // at least 33 bytes, or data[32] throws.
-            job.RelayTimeout = (int)data[0];
-            job.ProcessTimeout = (int)data[1];
-            job.VFBrightness = (int)data[2];
+            job.RelayTimeout = data[0];
+            job.ProcessTimeout = data[1];
+            job.VFBrightness = data[2];
 
             // Only one half of the job is filled; the other board's masks are left as they were.
             if (isUpper)
