@@ -37,7 +37,7 @@ namespace SecurityInterfacer
         {
             get
             {
-                string fullAppVer = Application.ProductVersion.ToString();
+                string fullAppVer = Application.ProductVersion;
                 return Application.ProductName + " v" + fullAppVer.Substring(0,
                     fullAppVer.IndexOf('.', fullAppVer.IndexOf('.') + 1));
             }
