@@ -109,7 +109,7 @@ namespace SecurityInterfacer
                 for (int i = 0; i < this.MRUList.Count; i++)
                 {
                     // Writes lines such as "MRUList #0 =path"; Open trims the space around '='.
-                    writer.WriteLine(string.Concat(new object[] { "MRUList #", i, " =", this.MRUList[i] }));
+                    writer.WriteLine("MRUList #" + i + " =" + this.MRUList[i]);
                 }
             }
         }
