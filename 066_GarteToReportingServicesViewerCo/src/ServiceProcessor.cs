@@ -526,7 +526,7 @@ namespace GarteTo.ReportingServices.Viewer.Core
         /// <summary>
         /// Fills the device info of an export.
         /// </summary>
-        protected virtual void GetExportDeviceInfo(ExportsEnum formatEnumerable, string id, DeviceInfoBuilder deviceInfo)
+        protected virtual void GetExportDeviceInfo(ExportsEnum exportFormat, string id, DeviceInfoBuilder deviceInfo)
         {
         }
 

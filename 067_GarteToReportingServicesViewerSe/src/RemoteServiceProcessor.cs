@@ -133,10 +133,10 @@ namespace GarteTo.ReportingServices.Viewer.Server
             deviceInfo["ResResourceIDName"] = "resourceId";
         }
 
-        protected override void GetExportDeviceInfo(ExportsEnum formatEnumerable, string id, DeviceInfoBuilder deviceInfo)
+        protected override void GetExportDeviceInfo(ExportsEnum exportFormat, string id, DeviceInfoBuilder deviceInfo)
         {
-            base.GetExportDeviceInfo(formatEnumerable, id, deviceInfo);
-            if (formatEnumerable == ExportsEnum.Html)
+            base.GetExportDeviceInfo(exportFormat, id, deviceInfo);
+            if (exportFormat == ExportsEnum.Html)
             {
                 // Outside ASP.NET the request's address is the WCF message's To header, as in
                 // GetDeviceInfo.
