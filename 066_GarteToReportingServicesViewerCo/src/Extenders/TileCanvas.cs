@@ -97,14 +97,14 @@ namespace GarteTo.ReportingServices.Viewer.Core.Extenders
                 // steps by its full size on that side.
                 if (width > 5) width -= 5;
                 if (height > 5) height -= 5;
-                for (int y = 0; y < ActualWidth; y += width)
+                for (int x = 0; x < ActualWidth; x += width)
                 {
-                    for (int x = 0; x < ActualHeight; x += height)
+                    for (int y = 0; y < ActualHeight; y += height)
                     {
                         var image = new Image();
                         image.Source = ImageSource;
-                        SetLeft(image, y);
-                        SetTop(image, x);                        
+                        SetLeft(image, x);
+                        SetTop(image, y);                        
                         Children.Add(image);
                     }
                 }
