@@ -25,10 +25,10 @@ namespace GarteTo.ReportingServices.Viewer.Core.Utils
             }
             else if (root is Panel) //collecting children
             {
-                var children = root as Panel;
-                if (children.Children != null && children.Children.Count > 0)
+                var panel = root as Panel;
+                if (panel.Children != null && panel.Children.Count > 0)
                 {
-                    foreach (UIElement child in children.Children)
+                    foreach (UIElement child in panel.Children)
                     {
                         CollectImages(child, imageList);
                     }
@@ -70,10 +70,10 @@ namespace GarteTo.ReportingServices.Viewer.Core.Utils
             }
             else if (root is Panel) //collecting children
             {
-                var children = root as Panel;
-                if (children.Children != null && children.Children.Count > 0)
+                var panel = root as Panel;
+                if (panel.Children != null && panel.Children.Count > 0)
                 {
-                    foreach (UIElement child in children.Children)
+                    foreach (UIElement child in panel.Children)
                     {
                         CollectCanvas(child, canvasList);
                     }
