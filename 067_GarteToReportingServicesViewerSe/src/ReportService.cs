@@ -944,10 +944,10 @@ namespace GarteTo.ReportingServices.Viewer.Server
 
             // A cached value that is not an ExecutionCacheObject is treated the same as a missing
             // one.
-            var obj = this.ReportCache.GetExecutionFromCache(executionId) as ExecutionCacheObject;
-            if (obj == null)
+            var executionCacheObject = this.ReportCache.GetExecutionFromCache(executionId) as ExecutionCacheObject;
+            if (executionCacheObject == null)
                 reportError = this.CreateExceptionRecursive(ExceptionBuilder.ExecutionOutOfCache());
-            return obj;
+            return executionCacheObject;
         }
 
         /// <summary>
