@@ -1023,12 +1023,12 @@ namespace GarteTo.ReportingServices.Viewer.Server
         /// <returns>Объект типа <see cref="DocumentInfo"/>.</returns>
         public virtual DocumentInfo GetDocumentInfo(string id, string userLanguage, out ExceptionDetailBase reportError)
         {
-            ExecutionCacheObject obj = GetExecutionCacheObject(id, out reportError);
+            ExecutionCacheObject executionCacheObject = GetExecutionCacheObject(id, out reportError);
             // The error from the lookup is discarded here and replaced below by a detail built
             // without ExceptionBuilder.
             reportError = null;
 
-            if (obj == null)
+            if (executionCacheObject == null)
             {
                 CoreLogger.Info("Service::GetDocumentInfo", "Execution is out of Cache");
                 reportError = new ExecutionOutOfCacheExceptionDetail(new ExecutionOutOfCacheException());
@@ -1037,7 +1037,7 @@ namespace GarteTo.ReportingServices.Viewer.Server
 
             try
             {
-                return this.ServiceProcessor.GetDocumentInfo(id, this.GetAcceptLanguage(userLanguage), obj);
+                return this.ServiceProcessor.GetDocumentInfo(id, this.GetAcceptLanguage(userLanguage), executionCacheObject);
             }
             catch (Exception e)
             {
@@ -1068,8 +1068,8 @@ namespace GarteTo.ReportingServices.Viewer.Server
         /// <returns>Объект типа <see cref="PageInfo"/>.</returns>
         public virtual PageInfo GetPageInfo(string id, string userLanguage, int pageNumber, out ExceptionDetailBase reportError)
         {
-            ExecutionCacheObject obj = this.GetExecutionCacheObject(id, out reportError);
-            if (obj == null)
+            ExecutionCacheObject executionCacheObject = this.GetExecutionCacheObject(id, out reportError);
+            if (executionCacheObject == null)
             {
                 CoreLogger.Info("Service::GetPageInfo", "Execution is out of Cache");
                 // When the execution is missing, a PageInfo holding only the requested number is
@@ -1080,7 +1080,7 @@ namespace GarteTo.ReportingServices.Viewer.Server
 
             try
             {
-                return this.ServiceProcessor.GetPageInfo(id, this.GetAcceptLanguage(userLanguage), pageNumber, obj);
+                return this.ServiceProcessor.GetPageInfo(id, this.GetAcceptLanguage(userLanguage), pageNumber, executionCacheObject);
             }
             catch (Exception e)
             {
@@ -1116,8 +1116,8 @@ namespace GarteTo.ReportingServices.Viewer.Server
         public virtual ThumbnailInfo GetPageThumbnail(int pageNumber, string userLanguage, string id, out ExceptionDetailBase reportError)
         {
             // A missing execution gives null, with reportError already set by the lookup.
-            ExecutionCacheObject obj = GetExecutionCacheObject(id, out reportError);
-            if (obj == null)
+            ExecutionCacheObject executionCacheObject = GetExecutionCacheObject(id, out reportError);
+            if (executionCacheObject == null)
             {
                 CoreLogger.Info("Service::GetPageThumbnail", "Execution is out of Cache");
                 return null;
@@ -1125,7 +1125,7 @@ namespace GarteTo.ReportingServices.Viewer.Server
 
             try
             {
-                return this.ServiceProcessor.GetPageThumbnail(pageNumber, this.GetAcceptLanguage(userLanguage), id, obj);
+                return this.ServiceProcessor.GetPageThumbnail(pageNumber, this.GetAcceptLanguage(userLanguage), id, executionCacheObject);
             }
             catch (Exception e)
             {

@@ -67,11 +67,11 @@ namespace GarteTo.ReportingServices.Viewer.Server
         /// </summary>
         private void DropDocument(string id)
         {
-            ExecutionCacheObject obj = ReportCache.GetExecutionFromCache(id) as ExecutionCacheObject;
-            if (obj != null && obj.DocumentId != null)
+            ExecutionCacheObject executionCacheObject = ReportCache.GetExecutionFromCache(id) as ExecutionCacheObject;
+            if (executionCacheObject != null && executionCacheObject.DocumentId != null)
             {
-                ReportCache.DeleteFromCache(obj.DocumentId);
-                obj.DocumentId = null;
+                ReportCache.DeleteFromCache(executionCacheObject.DocumentId);
+                executionCacheObject.DocumentId = null;
             }
         }
 
@@ -220,15 +220,15 @@ namespace GarteTo.ReportingServices.Viewer.Server
         /// </summary>
         public override string RenderWithCultureInfo(string id, string culture, string userLanguage, string xamlTargetClient, int xDpi, int yDpi, out ExceptionDetailBase reportError)
         {
-            ExecutionCacheObject obj = GetExecutionCacheObject(id, out reportError);
-            if (obj == null)
+            ExecutionCacheObject executionCacheObject = GetExecutionCacheObject(id, out reportError);
+            if (executionCacheObject == null)
             {
                 return null;
             }
             try
             {
-                obj.RenderCulture = culture;
-                ServiceProcessor.GetDocumentInfo(id, GetAcceptLanguage(userLanguage), obj);
+                executionCacheObject.RenderCulture = culture;
+                ServiceProcessor.GetDocumentInfo(id, GetAcceptLanguage(userLanguage), executionCacheObject);
                 return id;
             }
             catch (Exception e)
@@ -271,14 +271,14 @@ namespace GarteTo.ReportingServices.Viewer.Server
         /// </summary>
         public override SearchResult Find(string id, string userLanguage, FindOptions findOptions, out ExceptionDetailBase reportError)
         {
-            ExecutionCacheObject obj = GetExecutionCacheObject(id, out reportError);
-            if (obj == null)
+            ExecutionCacheObject executionCacheObject = GetExecutionCacheObject(id, out reportError);
+            if (executionCacheObject == null)
             {
                 return null;
             }
             try
             {
-                int pages = ServiceProcessor.GetDocumentInfo(id, GetAcceptLanguage(userLanguage), obj).PagesSizes.Length;
+                int pages = ServiceProcessor.GetDocumentInfo(id, GetAcceptLanguage(userLanguage), executionCacheObject).PagesSizes.Length;
                 int start = findOptions.FromBegining || findOptions.StartLocation == null ? 1 : findOptions.StartLocation.PageIndex + 1;
                 if (findOptions.StartLocation != null && findOptions.StartLocation.EndPageIndex >= 0)
                 {
@@ -360,15 +360,15 @@ namespace GarteTo.ReportingServices.Viewer.Server
         /// </summary>
         public override int ToggleItemPageNumber(string id, string userLanguage, string elementId, out ExceptionDetailBase reportError)
         {
-            ExecutionCacheObject obj = GetExecutionCacheObject(id, out reportError);
-            if (obj == null)
+            ExecutionCacheObject executionCacheObject = GetExecutionCacheObject(id, out reportError);
+            if (executionCacheObject == null)
             {
                 return 0;
             }
             try
             {
-                ServiceProcessor.GetDocumentInfo(id, GetAcceptLanguage(userLanguage), obj);
-                Document document = ReportCache.GetDocumentFromCache(obj.DocumentId) as Document;
+                ServiceProcessor.GetDocumentInfo(id, GetAcceptLanguage(userLanguage), executionCacheObject);
+                Document document = ReportCache.GetDocumentFromCache(executionCacheObject.DocumentId) as Document;
                 int page;
                 return document != null && document.ToggleDictionary.TryGetValue(elementId, out page) ? page : 0;
             }
@@ -545,12 +545,12 @@ namespace GarteTo.ReportingServices.Viewer.Server
         /// </summary>
         public override byte[] RequestImageStream(string id, string resourceId, out ExceptionDetailBase ReportError)
         {
-            ExecutionCacheObject obj = GetExecutionCacheObject(id, out ReportError);
-            if (obj == null)
+            ExecutionCacheObject executionCacheObject = GetExecutionCacheObject(id, out ReportError);
+            if (executionCacheObject == null)
             {
                 return null;
             }
-            Document document = obj.DocumentId == null ? null : ReportCache.GetDocumentFromCache(obj.DocumentId) as Document;
+            Document document = executionCacheObject.DocumentId == null ? null : ReportCache.GetDocumentFromCache(executionCacheObject.DocumentId) as Document;
             if (document == null)
             {
                 ReportError = new NoCachedDocumentExceptionDetail(ExceptionBuilder.DocumentOutOfCache());
