@@ -308,9 +308,7 @@ namespace GarteTo.ReportingServices.Viewer.WinRT.Communications.Direct
 				SortItem = elementId,
 				Clear = true
 			};
-			var result = await _client.SortAsync(sortRequest);
-			
-			var sortResponse = result;
+			var sortResponse = await _client.SortAsync(sortRequest);
 
 			return sortResponse.PageNumber;
 		}
