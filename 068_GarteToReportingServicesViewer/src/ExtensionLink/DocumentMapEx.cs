@@ -43,32 +43,32 @@ namespace GarteTo.ReportingServices.Viewer.ExtensionLink
             if (IsMock)
                 return;
 
-            DocumentMapNodeEx k = null;
+            DocumentMapNodeEx lastChild = null;
             if (ChildCount > 0)
-                k = Current.Childrens[ChildCount-1];
+                lastChild = Current.Childrens[ChildCount-1];
 
             // For example, a last child "Sales" on page 2 is reused for "Sales" on page 5, so a
             // group spanning pages appears once.
-            if ((k != null) && (String.Equals(k.Title, documentMapLabel)) && k.PageNumber <= pageNumber)
+            if ((lastChild != null) && (String.Equals(lastChild.Title, documentMapLabel)) && lastChild.PageNumber <= pageNumber)
             {
                 stack.Push(ChildCount);
-                ChildCount = k.Childrens.Count;
-                Current = k;
+                ChildCount = lastChild.Childrens.Count;
+                Current = lastChild;
                 return;
             }
 
-            DocumentMapNodeEx t = new DocumentMapNodeEx();
-            t.PageNumber = pageNumber;
-            t.Parent = Current;
-            t.Title = documentMapLabel;
-            t.Id = idItem;
-            Current.Childrens.Add(ChildCount,t);
+            DocumentMapNodeEx node = new DocumentMapNodeEx();
+            node.PageNumber = pageNumber;
+            node.Parent = Current;
+            node.Title = documentMapLabel;
+            node.Id = idItem;
+            Current.Childrens.Add(ChildCount,node);
             ChildCount++;
             // Pushes the count including the new node so returning to this level appends after it.
             stack.Push(ChildCount);
             ChildCount = 0;
 
-            Current = t;
+            Current = node;
         }
         /// <summary>
         /// Like AddChildSetCurrent but stays on the current level; a repeated label is skipped.
@@ -78,19 +78,19 @@ namespace GarteTo.ReportingServices.Viewer.ExtensionLink
             if (IsMock)
                 return;
 
-            DocumentMapNodeEx k = null;
+            DocumentMapNodeEx lastChild = null;
             if (ChildCount > 0)
-                k = Current.Childrens[ChildCount-1];
+                lastChild = Current.Childrens[ChildCount-1];
 
-            if ((k != null) && (String.Equals(k.Title, documentMapLabel)) && k.PageNumber <= pageNumber)
+            if ((lastChild != null) && (String.Equals(lastChild.Title, documentMapLabel)) && lastChild.PageNumber <= pageNumber)
                 return;
 
-            DocumentMapNodeEx t = new DocumentMapNodeEx();
-            t.PageNumber = pageNumber;
-            t.Parent = Current;
-            t.Title = documentMapLabel;
-            t.Id = idItem;
-            Current.Childrens.Add(ChildCount, t);
+            DocumentMapNodeEx node = new DocumentMapNodeEx();
+            node.PageNumber = pageNumber;
+            node.Parent = Current;
+            node.Title = documentMapLabel;
+            node.Id = idItem;
+            Current.Childrens.Add(ChildCount, node);
             ChildCount++;
         }
 
