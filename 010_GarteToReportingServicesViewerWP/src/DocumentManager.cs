@@ -143,7 +143,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
             : this(viewManager, null, logger)
         {
             _settingsProvider = settingsProvider;
-            _сlient = client;
+            _client = client;
         }
 
         // Для печати необрабатываемых данных
@@ -213,8 +213,8 @@ namespace GarteTo.ReportingServices.Viewer.WPF
 
         private CommunicationsProxy Client
         {
-            get { return _сlient; }
-            set { _сlient = value; }
+            get { return _client; }
+            set { _client = value; }
         }
 
         public Dictionary<string, int> BookmarkDictionary { set; get; }
@@ -685,12 +685,11 @@ namespace GarteTo.ReportingServices.Viewer.WPF
                     var newPramerters = new List<ReportParameterValue>();
                     foreach (var reportParameter in CurrentExecutionInfo.Parameters)
                     {
-                        var current = reportParameter;
                         // Keeps only the supplied values whose name matches a parameter the report
                         // declares, and drops null values. One name can contribute several
                         // entries, which is how multi-value parameters are sent.
                         var relatedParameters = parameters.
-                            Where(_ => _.Name == current.Name).Where(p => p.Value != null).Select(
+                            Where(_ => _.Name == reportParameter.Name).Where(p => p.Value != null).Select(
                                 p => new ReportParameterValue() { Name = p.Name, Value = p.Value.ToString() }).ToList();
                                 newPramerters.AddRange(relatedParameters);
                     }
@@ -1794,7 +1793,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF
         #endregion
 
         #region мелочи
-        CommunicationsProxy _сlient;
+        CommunicationsProxy _client;
         private Viewer.WPF.Model.ISettingsProvider _settingsProvider;
         #endregion
     }

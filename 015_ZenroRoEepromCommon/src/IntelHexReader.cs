@@ -377,7 +377,7 @@ namespace ZenroRo.Eeprom.Common
             }
 
             // This trims the result to the bytes actually decoded.
-            var result = new byte[index - 1 + 1];
+            var result = new byte[index];
             Array.Copy(bytes, result, result.Length);
             return result;
         }
@@ -394,9 +394,9 @@ namespace ZenroRo.Eeprom.Common
             // Every data byte takes two characters in the file, so half the remaining length is an
             // upper bound on the decoded size. For example, 100 remaining characters give a
             // 50-byte array.
-            var bytes = new byte[(int)((stream.Length - stream.Position) / 2) - 1 + 1];
+            var bytes = new byte[(int)((stream.Length - stream.Position) / 2)];
             // The whole rest of the stream is read in one call and decoded from memory.
-            var buffer = new byte[(int)(stream.Length - stream.Position - 1L) + 1];
+            var buffer = new byte[(int)(stream.Length - stream.Position)];
 
             var bytesRead = stream.Read(buffer, 0, buffer.Length);
             if (bytesRead <= 0)
@@ -424,7 +424,7 @@ namespace ZenroRo.Eeprom.Common
                     throw new FileFormatException(Resources.IntelHexUnexpectedEofMessage);
             }
 
-            var result = new byte[index - 1 + 1];
+            var result = new byte[index];
             Array.Copy(bytes, result, result.Length);
             return result;
         }
@@ -504,7 +504,7 @@ namespace ZenroRo.Eeprom.Common
         {
             switch (value)
             {
-                case ':':
+                case LineStartChar:
                     {
                         // A ':' begins a new record, so the data count and the checksum restart
                         // here.
@@ -602,8 +602,8 @@ namespace ZenroRo.Eeprom.Common
                             // "0800" gives 0x08000000.
                             this._extAddress = Convert.ToUInt32(this.ParseHexInt64(this.buffer) << 16);
 
-                            this.checksum += ByteSplitter.LowByte(ByteSplitter.HighWord((uint)this._extAddress));
-                            this.checksum += ByteSplitter.HighByte(ByteSplitter.HighWord((uint)this._extAddress));
+                            this.checksum += ByteSplitter.LowByte(ByteSplitter.HighWord(this._extAddress));
+                            this.checksum += ByteSplitter.HighByte(ByteSplitter.HighWord(this._extAddress));
 
                             this.NextState(LineState.Checksum);
                         }

@@ -883,8 +883,8 @@ namespace GarteTo.Olap
                         {
                             // When the cell is clipped at the right edge, its width never drops
                             // below the width of the fact in the first visible column.
-                            int zz = (columnPosition < ColumnShift) ? ColumnShift - columnPosition : columnPosition;
-                            wid = Math.Max(x1 - x - z, facts[zz % facts.Count].Width);
+                            int firstVisibleColumn = (columnPosition < ColumnShift) ? ColumnShift - columnPosition : columnPosition;
+                            wid = Math.Max(x1 - x - z, facts[firstVisibleColumn % facts.Count].Width);
                         }
                         //Строим ячейку.
                         Field field = dim[fieldIndex];
@@ -1043,27 +1043,27 @@ namespace GarteTo.Olap
 		/// </summary>
 		private string SplitLine(string str)
 		{
-			int lastSlash = 0;
-			int tmp = 0;
+			int lastBreak = 0;
+			int lastSeparator = 0;
 			StringBuilder sb = new StringBuilder();
 			for(int i =0; i< str.Length; i++)
 			{
 				if (char.IsSeparator(str[i]))
-					tmp = i;
+					lastSeparator = i;
 				else if (str[i] == '\n')
-					lastSlash = i;
+					lastBreak = i;
 				sb.Append(str[i]);
-				if (i - lastSlash > 100)
+				if (i - lastBreak > 100)
 				{
-					if (tmp < i && tmp > lastSlash)
+					if (lastSeparator < i && lastSeparator > lastBreak)
 					{
-						sb.Insert(tmp+1, "\n");
-						lastSlash = tmp+1;
+						sb.Insert(lastSeparator+1, "\n");
+						lastBreak = lastSeparator+1;
 					}
 					else
 					{
 						sb.Append("\n");
-						lastSlash = i;
+						lastBreak = i;
 					}
 				}
 			}
@@ -1211,9 +1211,9 @@ namespace GarteTo.Olap
                 int rowCount = position - RowShift;
                 //высота видимых строк
                 int rheight = rowCount * rowHeight;
-                int rowsCount = this.GetVisibleRowHeight();
+                int visibleRowHeight = this.GetVisibleRowHeight();
                 //координата Y начала таблицы фактов
-                int rightWidth = this.GetFactsTableBounds().Location.Y;
+                int factsTableTop = this.GetFactsTableBounds().Location.Y;
 
 
                 int wi = this.GetVisibleColumnsWidth() + vertCaptionBounds.Width;

@@ -89,7 +89,7 @@ public class FlashWriter
 		// Write file lentgth
 		binaryWriter.Seek (4, System.IO.SeekOrigin.Begin);
 		binaryWriter.Write ((uint)binaryWriter.BaseStream.Length);
-		binaryWriter.Seek ((int)0, System.IO.SeekOrigin.End);
+		binaryWriter.Seek (0, System.IO.SeekOrigin.End);
 	}
 	
 	
@@ -110,7 +110,7 @@ public class FlashWriter
 		
 		rect.ValidateForText ();
 		
-		ushort id = (ushort)0;
+		ushort id = 0;
 		// Fonts are keyed by name only, so each name gets one definition and one ID, while style
 		// and size are set per text field.
 		if (!this.fontIDs.Contains (font.Name)) 
@@ -242,21 +242,21 @@ public class FlashWriter
 		
 		// The text goes out as HTML because the HTML flag is set. The paragraph carries the
 		// alignment, and italic, bold and underline are opened before the text.
-		System.Text.StringBuilder txt3 = new System.Text.StringBuilder ();
+		System.Text.StringBuilder htmlText = new System.Text.StringBuilder ();
 		
-		txt3.Append("<p align=\"");
-		txt3.Append(textAlignString);
-		txt3.Append("\">");
+		htmlText.Append("<p align=\"");
+		htmlText.Append(textAlignString);
+		htmlText.Append("\">");
 
-		if (font.Italic) txt3.Append("<i>");
-		if (font.Bold) txt3.Append("<b>");
-		if (font.Underline) txt3.Append("<u>");
-		txt3.Append(System.Security.SecurityElement.Escape(text));
+		if (font.Italic) htmlText.Append("<i>");
+		if (font.Bold) htmlText.Append("<b>");
+		if (font.Underline) htmlText.Append("<u>");
+		htmlText.Append(System.Security.SecurityElement.Escape(text));
 		
-		txt3.Append("</p>");
+		htmlText.Append("</p>");
 		
 		// The text is written as UTF-8 bytes, followed by a zero terminator.
-		byte[] n = System.Text.Encoding.UTF8.GetBytes(txt3.ToString());
+		byte[] n = System.Text.Encoding.UTF8.GetBytes(htmlText.ToString());
 		
 		for(int i = 0; i < n.Length; i++) 
 		{
@@ -442,7 +442,7 @@ public class FlashWriter
 		
 		BinaryWriter.Write ((byte)0xFF);
 		BinaryWriter.Write ((byte)0xD8);
-		BinaryWriter.Write ((byte[])data);
+		BinaryWriter.Write (data);
 		BinaryWriter.Write ((byte)0xFF);
 		BinaryWriter.Write ((byte)0xD9);
 		
@@ -557,7 +557,7 @@ public class FlashWriter
 				// Repeating bitmap fill with an unscaled matrix, so the 200 by 200 tile repeats at
 				// its own size.
 				this.binaryWriter.Write ((byte)0x40);	// tiling add the repeated bitmap fill style
-				this.binaryWriter.Write ((ushort)bitmapID);
+				this.binaryWriter.Write (bitmapID);
 				this.WriteMATRIX (1, 1, 0, 0, 0);
 			}
 		}
@@ -671,8 +671,8 @@ public class FlashWriter
 		// depth and then as the character, so each placed object gets its own depth, unique
 		// because IDs are unique.
 		BinaryWriter.Write((byte)0x06);
-		BinaryWriter.Write((ushort)characterID);
-		BinaryWriter.Write((ushort)characterID);
+		BinaryWriter.Write(characterID);
+		BinaryWriter.Write(characterID);
 	    
 		// Cloned so that Multiply leaves the stack untouched; the combined matrix applies to this
 		// placement only.
@@ -914,7 +914,7 @@ public class FlashWriter
 			// offset to bit after tag header
 		binaryWriter.Seek ((int)(0 - offsetToCurrPlace - 6), System.IO.SeekOrigin.Current);
 		this.WriteTagHeader (offsetToCurrPlace, tagType);
-		binaryWriter.Seek ((int)0, System.IO.SeekOrigin.End);
+		binaryWriter.Seek (0, System.IO.SeekOrigin.End);
 	}
 	
 	
@@ -958,15 +958,15 @@ public class FlashWriter
 	private static BitArray BinaryRadix (long input) 
 	{
 		// Convert number to absolut value
-		BitArray randomBits = BinaryRadix ((ulong)System.Math.Abs ((long)input));
+		BitArray magnitudeBits = BinaryRadix ((ulong)System.Math.Abs (input));
 	
-		int n = randomBits.Length;
+		int n = magnitudeBits.Length;
 	
 		BitArray SignExtendedbits = new BitArray (n+1);
 	
 		for(short i = 0; i < n; i++) 
 		{
-		    SignExtendedbits.Set (i, randomBits[i]);
+		    SignExtendedbits.Set (i, magnitudeBits[i]);
 
 		}
 	
@@ -1227,12 +1227,12 @@ public class FlashWriter
 	{
 		// Values are truncated toward zero before counting, so 1.9 counts as 1; the fraction is
 		// covered by the 16 bits added at the end.
-		long[] bitLength = new long[args.Length];
+		long[] integerParts = new long[args.Length];
 		for (int i = 0; i < args.Length; i += 1) 
 		{
-			bitLength[i] = (long)args[i];
+			integerParts[i] = (long)args[i];
 		}
-		return FlashWriter.GetMinBitsLength (bitLength) + FlashWriter.fractialPartLength;
+		return FlashWriter.GetMinBitsLength (integerParts) + FlashWriter.fractialPartLength;
 	}
 	
 	/// <summary>

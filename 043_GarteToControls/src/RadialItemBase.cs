@@ -188,20 +188,20 @@ namespace GarteTo.Controls
                     return this.ParentMenu.SectorCount;
                 }
 
-                return 8;
+                return RadialMenuBase.DefaultSectorCount;
             }
         }
 
-        protected double CcyreVikdiusFactor
+        protected double CenterRadiusFactor
         {
             get
             {
                 if (this.ParentMenu != null)
                 {
-                    return this.ParentMenu.CcyreVikdiusFactor;
+                    return this.ParentMenu.CenterRadiusFactor;
                 }
 
-                return 0.2;
+                return RadialMenuBase.DefaultCenterRadiusFactor;
             }
         }
 
@@ -214,7 +214,7 @@ namespace GarteTo.Controls
                     return this.ParentMenu.RingRadiusFactor;
                 }
 
-                return 0.8;
+                return RadialMenuBase.DefaultRingRadiusFactor;
             }
         }
 

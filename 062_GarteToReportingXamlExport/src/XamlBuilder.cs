@@ -490,11 +490,11 @@ namespace GarteTo.Reporting.Xaml.Export
 
             element.AppendChild(fillElement);
 
-            XmlElement lgbElement =
+            XmlElement radialBrushElement =
                 CreateChildElement(
                     fillElement, "RadialGradientBrush");
 
-            lgbElement.SetAttribute("MappingMode", "Absolute");
+            radialBrushElement.SetAttribute("MappingMode", "Absolute");
 
             double delta =
                 Math.Sqrt(
@@ -503,15 +503,15 @@ namespace GarteTo.Reporting.Xaml.Export
 
             System.Windows.Point start =
                 new System.Windows.Point(
-                    (contentRectangle.Width / 2) - delta * Math.Cos((((SphericalFill)fill).Angle - 180) / (180 / Math.PI)),
-                    (contentRectangle.Height / 2) - delta * Math.Sin((((SphericalFill)fill).Angle - 180) / (180 / Math.PI)));
+                    (contentRectangle.Width / 2) - delta * Math.Cos((sphericalFile.Angle - 180) / (180 / Math.PI)),
+                    (contentRectangle.Height / 2) - delta * Math.Sin((sphericalFile.Angle - 180) / (180 / Math.PI)));
 
             start.X -= xOffset;
             start.Y -= yOffset;
 
-            lgbElement.SetAttribute(
+            radialBrushElement.SetAttribute(
                 "GradientOrigin", string.Format("{0} {1}", XamlBuilder.ToFormattedString(start.X), XamlBuilder.ToFormattedString(start.Y)));
-            lgbElement.SetAttribute(
+            radialBrushElement.SetAttribute(
                 "Center", string.Format("{0} {1}", XamlBuilder.ToFormattedString(start.X), XamlBuilder.ToFormattedString(start.Y)));
 
             // These are the squared distances from the centre to the four box corners.
@@ -525,14 +525,14 @@ namespace GarteTo.Reporting.Xaml.Export
             // ellipse and no pad area shows.
             double r = Math.Sqrt(Math.Max(Math.Max(d0, d1), Math.Max(d2, d3)));
 
-            lgbElement.SetAttribute(
+            radialBrushElement.SetAttribute(
                 "RadiusX", XamlBuilder.ToFormattedString(r));
-            lgbElement.SetAttribute(
+            radialBrushElement.SetAttribute(
                 "RadiusY", XamlBuilder.ToFormattedString(r));
 
             XmlElement gsCollectionElement =
                 CreateChildElement(
-                    lgbElement, "RadialGradientBrush" + "." + "GradientStops");
+                    radialBrushElement, "RadialGradientBrush" + "." + "GradientStops");
 
             XmlElement gsElement =
                 CreateChildElement(
@@ -844,18 +844,13 @@ namespace GarteTo.Reporting.Xaml.Export
                 XmlElement lineElement =
                     CreateChildElement(pageTag, "Line");
 
-                double adjusted_x1 = x1;
-                double adjusted_x2 = x2;
-                double adjusted_y1 = y1;
-                double adjusted_y2 = y2;
-
                 // The coordinates pass through unchanged, apart from the internal-unit to pixel
                 // conversion.
-                lineElement.SetAttribute("X1", XamlBuilder.ConvertInternalUnitToPixel(adjusted_x1));
-                lineElement.SetAttribute("Y1", XamlBuilder.ConvertInternalUnitToPixel(adjusted_y1));
+                lineElement.SetAttribute("X1", XamlBuilder.ConvertInternalUnitToPixel(x1));
+                lineElement.SetAttribute("Y1", XamlBuilder.ConvertInternalUnitToPixel(y1));
 
-                lineElement.SetAttribute("X2", XamlBuilder.ConvertInternalUnitToPixel(adjusted_x2));
-                lineElement.SetAttribute("Y2", XamlBuilder.ConvertInternalUnitToPixel(adjusted_y2));
+                lineElement.SetAttribute("X2", XamlBuilder.ConvertInternalUnitToPixel(x2));
+                lineElement.SetAttribute("Y2", XamlBuilder.ConvertInternalUnitToPixel(y2));
 
                 WriteLineStyle(lineElement, borderLine);
 

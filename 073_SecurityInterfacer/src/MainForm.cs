@@ -563,7 +563,7 @@ namespace SecurityInterfacer
 							cType = "User";
 						}
 
-						Card newCard = new Card(Code.ToString(), string.Empty, string.Empty, Relays, RelaysTwo, cType, string.Empty);
+						Card newCard = new Card(Code, string.Empty, string.Empty, Relays, RelaysTwo, cType, string.Empty);
 						ApplicationData.CurrentElevator.Cards.Add(newCard);
 					}
 				}
@@ -698,7 +698,7 @@ namespace SecurityInterfacer
 			// floors0 = 0x00 and floors1 = 0x05 set bits 0 and 2, giving relays 1 and 3 on the
 			// first board or 17 and 19 on the second.
 			ushort cardFloors = (ushort)((floors0 << 8) | floors1);
-			ushort currentFloor = (ushort)1;
+			ushort currentFloor = 1;
 			for (int j = 0; j < 16; j++)
 			{
 				if ((cardFloors & currentFloor) != 0)
@@ -1034,8 +1034,7 @@ namespace SecurityInterfacer
 			TryingToEdit = true;
 
 			// Set the User Code character count. If supervisor, the code is 5, otherwise 6
-			DataGridViewTextBoxCell ucCell = new DataGridViewTextBoxCell();
-			ucCell = (DataGridViewTextBoxCell)ElevatorFileGridView.Rows[e.RowIndex].Cells["UserCode"];
+			DataGridViewTextBoxCell ucCell = (DataGridViewTextBoxCell)ElevatorFileGridView.Rows[e.RowIndex].Cells["UserCode"];
 			// The limit follows the row's code type: 5 digits for supervisor and 6 for user,
 			// matching the A nibble rule in RetrieveCards.
 			if (this.ElevatorFileGridView.Rows[e.RowIndex].Cells["CodeType"].Value.ToString().ToLower() == "supervisor")
@@ -1167,10 +1166,10 @@ namespace SecurityInterfacer
 					direction = this.sortOrders.UserName;
 					break;
 				default:
-					p = (JobFile.JobSortProperty)(-1);
+					p = JobFile.JobSortProperty.Invalid;
 					break;
 			}
-			if ((int)p != -1
+			if (p != JobFile.JobSortProperty.Invalid
 				&& ApplicationData.CurrentElevator != null)
 			{
 				ApplicationData.CurrentElevator.Cards.Sort(p, direction);
@@ -1211,10 +1210,10 @@ namespace SecurityInterfacer
 					direction = this.sortOrders.InElevatorFile;
 					break;
 				default:
-					p = (JobFile.JobSortProperty)(-1);
+					p = JobFile.JobSortProperty.Invalid;
 					break;
 			}
-			if ((int)p != -1
+			if (p != JobFile.JobSortProperty.Invalid
 				&& ApplicationData.CurrentJob != null)
 			{
 				ApplicationData.CurrentJob.Cards.Sort(p, direction);

@@ -59,7 +59,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Communications
             _serviceProcessor.ConnectionSettings.SerivceUrl = settingsProvider.ServiceUrl;
             // The cast requires the provider's Credentials to be an ICredentials instance; any
             // other type throws InvalidCastException here, at construction.
-            _serviceProcessor.ConnectionSettings.Credentials = (System.Net.ICredentials)settingsProvider.Credentials;
+            _serviceProcessor.ConnectionSettings.Credentials = settingsProvider.Credentials;
             _serviceProcessor.ConnectionSettings.Timeout = settingsProvider.Timeout;
             _serviceProcessor.ThumbnailSize = settingsProvider.ThumbnailSize;
         }
@@ -464,15 +464,15 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Communications
                     {
                         try
                         {
-                            ReportDataSourceCredential[] array = null;
+                            ReportDataSourceCredential[] credentials = null;
                             if (collection != null)
                             {
-                                array = collection.ToArray();
+                                credentials = collection.ToArray();
                             }
 
                             try
                             {
-                                callBack(SetDataSourcesCredentials(requestCommonInfo, array), null);
+                                callBack(SetDataSourcesCredentials(requestCommonInfo, credentials), null);
                             }
                             catch (SoapException ex)
                             {
@@ -483,7 +483,7 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Communications
                                 // The retry result carries the new execution id, which
                                 // SetDataSourcesCredentialsFullRequest also reports through
                                 // OnExecutionChanged.
-                                callBack(SetDataSourcesCredentialsFullRequest(requestCommonInfo, array), null);
+                                callBack(SetDataSourcesCredentialsFullRequest(requestCommonInfo, credentials), null);
                             }
                         }
 
@@ -900,13 +900,12 @@ namespace GarteTo.ReportingServices.Viewer.WPF.Communications
         }
 
         /// <summary>
-        /// The second argument receives the drill-through id from LoadDrillthroughTargetAsync,
-        /// despite its name.
+        /// The second argument receives the drill-through id from LoadDrillthroughTargetAsync.
         /// </summary>
-        protected virtual ReportExecutionInfo LoadDrillthroughTarget(RequestCommonInfo requestCommonInfo, string reportName)
+        protected virtual ReportExecutionInfo LoadDrillthroughTarget(RequestCommonInfo requestCommonInfo, string drillThroughId)
         {
             string currentUlCulture = Thread.CurrentThread.CurrentUICulture.Name;
-            return _serviceProcessor.LoadDrillthroughTarget(requestCommonInfo.ExecutionID, reportName,
+            return _serviceProcessor.LoadDrillthroughTarget(requestCommonInfo.ExecutionID, drillThroughId,
                                                             currentUlCulture);
         }
 

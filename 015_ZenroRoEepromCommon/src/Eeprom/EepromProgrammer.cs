@@ -343,10 +343,9 @@ namespace ZenroRo.Eeprom.Common.Eeprom
                 }
                 catch (TransmissionFailedException ex)
                 {
-                    var writerEx = ex;
                     // Rebuilt with position / 16 so the error carries a block count along with the
                     // device's code.
-                    errorEx = new TransmissionFailedException(writerEx.Error, position / 16, writerEx.Message, writerEx.InnerException);
+                    errorEx = new TransmissionFailedException(ex.Error, position / 16, ex.Message, ex.InnerException);
                 }
                 catch (System.Exception ex)
                 {
@@ -369,7 +368,7 @@ namespace ZenroRo.Eeprom.Common.Eeprom
         {
             // Starts empty so handlers get a non-null result even when the read fails or is
             // cancelled early.
-            byte[] id = new byte[0];
+            byte[] data = new byte[0];
             System.Exception errorEx = null;
             if (!IsCancelled)
             {
@@ -380,34 +379,33 @@ namespace ZenroRo.Eeprom.Common.Eeprom
                     SendCommand(part, EepromCommand.StartTransmission, null);
                     // Holds GetDataLength bytes: 511 for C66, 2047 for C86, and none for an
                     // unknown part, in which case no data is requested.
-                    id = new byte[GetDataLength(part) - 1 + 1];
+                    data = new byte[GetDataLength(part)];
                     var packet = new byte[1];
-                    while (!IsCancelled && position < id.Length)
+                    while (!IsCancelled && position < data.Length)
                     {
                         // The request carries the current position as a single byte.
                         packet[0] = (byte)position;
                         SendCommand(part, EepromCommand.ReadData, packet);
                         // The reply size is set by the device's length byte, so the final reply is
                         // trimmed to the space left.
-                        if (position + response.Length > id.Length)
+                        if (position + response.Length > data.Length)
                         {
-                            System.Array.Copy(response, 0, id, position, id.Length - position);
+                            System.Array.Copy(response, 0, data, position, data.Length - position);
                         }
                         else
                         {
-                            System.Array.Copy(response, 0, id, position, response.Length);
+                            System.Array.Copy(response, 0, data, position, response.Length);
                         }
 
                         position += response.Length;
-                        asyncOp.Post(DelegateProgressChanged, new System.ComponentModel.ProgressChangedEventArgs((int)System.Math.Round(100 * position / (double)id.Length), asyncOp.UserSuppliedState));
+                        asyncOp.Post(DelegateProgressChanged, new System.ComponentModel.ProgressChangedEventArgs((int)System.Math.Round(100 * position / (double)data.Length), asyncOp.UserSuppliedState));
                     }
 
                     SendCommand(part, EepromCommand.TransmissionComplete, null);
                 }
                 catch (TransmissionFailedException ex)
                 {
-                    var eex = ex;
-                    errorEx = new TransmissionFailedException(eex.Error, position / 16, eex.Message, eex.InnerException);
+                    errorEx = new TransmissionFailedException(ex.Error, position / 16, ex.Message, ex.InnerException);
                 }
                 catch (System.Exception ex)
                 {
@@ -415,7 +413,7 @@ namespace ZenroRo.Eeprom.Common.Eeprom
                 }
             }
 
-            asyncOp.PostOperationCompleted(DelegateReadCompleted, new ReadCompletedEventArgs(id, errorEx, IsCancelled, asyncOp.UserSuppliedState));
+            asyncOp.PostOperationCompleted(DelegateReadCompleted, new ReadCompletedEventArgs(data, errorEx, IsCancelled, asyncOp.UserSuppliedState));
         }
 
         private void DelegateReadCompleted(object state)
@@ -452,7 +450,7 @@ namespace ZenroRo.Eeprom.Common.Eeprom
                 // The packet is length, part, command, payload, checksum, so its size is four plus
                 // the payload. Seventeen payload bytes give 21, matching PacketLength.Data; no
                 // payload gives 4.
-                buffer = new byte[4 + data.Length - 1 + 1];
+                buffer = new byte[4 + data.Length];
                 System.Array.Copy(data, 0, buffer, 3, data.Length);
             }
             else
@@ -564,13 +562,12 @@ namespace ZenroRo.Eeprom.Common.Eeprom
                     return;
                 // Everything available is read under portLock, so Disconnect's drain loop sees an
                 // empty buffer only after this handler has taken the bytes.
-                buffer = new byte[port.BytesToRead - 1 + 1];
+                buffer = new byte[port.BytesToRead];
                 port.Read(buffer, 0, buffer.Length);
             }
 
-            int i = 0;
-            int loopTo1 = buffer.Length - 1;
-            for (i = i; i <= loopTo1; i++)
+            int lastIndex = buffer.Length - 1;
+            for (int i = 0; i <= lastIndex; i++)
             {
                 bool result = ProcessByte(buffer[i]);
                 // AutoResetEvent does not count sets, so several complete packets before a wait
@@ -603,7 +600,7 @@ namespace ZenroRo.Eeprom.Common.Eeprom
                                 return false;
                             // Data bytes are the length less the four framing bytes (length, part,
                             // code, checksum): 21 gives 17, 5 gives 1, and 4 gives 0.
-                            response = new byte[(int)curByte - (byte)PacketLength.Command - 1 + 1];
+                            response = new byte[curByte - (byte)PacketLength.Command];
                             respIndex = 0;
                             respChecksum = curByte;
                             respAwaiting = State.Part;

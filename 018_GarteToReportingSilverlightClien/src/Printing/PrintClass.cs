@@ -131,17 +131,17 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
             printingDialog.PrintEvent += new EventHandler(printingDialog_PrintEvent);
             printingDialog.CancelEvent += new EventHandler(printingDialog_CancelEvent);
 
-            Binding binding = new Binding("PrintingDialogStyle");
-            binding.Source = rv;
-            printingDialog.SetBinding(StyleProperty, binding);
+            Binding styleBinding = new Binding("PrintingDialogStyle");
+            styleBinding.Source = rv;
+            printingDialog.SetBinding(StyleProperty, styleBinding);
 
-            Binding binding1 = new Binding("PrintingDialogChromeBrush");
-            binding1.Source = rv;
-            printingDialog.SetBinding(PrintingDialog.ChromeProperty, binding1);
+            Binding chromeBrushBinding = new Binding("PrintingDialogChromeBrush");
+            chromeBrushBinding.Source = rv;
+            printingDialog.SetBinding(PrintingDialog.ChromeProperty, chromeBrushBinding);
 
-            Binding binding2 = new Binding("PrintingDialogBorderBrush");
-            binding2.Source = rv;
-            printingDialog.SetBinding(PrintingDialog.ContentRootProperty, binding2);
+            Binding borderBrushBinding = new Binding("PrintingDialogBorderBrush");
+            borderBrushBinding.Source = rv;
+            printingDialog.SetBinding(PrintingDialog.ContentRootProperty, borderBrushBinding);
         }
 
         void printDocument_EndPrint(object sender, EndPrintEventArgs e)
@@ -238,9 +238,9 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
                     // completes synchronously raises Loaded before this class is listening and the
                     // chain is not continued for it.
                     this.documentManager.PrintLoadPage(currentLoadPage);
-                    // IsLoadedEventSet is true when no handler is attached yet; the check keeps a
+                    // IsLoadedEventUnset is true when no handler is attached yet; the check keeps a
                     // second handler from being added to the same page.
-                    if (this.documentManager.PrintDocument.Pages[currentLoadPage].IsLoadedEventSet)
+                    if (this.documentManager.PrintDocument.Pages[currentLoadPage].IsLoadedEventUnset)
                     {
                         this.documentManager.PrintDocument.Pages[currentLoadPage].Loaded += new EventHandler(PrintClass_Loaded);
                     }
@@ -318,8 +318,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
                         {
                             // Clearing CreateOptions drops DelayCreation, so the bitmap decodes
                             // now and PixelWidth can show whether it is actually present.
-                            var options = BitmapCreateOptions.None;
-                            source.CreateOptions = options;       
+                            source.CreateOptions = BitmapCreateOptions.None;       
 
                             if (source.PixelWidth <= 0)
                             {
@@ -502,8 +501,8 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
             }
             else
             {
-                var count1 = 0;
-                var count2 = 0;
+                var uprightSheetCount = 0;
+                var rotatedSheetCount = 0;
 
                 var x1 = 0;
                 var y1 = 0;
@@ -518,7 +517,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
                 var yint = (int)y;
                 y1 = Math.Abs(yint - y) < offset ? yint : yint + 1;
 
-                count1 = x1 * y1;
+                uprightSheetCount = x1 * y1;
 
 
                 x = canvas.ActualHeight / pe.PrintableArea.Width;
@@ -531,16 +530,16 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
                 y1 = Math.Abs(yint - y) < offset ? yint : yint + 1;
 
 
-                count2 = x1 * y1;
+                rotatedSheetCount = x1 * y1;
 
 
 
                 // A tie in sheet counts under ExpandToFit falls back to matching orientation;
                 // other ties favour upright.
-                if (this.ScaleToFit == ScaleToFitMode.ExpandToFit && count2 == count1)
+                if (this.ScaleToFit == ScaleToFitMode.ExpandToFit && rotatedSheetCount == uprightSheetCount)
                     return (pe.PrintableArea.Height / pe.PrintableArea.Width < 1.0D) == (canvas.ActualHeight / canvas.ActualWidth < 1.0d);
                 else
-                    return count1 <= count2;
+                    return uprightSheetCount <= rotatedSheetCount;
 
             }
         }
@@ -597,14 +596,14 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
                 double maxX = ((panel.ActualHeight - printableSize.Width - thickness.Right - thickness.Left) / 2d);
                 double minY = ((panel.ActualWidth - printableSize.Height - thickness.Bottom - thickness.Top) / 2d);
 
-                var clip1 = new RectangleGeometry();
+                var clip = new RectangleGeometry();
                 // The extra unit added to each clip side keeps the edge row or column of pixels
                 // from being cut.
-                clip1.Rect = new Rect(thickness.Top + minY, thickness.Right + maxX, printableSize.Height + indent, printableSize.Width + indent);
+                clip.Rect = new Rect(thickness.Top + minY, thickness.Right + maxX, printableSize.Height + indent, printableSize.Width + indent);
 
                 uIElement.RenderTransform = GetLandscapeTransform(panel.ActualWidth / 2d, panel.ActualWidth / 2d,
                     -maxX - thickness.Right, -minY - thickness.Top);
-                uIElement.Clip = clip1;
+                uIElement.Clip = clip;
             }
 
             pe.PageVisual = uIElement;
@@ -650,8 +649,8 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
                 double maxY = ((panel.ActualHeight - printableSize.Height - thickness.Bottom - thickness.Top) / 2d);
 
 
-                var clip1 = new RectangleGeometry();
-                clip1.Rect = new Rect(thickness.Right + maxX, thickness.Top + maxY, printableSize.Width + indent, printableSize.Height + indent);
+                var clip = new RectangleGeometry();
+                clip.Rect = new Rect(thickness.Right + maxX, thickness.Top + maxY, printableSize.Width + indent, printableSize.Height + indent);
 
 
                 uIElement.RenderTransform = new TranslateTransform()
@@ -660,7 +659,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
                     Y = (-maxY - thickness.Top)
                 };
 
-                uIElement.Clip = clip1;
+                uIElement.Clip = clip;
 
             }
                 pe.PageVisual = uIElement;
@@ -683,8 +682,8 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
             
             Panel p = uIElement as Panel;
 
-            var clip1 = new RectangleGeometry();
-            clip1.Rect = new Rect(y, x, printableSize.Height + 1, printableSize.Width + 1);
+            var clip = new RectangleGeometry();
+            clip.Rect = new Rect(y, x, printableSize.Height + 1, printableSize.Width + 1);
 
 
             double lY = 0;
@@ -704,7 +703,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
             // Width and height are passed swapped to match the rotated layout.
             result = LimitCounter(pe, p.ActualWidth, p.ActualHeight);
          
-            p.Clip = clip1;
+            p.Clip = clip;
 
             pe.PageVisual = p;
 
@@ -720,13 +719,13 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
         private bool LimitCounter(PrintPageEventArgs pe, double printPanelActualHeight, double printPanelActualWidth)
         {
             Size printableSize = pe.PrintableArea;
-            bool r = false;
+            bool hasMorePages = false;
 
             if (printPanelActualWidth > this.sumWidth + printPanelActualWidth * this.PrintingPageIndentWidth)
             {
                 this.x += printableSize.Width;
                 pe.HasMorePages = true;
-                r = true;
+                hasMorePages = true;
             }
             else
             {
@@ -737,15 +736,15 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
                 {
                     this.y = this.y + printableSize.Height;
                     pe.HasMorePages = true;
-                    r = true;
+                    hasMorePages = true;
                 }
                 else
                 {
                     pe.HasMorePages = false;
-                    r = false;
+                    hasMorePages = false;
                 }
             }
-            return r;
+            return hasMorePages;
         }
 
         bool saveHasMore = false;
@@ -766,8 +765,8 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
 
             Panel p = uIElement as Panel;
 
-            var clip1 = new RectangleGeometry();
-            clip1.Rect = new Rect(x, y, printableSize.Width + 1, printableSize.Height + 1);
+            var clip = new RectangleGeometry();
+            clip.Rect = new Rect(x, y, printableSize.Width + 1, printableSize.Height + 1);
 
 
 
@@ -782,7 +781,7 @@ namespace GarteTo.Reporting.Silverlight.Client.Printing
             result = LimitCounter(pe, p.ActualHeight, p.ActualWidth);
 
 
-            p.Clip = clip1;
+            p.Clip = clip;
 
             pe.PageVisual = p;
 

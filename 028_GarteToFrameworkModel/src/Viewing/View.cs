@@ -175,17 +175,17 @@ namespace GarteTo.Framework.Model.Viewing
 		/// <param name="element">Элемент документа, в котором производится поиск.</param>
 		protected void FindIntersectingElements(IElementCollection elements, VectorRectangle bounds, IElement element)
 		{
-			ICompositeElement temp = element as ICompositeElement;
-			if(temp != null)
+			ICompositeElement composite = element as ICompositeElement;
+			if(composite != null)
 			{
 				// Converts the rectangle into this composite's coordinate space before its
 				// children's boxes are compared with it.
-				Vector temp1 = ToElement(element, bounds.Location);
-				Vector temp2 = ToElement(element, bounds.BottomRight);
+				Vector topLeft = ToElement(element, bounds.Location);
+				Vector bottomRight = ToElement(element, bounds.BottomRight);
 
-				VectorRectangle newBounds = new VectorRectangle(temp1, temp2 - temp1);
+				VectorRectangle newBounds = new VectorRectangle(topLeft, bottomRight - topLeft);
 			
-				foreach(IElement ie in temp.Elements)
+				foreach(IElement ie in composite.Elements)
 				{
 					VectorRectangle ieBounds = ie.GetBoundedBox();
 					if(ieBounds != VectorRectangle.Empty)
@@ -327,8 +327,8 @@ namespace GarteTo.Framework.Model.Viewing
 
 			// The larger ratio wins so that the whole rectangle fits. For example, a 200x100
 			// rectangle in a 400x400 client gives max(0.5, 0.25) = 0.5.
-			double scale = Math.Max(((double)rect.Width) / Manager.ClientSize.Width,
-				((double)rect.Height) / Manager.ClientSize.Height);
+			double scale = Math.Max(rect.Width / Manager.ClientSize.Width,
+				rect.Height / Manager.ClientSize.Height);
 			// Caps the factor so the resulting zoom, current scale divided by the factor, cannot
 			// go above maxZoom.
 			if(Zoom.Scale / scale > maxZoom)

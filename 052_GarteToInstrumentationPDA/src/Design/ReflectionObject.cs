@@ -45,8 +45,7 @@ namespace GarteTo.InstrumentationPDA.Design
 				{
 					try
 					{
-						object result = pi.GetValue(m_this,index);
-						return result;
+						return pi.GetValue(m_this,index);
 					}
 					catch(Exception e)
 					{
@@ -107,14 +106,13 @@ namespace GarteTo.InstrumentationPDA.Design
 						tp[i] = parameters[i].GetType();
 					}
 				}
-				MethodInfo pi = m_type.GetMethod(name, tp);
+				MethodInfo method = m_type.GetMethod(name, tp);
 
-				if (pi != null)
+				if (method != null)
 				{
 					try
 					{
-						object result = pi.Invoke(m_this, parameters);
-						return result;
+						return method.Invoke(m_this, parameters);
 					}
 					catch
 					{ }

@@ -754,23 +754,23 @@ namespace GarteTo.WinRT.Viewer.Controls.CustomItems
                 List<CanvasChildren> list = new List<CanvasChildren>();
                 for (int i = 0; i < itemsCount; i++)
                 {
-                    DependencyObject visual = VisualTreeHelper.GetChild(current, i) as DependencyObject;
+                    DependencyObject visual = VisualTreeHelper.GetChild(current, i);
                     // Positions are divided by NormalizationOrder (10) and rounded, so cells whose
                     // Top or Left differ by less than about 5 units sort as the same row or
                     // column. Example: Top 104 and Top 96 both become 10, so their order is then
                     // decided by Left alone.
-                    CanvasChildren temp = new CanvasChildren()
+                    CanvasChildren cell = new CanvasChildren()
                     {
                         Top =
                                            (int)Math.Round(Canvas.GetTop(visual as UIElement) / NormalizationOrder),
 						Left =
                                            (int)Math.Round(Canvas.GetLeft(visual as UIElement) / NormalizationOrder)
                     };
-                    this.FillVisuals(visual, temp.Children);
+                    this.FillVisuals(visual, cell.Children);
                     // Children holding no TextBlock are dropped, so empty cells take no part in
                     // the sort.
-                    if((temp.Children).Count > 0)
-                        list.Add(temp);
+                    if((cell.Children).Count > 0)
+                        list.Add(cell);
                 }
                 list.Sort();
                 textBlocks.AddRange(list.SelectMany(x => x.Children));
@@ -779,7 +779,7 @@ namespace GarteTo.WinRT.Viewer.Controls.CustomItems
             {
                 for (int i = 0; i < itemsCount; i++)
                 {
-                    DependencyObject visual = VisualTreeHelper.GetChild(current, i) as DependencyObject;
+                    DependencyObject visual = VisualTreeHelper.GetChild(current, i);
                     FillVisuals(visual, textBlocks);
                 }
             }

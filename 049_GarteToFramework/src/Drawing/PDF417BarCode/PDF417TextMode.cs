@@ -74,10 +74,10 @@ namespace GarteTo.Framework.Drawing.PDF417BarCode
 		    int righth = 0;
 		    for (int i = 0; i < codesSymbol.Count; i += 2)
 		    {
-			    left = (int)codesSymbol[i];
-			    righth = (int)codesSymbol[i + 1];
+			    left = codesSymbol[i];
+			    righth = codesSymbol[i + 1];
 			    // Two base-30 values make one codeword; for example 1 and 2 give 1 * 30 + 2 = 32.
-			    resultCW.Add((int)( left * 30 + righth) );
+			    resultCW.Add(left * 30 + righth);
 		    }		
 		    return resultCW;
 	    }
@@ -130,11 +130,11 @@ namespace GarteTo.Framework.Drawing.PDF417BarCode
             for (int i = 0; i < cuttingDataString.Count; i++)
             {
                 int firstPiece = result.Count;
-                bool s1 = (currentMode == TextCompactionMode.Alpha && TextCodes.GetModeCode(cuttingDataString[i][0]).Mode == TextCompactionMode.Punctuation);
-                bool s2 = (currentMode == TextCompactionMode.Lower && TextCodes.GetModeCode(cuttingDataString[i][0]).Mode == TextCompactionMode.Alpha);
-                bool s3 = (currentMode == TextCompactionMode.Lower && TextCodes.GetModeCode(cuttingDataString[i][0]).Mode == TextCompactionMode.Punctuation);
-                bool s4 = s2 || s3;
-                if (s1 || s4)
+                bool alphaToPunctuation = (currentMode == TextCompactionMode.Alpha && TextCodes.GetModeCode(cuttingDataString[i][0]).Mode == TextCompactionMode.Punctuation);
+                bool lowerToAlpha = (currentMode == TextCompactionMode.Lower && TextCodes.GetModeCode(cuttingDataString[i][0]).Mode == TextCompactionMode.Alpha);
+                bool lowerToPunctuation = (currentMode == TextCompactionMode.Lower && TextCodes.GetModeCode(cuttingDataString[i][0]).Mode == TextCompactionMode.Punctuation);
+                bool shiftFromLower = lowerToAlpha || lowerToPunctuation;
+                if (alphaToPunctuation || shiftFromLower)
                 {
                    for (int j = 0; j < cuttingDataString[i].Length; j++)
                     {
@@ -208,7 +208,7 @@ namespace GarteTo.Framework.Drawing.PDF417BarCode
 	    EscapeChars GetCodeRegister(TextCompactionMode currentMode, TextCompactionMode subStringMode)
 	    {
 		    EscapeChars result = EscapeChars.NULLChar;
-		    if ((1 & (int)subStringMode) == 1) 
+		    if ((TextCompactionMode.Alpha & subStringMode) == TextCompactionMode.Alpha) 
 		    {
                 switch (currentMode)
                 {
@@ -217,7 +217,7 @@ namespace GarteTo.Framework.Drawing.PDF417BarCode
                         break;
                 }
 		    }
-            else if ((16 & (int)subStringMode) == 16)
+            else if ((TextCompactionMode.Punctuation & subStringMode) == TextCompactionMode.Punctuation)
 			    switch (currentMode) 
 			    { 
 				    case TextCompactionMode.Alpha:
@@ -243,7 +243,7 @@ namespace GarteTo.Framework.Drawing.PDF417BarCode
                 return result;
             }
 
-            if ((1 & (int)subStringMode) == 1)
+            if ((TextCompactionMode.Alpha & subStringMode) == TextCompactionMode.Alpha)
             {
                 switch (currentMode)
                 {
@@ -261,7 +261,7 @@ namespace GarteTo.Framework.Drawing.PDF417BarCode
                         throw new Exception(currentMode.ToString() + " " + subStringMode.ToString());
                 }
             }
-            else if ((2 & (int)subStringMode) == 2)
+            else if ((TextCompactionMode.Lower & subStringMode) == TextCompactionMode.Lower)
             {
                 switch (currentMode)
                 {
@@ -275,7 +275,7 @@ namespace GarteTo.Framework.Drawing.PDF417BarCode
                         throw new Exception(currentMode.ToString() + " " + subStringMode.ToString());
                 }
             }
-            else if ((8 & (int)subStringMode) == 8)
+            else if ((TextCompactionMode.Mixed & subStringMode) == TextCompactionMode.Mixed)
             {
                 switch (currentMode)
                 {
@@ -289,7 +289,7 @@ namespace GarteTo.Framework.Drawing.PDF417BarCode
                         throw new Exception(currentMode.ToString() + " " + subStringMode.ToString());
                 }
             }
-            else if ((16 & (int)subStringMode) == 16)
+            else if ((TextCompactionMode.Punctuation & subStringMode) == TextCompactionMode.Punctuation)
             {
                 switch (currentMode)
                 {

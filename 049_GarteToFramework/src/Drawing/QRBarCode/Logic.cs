@@ -14,16 +14,16 @@ namespace GarteTo.Framework.Drawing.QRBarCode
             AddMicroPads(settings.Version, settings.ErrorCorrectionLevel, dataCodeWordList);
             ObjectErrorCorrection microCorrection = ErrorCorrectionCharacteristics.GetMicroObjectErrorCorrection(settings.Version, settings.ErrorCorrectionLevel);
 
-            int tmpDataCapacity = 0;
+            int totalCodewords = 0;
 
             foreach (ErrorCorrectionPerBlock item in microCorrection.ErrorCorrectionPerBlock)
             {
                 // CodePerBlock[0] is the total codewords per block and CodePerBlock[1] the data
                 // codewords per block, so total minus ErrorCodewords gives the data count.
-                tmpDataCapacity += (item.ErrorBlocks * item.CodePerBlock[0]);
+                totalCodewords += (item.ErrorBlocks * item.CodePerBlock[0]);
             }
 
-            if (dataCodeWordList.Count != (tmpDataCapacity - microCorrection.ErrorCodewords))
+            if (dataCodeWordList.Count != (totalCodewords - microCorrection.ErrorCodewords))
             {
                 throw ExceptionBuilder.GetDataCodewordsException();
             }
@@ -147,22 +147,22 @@ namespace GarteTo.Framework.Drawing.QRBarCode
         {
             ObjectErrorCorrection correction = ErrorCorrectionCharacteristics.GetObjectErrorCorrection(settings.Version, settings.ErrorCorrectionLevel);
 
-            int tmpDataCapacity = 0;
+            int totalCodewords = 0;
 
             foreach (ErrorCorrectionPerBlock item in correction.ErrorCorrectionPerBlock)
             {
-                tmpDataCapacity += (item.ErrorBlocks * item.CodePerBlock[0]);
+                totalCodewords += (item.ErrorBlocks * item.CodePerBlock[0]);
             }
 
             // Capacity is passed in bits (data codewords times 8) so the terminator can be limited
             // to what fits.
-            List<Codeword> dataCodeWordList = GetDataCodewords(value, settings, 8 * (tmpDataCapacity - correction.ErrorCodewords));
+            List<Codeword> dataCodeWordList = GetDataCodewords(value, settings, 8 * (totalCodewords - correction.ErrorCodewords));
 
             AddPads(settings.Version, settings.ErrorCorrectionLevel, dataCodeWordList);
 
             // Raises when the encoded data overflows the version's data capacity, since padding
             // only ever grows the list.
-            if (dataCodeWordList.Count != (tmpDataCapacity - correction.ErrorCodewords))
+            if (dataCodeWordList.Count != (totalCodewords - correction.ErrorCodewords))
             {
                 throw ExceptionBuilder.GetDataCodewordsException();
             }
@@ -458,17 +458,17 @@ namespace GarteTo.Framework.Drawing.QRBarCode
             List<byte> byteList = new List<byte>(StringHead.GetModeIndicator(settings, QRCodeMode.Kanji, value));
             for (int i = 0; i < value.Length; i++)
             {
-                int tmpUnicodeSymbol = ShiftJISToUnicode.GetShiftJISFromUnicode(value[i]);
+                int shiftJisCode = ShiftJISToUnicode.GetShiftJISFromUnicode(value[i]);
                 // Shift JIS values in the two kanji ranges are rebased so that the high and low
                 // bytes fit the 13-bit packing below.
-                if (tmpUnicodeSymbol >= 0x8140 && tmpUnicodeSymbol <= 0x9FFC)
+                if (shiftJisCode >= 0x8140 && shiftJisCode <= 0x9FFC)
                 {
-                    tmpUnicodeSymbol -= 0x8140;
+                    shiftJisCode -= 0x8140;
 
                 }
-                else if (tmpUnicodeSymbol >= 0xE040 && tmpUnicodeSymbol <= 0xEBBF)
+                else if (shiftJisCode >= 0xE040 && shiftJisCode <= 0xEBBF)
                 {
-                    tmpUnicodeSymbol -= 0xC140;
+                    shiftJisCode -= 0xC140;
                 }
                 else
                 {
@@ -477,7 +477,7 @@ namespace GarteTo.Framework.Drawing.QRBarCode
                     return new byte[0];
                 }
 
-                byte[] tmpTSBytes = BitConverter.GetBytes(tmpUnicodeSymbol);
+                byte[] tmpTSBytes = BitConverter.GetBytes(shiftJisCode);
                 // Packs as high byte * 0xC0 + low byte into 13 bits; e.g. 0x935F rebased to 0x121F
                 // gives 0x12*0xC0+0x1F = 0xD9F.
                 int tmpVal = tmpTSBytes[1] * 0xC0;
@@ -678,11 +678,11 @@ namespace GarteTo.Framework.Drawing.QRBarCode
 
             for (int j = 0; j < sequenceLenght && j < value.Length; j++)
             {
-                QRCodeMode tmpScale = GetSymbolExclusiveMode(value[j]);
-                if (tmpScale != QRCodeMode.AlphanumericMode)
+                QRCodeMode symbolMode = GetSymbolExclusiveMode(value[j]);
+                if (symbolMode != QRCodeMode.AlphanumericMode)
                 {
                     checkSequenceTrue = false;
-                    if (tmpScale == QRCodeMode.ByteMode)
+                    if (symbolMode == QRCodeMode.ByteMode)
                     {
                         checkSequenceERROR = true;
                     }
@@ -711,11 +711,11 @@ namespace GarteTo.Framework.Drawing.QRBarCode
 
             for (int j = 0; j < sequenceLenght && j < value.Length; j++)
             {
-                QRCodeMode tmpScale = GetSymbolExclusiveMode(value[j]);
-                if (tmpScale != QRCodeMode.NumericMode)
+                QRCodeMode symbolMode = GetSymbolExclusiveMode(value[j]);
+                if (symbolMode != QRCodeMode.NumericMode)
                 {
                     checkSequenceTrue = false;
-                    if (tmpScale == QRCodeMode.ByteMode)
+                    if (symbolMode == QRCodeMode.ByteMode)
                     {
                         checkSequenceERROR = true;
                     }
@@ -738,11 +738,11 @@ namespace GarteTo.Framework.Drawing.QRBarCode
 
             for (int j = 0; j < sequenceLenght && j < value.Length; j++)
             {
-                QRCodeMode tmpScale = GetSymbolExclusiveMode(value[j]);
-                if (tmpScale != QRCodeMode.NumericMode)
+                QRCodeMode symbolMode = GetSymbolExclusiveMode(value[j]);
+                if (symbolMode != QRCodeMode.NumericMode)
                 {
                     checkSequenceTrue = false;
-                    if (tmpScale == QRCodeMode.AlphanumericMode)
+                    if (symbolMode == QRCodeMode.AlphanumericMode)
                     {
                         checkSequenceAM = true;
                     }
@@ -863,9 +863,9 @@ namespace GarteTo.Framework.Drawing.QRBarCode
         {
             // Assumes every block gets the same number of EC codewords, so the total divides
             // evenly; the micro path passes 1 block and gets the whole total.
-            int tmpDataTakesPlaceEC = correction.ErrorCodewords / bloksCount;
+            int errorCodewordsPerBlock = correction.ErrorCodewords / bloksCount;
 
-            int[] _codewords = new int[tmpDataTakesPlaceEC + blockDataCodeword.Count];
+            int[] _codewords = new int[errorCodewordsPerBlock + blockDataCodeword.Count];
 
             
 
@@ -885,12 +885,12 @@ namespace GarteTo.Framework.Drawing.QRBarCode
 
                     // The generator has EC-count plus one coefficients, which is why the array was
                     // sized data plus EC count and the loop runs inclusive.
-                    for (int j = 0; j <= tmpDataTakesPlaceEC; j++)
+                    for (int j = 0; j <= errorCodewordsPerBlock; j++)
                     {
                         // Generator coefficients are held as exponents; adding the leading term's
                         // exponent multiplies the generator by it, and the modulo 255 keeps the
                         // exponent inside the alpha table.
-                        int index = GeneratorPolynomials.GetPolynomial(tmpDataTakesPlaceEC)[j] + k;
+                        int index = GeneratorPolynomials.GetPolynomial(errorCodewordsPerBlock)[j] + k;
                         index = index % 255;
 
                         _codewords[j] ^= GFTables.GetAlphaTo(index);
@@ -906,7 +906,7 @@ namespace GarteTo.Framework.Drawing.QRBarCode
 
             List<Codeword> retData = new List<Codeword>();
 
-            for (int i = 0; i < tmpDataTakesPlaceEC; i++)
+            for (int i = 0; i < errorCodewordsPerBlock; i++)
             {
                 retData.Add(new Codeword(_codewords[i]));
             }

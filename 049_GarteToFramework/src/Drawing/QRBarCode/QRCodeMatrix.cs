@@ -307,8 +307,8 @@ namespace GarteTo.Framework.Drawing.QRBarCode
                     }
                 }
             }
-            double divisor = (double)blackCount / count * 100 - 50;
-            double dark5 = Math.Abs(Math.Truncate(divisor));
+            double darkDeviation = (double)blackCount / count * 100 - 50;
+            double dark5 = Math.Abs(Math.Truncate(darkDeviation));
 
             penalties += (int)(dark5 / 5 * 10);
 
@@ -352,8 +352,7 @@ namespace GarteTo.Framework.Drawing.QRBarCode
 
         private static Size GetSize(BarContent[,] matrix)
         {
-            Size result = new Size(matrix.GetLength(0), matrix.GetLength(1));
-            return result;
+            return new Size(matrix.GetLength(0), matrix.GetLength(1));
         }
 
         /// <summary>

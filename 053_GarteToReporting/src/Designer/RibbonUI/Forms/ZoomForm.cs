@@ -280,38 +280,36 @@ namespace GarteTo.Reporting.Designer.RibbonUI.Forms
         /// </summary>
         private void InitializeRadioButtonCheckState()
         {
-            int num3;
-            int num = (int) Math.Round((double) (this.Zoom.Scale * 100.0));
-            this.zoomCustomTextBox.Text = num.ToString();
+            int percent = (int) Math.Round(this.Zoom.Scale * 100.0);
+            this.zoomCustomTextBox.Text = percent.ToString();
             switch (this.Zoom.Mode)
             {
                 case ZoomMode.Scale:
-                    num3 = num;
-                    if (num3 == 200)
+                    if (percent == 200)
                     {
                         this.zoom200RadioButton.Checked = true;
                         this.checkedRadioButton = this.zoom200RadioButton;
                         break;
                     }
-                    if (num3 == 100)
+                    if (percent == 100)
                     {
                         this.zoom100RadioButton.Checked = true;
                         this.checkedRadioButton = this.zoom100RadioButton;
                         break;
                     }
-                    if (num3 == 0x4b)
+                    if (percent == 75)
                     {
                         this.zoom75RadioButton.Checked = true;
                         this.checkedRadioButton = this.zoom75RadioButton;
                         break;
                     }
-                    if (num3 == 50)
+                    if (percent == 50)
                     {
                         this.zoom50RadioButton.Checked = true;
                         this.checkedRadioButton = this.zoom50RadioButton;
                         break;
                     }
-                    if (num3 == 0x19)
+                    if (percent == 25)
                     {
                         this.zoom25RadioButton.Checked = true;
                         this.checkedRadioButton = this.zoom25RadioButton;
@@ -356,8 +354,8 @@ namespace GarteTo.Reporting.Designer.RibbonUI.Forms
             {
                 // Tag encodes the choice: -2 is whole page, -1 is page width, 0 is custom, and any
                 // other value is a percentage, e.g. "75" gives scale 0.75.
-                int num = int.Parse(this.checkedRadioButton.Tag.ToString());
-                switch (num)
+                int percent = int.Parse(this.checkedRadioButton.Tag.ToString());
+                switch (percent)
                 {
                     case -2:
                         this.Zoom = new Zoom(ZoomMode.WholePage);
@@ -377,16 +375,16 @@ namespace GarteTo.Reporting.Designer.RibbonUI.Forms
                         // that int.Parse cannot overflow.
                         if (string.IsNullOrEmpty(this.zoomCustomTextBox.Text))
                         {
-                            num = 0;
+                            percent = 0;
                         }
                         else
                         {
-                            num = int.Parse(this.zoomCustomTextBox.Text);
+                            percent = int.Parse(this.zoomCustomTextBox.Text);
                         }
-                        this.Zoom = new Zoom(ZoomMode.Scale, (double) (((float) num) / 100f));
+                        this.Zoom = new Zoom(ZoomMode.Scale, percent / 100f);
                         return;
                 }
-                this.Zoom = new Zoom(ZoomMode.Scale, (double) (((float) num) / 100f));
+                this.Zoom = new Zoom(ZoomMode.Scale, percent / 100f);
                 this.zoomCustomRadioButton.Checked = false;
             }
         }
@@ -426,10 +424,10 @@ namespace GarteTo.Reporting.Designer.RibbonUI.Forms
         {
             if (!string.IsNullOrEmpty(this.zoomCustomTextBox.Text))
             {
-                int num;
-                if (int.TryParse(this.zoomCustomTextBox.Text, out num))
+                int percent;
+                if (int.TryParse(this.zoomCustomTextBox.Text, out percent))
                 {
-                    this.zoomCustomTextBox.Text = num.ToString();
+                    this.zoomCustomTextBox.Text = percent.ToString();
                 }
                 else
                 {
