@@ -148,7 +148,7 @@ namespace GarteTo.Reporting.WPF.Controls
         private void DetermVisualListBoxItem()
         {
 #if SILVERLIGHT
-            var items = VisualTreeHelperUtils.FindElementsInHostCoordinates(new Rect() { X = 0, Y = 0, Width = listBox.ActualWidth, Height = listBox.ActualHeight }, listBox);
+            var items = VisualTreeHelperUtils.FindElementsInHostCoordinates(listBox.TransformToVisual(listBox.GetRootElement() as Visual).TransformBounds(new Rect() { X = 0, Y = 0, Width = listBox.ActualWidth, Height = listBox.ActualHeight }), listBox);
 #else
             var items = VisualTreeHelperUtils.HitTestTree(listBox, new Rect() { X = 0, Y = 0, Width = listBox.ActualWidth, Height = listBox.ActualHeight });
 #endif
