@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using GarteTo.Framework.Drawing;
 using GarteTo.Framework.Text;
+using GarteTo.Framework.Utilities;
 using Xunit;
 
 namespace GarteTo.Framework.Tests
@@ -125,6 +126,14 @@ namespace GarteTo.Framework.Tests
 				// Narrower than two words: each word takes a line of its own.
 				Assert.True(text.GetFormattedTextHeight(builder, word * 1.2) > oneLine * 3);
 			}
+		}
+
+		[Fact]
+		public void TextWithTrailingSpacesSplitsIntoTwoParts()
+		{
+			TwoPartsText parts = TextUtilities.DevideStringOnTwoParts("a   ");
+			Assert.Equal("a", parts.Part1);
+			Assert.Equal("", parts.Part2);
 		}
 
 		[Fact]

@@ -14,11 +14,9 @@ namespace GarteTo.Framework.Utilities
         /// <returns></returns>
         public static TwoPartsText DevideStringOnTwoParts(string mystr)
         {
-            // Half of the untrimmed length; after Trim the split point may drift from the true
-            // middle.
+            mystr = mystr.Trim();
             int lenght = mystr.Length / 2;
             TwoPartsText twoPartes = new TwoPartsText();
-            mystr = mystr.Trim();
             string firstPart = mystr.Substring(0, lenght);
             string secondPart = mystr.Substring(lenght);
             int n = firstPart.LastIndexOf(' ');
