@@ -161,6 +161,17 @@ namespace GarteTo.Framework.Tests
 		}
 
 		[Fact]
+		public void FrozenDateFormatKeepsItsOwnMask()
+		{
+			TextFormat format = new TextFormat();
+			format.FormatStyle = TextFormatStyle.Date;
+			format.FormatMask = "yyyy-MM-dd";
+			TextFormat frozen = (TextFormat)Atom.GetImmutableOrNull(format);
+			Assert.Equal("yyyy-MM-dd", frozen.FormatMask);
+			Assert.Equal(format.FormatValue(new DateTime(2020, 1, 2)), frozen.FormatValue(new DateTime(2020, 1, 2)));
+		}
+
+		[Fact]
 		public void UnitsConvertThroughTheInternalUnit()
 		{
 			Assert.Equal(300, Unit.Convert(1, Unit.Inch, Unit.InternalUnit), 6);

@@ -478,8 +478,8 @@ namespace GarteTo.Framework.Text
         /// </summary>
         public override object Clone()
         {
-            // FormatMask is assigned before FormatStyle, so the style setter checks the copied
-            // mask rather than the empty default.
+            // FormatStyle is assigned before FormatMask, so the style setter cannot replace the
+            // copied mask.
             return new TextFormat()
             {
                 CurrencyNegativePattern = this.CurrencyNegativePattern,
@@ -488,8 +488,8 @@ namespace GarteTo.Framework.Text
                 DateSeparator = this.DateSeparator,
                 DecimalPlaces = this.DecimalPlaces,
                 DecimalSeparator = this.DecimalSeparator,
-                FormatMask = this.FormatMask,
                 FormatStyle = this.FormatStyle,
+                FormatMask = this.FormatMask,
                 GroupSeparator = this.GroupSeparator,
                 NumberNegativePattern = this.NumberNegativePattern,
                 PercentNegativePattern = this.PercentNegativePattern,
