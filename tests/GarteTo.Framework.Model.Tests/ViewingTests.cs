@@ -125,6 +125,42 @@ namespace GarteTo.Framework.Model.Tests
 			}
 		}
 
+		/// <summary>
+		/// A page that is itself a bookmarked element of the document.
+		/// </summary>
+		private class BookmarkedPage : Page, IDocumentElement
+		{
+			private string bookmark;
+
+			public BookmarkedPage(Document document, string bookmark) : base(document)
+			{
+				this.bookmark = bookmark;
+			}
+
+			public string Bookmark { get { return bookmark; } }
+
+			public bool FindText(string text, FindTextOptions options)
+			{
+				return false;
+			}
+		}
+
+		[Fact]
+		public void BookmarkFindsThePageThatCarriesIt()
+		{
+			Document document = new Document();
+			BookmarkedPage cover = new BookmarkedPage(document, "#Cover");
+			BookmarkedPage totals = new BookmarkedPage(document, "#Totals");
+			((IDocument)document).Pages.Add(cover);
+			((IDocument)document).Pages.Add(totals);
+			Control control = new Control();
+			control.Size = new Size(400, 300);
+			SinglePageView view = CreateView(document, control);
+
+			Assert.Same(totals, view.FindBookmark("#Totals"));
+			Assert.Same(cover, view.FindBookmark("#Cover"));
+		}
+
 		[Fact]
 		public void FindVisitsBothHitsOnOneLine()
 		{

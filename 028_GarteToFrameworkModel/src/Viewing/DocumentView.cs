@@ -275,10 +275,10 @@ namespace GarteTo.Framework.Model.Viewing
 			IDocumentElement bookmarkElement = null;
 			foreach(IPage page in this.Document.Pages)
 			{
-				// If a page is itself an IDocumentElement, it is returned whatever its bookmark
-				// is.
+				// A page that is itself an IDocumentElement is returned when it carries the
+				// bookmark.
 				IDocumentElement d = page as IDocumentElement;
-				if(d != null)
+				if(d != null && d.Bookmark == bookmark)
 				{
 					return d;
 				}
