@@ -172,6 +172,17 @@ namespace GarteTo.Framework.Tests
 		}
 
 		[Fact]
+		public void CappedPenIsScaledByTheUnitBelowTheCap()
+		{
+			Unit unit = new Unit("", "", 2);
+			using (Pen capped = new BorderLine(LineStyle.Solid, Color.Black, 1).CreatePen(unit, 3))
+			using (Pen plain = new BorderLine(LineStyle.Solid, Color.Black, 1).CreatePen(unit))
+				Assert.Equal(plain.Width, capped.Width);
+			using (Pen capped = new BorderLine(LineStyle.Solid, Color.Black, 5).CreatePen(unit, 3))
+				Assert.Equal(3, capped.Width);
+		}
+
+		[Fact]
 		public void UnitsConvertThroughTheInternalUnit()
 		{
 			Assert.Equal(300, Unit.Convert(1, Unit.Inch, Unit.InternalUnit), 6);

@@ -168,10 +168,10 @@ namespace GarteTo.Framework.Drawing
       if (this.style == LineStyle.None)
         return null;
       
-      // The cap applies to the raw width without multiplying by unit.K, while width 0 is still
-      // scaled by K. For example, width 5 with maxWidth 3 gives a pen 3 wide.
+      // The cap applies to the width scaled by unit.K, as width 0 is scaled. For example,
+      // width 5 with maxWidth 3 gives a pen 3 wide.
       Pen pen = width == 0 ? new Pen(color, (float)(1 * unit.K)) :
-        new Pen(color, (float)(width < maxWidth ? width : maxWidth));
+        new Pen(color, (float)(width * unit.K < maxWidth ? width * unit.K : maxWidth));
 
       SetPenLineStyle(this.style, pen);
       return pen;
