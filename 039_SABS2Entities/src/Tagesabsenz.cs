@@ -298,8 +298,8 @@ namespace SABS2.Entities
             {
                 // There are three flags per lesson. entsch_oder_unentsch means some record covers
                 // the lesson, and entsch and unentsch refine its colour. entsch and
-                // entsch_oder_unentsch only ever go from false to true, but unentsch can be set
-                // back to false by a later record.
+                // entsch_oder_unentsch only ever go from false to true, as does unentsch, so the
+                // order of the records does not matter.
                 bool entsch_oder_unentsch = false;
                 bool entsch = false;
                 bool unentsch = false;
@@ -347,10 +347,6 @@ namespace SABS2.Entities
                     }
                     if (a.Art == Absenzenart.SE && a.s1 && a.Schueler.hat_Attestpflicht(a.datum_krank.Date))
                     {
-                        // This reset makes the result depend on list order. An SE with duty placed
-                        // after an Attest turns green back to yellow, while an Attest placed after
-                        // it turns yellow to green, and the same happens after an SE without duty.
-                        unentsch = false;
                         entsch_oder_unentsch = true;
                         entsch = true;
                     }
@@ -442,7 +438,6 @@ namespace SABS2.Entities
                     }
                     if (a.Art == Absenzenart.SE && a.s2 && a.Schueler.hat_Attestpflicht(a.datum_krank.Date))
                     {
-                        unentsch = false;
                         entsch_oder_unentsch = true;
                         entsch = true;
                     }
@@ -482,8 +477,7 @@ namespace SABS2.Entities
             }
         }
         /// <summary>
-        /// Lesson 3 uses the same rules as s1 with the s3 flag, including the order dependence
-        /// between Attest and SE with duty.
+        /// Lesson 3 uses the same rules as s1 with the s3 flag.
         /// </summary>
         public Stundenanzeige s3
         {
@@ -525,7 +519,6 @@ namespace SABS2.Entities
                     }
                     if (a.Art == Absenzenart.SE && a.s3 && a.Schueler.hat_Attestpflicht(a.datum_krank.Date))
                     {
-                        unentsch = false;
                         entsch_oder_unentsch = true;
                         entsch = true;
                     }
@@ -606,7 +599,6 @@ namespace SABS2.Entities
                     }
                     if (a.Art == Absenzenart.SE && a.s4 && a.Schueler.hat_Attestpflicht(a.datum_krank.Date))
                     {
-                        unentsch = false;
                         entsch_oder_unentsch = true;
                         entsch = true;
                     }
@@ -689,7 +681,6 @@ namespace SABS2.Entities
                     }
                     if (a.Art == Absenzenart.SE && a.s5 && a.Schueler.hat_Attestpflicht(a.datum_krank.Date))
                     {
-                        unentsch = false;
                         entsch_oder_unentsch = true;
                         entsch = true;
                     }
@@ -772,7 +763,6 @@ namespace SABS2.Entities
                     }
                     if (a.Art == Absenzenart.SE && a.s6 && a.Schueler.hat_Attestpflicht(a.datum_krank.Date))
                     {
-                        unentsch = false;
                         entsch_oder_unentsch = true;
                         entsch = true;
                     }
@@ -858,7 +848,6 @@ namespace SABS2.Entities
                     }
                     if (a.Art == Absenzenart.SE && a.s7 && a.Schueler.hat_Attestpflicht(a.datum_krank.Date))
                     {
-                        unentsch = false;
                         entsch_oder_unentsch = true;
                         entsch = true;
                     }
@@ -941,7 +930,6 @@ namespace SABS2.Entities
                     }
                     if (a.Art == Absenzenart.SE && a.s8 && a.Schueler.hat_Attestpflicht(a.datum_krank.Date))
                     {
-                        unentsch = false;
                         entsch_oder_unentsch = true;
                         entsch = true;
                     }
@@ -1025,7 +1013,6 @@ namespace SABS2.Entities
                     }
                     if (a.Art == Absenzenart.SE && a.s9 && a.Schueler.hat_Attestpflicht(a.datum_krank.Date))
                     {
-                        unentsch = false;
                         entsch_oder_unentsch = true;
                         entsch = true;
                     }
@@ -1112,7 +1099,6 @@ namespace SABS2.Entities
                     }
                     if (a.Art == Absenzenart.SE && a.s10 && a.Schueler.hat_Attestpflicht(a.datum_krank.Date))
                     {
-                        unentsch = false;
                         entsch_oder_unentsch = true;
                         entsch = true;
                     }
@@ -1196,7 +1182,6 @@ namespace SABS2.Entities
                     }
                     if (a.Art == Absenzenart.SE && a.s11 && a.Schueler.hat_Attestpflicht(a.datum_krank.Date))
                     {
-                        unentsch = false;
                         entsch_oder_unentsch = true;
                         entsch = true;
                     }
@@ -1284,7 +1269,6 @@ namespace SABS2.Entities
                     }
                     if (a.Art == Absenzenart.SE && a.s12 && a.Schueler.hat_Attestpflicht(a.datum_krank.Date))
                     {
-                        unentsch = false;
                         entsch_oder_unentsch = true;
                         entsch = true;
                     }

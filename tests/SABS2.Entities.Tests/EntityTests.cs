@@ -67,5 +67,22 @@ namespace SABS2.Entities.Tests
             Assert.Equal("Berg, Tim (5a)", ta.VollerName_mitKlasse);
             Assert.False(ta.erledigt);
         }
+
+        [Fact]
+        public void AnAttestSettlesTheLessonWhetherTheSeWithDutyComesBeforeOrAfterIt()
+        {
+            DateTime tag = new DateTime(2024, 3, 12);
+            Schueler mitPflicht = Pupil(new DateTime(2024, 3, 1), new DateTime(2024, 3, 31));
+            Absenz attest = new Absenz { Schueler = mitPflicht, Art = Absenzenart.Attest, datum_krank = tag, s1 = true, s12 = true };
+            Absenz se = new Absenz { Schueler = mitPflicht, Art = Absenzenart.SE, datum_krank = tag, s1 = true, s12 = true };
+
+            foreach (List<Absenz> absenzen in new[] { new List<Absenz> { attest, se }, new List<Absenz> { se, attest } })
+            {
+                Tagesabsenz ta = new Tagesabsenz { Schueler = mitPflicht, Absenzen = absenzen };
+                Assert.Equal(Color.Green, ta.s1.Farbe);
+                Assert.Equal(Color.Green, ta.s12.Farbe);
+                Assert.True(ta.erledigt);
+            }
+        }
     }
 }
