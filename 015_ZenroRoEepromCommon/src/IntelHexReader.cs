@@ -658,14 +658,12 @@ namespace ZenroRo.Eeprom.Common
 
         private void ProcessNewLine(char value)
         {
-            if (!Environment.NewLine.Contains(value.ToString()))
+            if (value != '\r' && value != '\n')
                 throw new FileFormatException(Resources.NotIntelHexFormatMessage);
 
-            // Line-ending characters build up in the buffer, and the reader returns to Start only
-            // once the buffer matches Environment.NewLine exactly. With "\r\n", the '\r' waits in
-            // the buffer and the '\n' completes it. Any character that is not part of
-            // Environment.NewLine throws.
-            if (String.CompareOrdinal(this.buffer.ToString(), Environment.NewLine) == 0)
+            // A record ends with "\n" or "\r\n", whatever the host's newline: with "\r\n", the
+            // '\r' waits in the buffer and the '\n' completes it. Any other character throws.
+            if (value == '\n')
                 this.NextState(LineState.Start);
         }
 

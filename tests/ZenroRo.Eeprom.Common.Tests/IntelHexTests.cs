@@ -44,6 +44,15 @@ namespace ZenroRo.Eeprom.Common.Tests
         }
 
         [Theory]
+        [InlineData("\r\n")]
+        [InlineData("\n")]
+        public void RecordsEndingInCrLfOrLfAreRead(string newLine)
+        {
+            MemoryStream stream = new MemoryStream(Encoding.ASCII.GetBytes(":0300000041424337" + newLine + ":00000001FF" + newLine));
+            Assert.Equal(new byte[] { 0x41, 0x42, 0x43 }, IntelHexReader.ReadStream(stream));
+        }
+
+        [Theory]
         [InlineData(":0300000041424338")]   // checksum off by one
         [InlineData(":03000000414243+7")]   // not a hex digit
         [InlineData("0300000041424337")]   // no start code
