@@ -383,8 +383,9 @@ namespace ZenroRo.Eeprom.Common.Eeprom
                     var packet = new byte[1];
                     while (!IsCancelled && position < data.Length)
                     {
-                        // The request carries the current position as a single byte.
-                        packet[0] = (byte)position;
+                        // The request carries the 16-byte block index as a single byte, as a
+                        // write's address byte does: position 272 gives 17.
+                        packet[0] = (byte)(position >> 4);
                         SendCommand(part, EepromCommand.ReadData, packet);
                         // The reply size is set by the device's length byte, so the final reply is
                         // trimmed to the space left.
