@@ -172,9 +172,9 @@ namespace GarteTo.Instrumentation.Web
 
             else if (pictureFormat == PictureFormat.Flash)
             {
-                StringBuilder flash = new StringBuilder("<object classid=clsid:D27CDB6E-AE6D-11cf-96B8-444553540000");
+                StringBuilder flash = new StringBuilder("<object classid=clsid:D27CDB6E-AE6D-11cf-96B8-444553540000 ");
                 flash.Append(
-                    "codebase='http://download.macromedia.com/pub/shockwave/cabs/flash/swflash.cab#version=6,0,0,0' width='100%', heigth='100%'>");
+                    "codebase='http://download.macromedia.com/pub/shockwave/cabs/flash/swflash.cab#version=6,0,0,0' width='100%' height='100%'>");
                 flash.Append("<param name='movie' value='");
                 flash.Append(GetFullProducerUrl(pictureFormat.ToString()));
                 flash.Append("' /></object>");

@@ -8,6 +8,8 @@ using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
+using System.Web;
+using System.Web.UI;
 using Xunit;
 
 namespace GarteTo.Instrumentation.Web.Tests
@@ -105,6 +107,25 @@ namespace GarteTo.Instrumentation.Web.Tests
 				click["__EVENTARGUMENT"] = "96:40";
 				Assert.Contains("Clicked Dial", Encoding.UTF8.GetString(client.UploadValues(site + "Gauge.aspx?value=120", click)));
 			}
+		}
+
+		private static string Render(WidgetHolder holder)
+		{
+			StringWriter text = new StringWriter();
+			holder.EnablePostBack = false;
+			holder.ProducerUrl = "/Widget.aspx";
+			holder.RenderControl(new HtmlTextWriter(text));
+			return text.ToString();
+		}
+
+		[Fact]
+		public void HolderShowsAFlashMovieInAWellFormedObject()
+		{
+			WidgetHolder holder = new WidgetHolder();
+			holder.PictureFormat = GarteTo.Framework.Drawing.PictureFormat.Flash;
+
+			Assert.Contains("<object classid=clsid:D27CDB6E-AE6D-11cf-96B8-444553540000 codebase='http://download.macromedia.com/pub/shockwave/cabs/flash/swflash.cab#version=6,0,0,0' width='100%' height='100%'>"
+				+ "<param name='movie' value='/Widget.aspx?format=Flash&quality=75' /></object>", Render(holder));
 		}
 	}
 }
