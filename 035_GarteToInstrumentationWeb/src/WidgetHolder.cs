@@ -104,7 +104,7 @@ namespace GarteTo.Instrumentation.Web
             foreach (WidgetParameter wp in Parameters)
             {
                 i++;
-                result += "&" + wp.ElementName + "." + wp.PropertyName + "=" + wp.Value;
+                result += "&" + wp.ElementName + "." + wp.PropertyName + "=" + HttpUtility.UrlEncode(wp.Value);
             }
 
 

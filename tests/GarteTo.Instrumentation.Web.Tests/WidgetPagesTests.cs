@@ -127,5 +127,19 @@ namespace GarteTo.Instrumentation.Web.Tests
 			Assert.Contains("<object classid=clsid:D27CDB6E-AE6D-11cf-96B8-444553540000 codebase='http://download.macromedia.com/pub/shockwave/cabs/flash/swflash.cab#version=6,0,0,0' width='100%' height='100%'>"
 				+ "<param name='movie' value='/Widget.aspx?format=Flash&quality=75' /></object>", Render(holder));
 		}
+
+		[Fact]
+		public void HolderPassesParameterValuesToTheProducerAsTheyAre()
+		{
+			WidgetHolder holder = new WidgetHolder();
+			holder.PictureFormat = GarteTo.Framework.Drawing.PictureFormat.Png;
+			holder.Parameters["Dial", "Name"] = "Hub & Dial #1";
+			holder.Parameters["Value", "SweepAngle"] = "120";
+
+			string src = HttpUtility.HtmlDecode(Regex.Match(Render(holder), "src=\"([^\"]*)\"").Groups[1].Value);
+			NameValueCollection query = HttpUtility.ParseQueryString(src.Substring(src.IndexOf('?') + 1));
+			Assert.Equal("Hub & Dial #1", query["Dial.Name"]);
+			Assert.Equal("120", query["Value.SweepAngle"]);
+		}
 	}
 }
