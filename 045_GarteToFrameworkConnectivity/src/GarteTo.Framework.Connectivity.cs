@@ -269,12 +269,10 @@ namespace GarteTo.Framework.Connectivity {
 			out string ppszUserType);
 
 		/// <summary>
-		/// The out Guid carries an LPWStr marshalling attribute; callers should check the returned
-		/// HRESULT before using clsid.
+		/// Callers should check the returned HRESULT before using clsid.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.PreserveSig)]
-		uint CLSIDFromProgID([In] string szProgId,
-			[MarshalAs(UnmanagedType.LPWStr)]
+		uint CLSIDFromProgID([In, MarshalAs(UnmanagedType.LPWStr)] string szProgId,
 			out Guid clsid);
 	}
 
