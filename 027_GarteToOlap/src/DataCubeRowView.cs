@@ -78,7 +78,7 @@ namespace GarteTo.Olap
             DataCube dataCube = this.view.DataCube;
             // An unknown fact name is handled by the Facts indexer, not here.
             Field factField = dataCube.Facts[fact];
-            // The pivot table takes the X item first, so the two items are swapped depending on
+            // The pivot table takes the Y item first, so the two items are swapped depending on
             // which dimension is primary.
             if (view.PrimaryDimension == ViewDimension.X)
                 return view.DataCube.PivotTable.GetFactValue(this.OrtogonalItem, this.item, factField);

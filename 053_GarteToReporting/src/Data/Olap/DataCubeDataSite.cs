@@ -134,9 +134,9 @@ namespace GarteTo.Reporting.Data.Olap
 		}
 
 		/// <summary>
-		/// Determines whether the given record filtration test has passed.
+		/// Determines whether the current record is filtered out.
 		/// </summary>
-		/// <returns>True if the test has passed, otherwise false.</returns>
+		/// <returns>True if the filtration test rejects the record, otherwise false.</returns>
 		public bool IsFiltered()
 		{
 			try
