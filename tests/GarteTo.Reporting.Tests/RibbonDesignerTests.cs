@@ -329,6 +329,48 @@ namespace GarteTo.Reporting.Tests
 			}
 		}
 
+		/// <summary>
+		/// The find page of a browser opened after another one was closed keeps the options ticked
+		/// and the texts searched for there, and still starts with the word at the caret.
+		/// </summary>
+		[Fact]
+		public void TheFindPageOfTheBrowserReopensWithTheOptionsAndTextsUsedBefore()
+		{
+			using (ReportDesigner designer = new ReportDesigner())
+			{
+				designer.Document = NewTemplate();
+				designer.Selection.Select(designer.Document.ControlByName("textBox1"));
+				Type formType = typeof(ReportDesigner).Assembly.GetType("GarteTo.Reporting.Designer.RibbonUI.Forms.ModernScriptsInOnePlaceForm");
+				for (int pass = 0; pass < 2; pass++)
+				{
+					using (Form browser = (Form)Activator.CreateInstance(formType, designer))
+					{
+						browser.Show();
+						Find<ToolStrip>(browser, s => true).Items.Cast<ToolStripItem>().First(i => i.Text == "Search").PerformClick();
+						Form window = browser.OwnedForms.Single(f => f.Visible);
+						CheckBox matchCase = Find<CheckBox>(window, c => c.Text == "Match case");
+						ComboBox findWhat = Find<ComboBox>(window, c => true);
+						// The page starts with the word at the caret of the script opened.
+						Assert.Equal("GetData", findWhat.Text);
+						if (pass == 0)
+						{
+							matchCase.Checked = true;
+							findWhat.Text = "Sales";
+							Find<Button>(window, b => b.Text == "Find Next").PerformClick();
+						}
+						else
+						{
+							Assert.True(matchCase.Checked);
+							Assert.Equal(new object[] { "Sales" }, findWhat.Items.Cast<object>());
+							Assert.True(Find<GroupBox>(window, g => true).Visible);
+							matchCase.Checked = false;
+						}
+						browser.Close();
+					}
+				}
+			}
+		}
+
 		[Fact]
 		public void TheAlignmentGroupShowsItsNineButtonsAndTopRightAlignsTheText()
 		{

@@ -40,6 +40,7 @@ namespace GarteTo.Reporting.Designer.RibbonUI.SyntaxEditor.Search
         public SearchControlLogic(SearchPage searchPage)
         {
             _searchPage = searchPage;
+            _searchPage.SearchControl.Disposed += new EventHandler(DoClose);
         }
 
         #endregion
@@ -88,7 +89,9 @@ namespace GarteTo.Reporting.Designer.RibbonUI.SyntaxEditor.Search
         private void DoClose(object Sender, EventArgs e) {
 
             if (_searchPage != null) {
-                searchSettings.SearchOptions = _searchPage.SearchControl.Options;
+                // The page has no check boxes for these options, so they are kept as they were.
+                searchSettings.SearchOptions = _searchPage.SearchControl.Options | (searchSettings.SearchOptions &
+                    (SearchOptions.FindTextAtCursor | SearchOptions.FindSelectedText | SearchOptions.CycledSearch | SearchOptions.SilentSearch));
                 searchSettings.ClearBookmarks = _searchPage.SearchControl.ClearBookmarks;
                 searchSettings.OptionsVisible = _searchPage.SearchControl.OptionsVisible;
                 CopyList(_searchPage.SearchControl.cbFindWhat.Items, searchSettings.SearchList);
