@@ -78,6 +78,19 @@ namespace GarteTo.Reporting.Tests
 		}
 
 		[Fact]
+		public void StandardWizardPutsTheCaptionsOfAListInARowAboveTheRecords()
+		{
+			Document template = NewStandardWizard(DataLayoutType.List, "Region", "Amount").BuildTemplate();
+
+			DataBand band = template.Pages[0].Controls.OfType<DataBand>().Single();
+			Header header = band.Controls.OfType<Header>().Single();
+			Detail detail = band.Controls.OfType<Detail>().Single();
+			Assert.Equal(detail.Location.X, header.Location.X);
+			Assert.Equal(detail.Size.Width, header.Size.Width);
+			Assert.True(header.Location.Y + header.Size.Height < detail.Location.Y);
+		}
+
+		[Fact]
 		public void StandardWizardCardsShowEachFieldBesideItsTitle()
 		{
 			StandardWizard wizard = NewStandardWizard(DataLayoutType.Card, "Region", "Amount");

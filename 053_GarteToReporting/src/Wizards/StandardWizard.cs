@@ -278,7 +278,6 @@ namespace GarteTo.Reporting.Wizards
 				VectorRectangle rect = new VectorRectangle(currentLeft, 0, field.Width * widthK, Step).Quant(Step, Step);
 				AddTextBox(header, header.Name + "_" + field.DataMember, field.Title, "", rect);
 				currentLeft += rect.Width;
-				header.Bounds = rect;
 			}
 
 			return header;
