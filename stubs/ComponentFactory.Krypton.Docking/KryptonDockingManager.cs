@@ -187,6 +187,8 @@ namespace ComponentFactory.Krypton.Docking
 				if (e.CloseReason != CloseReason.UserClosing)
 					return;
 				e.Cancel = true;
+				// Hidden first: Mono's TabControl throws painting a shown window whose pages are gone.
+				window.Hide();
 				Navigator.Pages.Clear();
 				UpdateVisible();
 			};
