@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using GarteTo.Framework.Drawing;
 using GarteTo.Framework.Text;
+using GarteTo.Framework.Utilities;
 using Xunit;
 
 namespace GarteTo.Framework.Tests
@@ -128,6 +129,14 @@ namespace GarteTo.Framework.Tests
 		}
 
 		[Fact]
+		public void TextWithTrailingSpacesSplitsIntoTwoParts()
+		{
+			TwoPartsText parts = TextUtilities.DevideStringOnTwoParts("a   ");
+			Assert.Equal("a", parts.Part1);
+			Assert.Equal("", parts.Part2);
+		}
+
+		[Fact]
 		public void RtfUnderlineHoldsAcrossANestedGroup()
 		{
 			FormattedText text = new FormattedText();
@@ -149,6 +158,28 @@ namespace GarteTo.Framework.Tests
 			SolidFill copy = (SolidFill)frozen.Clone();
 			copy.Color = Color.Blue;
 			Assert.Equal(Color.Blue.ToArgb(), copy.Color.ToArgb());
+		}
+
+		[Fact]
+		public void FrozenDateFormatKeepsItsOwnMask()
+		{
+			TextFormat format = new TextFormat();
+			format.FormatStyle = TextFormatStyle.Date;
+			format.FormatMask = "yyyy-MM-dd";
+			TextFormat frozen = (TextFormat)Atom.GetImmutableOrNull(format);
+			Assert.Equal("yyyy-MM-dd", frozen.FormatMask);
+			Assert.Equal(format.FormatValue(new DateTime(2020, 1, 2)), frozen.FormatValue(new DateTime(2020, 1, 2)));
+		}
+
+		[Fact]
+		public void CappedPenIsScaledByTheUnitBelowTheCap()
+		{
+			Unit unit = new Unit("", "", 2);
+			using (Pen capped = new BorderLine(LineStyle.Solid, Color.Black, 1).CreatePen(unit, 3))
+			using (Pen plain = new BorderLine(LineStyle.Solid, Color.Black, 1).CreatePen(unit))
+				Assert.Equal(plain.Width, capped.Width);
+			using (Pen capped = new BorderLine(LineStyle.Solid, Color.Black, 5).CreatePen(unit, 3))
+				Assert.Equal(3, capped.Width);
 		}
 
 		[Fact]
