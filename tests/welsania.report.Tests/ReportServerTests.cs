@@ -183,5 +183,27 @@ namespace welsania.report.Tests
 			answer = Send("<?xml version=\"1.0\"?><request><templateid>orders</templateid></request>");
 			Assert.Contains("no template element", answer.SelectSingleNode("/envelope/exception/message").InnerText);
 		}
+
+		[Fact]
+		public void AnErrorStillComesBackWhenTheEventLogCannotBeWritten()
+		{
+			// Mono keeps the event log in the folder that MONO_EVENTLOG_TYPE names; one under a file
+			// cannot be created, as the event source cannot be without administrator rights.
+			File.WriteAllText(Folder + "/notafolder", "");
+			Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", "local:" + Folder + "/notafolder/eventlog");
+			try
+			{
+				XmlDocument answer = Send(Request("missing", 1, 1));
+				Assert.Contains("missing.rst", answer.SelectSingleNode("/envelope/exception/message").InnerText);
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("MONO_EVENTLOG_TYPE", null);
+			}
+
+			// The server is still there for the next request.
+			SaveTemplate("orders", "DATA.Items", null);
+			Assert.Null(Send(Request("orders", 1, 1)).SelectSingleNode("/envelope/exception"));
+		}
 	}
 }

@@ -237,13 +237,16 @@ namespace welsania.report.server {
 
 				string errsrc="AZReportServer";
 				string errlog="Application";
-				// Creating an event source needs administrator rights; without them this call
-				// throws inside the catch.
-				if (!EventLog.SourceExists(errsrc))
-					EventLog.CreateEventSource(errsrc,errlog);
+				// Creating an event source needs administrator rights; without them the event log is
+				// skipped, so the error still reaches the reply.
+				try {
+					if (!EventLog.SourceExists(errsrc))
+						EventLog.CreateEventSource(errsrc,errlog);
 
-				EventLog.WriteEntry(errsrc,ex.Message,EventLogEntryType.Error);
-				EventLog.WriteEntry(errsrc,ex.StackTrace,EventLogEntryType.Error);
+					EventLog.WriteEntry(errsrc,ex.Message,EventLogEntryType.Error);
+					EventLog.WriteEntry(errsrc,ex.StackTrace,EventLogEntryType.Error);
+				} catch {
+				}
 				
 				response.Add(new ExceptionParam(1,ex.Message,ex.StackTrace));
 			} finally {
