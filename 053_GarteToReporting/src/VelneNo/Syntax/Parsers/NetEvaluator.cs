@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Globalization;
 
 namespace GarteTo.Reporting.VelneNo.Syntax.Parsers
 {
@@ -581,8 +582,8 @@ namespace GarteTo.Reporting.VelneNo.Syntax.Parsers
 
       bool b;
       // Order matters: bool first, then int, then double, then a quoted string. So "10" becomes
-      // int 10 and "10.5" becomes double 10.5. Boolean.TryParse ignores case, and the numeric
-      // parses follow the current culture.
+      // int 10 and "10.5" becomes double 10.5. Boolean.TryParse ignores case, and a double is read
+      // with the invariant culture, so "10.5" is 10.5 whatever the current culture.
       if (Boolean.TryParse(value, out b))
       {
         obj = b;
@@ -597,7 +598,7 @@ namespace GarteTo.Reporting.VelneNo.Syntax.Parsers
       }
 
       double d;
-      if (Double.TryParse(value, out d))
+      if (Double.TryParse(value, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out d))
       {
         obj = d;
         return true;
