@@ -614,13 +614,13 @@ namespace GarteTo.Reporting.Silverlight.Client
 
         /// <summary>
         /// The caller's callback travels as UserState, so every ExportToStream request carries its
-        /// own completion handler.
+        /// own completion handler; a call that fails in transport reaches it as Failed.
         /// </summary>
         void Client_ExportToStreamCompleted(object sender, ExportToStreamCompletedEventArgs e)
         {
             if (e.Error != null)
             {
-                this.HandleError(new ExceptionDetailBase { Message = e.Error.Message });
+                (e.UserState as Action<ExportResult>).Invoke(new ExportResult { ExportStatus = ExportStatus.Failed, ExceptionDetails = new ExceptionDetailBase { Message = e.Error.Message } });
                 return;
             }
             (e.UserState as Action<ExportResult>).Invoke(new ExportResult

@@ -190,6 +190,49 @@ namespace GarteTo.Reporting.Silverlight.Client.Tests
 			Assert.Equal(0, page.Result.PageNumber);
 			Assert.Contains("Text=\"{}Returns - page 1\"", Xaml(page.Result));
 		}
+
+		[Fact]
+		public void ExportToStreamThatCannotReachTheServiceCallsBackWithFailedAndTheError()
+		{
+			// A port where nothing listens.
+			TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			string url = string.Format("http://127.0.0.1:{0}/ReportService.svc/soap", ((IPEndPoint)probe.LocalEndpoint).Port);
+			probe.Stop();
+			ReportServiceClient client = new ReportServiceClient(new BasicHttpBinding(), new EndpointAddress(url));
+
+			// A document manager as RenderDocument leaves it for a rendered document: its client, with the export handler, and the
+			// document's id. Neither is constructed: the view manager and the pages hold WPF types, which Mono lacks.
+			Type type = typeof(ReportServiceClient).Assembly.GetType("GarteTo.Reporting.Silverlight.Client.DocumentManager");
+			object manager = FormatterServices.GetUninitializedObject(type);
+			type.GetProperty("Client", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(manager, client);
+			Document document = (Document)FormatterServices.GetUninitializedObject(typeof(Document));
+			document.Id = Guid.NewGuid().ToString();
+			type.GetProperty("Document").SetValue(manager, document);
+			EventHandler<ExportToStreamCompletedEventArgs> handler = (EventHandler<ExportToStreamCompletedEventArgs>)Delegate.CreateDelegate(typeof(EventHandler<ExportToStreamCompletedEventArgs>), manager, "Client_ExportToStreamCompleted");
+			ManualResetEvent done = new ManualResetEvent(false);
+			// The handler runs on a pool thread here, where what it throws would end the runner: it is caught.
+			client.ExportToStreamCompleted += (sender, e) =>
+			{
+				try
+				{
+					handler(sender, e);
+				}
+				catch (Exception)
+				{
+				}
+				done.Set();
+			};
+
+			ExportResult result = null;
+			type.GetMethod("ExportToStream").Invoke(manager, new object[] { "pdf", new PdfExportOptions(), (Action<ExportResult>)(r => result = r) });
+			Assert.True(done.WaitOne(60000), "no answer");
+			client.Abort();
+			Assert.NotNull(result);
+			Assert.Equal(ExportStatus.Failed, result.ExportStatus);
+			Assert.NotEmpty(result.ExceptionDetails.Message);
+			Assert.Null(result.ExportBytes);
+		}
 	}
 
 	/// <summary>
